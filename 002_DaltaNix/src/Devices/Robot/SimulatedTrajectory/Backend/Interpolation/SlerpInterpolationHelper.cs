@@ -1,0 +1,6 @@
+namespace DaltaNix.Devices.Robot.SimulatedTrajectory.Backend.Interpolation
+{
+    internal partial class SlerpInterpolationHelper
+    {
+    }
+}

@@ -1,0 +1,384 @@
+using System;
+using System.Collections.Generic;
+using DaltaNix.Helpers;
+using System.ComponentModel;
+using System.Globalization;
+using devDept.Geometry;
+using ScanPackHelper;
+
+namespace DaltaNix.Helpers.UITypeEditors
+{
+    using System.Drawing.Design;
+    using System.Windows.Forms.Design;
+    using System.Windows.Forms;
+
+    /// <summary>
+    /// Class UIEditor. Used to Edit the Results
+    /// </summary>
+    public class TransformsEditor : UITypeEditor
+    {
+        private IWindowsFormsEditorService _editorService;
+
+        /// <summary>
+        /// Gets the edit style.
+        /// </summary>
+        /// <param name="context">The context.</param>
+        /// <returns>UITypeEditorEditStyle.</returns>
+        public override UITypeEditorEditStyle GetEditStyle(ITypeDescriptorContext context)
+        {
+            // Without a context or an instance, the base style applies. A read-only property gets
+            // no editor.
+            if (context == null || context.Instance == null)
+            {
+                return base.GetEditStyle(context);
+            }
+
+            if (!context.PropertyDescriptor.IsReadOnly)
+            {
+                return UITypeEditorEditStyle.DropDown;
+            }
+
+            return UITypeEditorEditStyle.None;
+        }
+
+        /// <summary>
+        /// Edits the value.
+        /// </summary>
+        /// <param name="context">The context.</param>
+        /// <param name="provider">The provider.</param>
+        /// <param name="value">The value.</param>
+        /// <returns>System.Object.</returns>
+        public override object EditValue(ITypeDescriptorContext context,
+                            IServiceProvider provider,
+                            object value)
+        {
+            _editorService = (IWindowsFormsEditorService)provider.
+                                GetService(typeof(IWindowsFormsEditorService));
+
+            ListBox lb = new ListBox();
+            lb.SelectionMode = SelectionMode.One;
+            lb.SelectedValueChanged += new EventHandler(OnListBoxSelectedValueChanged);
+
+            // The value is an index into MainForm.Transforms and must be a boxed int, otherwise
+            // the cast throws. An index outside the table leaves nothing preselected.
+            int _value = (int)value;
+
+            for (int i = 0; i < MainForm.Transforms.Length; i++)
+            {
+                lb.Items.Add(MainForm.Transforms[i].Name);
+                if (_value == i)
+                {
+                    lb.SelectedIndex = _value;
+                }
+            }
+
+            // Returns when the drop-down closes. Picking an item closes it at once through
+            // OnListBoxSelectedValueChanged.
+            _editorService.DropDownControl(lb);
+            // With nothing selected, the original index is kept.
+            if (lb.SelectedItem == null)
+                return value;
+
+            return lb.SelectedIndex;
+        }
+
+        /// <summary>
+        /// Called when [list box selected value changed].
+        /// </summary>
+        /// <param name="sender">The sender.</param>
+        /// <param name="e">The <see cref="EventArgs"/> instance containing the event data.</param>
+        private void OnListBoxSelectedValueChanged(object sender, EventArgs e)
+        {
+            _editorService.CloseDropDown();
+        }
+    }
+}
+
+namespace DaltaNix.Helpers
+{
+    /// <summary>
+    /// Class BindableTransform.
+    /// Implements the <see cref="System.ComponentModel.INotifyPropertyChanged" />
+    /// </summary>
+    /// <seealso cref="System.ComponentModel.INotifyPropertyChanged" />
+    [Serializable]
+    public class BindableTransform : INotifyPropertyChanged
+    {
+        /// <summary>
+        /// Gets or sets the index.
+        /// </summary>
+        /// <value>The index.</value>
+        [ReadOnly(true)]
+        public int Index { get; set; }
+
+        /// <summary>
+        /// The name
+        /// </summary>
+        private string _name = "";
+
+        /// <summary>
+        /// Gets or sets the name.
+        /// </summary>
+        /// <value>The name.</value>
+        public string Name
+        {
+            get { return _name; }
+            set
+            {
+                _name = value;
+                OnNameChanged();
+            }
+        }
+
+        /// <summary>
+        /// The value
+        /// </summary>
+        private Xform_3d_type _value;
+
+        /// <summary>
+        /// Gets or sets the value.
+        /// </summary>
+        /// <value>The value.</value>
+        [System.Xml.Serialization.XmlIgnore]
+        [System.ComponentModel.Browsable(false)]
+        public Xform_3d_type Value
+        {
+            get { return _value; }
+            set
+            {
+                _value = value;
+                OnPropertyChanged();
+            }
+        }
+
+        /// <summary>
+        /// Occurs when a property value changes.
+        /// </summary>
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        /// <summary>
+        /// Occurs when [name changed].
+        /// </summary>
+        public event PropertyChangedEventHandler NameChanged;
+
+        /// <summary>
+        /// Called when [property changed].
+        /// </summary>
+        private void OnPropertyChanged()
+        {
+            PropertyChangedEventHandler handler = PropertyChanged;
+            if (handler != null)
+            {
+                // The event carries Index - 1 as text instead of a property name, so listeners
+                // identify the entry by position. Index 3 is reported as "2".
+                handler(this, new PropertyChangedEventArgs((Index - 1).ToString()));
+            }
+        }
+
+        /// <summary>
+        /// Called when [name changed].
+        /// </summary>
+        private void OnNameChanged()
+        {
+            PropertyChangedEventHandler handler = NameChanged;
+            if (handler != null)
+            {
+                // Name changes go through NameChanged rather than PropertyChanged, so renaming is
+                // not reported as a value change.
+                handler(this, new PropertyChangedEventArgs((Index - 1).ToString()));
+            }
+        }
+    }
+
+    /// <summary>
+    /// Class BindableString.
+    /// Implements the <see cref="System.ComponentModel.INotifyPropertyChanged" />
+    /// </summary>
+    /// <seealso cref="System.ComponentModel.INotifyPropertyChanged" />
+    [Serializable]
+    public class BindableString : INotifyPropertyChanged
+    {
+        /// <summary>
+        /// Gets or sets the index.
+        /// </summary>
+        /// <value>The index.</value>
+        [ReadOnly(true)]
+        public int Index { get; set; }
+
+        /// <summary>
+        /// The value
+        /// </summary>
+        private string _value = "";
+
+        /// <summary>
+        /// The name
+        /// </summary>
+        private string _name = "";
+
+        /// <summary>
+        /// Gets or sets the name.
+        /// </summary>
+        /// <value>The name.</value>
+        public string Name
+        {
+            get { return _name; }
+            set
+            {
+                _name = value;
+                OnNameChanged();
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the value.
+        /// </summary>
+        /// <value>The value.</value>
+        public string Value
+        {
+            get { return _value; }
+            set
+            {
+                _value = value;
+                OnPropertyChanged();
+            }
+        }
+
+        /// <summary>
+        /// Occurs when a property value changes.
+        /// </summary>
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        /// <summary>
+        /// Occurs when [name changed].
+        /// </summary>
+        public event PropertyChangedEventHandler NameChanged;
+
+        /// <summary>
+        /// Called when [property changed].
+        /// </summary>
+        private void OnPropertyChanged()
+        {
+            PropertyChangedEventHandler handler = PropertyChanged;
+            if (handler != null)
+            {
+                // Uses the same positional convention as BindableTransform: Index - 1 as text,
+                // e.g. Index 1 gives "0".
+                handler(this, new PropertyChangedEventArgs((Index - 1).ToString()));
+            }
+        }
+
+        /// <summary>
+        /// Called when [name changed].
+        /// </summary>
+        private void OnNameChanged()
+        {
+            PropertyChangedEventHandler handler = NameChanged;
+            if (handler != null)
+            {
+                handler(this, new PropertyChangedEventArgs((Index - 1).ToString()));
+            }
+        }
+    }
+
+    /// <summary>
+    /// TransformssConverter
+    /// </summary>
+    /// <seealso cref="System.ComponentModel.TypeConverter" />
+    class TransformssConverter : TypeConverter
+    {
+        #region TypeConverter (sort of)
+
+        /// <summary>
+        /// Converts to.
+        /// </summary>
+        /// <param name="context">The context.</param>
+        /// <param name="culture">The culture.</param>
+        /// <param name="value">The value.</param>
+        /// <param name="destType">Type of the dest.</param>
+        /// <returns>System.Object.</returns>
+        public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destType)
+        {
+            // turn it into a String
+            if (destType == typeof(string) && value is int)
+            {
+                int _value = (int)value;
+                // An index outside MainForm.Transforms throws. Other types and targets fall back
+                // to the base converter.
+                return MainForm.Transforms[_value].Name;
+            }
+            return base.ConvertTo(context, culture, value, destType);
+        }
+
+        #endregion
+    }
+}
+
+namespace DaltaNix.Shapes
+{
+    [TypeConverter(typeof(DaltaNix.Helpers.AlignmentObjectDataConverter))]
+    [Serializable]
+    public class AlignmentObject
+    {
+         /// <summary>
+         /// Set at run time by AlignmentWeldingObject.Execute. [NonSerialized] covers this field
+         /// only; parentLinesAlignmentShape below is still serialized.
+         /// </summary>
+         [NonSerialized]
+        public PointsAlignmentShape parentPointsAlignmentShape;
+
+        public LinesAlignmentShape parentLinesAlignmentShape;
+
+        [DisplayNameLocalized(typeof(Properties.Resources), "PointsAlignmentPoints")]
+        [DescriptionLocalized(typeof(Properties.Resources), "PointsAlignmentPointsDescription")]
+        [System.ComponentModel.Editor(typeof(Helpers.UITypeEditors.PointAlignmentObjectEditor), typeof(System.Drawing.Design.UITypeEditor))]
+        public List<PointAlignmentObject> AlignmentPoints { get; set; }
+
+        [DisplayNameLocalized(typeof(Properties.Resources), "LinesAlignmentLines")]
+        [DescriptionLocalized(typeof(Properties.Resources), "LinesAlignmentLinesDescription")]
+        [System.ComponentModel.Editor(typeof(Helpers.UITypeEditors.LineAlignmentObjectEditor), typeof(System.Drawing.Design.UITypeEditor))]
+        public List<LineAlignmentObject> AlignmentLines { get; set; }
+
+        /// <summary>
+        /// Index of the MainForm.Transforms entry that receives the measured transform. It is
+        /// edited as a name through TransformsEditor and shown through TransformssConverter.
+        /// </summary>
+        [CategoryLocalized(typeof(Properties.Resources), "Outputs")]
+        [TypeConverter(typeof(TransformssConverter))]
+        [DisplayNameLocalized(typeof(Properties.Resources), "MeasuredXForm")]
+        [DescriptionLocalized(typeof(Properties.Resources), "MeasuredXFormDescription")]
+        [System.ComponentModel.Editor(typeof(Helpers.UITypeEditors.TransformsEditor), typeof(System.Drawing.Design.UITypeEditor))]
+        public int XForm { get; set; }
+
+        [System.ComponentModel.Browsable(false)]
+        public int AlignmentShapeIndex { get; set; }
+
+        [System.ComponentModel.Browsable(false)]
+        public string JobName { get; set; }
+        /// <summary>
+        /// Both lists start empty, never null, so callers can loop over them without a check.
+        /// </summary>
+        public AlignmentObject()
+        {
+            AlignmentPoints = new List<PointAlignmentObject>();
+            AlignmentLines = new List<LineAlignmentObject>();
+        }
+
+        /// <summary>
+        /// Adds a point with the default PointAlignmentObject settings. Only the location is taken
+        /// from the argument.
+        /// </summary>
+        public void AddPoint(Point3D point)
+        {
+            PointAlignmentObject tempAlignmentObject = new PointAlignmentObject();
+            tempAlignmentObject.Point = point;
+            AlignmentPoints.Add(tempAlignmentObject);
+        }
+
+        public void AddLine(Point3D point)
+        {
+            LineAlignmentObject tempAlignmentObject = new LineAlignmentObject();
+            tempAlignmentObject.Point = point;
+            AlignmentLines.Add(tempAlignmentObject);
+        }
+    }
+}
