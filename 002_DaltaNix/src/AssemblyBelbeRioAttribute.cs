@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 
 /// <summary>
 /// Summary description for AssemlyBelbeRioAttribute.

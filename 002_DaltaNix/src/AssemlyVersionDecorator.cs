@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 
 /// <summary>
 /// Summary description for AssemlyVersionDecorator.
@@ -22,13 +21,4 @@ public class AssemblyVersionDecorator : Attribute
   {
     Name  =  txt;
   }
-}
-
-class VersionInfo
-{
-  /// <summary>
-  /// Kept as a const so attribute arguments can use it, since attribute arguments must be
-  /// compile-time constants.
-  /// </summary>
-  public const string Version =  "1.0.1.2651";
 }

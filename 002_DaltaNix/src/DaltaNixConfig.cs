@@ -5,7 +5,6 @@ using DaltaNix.ExternalControl.Fieldbus;
 using DaltaNix.Factories;
 using DaltaNix.Helpers;
 using DaltaNix.Helpers.UITypeEditors;
-using IpgMarkingGraphicsLibrary.AlignmentObjects;
 using ScanPackHelper;
 using System;
 using System.Collections.Generic;
@@ -1690,7 +1689,7 @@ namespace DaltaNix
                 this.LastConnectedUser = "";
                 this.EnableSavedJobCommands = false;
                 this.DefaultRotation = 0.0f;
-                this.UserUnits = UserUnits.Millimeters;
+                this.UserUnits = UserUnits.mm;
                 this.WeldObjectColor = Color.Blue;
                 this.AlignmentObjectColor = Color.Purple;
                 this.RobotTrajectoryColor = Color.Brown;

@@ -7,7 +7,6 @@ using DaltaNix.Properties;
 using DaltaNix.Security;
 using DaltaNix.Shapes;
 using DaltaNix.Welding;
-using devDept.Eyeshot;
 using devDept.Eyeshot.Entities;
 using devDept.Geometry;
 using ScanPackHelper;
@@ -1261,7 +1260,7 @@ namespace DaltaNix
         buttonShowJumps.AutoSize = false;
         buttonShowJumps.Width = 24;
         buttonShowJumps.Height = 24;
-        buttonShowJumps.Image = global::Resources.ShowJumps;
+        buttonShowJumps.Image = global::DaltaNix.Resources.ShowJumps;
         buttonShowJumps.Click += buttonShowJumps_Click;
         buttonShowJumps.VisibleChanged += ToolStripButtons_VisibleChanged;
         buttonShowJumps.ImageTransparentColor = Color.White;

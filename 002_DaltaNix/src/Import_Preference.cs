@@ -9,7 +9,7 @@ using DaltaNix.Helpers.Localization;
 using DaltaNix.Helpers.UIControls;
 using DaltaNix.Shapes;
 using DaltaNix.Units;
-using DaltaNixConfig;
+using static DaltaNix.DaltaNixConfig;
 using ScanPackHelper;
 
 namespace DaltaNix
@@ -34,7 +34,7 @@ namespace DaltaNix
 
         private SVGShape svg;
 
-        private UserUnits jobUnit = UserUnits.MM;
+        private UserUnits jobUnit = UserUnits.mm;
 
         private IContainer components;
 
@@ -193,10 +193,10 @@ namespace DaltaNix
             {
                 // Welding surface limits are in millimetres. They are converted to the job unit so
                 // they compare with the block's box size.
-                float value = (float)DimensionConverter.ConvertDimension(UserUnits.MM, WeldingSurface.XStart, jobUnit);
-                float value2 = (float)DimensionConverter.ConvertDimension(UserUnits.MM, WeldingSurface.XEnd, jobUnit);
-                float value3 = (float)DimensionConverter.ConvertDimension(UserUnits.MM, WeldingSurface.YStart, jobUnit);
-                float value4 = (float)DimensionConverter.ConvertDimension(UserUnits.MM, WeldingSurface.YEnd, jobUnit);
+                float value = (float)DimensionConverter.ConvertDimension(UserUnits.mm, WeldingSurface.XStart, jobUnit);
+                float value2 = (float)DimensionConverter.ConvertDimension(UserUnits.mm, WeldingSurface.XEnd, jobUnit);
+                float value3 = (float)DimensionConverter.ConvertDimension(UserUnits.mm, WeldingSurface.YStart, jobUnit);
+                float value4 = (float)DimensionConverter.ConvertDimension(UserUnits.mm, WeldingSurface.YEnd, jobUnit);
                 float num = Math.Abs(value2 - value);
                 float num2 = Math.Abs(value4 - value3);
                 Entity entity = blockReference;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using ScanPackHelper;
 using DaltaNix.Helpers;
 using DaltaNix.Helpers.UIControls;
-using DaltaNix.Service;
 using DaltaNix.ExternalControl;
 using DaltaNix.ExternalControl.Fieldbus;
 
@@ -388,7 +387,7 @@ namespace DaltaNix
             // Hardware is written only when the request differs from feedbackActive. That field
             // changes only on Success, so a failed write is retried on the next call.
             // feedbackActive starts false, so a first request to turn feedback off writes nothing.
-            if (feedbackActive != turnOnFeedback && ExternalControlDriver.Instance.SetPortF(turnOnFeedback, turnOnFeedback, turnOnFeedback, out busFaultSignal, out failurereason, out erroredSignal) == ECD_RC.Success)
+            if (feedbackActive != turnOnFeedback && ExternalControlDriver.Instance.SetPortF(turnOnFeedback, turnOnFeedback, turnOnFeedback, out busFaultSignal, out failurereason, out erroredSignal) == ECD_RC.Pass)
             {
                 feedbackActive = turnOnFeedback;
             }
@@ -436,12 +435,12 @@ namespace DaltaNix
             // The return code of SetPortF is not used here. Failure is judged from failureReason
             // and erroredSignal only, and busFaultSignal is not checked.
             ExternalControlDriver.Instance.SetPortF(null, null, false, out busFaultSignal, out failureReason, out erroredSignal);
-            if (failureReason != SPK_RC.Success)
+            if (failureReason != SPK_RC.OK)
             {
                 mainform.LogMsg(string.Format(Properties.Resources.CouldNotClearScannerHardwareErrors, failureReason.ToString()), ThreeDScanning.EventsMsgType.Error);                
                 return false;
             }
-            if (erroredSignal != SPK_RC.Success)
+            if (erroredSignal != SPK_RC.OK)
             {
                 mainform.LogMsg(string.Format(Properties.Resources.CouldNotClearScannerHardwareErrors, erroredSignal.ToString()), ThreeDScanning.EventsMsgType.Error);
                 return false;
@@ -575,7 +574,7 @@ namespace DaltaNix
         {
             ECD_RC signalCheckResult = ExternalControlDriver.Instance.GetEnableInputState(out bool enableState, out SPK_RC failureReason);
 
-            if (signalCheckResult == ECD_RC.Success)
+            if (signalCheckResult == ECD_RC.Pass)
             {
                 // Clearing the flag on success lets the next failure be logged again.
                 getEnableFailed = false;

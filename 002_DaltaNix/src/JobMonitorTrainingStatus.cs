@@ -88,7 +88,7 @@ namespace DaltaNix
 
         private void UnableToClearTraining(string item, Exception e)
         {
-            EventHelper.SyncFire(MainForm.LogEventMessage, string.Format(Properties.Resources.CouldNotClearTrainingException, item, e.Message), ThreeDScanning.EventsMsgType.Critical);
+            EventHelper.SyncFire(MainForm.LogEventMessage, string.Format(Properties.Resources.CouldNotClearTrainingException, item, e.Message), ThreeDScanning.EventsMsgType.Fatal);
         }
 
         private void daltaNixButtonSelectAll_Click(object sender, EventArgs e)

@@ -1,21 +1,13 @@
 using CADScanning;
 using DigitalRune.Windows.Docking;
 using devDept.Eyeshot.Entities;
-using devDept.Eyeshot.Translators;
 using devDept.Geometry;
-using IpgMarkingGraphicsLibrary;
-using IpgMarkingGraphicsLibrary.AlignmentObjects;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.AlignmentComponentResults;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.Components;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.Location;
-using IpgMarkingGraphicsLibrary.AlignmentObjects.UIControls;
-using IpgMarkingGraphicsLibrary.Jobs;
-using IpgMarkingGraphicsLibrary.Widgets.Scene;
 using DaltaNix.Helpers;
-using DaltaNix.Helpers.DXFConversion;
 using DaltaNix.Helpers.Log;
-using DaltaNix.OtherForms;
 using DaltaNix.Properties;
 using DaltaNix.Security;
 using DaltaNix.Shapes;
@@ -30,6 +22,7 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using Point = System.Drawing.Point;
 using ThreeDScanning;
 
 namespace DaltaNix
@@ -94,7 +87,7 @@ namespace DaltaNix
             CameraScanViewPartial = false;
             CameraScanViewPartialZoom = false;
             Logger.TraceInformation(this, nameof(ScanCameraView), "Camera view scan started");
-            mainForm.scanPack.SetUnits((ushort)ScanPackLib.Units.Metric);
+            mainForm.scanPack.SetUnits((ushort)ScanPackHelper.UserUnits.mm);
             InitialMouseLocation.X = ConvertDimension(InitialMouseLocation.X);
             InitialMouseLocation.Y = ConvertDimension(InitialMouseLocation.Y);
             FinalMouseLocation.X = ConvertDimension(FinalMouseLocation.X);

@@ -1,7 +1,6 @@
 using DigitalRune.Windows.Docking;
 using devDept.Eyeshot.Entities;
 using devDept.Geometry;
-using DaltaNix.Alignment.AlignmentObjects;
 using DaltaNix.Devices.Robot;
 using DaltaNix.Devices.Robot.SimulatedTrajectory.Backend.DataClasses;
 using DaltaNix.ExternalControl;
@@ -12,8 +11,6 @@ using DaltaNix.Shapes;
 using DaltaNix.StoredJobs;
 using DaltaNix.Welding;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.Location;
-using IpgMarkingGraphicsLibrary.AlignmentObjects.Objects.AlignmentObjects;
-using SCEmuConfig.ConfigurationClasses.CamSettingsClasses;
 using ScanPackHelper;
 using System;
 using System.Collections.Generic;
@@ -326,7 +323,7 @@ namespace DaltaNix
             }
             catch (Exception e)
             {
-                LogEvent("Stage Tracking Error - " + e.Message, EventsMsgType.error);
+                LogEvent("Stage Tracking Error - " + e.Message, EventsMsgType.Error);
             }
 
             #endregion
@@ -398,7 +395,7 @@ namespace DaltaNix
             }
             catch (Exception e)
             {
-                LogEvent("Robot Tracking Error - " + e.Message, EventsMsgType.error);
+                LogEvent("Robot Tracking Error - " + e.Message, EventsMsgType.Error);
             }
             #endregion
         }
@@ -618,7 +615,7 @@ namespace DaltaNix
                     traj2.TrajectoryEntry.CurrentPose.X,
                     traj2.TrajectoryEntry.CurrentPose.Y,
                     traj2.TrajectoryEntry.CurrentPose.Z),
-                    (traj2.InterpolatedPointType == InterpolatedPointType.WeldTrajectoryPoint)
+                    (traj2.InterpolatedPointType == InterpolatedPointEnum.USER_PROGRAMMED)
                     ? 6 : 2);
                 pt.ColorMethod = colorMethodType.byEntity;
                 pt.Selectable = false;
@@ -806,7 +803,7 @@ namespace DaltaNix
             if (alignmentObjectShapes.Count == 0)
             {
                 alignmentObjectsTestInProgress = false;
-                LogEvent(Resources.NoAlignmentObjectsToTest, EventsMsgType.warning);
+                LogEvent(Resources.NoAlignmentObjectsToTest, EventsMsgType.Warning);
                 return;
             }
 
@@ -822,16 +819,16 @@ namespace DaltaNix
                   alignmentObjectsTestInProgress = false;
                   this.OnViewportUpdateReady -= UpdateBufferedShapes;
 
-                  string logMessage = (mainForm.DaltaNixConfig.CameraSettings.Camera == CAMERA_NAME.None) ?
+                  string logMessage = (mainForm.DaltaNixConfig.CameraSettings.Camera == CameraType.None) ?
                       Resources.CameraIsNotSetup : Resources.CameraCouldNotBeConnectedError;
 
-                  LogEvent(logMessage, EventsMsgType.error);
+                  LogEvent(logMessage, EventsMsgType.Error);
                   return;
               }
             
 
             this.pendingAlignments = this.alignmentObjectShapes.Count;
-            LogEvent(string.Format(Resources.AlignmentObjectsTestStarted, jobName), EventsMsgType.info);
+            LogEvent(string.Format(Resources.AlignmentObjectsTestStarted, jobName), EventsMsgType.Info);
 
             alignmentObjectShapes.ForEach(t => t.AlignmentObject.Start());
         }

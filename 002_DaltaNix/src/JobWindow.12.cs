@@ -1,27 +1,14 @@
-using CADScanning;
-using devDept.Eyeshot;
-using devDept.Eyeshot.Control;
 using devDept.Eyeshot.Entities;
 using devDept.Geometry;
-using devDept.Graphics;
 using DigitalRune.Windows.Docking;
 using DaltaNix.Factories;
 using DaltaNix.Helpers;
-using DaltaNix.Helpers.CustomControls;
-using DaltaNix.Helpers.Data;
 using DaltaNix.Helpers.UIControls;
 using DaltaNix.Shapes;
 using DaltaNix.Welding;
 using DaltaNix.Welding.Actions;
-using DaltaNix.Welding.DXF;
-using DaltaNix.Welding.PATH;
-using DaltaNix.Welding.ROBOTICS;
-using DaltaNix.Welding.SEAM;
-using DaltaNix.Welding.SPIRAL;
-using IpgMarkingGraphicsLibrary.AlignmentObjects;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.AlignmentComponentResults;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.Components.Sensors;
-using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.Location;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.Point;
 using MathNet.Numerics.Integration;
@@ -34,7 +21,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using ThreeDScanning;
-using WeldingJobStore;
 
 namespace DaltaNix
 {
@@ -400,7 +386,7 @@ namespace DaltaNix
             {
                 if (GetErrorSignal())
                 {
-                    EventHelper.SyncFire<string, EventsMsgType>(MainForm.LogEventMessage, DaltaNix.Properties.Resources.UnableToStartProcessingWithError, EventsMsgType.FAULT);
+                    EventHelper.SyncFire<string, EventsMsgType>(MainForm.LogEventMessage, DaltaNix.Properties.Resources.UnableToStartProcessingWithError, EventsMsgType.Fatal);
                     return false;
                 }
             }
@@ -408,7 +394,7 @@ namespace DaltaNix
             {
                 if (!storedJobsEnable)
                 {
-                    EventHelper.SyncFire<string, EventsMsgType>(MainForm.LogEventMessage, DaltaNix.Properties.Resources.UnableToStartProcessingWithoutEnable, EventsMsgType.FAULT);
+                    EventHelper.SyncFire<string, EventsMsgType>(MainForm.LogEventMessage, DaltaNix.Properties.Resources.UnableToStartProcessingWithoutEnable, EventsMsgType.Fatal);
                     return false;
                 }
             }
@@ -468,7 +454,7 @@ namespace DaltaNix
                 if (weldShapeCount == 0)
                 {
                     LogEvent(DaltaNix.Properties.Resources.NoWeldShapeIsSelectedForWelding,
-                        EventsMsgType.FAULT);
+                        EventsMsgType.Fatal);
                     return;
                 }
 
@@ -506,7 +492,7 @@ namespace DaltaNix
                 Globals.FastModeXFormPose = new WeldShapePose();
 
                 // Generate the vectors for the selected job only
-                WeldingWindowAlignment weldingWindowAlignment = new WeldingWindowAlignment(mainForm);
+                WeldingWindow weldingWindowAlignment = new WeldingWindow(mainForm);
                 weldingWindowAlignment.FileName = JobName;
                 weldingWindowAlignment.ScanPack = scanPack;
                 weldingWindowAlignment.AutoStart = AutoStart;
@@ -531,7 +517,7 @@ namespace DaltaNix
 
         }
 
-        public void UpdateWeldingSequence(WeldingWindowAlignment weldingWindowAlignment)
+        public void UpdateWeldingSequence(WeldingWindow weldingWindowAlignment)
         {
             weldingWindowAlignment.WeldingSequence = mainForm.weldingSequence;
         }

@@ -11,50 +11,19 @@ using System.Xml.Linq;
 using ThreeDScanning;
 using DigitalRune.Windows.Docking;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.Location;
-using DaltaNix.Devices.Arena;
-using DaltaNix.Devices.AttenuatorController;
-using DaltaNix.Devices.BeamTracker;
-using DaltaNix.Devices.FirmwareUpdate;
-using DaltaNix.Devices.ipg_ring.ABB_Common;
-using DaltaNix.Devices.iPortalABB.ABBCONTROLLERConnection;
-using DaltaNix.Devices.iPortalABB.ABBROBOTCommonAPIConnection;
-using DaltaNix.Devices.IPGRingCommon;
-using DaltaNix.Devices.PleoraManager;
-using DaltaNix.Devices.PvImageHandler;
-using DaltaNix.Devices.PvImageHandler.PvImageHandler;
-using DaltaNix.Devices.RingHead.Robotics;
-using DaltaNix.Devices.RingHead.Robotics.ISP5_PG;
-using DaltaNix.Devices.RingLaser.Robotics;
-using DaltaNix.Devices.RingLaser.Robotics.ISP9_PG;
-using DaltaNix.Devices.RingLaser.RobotShutterHardware;
-using DaltaNix.Devices.RobotLib;
-using DaltaNix.Devices.UI;
-using DaltaNix.Devices.uI.BeamTracker;
 using DaltaNix.Helpers;
 using DaltaNix.Helpers.UIControls;
 using DaltaNix.Properties;
 using DaltaNix.Shapes;
 using DaltaNix.Welding;
 using Microsoft.Win32;
-using DeviceComms;
-using DeviceComms.RLS.SPMPlusDevice;
-using DeviceComms.Scanner.SPMDevice;
 using ScanPackHelper;
 using DaltaNix.Welding.Actions;
-using DaltaNix.Shapes.Actions;
-using DaltaNix.Helpers.Undo;
 using DaltaNix.Factories;
-using WeldingJobStore;
 using devDept.Eyeshot;
 using devDept.Eyeshot.Entities;
 using devDept.Geometry;
-using devDept.Graphics;
-using devDept.Serialization;
 using System.Reflection;
-using DaltaNix.Devices.BeamTracker.iPortal_Plus;
-using DeviceComms.RLS.SCSDevice;
-using DeviceComms.RLS.SCSDevice.enums;
-using DaltaNix.Helpers.Camera;
 
 namespace DaltaNix
 {
@@ -372,7 +341,7 @@ namespace DaltaNix
 					if (showLogMessage)
 					{
 						EventHelper.SyncFire<string, EventsMsgType>(MainForm.LogEventMessage,
-							string.Format(Resources.CannotConcatenateJob, JobName), EventsMsgType.Warn);
+							string.Format(Resources.CannotConcatenateJob, JobName), EventsMsgType.Warning);
 					}
 					return false;
 				}
@@ -441,7 +410,7 @@ namespace DaltaNix
 			}
 			catch (Exception ex)
 			{
-				LogEvent("Print - " + ex.Message, EventsMsgType.Warn);
+				LogEvent("Print - " + ex.Message, EventsMsgType.Warning);
 			}
 		}
 
@@ -456,7 +425,7 @@ namespace DaltaNix
 			}
 			catch (Exception ex)
 			{
-				LogEvent("PrintPreview - " + ex.Message, EventsMsgType.Warn);
+				LogEvent("PrintPreview - " + ex.Message, EventsMsgType.Warning);
 			}
 		}
 
@@ -571,7 +540,7 @@ namespace DaltaNix
 			Transformation transformation = viewportLayout.GetScanningSurfaceTransformation();
 			if (transformation == null)
 			{
-				LogEvent(Resources.CantSnapToViewport, EventsMsgType.Warn);
+				LogEvent(Resources.CantSnapToViewport, EventsMsgType.Warning);
 				return;
 			}
 
@@ -708,7 +677,7 @@ namespace DaltaNix
 
 			if (OperatingModeMismatch)
 			{
-				LogEvent(Resources.CantPasteProcessingParametersWrongOperatingMode, EventsMsgType.Warn);
+				LogEvent(Resources.CantPasteProcessingParametersWrongOperatingMode, EventsMsgType.Warning);
 				return;
 			}
 

@@ -4,36 +4,20 @@ using System.Linq;
 using System.Xml.Serialization;
 using System.Windows.Forms;
 using DaltaNix.Security;
-using DaltaNix.Util;
-using IpgMarkingGraphicsLibrary.GraphicsLibrary;
-using IpgMarkingGraphicsLibrary.Shapes;
-using IpgMarkingGraphicsLibrary.Shapes.DataInterface;
 using System;
 using System.Text;
 using System.Linq.Expressions;
 using devDept.Eyeshot;
 using devDept.Eyeshot.Entities;
 using devDept.Geometry;
-using WeldingJobStore;
 using DaltaNix.Helpers;
-using IpgMarkingGraphicsLibrary.IPGCommon.DataInterface;
-using devDept.Graphics;
-using DaltaNix.WeldingHead;
-using static DaltaNix.Helpers.Configuration.RobotGaugingPosition;
 using static DaltaNix.JobWindow;
-using devDept.Data;
-using DaltaNix.Helpers.Configuration;
 using DaltaNix.Shapes;
-using WeldShapeFactory = DaltaNix.Shapes.WeldShapeFactory;
-using System.Windows.Forms.DataVisualization.Charting;
 using DaltaNix.Factories;
 using System.Collections.Concurrent;
 using System.Xml.Linq;
 using Meta.Numerics.Statistics;
 using System.Drawing.Drawing2D;
-using DaltaNix.Programmability;
-using DaltaNix.Programmability.Actions;
-using DaltaNix.Programmability.Runtime;
 using Newtonsoft.Json.Linq;
 using DigitalRune.Windows.Docking;
 using DaltaNix.Welding;
@@ -259,7 +243,7 @@ namespace DaltaNix
             // failure.
             if (start == end)
             {
-                LogEvent(Properties.Resources.FailedToCreateMultiShapeFromSTL, EventsMsgType.ERROR);
+                LogEvent(Properties.Resources.FailedToCreateMultiShapeFromSTL, EventsMsgType.Error);
                 return;
             }
 
@@ -303,7 +287,7 @@ namespace DaltaNix
             splitEntities.Clear();
             if (lines.Count == 0)
             {
-                LogEvent(Properties.Resources.FailedToCreateMultiShapeFromSTL, EventsMsgType.ERROR);
+                LogEvent(Properties.Resources.FailedToCreateMultiShapeFromSTL, EventsMsgType.Error);
                 mainForm.UpdateStatusBarStatus(Properties.Resources.Idle);
                 return;
             }
@@ -564,7 +548,7 @@ namespace DaltaNix
                         // A failed or unfinished alignment gets a zero cycle time, and its
                         // transform's scanner-set time is reset to 0 so dependent shapes are not
                         // delayed by it.
-                        if (shape.Alignment.AlignmentStatus != IpgMarkingGraphicsLibrary.AlignmentObjects.AlignmentStatus.SUCCESS)
+                        if (shape.Alignment.AlignmentStatus != IpgMarkingGraphicsLibrary.AlignmentObjects.AlignmentStatus.ExecutionSucceeded)
                         {
                             timelineShape = new TimeLineShape(weld.Text, cycleTime, false, null, null, true, false, shape);
 

@@ -19,11 +19,8 @@ using ScanPackHelper;
 using HelperMethods = DaltaNix.Helpers.HelperMethods;
 using Extensions = DaltaNix.Helpers.Extensions;
 using DaltaNix.Trajectories;
-using IpgMarkingGraphicsLibrary.AlignmentObjects.ImageDatabase;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.Location;
-using IpgMarkingGraphicsLibrary.AlignmentObjects.UIControls;
 using paint = System.Drawing.Color;
-using IpgMarkingGraphicsLibrary.AlignmentObjects;
 
 
 namespace DaltaNix

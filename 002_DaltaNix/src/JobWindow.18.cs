@@ -5,9 +5,6 @@ using System.Timers;
 using System.Xml.Serialization;
 using DigitalRune.Windows.Docking;
 using devDept.Eyeshot.Entities;
-using devDept.Eyeshot;
-using devDept.Geometry;
-using devDept.Eyeshot.Translators;
 using DaltaNix.Devices;
 using DaltaNix.Helpers;
 using DaltaNix.Shapes;
@@ -15,41 +12,20 @@ using DaltaNix.Properties;
 using DaltaNix.Welding;
 using DaltaNix.Welding.Actions;
 using DaltaNix.Trajectories;
-using DaltaNix.VisionDevices;
-using EvrariaMarkingGraphicsLibrary.Workspace.Support;
-using DaltaNix.Helpers.Geometry;
 using DaltaNix.Devices.Robot.SimulatedTrajectory.Helpers;
-using DaltaNix.Helpers.TextToVectors.VectorGen;
+using static DaltaNix.Helpers.TextToVectors.VectorGen;
 using DaltaNix.Helpers.TextToVectors;
-using WeldingJobStore;
-using EvrariaMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.Location;
-using EvrariaMarkingGraphicsLibrary.Workspace.DrawingObjects.Vectors;
-using DaltaNix.Utilities.ModelDisposal;
+using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.Location;
 using System.Runtime.InteropServices;
-using HeadModelsData;
-using DaltaNix.EventsAndDelegates.Delegates;
 using DaltaNix.Factories;
-using DaltaNix.Helpers.Security;
-using DaltaNix.Helpers.EntityIds;
-using DaltaNix.Helpers.XMLSearch;
-using DaltaNix.ScriptingLanguage.Functions;
-using EvrariaMarkingGraphicsLibrary.AlignmentObjects.HelperClasses;
 using DaltaNix.Devices.Robot.SimulatedTrajectory.Backend.DataClasses;
 using DaltaNix.Devices.Robot.SimulatedTrajectory.Backend.TrajectoryV3;
-using FirmwareUpdate.CustomDigitalRune;
-using DaltaNix.VersionControl;
 using ThreeDScanning;
-using DigitalRune.Utilities;
-using EvrariaMarkingGraphicsLibrary.EVRARIACommon.Events;
-using DaltaNix.DataSkins.CuFonts;
 
 namespace DaltaNix
 {
     public partial class JobWindow : DockableForm, ILocationSelectionHost
     {
-        // WeldingJobStore holds the job.
-        public JobStore jobStore { get; set; }
-
         /// <summary>
         /// File-version thresholds compared against a loaded job's saved version to decide how
         /// older files are read.
@@ -97,7 +73,7 @@ namespace DaltaNix
             aoShape.Alignment.ExecutionCompleted += Alignment_AOOnly_ExecutionCompleted;
             // The primary alignment runs without being awaited, so this method returns before the
             // alignment finishes and the result arrives only through the completion handler.
-            EvrariaMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.HelperMethods.SafeFireAndForget<bool>(aoShape.Alignment.ExecutePrimaryAsync, true);
+            IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.HelperMethods.SafeFireAndForget<bool>(aoShape.Alignment.ExecutePrimaryAsync, true);
         }
 
         /// <summary>

@@ -8,30 +8,17 @@ using System.Drawing;
 using System.Threading;
 
 using devDept.Eyeshot.Entities;
-using devDept.Eyeshot.Labels;
-using devDept.Eyeshot.Translators;
-using devDept.Eyeshot;
 using devDept.Geometry;
-using devDept.Graphics;
 using IBaseView = System.Windows.Forms.IWin32Window;
-using devDept.Eyeshot.Control;
 using DaltaNix.Properties;
-using DaltaNixLib;
 using ABB.Robotics.XmlHelperLibrary;
-using DaltaNix.PeripheralForms;
-using DaltaNix.ConfigurationForms;
-using IpgMarkingGraphicsLibrary.JobUtilities.Utilities;
-using IpgMarkingGraphicsLibrary.JobUtilities.StorageFunctions;
 using DaltaNix.Welding;
 using System.Reflection;
 using DaltaNix.Welding.Actions;
-using IpgMarkingGraphicsLibrary.AlignmentObjects.AligmentComponents;
 using IpgMarkingGraphicsLibrary.AlignmentObjects;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.Location;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.AlignmentComponentResults;
-using WalkInCabinet;
-using devDept.Eyeshot.Control.WindowsForms;
 using GenICam;
 
 namespace DaltaNix

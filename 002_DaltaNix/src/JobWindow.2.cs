@@ -9,26 +9,16 @@ using devDept.Geometry;
 using ScanPackHelper;
 using CSSC = HelperClasses.ClassStructures;
 using System.Threading;
-using IpgMarkingGraphicsLibrary.IPGCommon.Resources;
-using IpgMarkingGraphicsLibrary.AlignmentObjects.UIControls;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.Location;
-using CADScanning;
 using System.Linq;
-using IpgMarkingGraphicsLibrary.AlignmentObjects;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.DataInterface;
-using IpgMarkingGraphicsLibrary.AlignmentObjects.AlignmentModes;
-using Security;
-using SignalMonitor;
-using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.WorkZones;
 using DaltaNix.Factories;
-using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.WorkZones.Enums;
 using DaltaNix.Properties;
 using DaltaNix.Helpers;
 using DaltaNix.Helpers.Localization;
 using DaltaNix.Helpers.UIControls;
 using DaltaNix.Properties;
 using DaltaNix.Shapes;
-using DaltaNix.Shapes.AHighView;
 using DaltaNix.Trajectories;
 using DaltaNix.Welding;
 using DaltaNix.Devices.Robot;
@@ -36,15 +26,11 @@ using DaltaNix.Devices.Robot.SimulatedTrajectory.Backend.DataClasses;
 using DaltaNix.Devices.Robot.SimulatedTrajectory.Backend.DriverClasses;
 using System.Management;
 using DaltaNix.ExternalControl.Fieldbus;
-using Helpers.ExtensionMethods;
 using devDept.Eyeshot.Entities;
-using DaltaNix.Helpers.UIControls.ControlSupport;
 using DaltaNix.Security;
 using DaltaNix.StoredJobs;
-using Helpers.GeometrySupport;
-using ScanPack.ViewModel.UIControls.ControlSupport;
-using IpgMarkingGraphicsLibrary.IPGCommon.Events.EventArgs;
 using Point = devDept.Eyeshot.Entities.Point;
+using ToolBarButton = devDept.Eyeshot.ToolBarButton;
 
 namespace DaltaNix {
     public partial class JobWindow : DockableForm, ILocationSelectionHost {
@@ -229,7 +215,7 @@ namespace DaltaNix {
                 toolBarButtons[i] = viewportLayout.ToolBar.Buttons[i];
             }
             toolBarButtons[viewportLayout.ToolBar.Buttons.Length] = new ToolBarButton(null, "Separator", string.Empty, toolBarButtonStyleType.Separator, true); // separator for ResetToTop
-            toolBarButtons[viewportLayout.ToolBar.Buttons.Length + 1] = new ToolBarButton(DaltaNix.Properties.Resources.Top, "Top", "Reset to Top", toolBarButtonStyleType.PushButton, true);
+            toolBarButtons[viewportLayout.ToolBar.Buttons.Length + 1] = new ToolBarButton(DaltaNix.Resources.Top, "Top", "Reset to Top", toolBarButtonStyleType.PushButton, true);
             toolBarButtons[viewportLayout.ToolBar.Buttons.Length + 2] = new ToolBarButton(null, "Separator", string.Empty, toolBarButtonStyleType.Separator, true); // separator for ResetToTop
             viewportLayout.ToolBar.Buttons = toolBarButtons;
             // Length - 2 is the Reset to Top button, the middle of the three appended slots.
@@ -252,16 +238,16 @@ namespace DaltaNix {
 
             // Units with no matching case leave the viewport's userUnits unchanged.
             switch (this.mainForm.DaltaNixConfig.Settings.UserUnits) {
-                case ScanPackHelper.UserUnits.Metric:
+                case ScanPackHelper.UserUnits.mm:
                     this.viewportLayout.userUnits = linearUnitsType.Millimeters;
                     break;
-                case ScanPackHelper.UserUnits.Imperial:
+                case ScanPackHelper.UserUnits.Inches:
                     this.viewportLayout.userUnits = linearUnitsType.Inches;
                     break;
-                case ScanPackHelper.UserUnits.Metric_Meters:
+                case ScanPackHelper.UserUnits.Meter:
                     this.viewportLayout.userUnits = linearUnitsType.Meters;
                     break;
-                case ScanPackHelper.UserUnits.Metric_Centimeters:
+                case ScanPackHelper.UserUnits.METRIC_CM:
                     this.viewportLayout.userUnits = linearUnitsType.Centimeters;
                     break;
             }

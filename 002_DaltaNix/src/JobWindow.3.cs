@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using DigitalRune.Windows.Docking;
-using CADScanning;
 using devDept.Eyeshot;
 using devDept.Eyeshot.Entities;
 using devDept.Geometry;
@@ -13,21 +12,15 @@ using devDept.Graphics;
 using H = DaltaNix.Helpers;
 using Hlpr = DaltaNix.Helpers.HelperMethods;
 using DaltaNix.Shapes;
-using DaltaNix.Actions;
 using DaltaNix.Helpers.UIControls;
 using DaltaNix.Helpers;
-using EvrariaMarkingGraphicsLibrary.AlignmentObjects;
-using EvrariaMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.Location;
-using DaltaNix.Scanning;
-using DaltaNix.Helpers.Perspective.Data;
+using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.Location;
 using ThreeDScanning;
-using IpcTypesCommon.Common;
 using DaltaNix.Devices.Robot.SimulatedTrajectory.Backend;
 using DaltaNix.Devices.Robot.SimulatedTrajectory.Backend.Trajectory;
 using DaltaNix.Devices.Robot.SimulatedTrajectory.Backend.DriverClasses;
 using DaltaNix.Devices.Robot.SimulatedTrajectory.UI;
 using DaltaNix.Security;
-using WeldingJobStore;
 
 namespace DaltaNix
 {

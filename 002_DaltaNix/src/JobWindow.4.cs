@@ -4,39 +4,26 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using DigitalRune.Windows.Docking;
+using Point = System.Drawing.Point;
 using devDept.Geometry;
 using devDept.Eyeshot.Entities;
-using CADScanning;
 using ThreeDScanning;
-using InspectionStore;
 using DaltaNix.Helpers;
 using DaltaNix.Helpers.UIControls;
 using DaltaNix.Properties;
 using DaltaNix.Security;
 using ScanPackHelper;
 using DaltaNix.Shapes;
-using DaltaNix.Helpers.Converters;
-using WeldingJobStore;
 using HelperClasses.LogFile;
 using DaltaNix.Welding;
-using unvell.ReoGrid;
-using WeldingJobStore.Tables;
-using WeldingJobStore.Tables.DataSync;
-using DaltaNix.Welding.OpcUa;
 using DaltaNix.Devices.Robot.SimulatedTrajectory.Backend.DriverClasses;
 using Configuration = ABB.Robotics.Controllers.Configuration;
-using HeadModelsData.CellData;
 using ScanPackHelper.CAD_Import;
-using System.Windows.Forms.DataVisualization.Charting;
 using HelperClasses.Windows;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.Location;
-using Utilities;
-using DaltaNix.Helpers.StatusPopup;
-using DaltaNix.Helpers.Weaving;
 using System.Dynamic;
-using DaltaNix.RemoteProcedureCalls;
 using HelperClasses.Windows.Security.UAC;
-using rop = DaltaNix.Properties.RobotOCProperties;
 namespace DaltaNix
 {
     public partial class JobWindow : DockableForm, ILocationSelectionHost
@@ -267,12 +254,12 @@ namespace DaltaNix
         }
 
         /// <summary>
-        /// This only acts for Fanuc and PointAndShoot jobs. For any other job type the shape's
+        /// This only acts for OnTheFly (robot) and PointAndShoot jobs. For any other job type the shape's
         /// poses are left as they are.
         /// </summary>
         void FrameTransformation(WeldShapesBase shape, GroupData groupData, JobType jobType, bool transformBecauseCopyPasteIsInterGroup)
         {
-            if (jobType == JobType.Fanuc || jobType == JobType.PointAndShoot)
+            if (jobType == JobType.OnTheFly || jobType == JobType.PointAndShoot)
             {
                 if (transformBecauseCopyPasteIsInterGroup)
                 {

@@ -1,8 +1,5 @@
-using CADScanning;
 using DigitalRune.Windows.Docking;
 using devDept.Geometry;
-using FirmwareUpdateUtilities;
-using DaltaNix.Devices.LaserScanner;
 using DaltaNix.ExternalControl.Fieldbus.FieldbusControl;
 using DaltaNix.Factories;
 using DaltaNix.Helpers;
@@ -11,9 +8,9 @@ using DaltaNix.Helpers.UIControls.OperationallyEnableable;
 using DaltaNix.Security;
 using DaltaNix.Shapes;
 using DaltaNix.Welding;
-using EvrariaMarkingGraphicsLibrary.AlignmentObjects;
-using EvrariaMarkingGraphicsLibrary.AlignmentObjects.HelperClasses;
-using EvrariaMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.Location;
+using IpgMarkingGraphicsLibrary.AlignmentObjects;
+using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses;
+using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.Location;
 using DaltaNix.Properties;
 using ScanPackHelper;
 using System;
@@ -24,19 +21,10 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using WeldingJobStore;
-using DaltaNix.Shapes.Device.STL.Objects;
-using DaltaNix.Shapes.Device.STEP;
-using DaltaNix.Shapes.Device.STEP.Objects;
 using DaltaNix.Devices.Robot.SimulatedTrajectory.Backend.HelperClasses;
 using DaltaNix.Devices.Robot.SimulatedTrajectory.SignalFlowForm;
-using EvrariaMarkingGraphicsLibrary.AlignmentObjects.PointsAlignmentObject;
-using DaltaNix.Helpers.UIControls.ReoGridExt;
-using EvrariaMarkingGraphicsLibrary.AlignmentObjects.LinesAlignmentObject;
-using EvrariaMarkingGraphicsLibrary.AlignmentObjects.PointsAlignmentObject.HelperClasses;
-using EvrariaMarkingGraphicsLibrary.AlignmentObjects.LinesAlignmentObject.HelperClasses;
 using ScanPackHelper.Helpers;
 using ThreeDScanning;
-using unvell.ReoGrid;
 
 namespace DaltaNix
 {
@@ -82,7 +70,7 @@ namespace DaltaNix
                                     if (groupNames.Contains(e.Label))
                                     {
                                         e.CancelEdit = true;
-                                        LogEvent(Resources.GroupNameUniqueError, EventsMsgType.BadInput);
+                                        LogEvent(Resources.GroupNameUniqueError, EventsMsgType.Error);
                                         // Reopens the editor so the user can correct the name
                                         // instead of losing the edit.
                                         e.Node.BeginEdit();
@@ -129,11 +117,11 @@ namespace DaltaNix
                             e.CancelEdit = true;
                             if (containsBadChars)
                             {
-                                LogEvent(Resources.Node_Label_Edit_Invalid_Characters, EventsMsgType.BadInput);
+                                LogEvent(Resources.Node_Label_Edit_Invalid_Characters, EventsMsgType.Error);
                             }
                             else if (duplicateNode)
                             {
-                                LogEvent(Resources.Node_Label_Edit_Duplicate_Node, EventsMsgType.BadInput);
+                                LogEvent(Resources.Node_Label_Edit_Duplicate_Node, EventsMsgType.Error);
                             }
                             e.Node.BeginEdit();
                         }
@@ -142,7 +130,7 @@ namespace DaltaNix
                     {
                         // An empty label is refused with its own message.
                         e.CancelEdit = true;
-                        LogEvent(Resources.Node_Label_Edit_Blank_Node, EventsMsgType.BadInput);
+                        LogEvent(Resources.Node_Label_Edit_Blank_Node, EventsMsgType.Error);
                         e.Node.BeginEdit();
                     }
                 }
@@ -664,7 +652,7 @@ namespace DaltaNix
             }
             else
             {
-                LogEvent(Resources.CreateNewFileError, EventsMsgType.BadInput);
+                LogEvent(Resources.CreateNewFileError, EventsMsgType.Error);
             }
 
             Initialize();

@@ -2,50 +2,21 @@ using ABB.Robotics.Controllers;
 using DigitalRune.Windows.Docking;
 using HelperClasses;
 using HelperClasses.AlignmentScripting;
-using DaltaNix.Controls;
 using DaltaNix.Devices;
 using DaltaNix.Devices.Robot;
-using DaltaNix.Devices.Robot.Kuka;
 using DaltaNix.Devices.Robot.SimulatedTrajectory;
 using DaltaNix.Devices.Robot.SimulatedTrajectory.Backend.DriverClasses;
-using DaltaNix.Devices.Scanner;
-using DaltaNix.EngineeringModeScripting;
-using DaltaNix.EngineeringModeScripting.JavaScript;
-using DaltaNix.Events;
 using DaltaNix.ExternalControl.Fieldbus;
 using DaltaNix.ExternalControl.Fieldbus.FieldbusStatus;
-using DaltaNix.ExternalControl.RemoteDiagnostics;
 using DaltaNix.Factories;
-using DaltaNix.Factories.ObjectInitializer;
-using DaltaNix.Forms;
 using DaltaNix.Helpers;
 using DaltaNix.Helpers.Log;
-using DaltaNix.JobRunning;
-using DaltaNix.JobRunning.JobImportExport;
 using DaltaNix.Security;
 using DaltaNix.Shapes;
-using DaltaNix.Shapes.To3DObjects;
 using DaltaNix.Welding;
-using DaltaNix.Welding.Align;
-using DaltaNix.Welding.Align.CognexHelpers;
-using DaltaNix.Welding.Align.ThirdPartyVisionHelpers;
-using DaltaNix.Welding.Export;
-using DaltaNix.Welding.Export.Excel;
-using EvrariaMarkingGraphicsLibrary.AlignmentObjects;
-using EvrariaMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.CognexHelpers.Infrastructure;
-using EvrariaMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.Location;
-using EvrariaMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.Vision;
-using EvrariaMarkingGraphicsLibrary.U3d;
-using DaltaNix.Welding.Heads.EHead;
-using DaltaNix.Welding.Measurement;
-using DaltaNix.Welding.S7;
-using DaltaNix.Welding.Simulation;
-using DaltaNix.Welding.Validators;
-using EVRARIAService;
-using EVRARIAService.Model;
-using EVRARIAService.Remote;
-using JobRunning;
-using MarkingNative.Helpers;
+using IpgMarkingGraphicsLibrary.AlignmentObjects;
+using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.CognexHelpers.Infrastructure;
+using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.Location;
 using MoreLinq;
 using System;
 using System.Collections.Generic;
@@ -54,43 +25,25 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Linq;
 using ThreeDScanning;
-using unvell.ReoGrid;
-using DaltaNix.Harmann.Model;
-using DaltaNix.Welding.Actions.Vision;
-using EvrariaMarkingGraphicsLibrary.AlignmentObjects.Vision.TemplateMatching;
-using DaltaNix.Welding.Actions.Vision.Offsets;
-using DaltaNix.Welding.DataStorage.GroupData;
-using ScanPackCSharpWrapper;
 using DaltaNix.Helpers.Extensions;
-using LaserControlPlugin.Configuration;
 using twincat = TCatSysManagerLib;
-using DaltaNix.Devices.Robot.RecordedTrajectory;
-using DaltaNix.Devices.Logo;
 #if X64CODE
 using devDept.Geometry;
-using devDept.Graphics;
-using devDept.Eyeshot;
 using devDept.Eyeshot.Entities;
 #else
 using devDept.Geometry;
-using devDept.Graphics;
-using devDept.Eyeshot;
 using devDept.Eyeshot.Entities;
 #endif
 using DaltaNix.Security;
 using DaltaNix.Helpers.Log;
-using DaltaNix.Welding.Validators;
-using EvrariaMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.Location;
-using EvrariaMarkingGraphicsLibrary.U3d;
+using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.Location;
 using DaltaNix.Devices.Robot.SimulatedTrajectory.Backend.DataClasses;
 using DaltaNix.Devices.Robot.SimulatedTrajectory;
 using DaltaNix.Welding.Actions;
-using DaltaNix.Multihead;
 using Markdig.Extensions.CustomContainers;
 using System.IO.Compression;
 using HelperClasses.Extensions;
 using DaltaNix.Helpers.Extensions;
-using DaltaNix.Welding.DataStorage.GroupData;
 
 namespace DaltaNix
 {
@@ -738,7 +691,7 @@ namespace DaltaNix
                 {
                     if (!CognexLicenseHelper.FullyLicensed(ref errorStr))
                     {
-                        LogEvent(errorStr, EventsMsgType.CognexLicensingError);
+                        LogEvent(errorStr, EventsMsgType.Error);
                         FieldbusStatusController.Instance.SetStatusState(FieldbusStatusCodes.CognexFeatureNotLicensed, true);
                     }
                 }

@@ -4,7 +4,6 @@ using devDept.Eyeshot.Translators;
 using devDept.Geometry;
 using DigitalRune.Windows.Docking;
 using IpgMarkingGraphicsLibrary.AlignmentObjects;
-using IpgMarkingGraphicsLibrary.AlignmentObjects.Components.Interfaces;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.Location;
 using DaltaNix.Devices.Robot.SimulatedTrajectory.Backend.DataClasses;
 using DaltaNix.Devices.Robot.SimulatedTrajectory.Backend.DriverClasses;
@@ -25,8 +24,6 @@ using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Serialization;
 using ThreeDScanning;
-using WeldingJobStore;
-using Utilities;
 
 namespace DaltaNix
 {
@@ -644,7 +641,7 @@ namespace DaltaNix
             }
             else
             {
-                LogEvent(Properties.Resources.ErrorCreatingGroup, EventsMsgType.CRITICAL);
+                LogEvent(Properties.Resources.ErrorCreatingGroup, EventsMsgType.Fatal);
             }
         }
 
@@ -656,12 +653,12 @@ namespace DaltaNix
             // to pass a valid id and a unique name.
             if (!ValidateGroupDataGroupId(groupId, out violationDescription))
             {
-                LogEvent(Properties.Resources.ErrorCreatingGroup, EventsMsgType.CRITICAL);
+                LogEvent(Properties.Resources.ErrorCreatingGroup, EventsMsgType.Fatal);
             }
 
             if (jobStore.GetGroupNames(jobStore.GetJobId()).Contains(groupName))
             {
-                LogEvent(Properties.Resources.ErrorCreatingGroup, EventsMsgType.CRITICAL);
+                LogEvent(Properties.Resources.ErrorCreatingGroup, EventsMsgType.Fatal);
             }
 
             GroupData groupData = new GroupData(groupId);
@@ -711,7 +708,7 @@ namespace DaltaNix
             }
             else
             {
-                LogEvent(Properties.Resources.ErrorCreatingGroup, EventsMsgType.CRITICAL);
+                LogEvent(Properties.Resources.ErrorCreatingGroup, EventsMsgType.Fatal);
             }
         }
 
@@ -829,13 +826,13 @@ namespace DaltaNix
 
                 switch(JobUnit)
                 {
-                    case UserUnits.METRIC_MM:
+                    case UserUnits.mm:
                         fileUnitsType = linearUnitsType.millimeters;
                         break;
                     case UserUnits.METRIC_CM:
                         fileUnitsType = linearUnitsType.centimeters;
                         break;
-                    case UserUnits.IMPERIAL_INCH:
+                    case UserUnits.Inches:
                         fileUnitsType = linearUnitsType.inches;
                         break;
                     case UserUnits.IMPERIAL_FOOT:

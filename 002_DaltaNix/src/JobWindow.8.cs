@@ -8,32 +8,16 @@ using System.Security.Principal;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using devDept.Eyeshot;
-using devDept.Eyeshot.Entities;
-using devDept.Eyeshot.Graph;
-using devDept.Eyeshot.Labels;
-using devDept.Eyeshot.Translators;
 using devDept.Geometry;
-using devDept.Graphics;
 using DigitalRune.Windows.Docking;
-using DaltaNix.Controllers;
-using DaltaNix.Fieldbus;
 using DaltaNix.Helpers;
 using DaltaNix.Helpers.Log;
-using DaltaNix.Helpers.Models;
-using DaltaNix.Helpers.TimeLine;
 using DaltaNix.Properties;
-using DaltaNix.RobotTracking;
 using DaltaNix.Security;
-using DaltaNix.Security.UserManager;
 using DaltaNix.Shapes;
-using DaltaNix.Shapes.RobotPrograms;
-using DaltaNix.ThreeD_Scanning;
 using DaltaNix.Welding;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.DataInterface;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.Location;
-using IpgMarkingGraphicsLibrary.AlignmentObjects.UIControls;
-using IpgMarkingGraphicsLibrary.IPGCommon.Events;
-using IpgMarkingGraphicsLibrary.TimeLine;
 using ScanPackHelper;
 using ThreeDScanning;
 using static IpgMarkingGraphicsLibrary.CoordinateConversions;
@@ -614,7 +598,7 @@ namespace DaltaNix
                     Unit = JobUnit,
                     WeldingSurface = mainForm.DaltaNixConfig.WeldingSurface,
                     ObjectPose = new WeldShapePose(center, Point3D.Origin),
-                    JobViewPortLayout = viewportLayout as ViewportLayout
+                    JobViewPortLayout = viewportLayout
                 };
             }
             else if (shape is DaltaNix.Shapes.Points)
@@ -624,7 +608,7 @@ namespace DaltaNix
                     Unit = JobUnit,
                     WeldingSurface = mainForm.DaltaNixConfig.WeldingSurface,
                     ObjectPose = new WeldShapePose(center, Point3D.Origin),
-                    JobViewPortLayout = viewportLayout as ViewportLayout,
+                    JobViewPortLayout = viewportLayout,
                 };
             }
             else if (shape is ActionControl)
@@ -758,7 +742,7 @@ namespace DaltaNix
                 // Method: ConvertDimension need to be called at the end (after all the changes are done) 
                 // becaue it is recalculating weldingdata parameters for every call.
                 // but this has changed in reclc, so - its ok to call it anywhere in thid routine.
-                shape.WeldingData.ConvertDimension(UserUnits.Joule, JobUnit);
+                shape.WeldingData.ConvertDimension(UserUnits.mm, JobUnit);
 
                 // If a BarcodeShape is the first Shape of a new FillGroup, need to trigger
                 // update of the barcode content when other shapes are added to the FillGroup.
@@ -781,11 +765,11 @@ namespace DaltaNix
                 if ((NodeType)node.Tag == NodeType.WeldNode)
                 {
                     mainForm.CopiedNodes.Add(new MainForm.NodeDesc(node, this.GetEntityFromTreeNode(node.Name)));
-                    LogEvent(String.Format(Resources.CopiedWeld, node.Text), EventsMsgType.INFORMATION);
+                    LogEvent(String.Format(Resources.CopiedWeld, node.Text), EventsMsgType.Info);
                 }
                 else
                 {
-                    LogEvent(String.Format(Resources.CopyFailedNotWeld, node.Text), EventsMsgType.HIGH);
+                    LogEvent(String.Format(Resources.CopyFailedNotWeld, node.Text), EventsMsgType.Error);
                 }
             });
         }
@@ -816,7 +800,7 @@ namespace DaltaNix
                 TreeNode Node = null;
                 var newElementName = AddElement(shape.Name, entity, shape.WeldingData, groupNode, out Node, true,
                     nodeDesc.NodeText, true);
-                LogEvent(String.Format(Resources.PastedWeld, nodeDesc.NodeText, newElementName), EventsMsgType.INFORMATION);
+                LogEvent(String.Format(Resources.PastedWeld, nodeDesc.NodeText, newElementName), EventsMsgType.Info);
 
                 var ao = shape as AlignmentObjectShape;
                 if (ao != null)

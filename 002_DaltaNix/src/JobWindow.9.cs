@@ -11,7 +11,6 @@ using DaltaNix.Helpers;
 using DaltaNix.Shapes;
 using DaltaNix.Units;
 using DaltaNix.Welding;
-using IpgMarkingGraphicsLibrary.AlignmentObjects;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.Components.Sensors;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.Location;
@@ -710,7 +709,7 @@ namespace DaltaNix
                 case CameraOperationKind.LiveView:
                     return Properties.Resources.CameraOperationLiveView;
 
-                case CameraOperationKind.FovCalibration:
+                case CameraOperationKind.FOVCalibration:
                     return Properties.Resources.CameraOperationFovCalibration;
 
                 case CameraOperationKind.SetFov:

@@ -3,13 +3,11 @@ using DaltaNix.Devices.Robot.SimulatedTrajectory;
 using DaltaNix.Devices.Robot.SimulatedTrajectory.UI;
 using DaltaNix.Helpers;
 using DaltaNix.Helpers.UIControls;
-using DaltaNix.Helpers.UIControls.TimeLine;
 using DaltaNix.Shapes;
 using DaltaNix.Trajectories;
 using DaltaNix.Welding;
-using EvrariaMarkingGraphicsLibrary.AlignmentObjects;
-using EvrariaMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.Location;
-using EvrariaMarkingGraphicsLibrary.AlignmentObjects.UIControls;
+using IpgMarkingGraphicsLibrary.AlignmentObjects;
+using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.Location;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -110,65 +108,6 @@ namespace DaltaNix
         private static GenericDelegate scanCameraViewCompleteEvent;
         private GenericDelegate trajectoryUpdatedEvent;
         private System.ComponentModel.IContainer components;
-        private SplitContainer splitContainerJobWindow;
-        private MultiSelectTreeview tvJob;
-        private SaveFileDialog saveFileDlg;
-        private OpenFileDialog openFileDlg;
-        private ImageList imageListJob;
-        private CADScanning.CADScanning viewportLayout1;
-        private DaltaNix.Security.DaltaNixSecurity DaltaNixSecurity1;
-        private System.Drawing.Printing.PrintDocument printDocument1;
-        private TableLayoutPanel tableLayoutPanelRightPane;
-        private TableLayoutPanel tableLayoutPanelTimeLine;
-        private BlurringLabel blurringLabelRobottime;
-        private LorraRex lorraRex;
-        private ContextMenuStrip contextMenuStrip;
-        private ToolStripMenuItem snapToViewportToolStripMenuItem;
-        private ToolStripMenuItem snapToRobotViewToolStripMenuItem;
-        private ToolStripMenuItem copyPoseToolStripMenuItem;
-        private ToolStripMenuItem pastePoseToolStripMenuItem;
-        private ToolStripMenuItem renameToolStripMenuItem;
-        private ToolStripMenuItem deleteToolStripMenuItem;
-        private ToolStripMenuItem copyToolStripMenuItem;
-        private ToolStripMenuItem pasteToolStripMenuItem;
-        private ToolStripMenuItem copyProcessingDataToolStripMenuItem;
-        private ToolStripMenuItem pasteProcessingDataToolStripMenuItem;
-        private Button buttonZoomTimeLine;
-        private ToolStripMenuItem editMultiShapeToolStripMenuItem;
-        private ToolStripMenuItem editPointsToolStripMenuItem;
-        private ToolStripMenuItem collapseAllToolStripMenuItem;
-        private ToolStripMenuItem selectAllWeldShapesToolStripMenuItem;
-        private ToolStripMenuItem snapGroupToRobotViewToolStripMenuItem;
-        private ToolStripMenuItem exportToDXFToolStripMenuItem;
-        private ToolStripMenuItem sortMultiShapeToolStripMenuItem;
-        private ToolStripMenuItem convertToMultiShapeToolStripMenuItem;
-        private ToolStripMenuItem convertToMultiPointToolStripMenuItem;
-        private ToolStripMenuItem zoomFitToolStripMenuItem;
-        private ToolStripMenuItem createMultiShapeFromSTLToolStripMenuItem;
-        private ToolStripMenuItem copyGroupWorldViewPoseToolStripMenuItem;
-        private ToolStripMenuItem pasteGroupWorldViewPoseToolStripMenuItem;
-        private ToolStripMenuItem showDetailedTimeLineToolStripMenuItem;
-        private TableLayoutPanel tableLayoutPanelLeftPane;
-        private ToolStrip toolStrip1;
-        private ToolStripButton toolStripButtonSelectAllShapes;
-        private ToolStripButton toolStripButtonTimeLine;
-        private DaltaNix.Helpers.UIControls.OperationallyEnableable.ToolStripButtonOperationallyEnableable toolStripButtonProjectMultishapeToSTL;
-        private DaltaNix.Helpers.UIControls.OperationallyEnableable.ToolStripMenuItemOperationallyEnableable projectMultiShapeToSTLToolStripMenuItem;
-        private ToolTip toolTip1;
-        private ToolStripMenuItem partAlignmentToolStripMenuItem;
-        private LorraRex lorraRexBeamTracker;
-        private Button buttonAnimate;
-        private System.Windows.Forms.Timer timerAnimate;
-        private ToolStripButton toolStripButtonShowScannerGraphic;
-        private ToolStripButton toolStripButtonSignalMonitorTrainingStatus;
-        private ContextMenuStrip contextMenuStripPointClipboard;
-        private ToolStripMenuItem addCopy2DPointToPointsClipboardToolStripMenuItem;
-        private ToolStripMenuItem addPointToAlignmentObjectToolStripMenuItem;
-        private ToolStripMenuItem addLineToLinesAlignmentToolStripMenuItem;
-        private ToolStripMenuItem editAlignmentPointsToolStripMenuItem;
-        private ToolStripMenuItem editAlignmentObjectToolStripMenuItem;
-        private ToolStripButton toolStripButtonSensorOverride;
-        private ToolStripButton toolStripButtonDisableCSVWrite;
 
         public bool IgnoreIsFunctionAuthorizedWhenClosing { get; set; }
 
@@ -439,13 +378,13 @@ namespace DaltaNix
                 switch (value)
                 {
                     case OperationType.Welding:
-                        Icon = Properties.Resources.ApplicationWelding;
+                        Icon = Resources.ApplicationWelding;
                         break;
                     case OperationType.Cleaning:
-                        Icon = Properties.Resources.ApplicationCleaning;
+                        Icon = Resources.ApplicationCleaning;
                         break;
                     case OperationType.Marking:
-                        Icon = Properties.Resources.ApplicationMarking;
+                        Icon = Resources.ApplicationMarking;
                         break;
                 }
 

@@ -10,7 +10,6 @@ using DaltaNix.StoredJobs;
 using DaltaNix.Trajectories;
 using DaltaNix.Welding;
 using IpgMarkingGraphicsLibrary.AlignmentObjects;
-using IpgMarkingGraphicsLibrary.AlignmentObjects.AlignmentComponentResults;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.Components;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.Components.Sensors;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.Location;
@@ -21,7 +20,6 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using WeldingJobStore;
 
 namespace DaltaNix
 {
@@ -72,7 +70,7 @@ namespace DaltaNix
 		/// </summary>
 		private async void OnAllAlignmentsObjectsCompleted()
 		{
-			LogEvent(string.Format(DaltaNix.Properties.Resources.AlignmentObjectsTestCompleted, jobName), ThreeDScanning.EventsMsgType.Success);
+			LogEvent(string.Format(DaltaNix.Properties.Resources.AlignmentObjectsTestCompleted, jobName), ThreeDScanning.EventsMsgType.Info);
 			if (mainForm.DaltaNixConfig.CameraSettings.Scan)
 			{
 				// The event is reset before the scan starts, so a signal left over from an earlier
@@ -222,7 +220,7 @@ namespace DaltaNix
 				if (timerAnimate.Enabled)
 				{
 					timerAnimate.Enabled = false;
-					buttonAnimate.Image = DaltaNix.Properties.Resources.CameraStart;
+					buttonAnimate.Image = DaltaNix.Resources.CameraStart;
 					lorraRex.Value = 0.0;
 				}
 				Globals.WeldingInProgress = true;
@@ -584,7 +582,7 @@ namespace DaltaNix
 		private void LogComponentResult(AlignmentComponent component)
 		{
 			// Only a non-success error code is logged.
-			if (component.ComponentResults.Errorcode != VISION_ECR.VISION_ECR_SUCCESS)
+			if (component.ComponentResults.Errorcode != VISION_ECR.OK)
 			{
 				MainForm.LogEventMessage.SyncFire(string.Format(DaltaNix.Properties.Resources.AlignmentComponentFailed, component.Name, IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.VisionErrorHelper.GetErrorString(component.ComponentResults.Errorcode)), ThreeDScanning.EventsMsgType.Error);
 			}

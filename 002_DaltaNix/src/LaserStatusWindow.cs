@@ -1,8 +1,8 @@
-using CADScanning;
 using EVRARIACore;
 using DaltaNix.Helpers;
 using System;
 using System.Windows.Forms;
+using DigitalRune.Windows.Docking;
 using System.Threading;
 using ThreeDScanning;
 using DaltaNix.Properties;

@@ -7,7 +7,6 @@ using DaltaNix.Shapes;
 using IpgMarkingGraphicsLibrary.AlignmentObjects;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.DataInterface;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses;
-using IpgMarkingGraphicsLibrary.IPGCommon.DLLImports;
 using SCEmuConfig.Interfaces;
 using System;
 using System.Collections.Generic;
@@ -307,7 +306,7 @@ namespace DaltaNix
         Singleton<DataInterface>.Instance.Configuration.CameraProperties.CalibrationMode = true;
         // Calibration mode stays on only for the capture; every exit path below turns it off
         // again, and the finally block covers exceptions.
-        if (!await ReinitializeCameraAsync(ScanPackHelper.UserUnits.Millimeters, cameraReservation))
+        if (!await ReinitializeCameraAsync(ScanPackHelper.UserUnits.mm, cameraReservation))
         {
           Singleton<DataInterface>.Instance.Configuration.CameraProperties.CalibrationMode = false;
           UpdateStatusBarStatus(Properties.Resources.Idle);
@@ -329,7 +328,7 @@ namespace DaltaNix
         fovAlignmentObject.AddComponent(cameraAtOrigin);
         await fovAlignmentObject.ExecutePrimaryAsync(true, cameraReservation);
         var results = cameraAtOrigin.ComponentResults as IpgMarkingGraphicsLibrary.AlignmentObjects.AlignmentComponentResults.ProcessingComponentResults2D;
-        if (cameraAtOrigin.ComponentResults.Errorcode != IpgMarkingGraphicsLibrary.AlignmentObjects.VISION_ECR.VISION_ECR_OK ||
+        if (cameraAtOrigin.ComponentResults.Errorcode != IpgMarkingGraphicsLibrary.AlignmentObjects.VISION_ECR.OK ||
             results == null)
         {
           Singleton<DataInterface>.Instance.Configuration.CameraProperties.CalibrationMode = false;

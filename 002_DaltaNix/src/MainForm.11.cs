@@ -24,12 +24,11 @@ using DaltaNix.Factories;
 using DaltaNix.Helpers;
 using DaltaNix.Security;
 using ScanPackHelper;
-using ScanPackHelper.ScanPackLib;
+using static ScanPackHelper.ScanPackLib;
 using SyncDomain = DaltaNix.Helpers.SyncDomain;
 using ThreeDScanning;
 using ThreeDScanning.Protos.PathAndShootCommandProto;
 using ThreeDScanning.Protos.ControlCommunication;
-using WeldingJobStore;
 using System.Management;
 using System.Runtime.CompilerServices;
 using FirmwareUpdate.ViewModels;
@@ -38,14 +37,11 @@ using HelperClasses;
 using static DaltaNix.AlarmManager.AlarmManager;
 using static DaltaNix.ExternalControl.Fieldbus.FieldbusStatus.FieldbusStatusController;
 using DaltaNix.Interfaces;
-using unvell.ReoGrid.DataFormat;
 using DaltaNix.Devices.Camera.BeamHelpers;
 using DaltaNix.Models;
 using static DaltaNix.CADCommands.WeldScanLineCommands;
 using DaltaNix.ScanModeContainer;
-using FirmwareUpdate;
 using static DaltaNix.Devices.Robot.RobotFWUpgrade;
-using DigitalRune.Windows.Docking;
 using DaltaNix.Helpers.UIControls;
 using SeamPositionDetector;
 using XmlSchemaClassGenerator;
@@ -398,7 +394,7 @@ namespace DaltaNix
         private void PublishAppOptionsChange(object o)
         {
             string msg = string.Format(Resources.AppOptionsUpdatedScannerConnect, o.GetType().Name, o.ToString());
-            LogMsg(msg, EventsMsgType.Information);
+            LogMsg(msg, EventsMsgType.Info);
         }
 
         /// <summary>
@@ -791,7 +787,7 @@ namespace DaltaNix
                 }
                 else
                 {
-                    LogEvent(new LogEventArgs(Resources.DirtyWindowSensorMaxedOutAborting, EventsMsgType.Abort));
+                    LogEvent(new LogEventArgs(Resources.DirtyWindowSensorMaxedOutAborting, EventsMsgType.Fatal));
                 }
             }
         }
@@ -844,14 +840,14 @@ namespace DaltaNix
         {
             if (string.IsNullOrEmpty(scannerName))
             {
-                LogMsg("Cannot send " + command + ", scanner name is null.", EventsMsgType.UnhandledException);
+                LogMsg("Cannot send " + command + ", scanner name is null.", EventsMsgType.Error);
                 return;
             }
 
             if (string.IsNullOrEmpty(command))
             {
                 // Here command is null or empty, so the message shows nothing after "send".
-                LogMsg("Cannot send " + command + ", command is null.", EventsMsgType.UnhandledException);
+                LogMsg("Cannot send " + command + ", command is null.", EventsMsgType.Error);
                 return;
             }
 
@@ -866,13 +862,13 @@ namespace DaltaNix
             // messages.
             if (command == ScannerCommand.UNKNOWN)
             {
-                LogMsg(string.Format("Cannot send {0}, command is unknown.", command), EventsMsgType.UnhandledException);
+                LogMsg(string.Format("Cannot send {0}, command is unknown.", command), EventsMsgType.Error);
                 return;
             }
 
             if (string.IsNullOrEmpty(scannerName))
             {
-                LogMsg("Cannot send " + commandString + ", scanner name is null.", EventsMsgType.UnhandledException);
+                LogMsg("Cannot send " + commandString + ", scanner name is null.", EventsMsgType.Error);
                 return;
             }
 

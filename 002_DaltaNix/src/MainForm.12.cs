@@ -27,8 +27,6 @@ namespace DaltaNix
                                     SCEmuConfig.Interfaces.IEmulatorConfigurationLogger,
                                     FirmwareUpdateUtilities.Interfaces.IScannerMaintenance
     {
-        public ScanPack scanPack;
-
         #region UI Events
         /// <summary>
         /// The editor gets the current defaults and edit rights from
@@ -265,7 +263,7 @@ namespace DaltaNix
             bool result = scanPack.SaveFilesToScanner(fileList, scanPack.GetScannerDataFolder(), "", 1u);
             if (result == true)
             {
-                LogMsg(Resources.SendGalvoPositionErrorSuccess, ThreeDScanning.EventsMsgType.Information);
+                LogMsg(Resources.SendGalvoPositionErrorSuccess, ThreeDScanning.EventsMsgType.Info);
             }
             else
             {
@@ -291,7 +289,7 @@ namespace DaltaNix
         /// Messages are dropped silently until the log window exists and is created, so early
         /// startup messages are not shown.
         /// </summary>
-        public void LogMsg(string msg, ThreeDScanning.EventsMsgType msgType)
+        public void LogMsg(string msg, ThreeDScanning.EventsMsgType msgType = ThreeDScanning.EventsMsgType.Info)
         {
             if (this.logsWindow == null)
             {
@@ -392,7 +390,7 @@ namespace DaltaNix
                 string stepName = "spk_get_sync_domain";
                 var rc = (ScanPackHelper.SPK_RC)ScanPackHelper.ScanPackLib.spk_get_sync_domain(name, ref handle);
 				
-                if (rc == ScanPackHelper.SPK_RC.SPK_SDK_RC_SUCCESS)
+                if (rc == ScanPackHelper.SPK_RC.OK)
                 {
                     stepName = "spk_get_sync_domain_info";
                     rc = (ScanPackHelper.SPK_RC)ScanPackHelper.ScanPackLib.spk_get_sync_domain_info(handle, ref scannerInfo);
@@ -400,7 +398,7 @@ namespace DaltaNix
 
                 // Each step runs only if every earlier step succeeded, so rc holds the first
                 // failing return code.
-                if (rc == ScanPackHelper.SPK_RC.SPK_SDK_RC_SUCCESS)
+                if (rc == ScanPackHelper.SPK_RC.OK)
                 {
 					stepName = "spk_lock_sync_domain";
 					rc = (ScanPackHelper.SPK_RC)ScanPackHelper.ScanPackLib.spk_lock_sync_domain(handle);
@@ -418,9 +416,9 @@ namespace DaltaNix
 						stepName,
 						rc,
 						unchecked((uint)rc)),
-					rc == ScanPackHelper.SPK_RC.SPK_SDK_RC_SUCCESS ? ThreeDScanning.EventsMsgType.Information : ThreeDScanning.EventsMsgType.Warning);
+					rc == ScanPackHelper.SPK_RC.OK ? ThreeDScanning.EventsMsgType.Info : ThreeDScanning.EventsMsgType.Warning);
 
-				if (rc == ScanPackHelper.SPK_RC.SPK_SDK_RC_SUCCESS)
+				if (rc == ScanPackHelper.SPK_RC.OK)
 				{
 					// The finally unlocks the domain even if cancellation or RestoreAllFiles
 					// throws, so a locked scanner is never left behind on this path.
@@ -549,10 +547,10 @@ namespace DaltaNix
                 // call logs retry N-1.
                 if (retryCt++ > 0 && isDebugging)
                 {
-                    loggingWindow.LogMsg($"Retry {retryCt - 1} spk_get_sync_domain for controller {scanner_name}", ThreeDScanning.EventsMsgType.Information);
+                    loggingWindow.LogMsg($"Retry {retryCt - 1} spk_get_sync_domain for controller {scanner_name}", ThreeDScanning.EventsMsgType.Info);
                 }
                 return (ScanPackHelper.SPK_RC)ScanPackHelper.ScanPackLib.spk_get_sync_domain(scanner_name, ref handle);
-            }, GET_SYNC_DOMAIN_RETRIES, GET_SYNC_DOMAIN_DELAY) != ScanPackHelper.SPK_RC.SPK_SDK_RC_SUCCESS)
+            }, GET_SYNC_DOMAIN_RETRIES, GET_SYNC_DOMAIN_DELAY) != ScanPackHelper.SPK_RC.OK)
             {
                 loggingWindow.LogMsg(string.Format(Resources.SyncDomainError, scanner_name), ThreeDScanning.EventsMsgType.Error);
                 ScannerHasBeenUnlocked();
@@ -570,10 +568,10 @@ namespace DaltaNix
             {
                 if (retryCt++ > 0 && isDebugging)
                 {
-                    loggingWindow.LogMsg($"Retry {retryCt - 1} spk_get_sync_domain_info for controller {scanner_name}", ThreeDScanning.EventsMsgType.Information);
+                    loggingWindow.LogMsg($"Retry {retryCt - 1} spk_get_sync_domain_info for controller {scanner_name}", ThreeDScanning.EventsMsgType.Info);
                 }
                 return (ScanPackHelper.SPK_RC)ScanPackHelper.ScanPackLib.spk_get_sync_domain_info(handle, ref scannerInfo);
-            }, 10, 5000) != ScanPackHelper.SPK_RC.SPK_SDK_RC_SUCCESS)
+            }, 10, 5000) != ScanPackHelper.SPK_RC.OK)
             {
                 loggingWindow.LogMsg(string.Format(Resources.ScannerInfoError, scanner_name), ThreeDScanning.EventsMsgType.Error);
                 return false;
@@ -585,10 +583,10 @@ namespace DaltaNix
             {
                 if (retryCt++ > 0 && isDebugging)
                 {
-                    loggingWindow.LogMsg($"Retry {retryCt - 1} spk_lock_sync_domain for controller {scanner_name}", ThreeDScanning.EventsMsgType.Information);
+                    loggingWindow.LogMsg($"Retry {retryCt - 1} spk_lock_sync_domain for controller {scanner_name}", ThreeDScanning.EventsMsgType.Info);
                 }
                 return (ScanPackHelper.SPK_RC)ScanPackHelper.ScanPackLib.spk_lock_sync_domain(handle);
-            }, 10, 5000) != ScanPackHelper.SPK_RC.SPK_SDK_RC_SUCCESS)
+            }, 10, 5000) != ScanPackHelper.SPK_RC.OK)
             {
                 loggingWindow.LogMsg(string.Format(Resources.SyncDomainLockError, scanner_name), ThreeDScanning.EventsMsgType.Error);
                 // After a failed lock the domain handle is closed before reporting; on success the

@@ -14,31 +14,20 @@ using System.Diagnostics.Contracts;
 using System.Runtime.InteropServices;
 using DaltaNix.Exceptions;
 using System.Reflection.Emit;
-using devDept.Eyeshot.Translators;
-using devDept.Geometry;
 using ThreeDScanning;
 using System.Timers;
-using FirmwareUpdate;
 using System.Management;
 using System.DirectoryServices.AccountManagement;
-using FirmwareUpdate.Interfaces;
-using FirmwareUpdateUtilities.PlawareScanner;
 using Renci.SshNet;
-using FirmwareUpdateUtilities;
 using FirmwareUpdateUtilities.Interfaces;
-using SCEmuConfig;
 using SCEmuConfig.Interfaces;
-using FirmwareUpdateUtilities.Configurations;
 using DaltaNix.UserAdministration;
 using DaltaNix.SystemStatus;
 using System.Linq;
 using System.Drawing.Imaging;
 using System.Media;
 using ConfigComparer;
-using IpgMarkingGraphicsLibrary.Graphics;
 using FWUpdateScannerHelpers.FWScannerQueries;
-using ICSharpCode.AvalonEdit.Highlighting;
-using ICSharpCode.AvalonEdit.Highlighting.Xshd;
 using System.ComponentModel.Design;
 using System.Runtime.CompilerServices;
 using System.Xml.XPath;
@@ -112,7 +101,7 @@ namespace DaltaNix
             lddTeachStatus = false;
             toolStripButtonLDDEnableRecording.Checked = false;
             enableRecordingToolStripMenuItem.Checked = false;
-            toolStripButtonLDDEnableRecording.Image = Properties.Resources.EnableLDDRecording;
+            toolStripButtonLDDEnableRecording.Image = Resources.EnableLDDRecording;
             Globals.SequenceData.LDDRecordingEnabled = false;
             Globals.SequenceData.LDDRecordingDryRunEnabled = false;
             LogMsg(Properties.Resources.LDDRecordingAborted);
@@ -134,7 +123,7 @@ namespace DaltaNix
         public void SetLDDRecordButtonImage(bool isDryRun)
         {
             // The dry-run image is shown only while the record button is checked.
-            toolStripButtonLDDEnableRecording.Image = toolStripButtonLDDEnableRecording.Checked && isDryRun ? Properties.Resources.EnableLDDRecordingDryrun : Properties.Resources.EnableLDDRecording;
+            toolStripButtonLDDEnableRecording.Image = toolStripButtonLDDEnableRecording.Checked && isDryRun ? Resources.EnableLDDRecordingDryrun : Resources.EnableLDDRecording;
         }
 
         public void EnableLDDRecording(bool bEnable, bool dryRun = false)
@@ -155,7 +144,7 @@ namespace DaltaNix
             lddTeachStatus = bEnable;
             toolStripButtonLDDEnableRecording.Checked = bEnable;
             enableRecordingToolStripMenuItem.Checked = bEnable;
-            toolStripButtonLDDEnableRecording.Image = toolStripButtonLDDEnableRecording.Checked && dryRun ? Properties.Resources.EnableLDDRecordingDryrun : Properties.Resources.EnableLDDRecording;
+            toolStripButtonLDDEnableRecording.Image = toolStripButtonLDDEnableRecording.Checked && dryRun ? Resources.EnableLDDRecordingDryrun : Resources.EnableLDDRecording;
 
             if (bEnable == false)
             {

@@ -11,7 +11,6 @@ using DaltaNix.Helpers;
 using DaltaNix.Shapes;
 using DaltaNix.AlignmentObjects;
 using DaltaNix.Properties;
-using IpgMarkingGraphicsLibrary.AlignmentObjects;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.Components.Sensors;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.DataInterface;
 using AlignmentObjectShape = DaltaNix.Shapes.AlignmentObjectShape;

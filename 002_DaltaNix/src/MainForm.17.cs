@@ -19,15 +19,10 @@ using Google.ProtocolBuffers;
 
 using devDept.Eyeshot;
 using devDept.Eyeshot.Entities;
-using devDept.Eyeshot.Remoting;
-using devDept.Eyeshot.Control;
-using devDept.Geometry.Serialization.StepImporter;
-using devDept.Graphics;
 using devDept.Geometry;
 
 using ThreeDScanning;
 using ThreeDScanningRemoting;
-using CADScanning;
 
 using HelperClasses;
 using ScanPackHelper;
@@ -41,9 +36,6 @@ using DaltaNix.DataProcessing;
 using UserFrameGUI;
 using DaltaNix.AlignmentObjects;
 
-using DockPanel.Docking.Dowant;
-using IpgMarkingGraphicsLibrary;
-using IpgMarkingGraphicsLibrary.HeadModels;
 using IpgMarkingGraphicsLibrary.IPGCommon.Factories;
 using IpgMarkingGraphicsLibrary.AlignmentObjects;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.Components.Sensors;
@@ -51,46 +43,28 @@ using IpgMarkingGraphicsLibrary.AlignmentObjects.AlignmentComponentResults;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.DataInterface;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.Location;
-using CommandCompletedEventArgs = CADScanning.CommandCompletedEventArgs;
 using devDept.Geometry;
-using IpgMarkingGraphicsLibrary.IPGCommon.HelperClasses.Validation;
-using FirmwareUpdateUtilities.DAL;
-using devDept.Geometry.Serialization.ObjImporter;
 using DaltaNix.IGsCommunications.Excel;
-using devDept.Geometry.Serialization.ObjExporter;
-using devDept.Geometry.Serialization.StlImporter;
 
 using SD=System.Drawing;
 
-using IpgMarkingGraphicsLibrary.AlignmentObjects.Points;
-using IpgMarkingGraphicsLibrary.AlignmentObjects.AlignmentComponentResults._3N;
-using IpgMarkingGraphicsLibrary.AlignmentResults;
 using System.DirectoryServices;
 using System.Windows.Markup;
 using System.Xml.Linq;
 using System.ServiceProcess;
 using System.DirectoryServices.AccountManagement;
-using IpgMarkingGraphicsLibrary.AlignmentObjects.Components.TransformationsComponent;
-using devDept.Eyeshot.Translators;
-using devDept.Serialization;
 using Device.Common;
-using IpgMarkingGraphicsLibrary.AlignmentComponentTools;
 using DaltaNix.AlignmentObjects.ScanningComponents;
-using HeadTransformation = IpgMarkingGraphicsLibrary.AlignmentObjects.HeadTransformation;
 using System.Reflection.Emit;
 using System.Security.Cryptography;
 using FeuxRougesHacks.DeviceCommunications.Zeroconf;
 using FOEData.Common;
 using System.Net;
 using System.Net.Sockets;
-using FirmwareUpdateUtilities;
 using FirmwareUpdateUtilities.Interfaces;
 using Zeroconf;
 using System.Xml.Linq;
 using Device.UserControls;
-using UnvellReoGrid = unvell.ReoGrid;
-using DigitalRune.Windows.Docking;
-using devDept.Graphics.Rendering;
 
 namespace DaltaNix
 {
@@ -215,9 +189,9 @@ namespace DaltaNix
                         ScannerParkAt(Point3D.Origin);
 
                         // if all good capture data
-                        if (wpCenterShader.ComponentResults.Errorcode == VISION_ECR.VISION_SUCCESS
-                            && wpShiftOnlyX.ComponentResults.Errorcode == VISION_ECR.VISION_SUCCESS
-                            && wpShiftOnlyY.ComponentResults.Errorcode == VISION_ECR.VISION_SUCCESS)
+                        if (wpCenterShader.ComponentResults.Errorcode == VISION_ECR.OK
+                            && wpShiftOnlyX.ComponentResults.Errorcode == VISION_ECR.OK
+                            && wpShiftOnlyY.ComponentResults.Errorcode == VISION_ECR.OK)
                         {
                             success = true;
                         }
@@ -263,7 +237,7 @@ namespace DaltaNix
                 // reads them as grayscale frames of height x width.
                 if (imgCenter.Length != height * width || imgShiftX.Length != height * width || imgShiftY.Length != height * width)
                 {
-                    LogMsg(Properties.Resources.CameraFOVCalibrationFailed + " (image size mismatch)", EventsMsgType.ERROR_MSG);
+                    LogMsg(Properties.Resources.CameraFOVCalibrationFailed + " (image size mismatch)", EventsMsgType.Error);
 
                     UpdateStatusBarStatus(Properties.Resources.Idle);
 
@@ -279,7 +253,7 @@ namespace DaltaNix
                 int rcX = CameraCalibration.CalibrateCameraFOV(imgCenter, imgShiftX, height, width, ref dxXshift, ref dyXshift, 0);
                 if (rcX != 0)
                 {
-                    LogMsg(Properties.Resources.CameraFOVCalibrationFailed + string.Format(" (X, rc={0})", rcX), EventsMsgType.ERROR_MSG);
+                    LogMsg(Properties.Resources.CameraFOVCalibrationFailed + string.Format(" (X, rc={0})", rcX), EventsMsgType.Error);
 
                     UpdateStatusBarStatus(Properties.Resources.Idle);
 
@@ -290,7 +264,7 @@ namespace DaltaNix
                 int rcY = CameraCalibration.CalibrateCameraFOV(imgCenter, imgShiftY, height, width, ref dxYShift, ref dyYshift, 0);
                 if (rcY != 0)
                 {
-                    LogMsg(Properties.Resources.CameraFOVCalibrationFailed + string.Format(" (Y, rc={0})", rcY), EventsMsgType.ERROR_MSG);
+                    LogMsg(Properties.Resources.CameraFOVCalibrationFailed + string.Format(" (Y, rc={0})", rcY), EventsMsgType.Error);
 
                     UpdateStatusBarStatus(Properties.Resources.Idle);
 
@@ -397,7 +371,7 @@ namespace DaltaNix
                 // above.
                 if (fovWidth > Globals.MAX_FOV || fovHeight > Globals.MAX_FOV)
                 {
-                    LogMsg(Properties.Resources.CameraFOVCalibrationFailed, EventsMsgType.ERROR_MSG);
+                    LogMsg(Properties.Resources.CameraFOVCalibrationFailed, EventsMsgType.Error);
 
                     UpdateStatusBarStatus(Properties.Resources.Idle);
 
@@ -470,7 +444,7 @@ namespace DaltaNix
                 return await Task.Run(() =>
                 {
 
-                    LogMsg("Re-Initialize camera", EventsMsgType.STATUS_MSG);
+                    LogMsg("Re-Initialize camera", EventsMsgType.Info);
 
 
                     var logger = new AlignmentEvents.Publisher();
@@ -548,9 +522,9 @@ namespace DaltaNix
                     }
                     catch (Exception ex)
                     {
-                        LogMsg("InitializeSubsystems-LaserScanner-Exception", EventsMsgType.ERROR_MSG);
-                        LogMsg("InitializeSubsystems-LaserScanner-Exception-Message: " + ex.Message, EventsMsgType.ERROR_MSG);
-                        LogMsg("InitializeSubsystems-LaserScanner-Exception-Stack: " + ex.StackTrace, EventsMsgType.ERROR_MSG);
+                        LogMsg("InitializeSubsystems-LaserScanner-Exception", EventsMsgType.Error);
+                        LogMsg("InitializeSubsystems-LaserScanner-Exception-Message: " + ex.Message, EventsMsgType.Error);
+                        LogMsg("InitializeSubsystems-LaserScanner-Exception-Stack: " + ex.StackTrace, EventsMsgType.Error);
                     }
 
                     return false;

@@ -9,7 +9,6 @@ using FirmwareUpdateUtilities.Interfaces;
 using SCEmuConfig.Interfaces;
 using ThreeDScanning;
 using DaltaNix.Properties;
-using IpgMarkingGraphicsLibrary.IPGCommon.DLLImports;
 using IpgMarkingGraphicsLibrary.IPGCommon.Factories;
 using IpgMarkingGraphicsLibrary.AlignmentObjects;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.AlignmentComponentResults;
@@ -257,7 +256,7 @@ namespace DaltaNix
 										  $"{resultHMessage}, {resultVMessage} (threshold={metricThreshold:F3})";
 
 									Trace.WriteLine(errorMessage);
-									LogMsg(errorMessage, EventsMsgType.Warn);
+									LogMsg(errorMessage, EventsMsgType.Warning);
 									UpdateStatusBarStatus(Resources.Idle);
 									break;
 								}

@@ -13,17 +13,12 @@ using System.Reflection;
 
 using DigitalRune.Windows.Docking;
 
-using RoundedButton;
 
 using DaltaNix.Helpers;
 using DaltaNix.Helpers.Log;
 using DaltaNix.Helpers.Kinematics.Robot.Configuration;
 
-using IpgMarkingGraphicsLibrary.AlignmentObjects;
-using IpgMarkingGraphicsLibrary.AlignmentObjects.Components.Model3Ds;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.Components.Sensors;
-using IpgMarkingGraphicsLibrary.AlignmentObjects.Miscellaneous;
-using IpgMarkingGraphicsLibrary.AlignmentObjects.AlignmentComponentResults;
 
 using DaltaNix.Cls;
 using DaltaNix.Devices.PLC;
@@ -48,12 +43,9 @@ using PvDotNet;
 using ThreeDScanning;
 using ScanPackHelper;
 using FirmwareUpdateUtilities;
-using FirmwareUpdateUtilities.ConfigurationWindows;
 using SCEmuConfig.Interfaces;
 using FirmwareUpdateUtilities.Interfaces;
-using IpgMarkingGraphicsLibrary.AlignmentObjects.Components.Sensors.CameraProcessing;
 
-using IpgMarkingGraphicsLibrary.AlignmentObjects.MachineCalibration;
 using DaltaNix.Cls.FindFocusActivity;
 
 namespace DaltaNix
@@ -694,7 +686,7 @@ namespace DaltaNix
                 BindableTransform.Transforms[i].PropertyChanged += MainForm_Transform_PropertyChanged;
             }
 
-            InitializeDataInterface();
+            InitializeDataInterface(true, WeldShapesBase.JobUnit);
             LoadNonSerializedOptions();
             LoadPointAndShootDefaults();
 
@@ -947,7 +939,7 @@ namespace DaltaNix
 
         public void LogMsgEmulatorConfiguration(string msg)
         {
-            LogMsg(msg, ThreeDScanning.EventsMsgType.EMULATOR_MSG);
+            LogMsg(msg, ThreeDScanning.EventsMsgType.Detail);
         }
 
         // Global current ui culture setter and getter.

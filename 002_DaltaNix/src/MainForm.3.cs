@@ -34,31 +34,19 @@ namespace DaltaNix
     using DaltaNix.Welding;
     using DaltaNix.Welding.Actions;
     using DaltaNixConfig;
-    using EvrariaMarkingGraphicsLibrary.Database;
     using Microsoft.Win32;
     using ScanPackHelper;
     using ThreeDScanning;
-    using devDept.Eyeshot;
-    using devDept.Geometry;
-    using EvrariaMarkingGraphicsLibrary.Plugin;
     using AlignmentObjects.UserControls;
     using AlignmentObjects.AlignmentResults;
     using AlignmentObjects.HelperClasses;
-    using devDept.Data.Tessellation.Stl;
-    using EvrariaMarkingGraphicsLibrary.Scanning;
     using FirmwareUpdateUtilities.Interfaces;
-    using FirmwareUpdateUtilities.RelatedForms;
-    using FirmwareUpdateUtilities.Helpers;
     using System.ServiceProcess;
     using ArenaHelpers;
-    using devDept.Graphics;
-    using IPAddressControlLib;
     using Timer = System.Windows.Forms.Timer;
     using DaltaNix.Models;
     using System.Xml.Linq;
-    using EvrariaMarkingGraphicsLibrary.AlignmentObjects.DataInterface;
-    using EvrariaMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.CognexHelpers.Vision;
-    using EvrariaMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.CognexHelpers.Infrastructure;
+    using IpgMarkingGraphicsLibrary.AlignmentObjects.DataInterface;
 
     public partial class MainForm : Form, ILoggingWindow, IScanControllers, ILoggingWindowsConfigurationSet, SCEmuConfig.Interfaces.IEmulatorConfigurationLogger, IScannerMaintenance
     {
@@ -190,7 +178,7 @@ namespace DaltaNix
 
         private void AlarmManager_AlarmResetEvent(string t)
         {
-            LogMsg(string.Format(Resources.AlarmManagerResetEvent, t), EventsMsgType.Ok);
+            LogMsg(string.Format(Resources.AlarmManagerResetEvent, t), EventsMsgType.Info);
         }
 
         /// <summary>
@@ -199,7 +187,7 @@ namespace DaltaNix
         /// </summary>
         private void AlarmManager_AlarmSetEvent(string t, string u)
         {
-            LogMsg(string.Format(Resources.AlarmManagerSetEvent, t + (string.IsNullOrEmpty(u) ? "" : " - " + u)), EventsMsgType.Ok);
+            LogMsg(string.Format(Resources.AlarmManagerSetEvent, t + (string.IsNullOrEmpty(u) ? "" : " - " + u)), EventsMsgType.Info);
 
             // Matches the alarm text exactly, so "Scanner Offline" must stay in step with the text
             // the alarm manager raises. On a match, the connection status is refreshed with
@@ -621,7 +609,7 @@ namespace DaltaNix
                 // operator. The mode label still shows below and loading continues.
                 if (this.DaltaNixConfig.FieldbusControlOptions.EnableFieldbusMode && this.DaltaNixConfig.Settings.InterfaceBoard != InterfaceBoards.Fieldbus)
                 {
-                    LogMsg(Resources.WrongInterfaceboardForFieldbus, EventsMsgType.Starred);
+                    LogMsg(Resources.WrongInterfaceboardForFieldbus, EventsMsgType.Warning);
                     OperatorInputDialog.ShowOperatorInputDialog(MessageBoxButtons.OK, MessageBoxIcon.Warning,
                         Resources.WrongInterfaceboardForFieldbus);
                 }

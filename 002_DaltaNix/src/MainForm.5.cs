@@ -9,13 +9,7 @@ using System.Security;
 
 
 using devDept.Eyeshot;
-using devDept.Eyeshot.Control;
-using devDept.Eyeshot.Translators;
 using devDept.Geometry;
-using devDept.Serialization;
-using unvell.ReoGrid;
-using unvell.ReoGrid.DataFormat;
-using unvell.ReoGrid.Events;
 
 using DaltaNix.Helpers;
 using DaltaNix.Security;
@@ -24,25 +18,13 @@ using DaltaNix.Environment;
 using DaltaNix.Configuration;
 using DaltaNix.Configuration.ScannerEmulator;
 
-using IpgMarkingGraphicsLibrary;
-using IpgMarkingGraphicsLibrary.HelperClasses;
-using IpgMarkingGraphicsLibrary.AlignmentObjects;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.Components.Sensors;
-using IpgMarkingGraphicsLibrary.Logging;
-using IpgMarkingGraphicsLibrary.Scan;
-using IpgMarkingGraphicsLibrary.Parameters;
-using IpgMarkingGraphicsLibrary.ScanController;
-using IpgMarkingGraphicsLibrary.JobStore;
 
 using System.Net.Sockets;
 
 using DaltaNix.Properties;
-using CADScanning;
 
 using ScanPackHelper;
-using DigitalRune.Windows.Docking;
-using IpgMarkingGraphicsLibrary.AlignmentObjects.UIControls;
-using IpgMarkingGraphicsLibrary.AlignmentObjects.WeldInterface;
 using System.Linq;
 using System.Security.Principal;
 using DaltaNix.Devices.Robot;
@@ -55,11 +37,8 @@ using System.Security.AccessControl;
 using SCEmuConfig.Interfaces;
 using DaltaNix.Services;
 using Google.ProtocolBuffers;
-using WeldingJobStore.Scan;
 using Microsoft.Win32;
 using MathNet.Numerics.Distributions;
-using Utilities;
-using IpgMarkingGraphicsLibrary.Components.Sensors;
 using AlignmentObjects.BoundingAlgorithms;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.AlignmentComponentResults;

@@ -20,49 +20,32 @@ using DaltaNix.ProjectManager;
 using DaltaNix.Security;
 using DaltaNix.StoredJobs;
 
-using devDept.Graphics;
 using devDept.Eyeshot;
 using devDept.Eyeshot.Translators;
-using devDept.Geometry;
 using Path = System.IO.Path;
 
-using DigitalRune.Windows.Docking;
 
 using DaltaNix.Controllers.RobotControllers;
 using DaltaNix.ExternalControl.Fieldbus.FieldbusStatus;
 using DaltaNix.Security.verwaltung;
-using unvell.ReoGrid;
-using unvell.ReoGrid.Cells;
-using unvell.ReoGrid.Events;
 
 using ZedGraph;
 
 using FirmwareUpdateUtilities.Interfaces;
-using FirmwareUpdateUtilities.Responses;
 
-using FirmwareUpdateUtilities.Models;
 
 using ThreeDScanning;
 
 using System.Threading.Tasks;
 using System.ServiceProcess; // Service
 using System.Threading;
-using FirmwareUpdate.IRobotInterface;
-using FirmwareUpdate.RobotHelper;
-using FirmwareUpdateUtilities.RobotHelpers;
-using FirmwareUpdateUtilities.Utilities;
-using FirmwareUpdateUtilities;
 using HelperClasses.NetHelpers;
 using System.Diagnostics.Eventing.Reader;
 using Application = System.Windows.Forms.Application;
 using DataFormats = System.Windows.Forms.DataFormats;
 using DaltaNixCanvas = DaltaNix.Shapes.DaltaNixCanvas;
 
-using WeldingJobStore.Models;
-using WeldingJobStore.Store;
 using System.Collections.Concurrent;
-using FirmwareUpdateUtilities.Models.Scanners;
-using IPAddressControlLib;
 using Microsoft.Win32;
 using DaltaNix.Helpers.Services;
 
@@ -71,12 +54,10 @@ using DaltaNix.Helpers.Autofocus;
 
 using GalvoCalibration;
 
-using IpgMarkingGraphicsLibrary.CalibrationSoftWare.Views.GlobalCalibration;
 using DaltaNix.Helpers.DI;
 using DaltaNix.Helpers.Common.Objects;
 using DaltaNix.Storage;
 using HelperClasses.CrossPlatformLogging;
-using Utilities;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.Components.Sensors;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses;
 using System.Data.Common;
@@ -267,7 +248,7 @@ namespace DaltaNix
             _aoStopAlignmentObjectsTestBtn = new ToolStripButton
             {
                 ToolTipText = Properties.Resources.StopAlignmentObjectsTest,
-                Image = Properties.Resources.StopProcessingAOOnly
+                Image = Resources.StopProcessingAOOnly
             };
             _aoStopAlignmentObjectsTestBtn.Click += OnStopAlignmentObjectsTestClick;
 

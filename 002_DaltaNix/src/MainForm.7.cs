@@ -11,13 +11,8 @@ using devDept.Geometry;
 using ThreeDScanning;
 using DigitalRune.Windows.Docking;
 
-using FirmwareUpdateUtilities.Controllers;
 using FirmwareUpdateUtilities.Interfaces;
 
-using EvrariaMarkingGraphicsLibrary.Camera;
-using EvrariaMarkingGraphicsLibrary.Forms;
-using EvrariaMarkingGraphicsLibrary.Laser;
-using EvrariaMarkingGraphicsLibrary.UserTypes;
 
 using DaltaNix.ExternalControl;
 using DaltaNix.ExternalControl.Fieldbus;
@@ -30,9 +25,7 @@ using DaltaNix.Shapes;
 using DaltaNix.Views;
 
 using SCEmuConfig.Interfaces;
-using SCEmuConfig.Views;
 using FirmwareUpdate.ViewModels;
-using EvrariaMarkingGraphicsLibrary.EVRARIACommon.Localization;
 using DaltaNix.Devices.Robot;
 using System.Globalization;
 
@@ -97,7 +90,7 @@ namespace DaltaNix
 
             // The graphics library keeps its own culture, so it must be set to the same value here
             // or its text stays in the previous language.
-            EvrariaMarkingGraphicsLibrary.EVRARIACommon.Localization.AppCulture.UICulture = Helpers.AppCulture.UICulture;
+            IpgMarkingGraphicsLibrary.IPGCommon.Localization.AppCulture.UICulture = Helpers.AppCulture.UICulture;
 
             FirmwareUpgradeManager.Instance.LocalizeText(Helpers.AppCulture.UICulture);
             FirmwareUpgradeManager.Instance.SetLoggingForm(this);
@@ -204,7 +197,7 @@ namespace DaltaNix
             // message.
             if (bRobotTracking)
             {
-                EventHelper.SyncFire(LogEventMessage, Properties.Resources.JobTypeChangedStoppingRobotTracking, EventsMsgType.E_MESSAGE);
+                EventHelper.SyncFire(LogEventMessage, Properties.Resources.JobTypeChangedStoppingRobotTracking, EventsMsgType.Info);
                 ToggleRobotTracking();
             }
             switch (jobType)
@@ -231,7 +224,7 @@ namespace DaltaNix
 
         private void EnableOnTheFlyRobotMenuItems()
         {
-            bool robotTypeSelected = DaltaNixConfig.RobotSettings.Robot != RobotType.NONE;
+            bool robotTypeSelected = DaltaNixConfig.RobotSettings.Robot != RobotType.None;
             List<object> tagsToEnable = new List<object>(ROBOT_MENU_ON_THE_FLY_ALWAYS_ENABLED_ITEMS);
             // Each group of items is enabled only when its condition holds; with a robot type and
             // a connected controller all four groups apply.
@@ -447,8 +440,8 @@ namespace DaltaNix
             {
                 result = true;
                 // Function.None gets role 0 so it never requires a role, while every other missing
-                // function is locked to Administrator.
-                config.Add(function, function == Function.None ? 0 : UserRole.Administrator);
+                // function is locked to the highest role, Engineer.
+                config.Add(function, function == Function.None ? 0 : UserRole.Engineer);
             }
             return result;
         }
@@ -469,7 +462,7 @@ namespace DaltaNix
                     }
                     catch (InvalidOperationException e)
                     {
-                        LogMsg(DaltaNix.Properties.Resources.SecuritySettingsFileIsMalformed, EventsMsgType.E_ERROR);
+                        LogMsg(DaltaNix.Properties.Resources.SecuritySettingsFileIsMalformed, EventsMsgType.Error);
                     }
                     foreach (Function f in serialDictionary.Keys)
                         dictionary.Add(f, serialDictionary[f]);
@@ -480,7 +473,7 @@ namespace DaltaNix
                         dictionary.Remove(Function.None);
                     }
                     // Every enum value missing from the file is added, so new functions appear in
-                    // the saved file; new non-None entries default to Administrator only.
+                    // the saved file; new non-None entries default to Engineer only.
                     foreach (Function function in Enum.GetValues(typeof(Function)))
                     {
                         init |= ConditionallyAdd(dictionary, function);
@@ -554,7 +547,7 @@ namespace DaltaNix
             }
             else
             {
-                LogMsg("Unable to save the security configuration because this is not a primary instance.", EventsMsgType.E_ERROR);
+                LogMsg("Unable to save the security configuration because this is not a primary instance.", EventsMsgType.Error);
             }
             return true;
         }

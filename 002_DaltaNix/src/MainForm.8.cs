@@ -1,9 +1,7 @@
 using DigitalRune.Windows.Docking;
 using Eyeshot.Rendering;
-using FirmwareUpdateUtilities;
 using FirmwareUpdateUtilities.Interfaces;
 using HelperClasses;
-using IPAddressControlLib;
 using DaltaNix.ArenaLibrary;
 using DaltaNix.Helpers;
 using DaltaNix.Helpers.Log;
@@ -15,7 +13,6 @@ using MathNet.Numerics;
 using PvDotNet;
 using PvGUIDotNet;
 using ScanPackHelper;
-using SCEmuConfig;
 using SCEmuConfig.Interfaces;
 using System;
 using System.Collections.Generic;
@@ -36,12 +33,9 @@ using uEye;
 
 
 using DaltaNix.Shapes;
-using IPGMarkingGraphicsLibrary.Accessory;
-using IPGMarkingGraphicsLibrary.Data;
 using uEye.Types;
 using System.Timers;
 using System.Management;
-using WeldingJobStoreV2;
 using DaltaNix.Shapes.AlignmentObjectsControls;
 using DaltaNix.StoredJobs;
 using DaltaNix.ExternalControl.Fieldbus;
@@ -481,7 +475,7 @@ namespace DaltaNix
                     {
                         Sync_status = new ScanPackLib.Bridge_status_t();
                     }
-                    while (scanPack.GetSyncDomainStatus(ref Sync_status) == SPK_RC.RC_OK &&
+                    while (scanPack.GetSyncDomainStatus(ref Sync_status) == SPK_RC.OK &&
                          (Sync_status.OutByteCount != 0 && scanPack.IsConnected()));
 
                     // The enable signal state is taken from a single bit of the last status read,
@@ -556,7 +550,7 @@ namespace DaltaNix
                 SPK_RC status = scanPack.BackupProbeDefFromScanner();
                 // If the probe definition cannot be backed up, a default one is created on the
                 // scanner.
-                if (status != SPK_RC.RC_OK) 
+                if (status != SPK_RC.OK) 
                 {
                     scanPack.CreateDefaultProbeDefOnScanner();
                 }
@@ -851,7 +845,7 @@ namespace DaltaNix
             
             bool bWarning = false;
             List<String> excludedDataItems = null;
-            SPK_RC status = SPK_RC.RC_OK;
+            SPK_RC status = SPK_RC.OK;
             // Without a scanner handle nothing is validated, bWarning stays false, and the
             // fieldbus invalid-data status is cleared.
             if (scanPack.Sdh > 0)
@@ -863,7 +857,7 @@ namespace DaltaNix
                     // back into weldingData, and the returned list names the items that were
                     // excluded.
                     status = scanPack.Validate_Weld_Config_Data(ref tempData);
-                    if (status != SPK_RC.RC_OK)
+                    if (status != SPK_RC.OK)
                     {
                         excludedDataItems = weldingData.FromWeld_Config_Data(tempData, this.daltaNixConfig.Settings.EnableAMBLaser);
                         bWarning = true;
@@ -883,7 +877,7 @@ namespace DaltaNix
                         status = scanPack.Validate_Measurement_Point_Config_Data(ref tempData);
                     }
 
-                    if (status != SPK_RC.RC_OK)
+                    if (status != SPK_RC.OK)
                     {
                         excludedDataItems = weldingData.FromWeld_Point_Config_Data(tempData, this.daltaNixConfig.Settings.EnableAMBLaser);
                         bWarning = true;
@@ -893,7 +887,7 @@ namespace DaltaNix
                 {
                     ScanPackLib.Scan_Vectors_Config_Data tempData = weldingData.ToWeld_Clean_Config_Data();
                     status = scanPack.Validate_Clean_Config_Data(ref tempData, weldingData.VectorsCleaning.VectorsCleaning.LaserTable);
-                    if (status != SPK_RC.RC_OK)
+                    if (status != SPK_RC.OK)
                     {
                         excludedDataItems = weldingData.FromWeld_Clean_Config_Data(tempData);
                         bWarning = true;
@@ -903,7 +897,7 @@ namespace DaltaNix
                 {
                     ScanPackLib.Marker_Config tempData = weldingData.ToMarker_Config();
                     status = scanPack.Validate_Marker_Points_Config_Data(ref tempData);
-                    if (status != SPK_RC.RC_OK)
+                    if (status != SPK_RC.OK)
                     {
                         excludedDataItems = weldingData.FromMarker_Config(tempData);
                         bWarning = true;
@@ -913,7 +907,7 @@ namespace DaltaNix
                 {
                     ScanPackLib.Scan_Points_Config_Data tempData = weldingData.ToScan_Points_Config_Data();
                     status = scanPack.Validate_Clean_Points_Config_Data(ref tempData);
-                    if (status != SPK_RC.RC_OK)
+                    if (status != SPK_RC.OK)
                     {
                         excludedDataItems = weldingData.FromScan_Points_Config_Data(tempData);
                         bWarning = true;
@@ -923,7 +917,7 @@ namespace DaltaNix
                 {
                     ScanPackLib.Marker_Config tempData = weldingData.ToMarker_Config();
                     status = scanPack.Validate_Marker_Vectors_Config_Data(ref tempData);
-                    if (status != SPK_RC.RC_OK)
+                    if (status != SPK_RC.OK)
                     {
                         excludedDataItems = weldingData.FromMarker_Config(tempData);
                         bWarning = true;
@@ -931,7 +925,7 @@ namespace DaltaNix
                     if (bLog && this.DaltaNixConfig.Settings.DisplayPeakValues)
                     {
                         Vector_params_type pVP = new Vector_params_type();
-                        if (SPK_RC.RC_OK == scanPack.GetVectorParameters(ref pVP))
+                        if (SPK_RC.OK == scanPack.GetVectorParameters(ref pVP))
                         {
                             var midVelocityInMetersPerSecond = pVP.MidVelocity;
                             // Peak power is mid velocity divided by pitch, and peak energy is that

@@ -9,19 +9,11 @@ using System.Xml;
 
 using devDept.Eyeshot;
 using devDept.Geometry;
-using devDept.Graphics;
 
-using DigitalRune.Windows.Docking;
 
-using FirmwareUpdateUtilities;
 using FirmwareUpdateUtilities.Interfaces;
 
-using ICSharpCode.AvalonEdit;
-using ICSharpCode.AvalonEdit.Highlighting;
-using ICSharpCode.AvalonEdit.Highlighting.Xshd;
-using ICSharpCode.AvalonEdit.Search;
 
-using IPAddressControlLib;
 
 using DaltaNix.Administrative;
 using DaltaNix.Administrative.PermissionObjects;
@@ -37,7 +29,6 @@ using DaltaNix.StaticTests;
 using DaltaNix.Test.Windows;
 using DaltaNix.Welding;
 
-using IpgMarkingGraphicsLibrary.AlignmentObjects;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.Components.Sensors;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses;
 
@@ -45,17 +36,13 @@ using Microsoft.Win32;
 
 using Renci.SshNet;
 
-using SCEmuConfig;
-using SCEmuConfig.Emulator;
 using SCEmuConfig.Interfaces;
 
 using ScanPackHelper;
 
-using SyncDomainControl;
 
 using ThreeDScanning;
 
-using WeldingJobStore;
 
 namespace DaltaNix
 {
@@ -380,7 +367,7 @@ namespace DaltaNix
 
         private void calibrateCameraFOVToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            QueueReservedCameraWork(CalibrateCameraFOV, CameraOperationKind.FOVCalibration);
+            QueueReservedCameraWork(CalibrateAsync, CameraOperationKind.FOVCalibration);
         }
 
         /// <summary>
@@ -408,7 +395,7 @@ namespace DaltaNix
 
         private void calibrateCrosshairOffsetToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            QueueReservedCameraWork(calibrateCrosshairOffset, CameraOperationKind.FOVCalibration);
+            QueueReservedCameraWork(CalibrateCameraCrosshairMethod, CameraOperationKind.FOVCalibration);
         }
 
         private void calibrateFindFocusToolStripMenuItem_Click(object sender, EventArgs e)
@@ -527,7 +514,7 @@ namespace DaltaNix
             WorkspacePoint = new ScanPackHelper.Point_3d_type();
 
             // find focus will have issues without the camera, so just stop it here
-            if (daltaNixConfig.CameraSettings.Camera == SCEmuConfig.Devices.Camera.CameraType.NoCamera)
+            if (daltaNixConfig.CameraSettings.Camera == Factories.CameraType.None)
             {
                 errorMessages += Resources.CameraIsNotSetup;
                 return false;

@@ -8,11 +8,9 @@ using System.Collections.Concurrent;
 using System.Threading.Tasks;
 using System.Xml;
 
-using unvell.ReoGrid.Actions;
 
 using devDept.Eyeshot;
 using devDept.Geometry;
-using devDept.Graphics;
 
 using DigitalRune.Windows.Docking;
 
@@ -478,7 +476,7 @@ case GuideLaserStatus.Off:
 // focus guide is then marked off to match.
 scanPack.TurnOffLaser();
 ParkAtCenter();
-scanPack.TurnOnLaser(ScanPackHelper.ScanPackLib.LASER_SELECT.LASER_GUIDE);
+scanPack.TurnOnLaser(ScanPackHelper.ScanPackLib.LASER_SELECT.GUIDE_LASER);
 guideLaserStatus = GuideLaserStatus.On;
 toolStripButtonToggleGuide.Checked = true;
 toggleGuideLaserToolStripMenuItem.Checked = true;
@@ -528,7 +526,7 @@ case GuideLaserStatus.Off:
 // The guide laser is turned off before the focus guide laser is turned on, and its state is
 // cleared below.
 scanPack.TurnOffLaser();
-scanPack.TurnOnLaser(ScanPackHelper.ScanPackLib.LASER_SELECT.LASER_FOCUS_GUIDE);
+scanPack.TurnOnLaser(ScanPackHelper.ScanPackLib.LASER_SELECT.FOCUS_LASER);
 focusGuideLaserStatus = GuideLaserStatus.On;
 toolStripButtonToggleFocusGuide.Checked = true;
 toggleFocusGuideLaserToolStripMenuItem.Checked = true;

@@ -102,7 +102,7 @@ namespace DaltaNix
         private const string SECURITY_CONFIGURATION_FILENAME = "SecurityConfiguration.xml";
         private const int DELAY_DURATION_FOR_RESOURCE_CHECK_MS = 1000;
         private const int sleepInterationsMax = 15;
-        private const string COORDINATION_PARAMS_FILE_NAME = "CoordinationParams.xml";
+        internal const string COORDINATION_PARAMS_FILE_NAME = "CoordinationParams.xml";
 
         /// <summary>
         /// These layer names are public and are used as lookup keys. Any code that finds an overlay
@@ -378,7 +378,7 @@ namespace DaltaNix
 
         private Dictionary<string, DaltaNix.StoredJobs.StoredJobsConfiguration> storedJobsConfigurations;
 
-        EvrariaMarkingGraphicsLibrary.AlignmentObjects.AlignmentComponentResults.BitmapInfo _latestLiveFrame;
+        IpgMarkingGraphicsLibrary.AlignmentObjects.AlignmentComponentResults.BitmapInfo _latestLiveFrame;
         /// <summary>
         /// This is an int rather than a bool because Interlocked.CompareExchange has no bool
         /// overload. 1 means a UI refresh is already queued and 0 means none is, so at most one
@@ -441,11 +441,6 @@ namespace DaltaNix
         /// </summary>
         public TCPLogsWindow tcplogsWindow = null;
 
-
-        /// <summary>
-        /// Holds a reference to the currently selected job
-        /// </summary>
-        private JobWindow selectedJob;
 
         /// <summary>
         /// Holds a reference to the Scan Controller window

@@ -1,4 +1,3 @@
-using FirmwareUpdateUtilities.Extensions;
 using DaltaNix.Helpers;
 using DaltaNix.Helpers.Localization;
 using System;

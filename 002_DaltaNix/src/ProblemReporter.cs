@@ -248,7 +248,7 @@ namespace DaltaNix
                         if (scanPack != null)
                             scanPack.SetActive(false);
                         mainForm.scanControllersWindow.scanControllers1.Disconnect(controllerName, false, false);
-                        EventHelper.SyncFire(MainForm.LogEventMessage, Properties.Resources.UnhandledExceptionOccuredUnlockScanController, ThreeDScanning.EventsMsgType.UserPrompt);
+                        EventHelper.SyncFire(MainForm.LogEventMessage, Properties.Resources.UnhandledExceptionOccuredUnlockScanController, ThreeDScanning.EventsMsgType.Error);
                     }
                 }
             }

@@ -17,18 +17,18 @@ namespace DaltaNix
         {
             this.components = new System.ComponentModel.Container();
             this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
-            this.ipgGroupBoxSelectNetworkAdapter = new DaltaNix.Helpers.UIControls.IPGGroupBox();
+            this.ipgGroupBoxSelectNetworkAdapter = new DaltaNix.Helpers.UIControls.EVRARIAGroupBox();
             this.comboBoxNetworkAdapters = new System.Windows.Forms.ComboBox();
             this.labelRestartScanner = new System.Windows.Forms.Label();
             this.labelChangingNetworkAdapterSettingsToMatchFoundScanner = new System.Windows.Forms.Label();
             this.labelDetectedScannerInformation = new System.Windows.Forms.Label();
-            this.ipgGroupBoxDetectedScannerInformation = new DaltaNix.Helpers.UIControls.IPGGroupBox();
+            this.ipgGroupBoxDetectedScannerInformation = new DaltaNix.Helpers.UIControls.EVRARIAGroupBox();
             this.tableLayoutPanel2 = new System.Windows.Forms.TableLayoutPanel();
             this.labelIPAddress = new System.Windows.Forms.Label();
             this.labelName = new System.Windows.Forms.Label();
             this.blurringLabelIPAddress = new DaltaNix.Helpers.UIControls.BlurringLabel();
             this.blurringLabelName = new DaltaNix.Helpers.UIControls.BlurringLabel();
-            this.ipgGroupBoxNewNWAdapterSettings = new DaltaNix.Helpers.UIControls.IPGGroupBox();
+            this.ipgGroupBoxNewNWAdapterSettings = new DaltaNix.Helpers.UIControls.EVRARIAGroupBox();
             this.tableLayoutPanel3 = new System.Windows.Forms.TableLayoutPanel();
             this.labelPCIPAddress = new System.Windows.Forms.Label();
             this.blurringLabelPCIPAddress = new DaltaNix.Helpers.UIControls.BlurringLabel();
@@ -37,7 +37,7 @@ namespace DaltaNix
             this.labelRestoringPCSetting = new System.Windows.Forms.Label();
             this.labelSettingScannerDHCP = new System.Windows.Forms.Label();
             this.labelLockingScanner = new System.Windows.Forms.Label();
-            this.ipgGroupBoxPCOriginalAdapterSettings = new DaltaNix.Helpers.UIControls.IPGGroupBox();
+            this.ipgGroupBoxPCOriginalAdapterSettings = new DaltaNix.Helpers.UIControls.EVRARIAGroupBox();
             this.tableLayoutPanel4 = new System.Windows.Forms.TableLayoutPanel();
             this.labelOriginalPCDHCP = new System.Windows.Forms.Label();
             this.labelOriginalPCSubnet = new System.Windows.Forms.Label();
@@ -574,9 +574,9 @@ namespace DaltaNix
         private DaltaNix.Helpers.UIControls.DaltaNixButton daltaNixButtonClose;
         private System.Windows.Forms.Label labelRestartScanner;
         private System.Windows.Forms.Label labelChangingNetworkAdapterSettingsToMatchFoundScanner;
-        private DaltaNix.Helpers.UIControls.IPGGroupBox ipgGroupBoxSelectNetworkAdapter;
+        private DaltaNix.Helpers.UIControls.EVRARIAGroupBox ipgGroupBoxSelectNetworkAdapter;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel8;
-        private DaltaNix.Helpers.UIControls.IPGGroupBox ipgGroupBoxDetectedScannerInformation;
+        private DaltaNix.Helpers.UIControls.EVRARIAGroupBox ipgGroupBoxDetectedScannerInformation;
         private System.Windows.Forms.Label labelDone;
         private System.Windows.Forms.Timer timerScan;
         private System.Windows.Forms.ComboBox comboBoxNetworkAdapters;
@@ -586,7 +586,7 @@ namespace DaltaNix
         private DaltaNix.Helpers.UIControls.BlurringLabel blurringLabelIPAddress;
         private DaltaNix.Helpers.UIControls.BlurringLabel blurringLabelName;
         private System.Windows.Forms.Label labelDetectedScannerInformation;
-        private DaltaNix.Helpers.UIControls.IPGGroupBox ipgGroupBoxNewNWAdapterSettings;
+        private DaltaNix.Helpers.UIControls.EVRARIAGroupBox ipgGroupBoxNewNWAdapterSettings;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel3;
         private System.Windows.Forms.Label labelPCIPAddress;
         private DaltaNix.Helpers.UIControls.BlurringLabel blurringLabelPCIPAddress;
@@ -594,7 +594,7 @@ namespace DaltaNix
         private System.Windows.Forms.Label labelSettingScannerDHCP;
         private System.Windows.Forms.Label labelRestoringPCSetting;
         private System.Windows.Forms.Timer timerBlinkDone;
-        private DaltaNix.Helpers.UIControls.IPGGroupBox ipgGroupBoxPCOriginalAdapterSettings;
+        private DaltaNix.Helpers.UIControls.EVRARIAGroupBox ipgGroupBoxPCOriginalAdapterSettings;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel4;
         private System.Windows.Forms.Label labelOriginalPCDHCP;
         private System.Windows.Forms.Label labelOriginalPCSubnet;

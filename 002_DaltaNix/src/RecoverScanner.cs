@@ -160,7 +160,7 @@ namespace DaltaNix
         {
             UpdateLabel(labelLockingScanner);
 
-            SPK_RC rc = SPK_RC.SPK_RC_UNKNOWN_ERROR;
+            SPK_RC rc = SPK_RC.ERROR;
 
             int retryCount = 0;
 
@@ -169,16 +169,16 @@ namespace DaltaNix
             // Tries up to three more times, 3 s apart. The first call plus the retries makes four
             // calls and up to 9 s of sleep. This blocks the UI thread, because the chain runs from
             // the Invoke in UpdateBonjourList.
-            while (rc != SPK_RC.SPK_RC_NONE && retryCount++ < 3)
+            while (rc != SPK_RC.OK && retryCount++ < 3)
             {
                 System.Threading.Thread.Sleep(3000);
                 rc = (SPK_RC)ScanPackLib.spk_get_sync_domain(scannerName + ".local.", ref _scannerHandle);
             }
 
-            if (rc == SPK_RC.SPK_RC_NONE)
+            if (rc == SPK_RC.OK)
             {
                 rc = (SPK_RC)ScanPackLib.spk_lock_sync_domain(_scannerHandle);
-                if (rc == SPK_RC.SPK_RC_NONE)
+                if (rc == SPK_RC.OK)
                     SetScannerToDHCP();
                 else
                 {
@@ -213,8 +213,8 @@ namespace DaltaNix
                 fs.Close();
             }
 
-            rc = (SPK_RC)ScanPackLib.spk_copy_file(_scannerHandle, scannerFileName, scannerDataDir, scannerFilePathConfigurationPath, CopyDirection.CopyDirectionToTarget);
-            if (rc == SPK_RC.SPK_RC_NONE)
+            rc = (SPK_RC)ScanPackLib.spk_copy_file(_scannerHandle, scannerFileName, scannerDataDir, scannerFilePathConfigurationPath, CopyDirection.PUT);
+            if (rc == SPK_RC.OK)
             {
                 // The local file is deleted only after a successful copy. If the copy fails, the
                 // file stays in the data directory.
@@ -267,7 +267,7 @@ namespace DaltaNix
             Application.DoEvents();
         }
 
-        private void UpdateGroupbox(Helpers.UIControls.IPGGroupBox gb, bool success = true)
+        private void UpdateGroupbox(Helpers.UIControls.EVRARIAGroupBox gb, bool success = true)
         {
             gb.GradientBottomColor = success ? Color.Green : Color.Red;
             gb.GradientTopColor = success ? Color.Green : Color.Red;

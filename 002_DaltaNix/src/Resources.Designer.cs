@@ -12,7 +12,10 @@ namespace DaltaNix {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "18.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    internal class Resources {
+    // Derives from the string resources: inside the DaltaNix namespaces this class hides
+    // DaltaNix.Properties.Resources, so code that imports DaltaNix.Properties and names
+    // Resources reads its strings through the base class and its images from here.
+    internal class Resources : global::DaltaNix.Properties.Resources {
         
         private static global::System.Resources.ResourceManager resourceMan;
         

@@ -3,7 +3,6 @@ using FirmwareUpdateUtilities;
 using DaltaNix.Helpers;
 using DaltaNix.Shapes;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.Components.Sensors;
-using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses;
 using ScanPackHelper;
 using System;
 using System.Collections.Generic;
@@ -289,7 +288,7 @@ namespace DaltaNix
             }
             else
             {
-                return SPK_RC.SPK_RC_NOT_CONNECTED;
+                return SPK_RC.SPK_RC_SCANPACK_NOT_CONNECTED;
             }
         }
 
@@ -333,7 +332,7 @@ namespace DaltaNix
 
         public SPK_RC MoveAxis(uint stageId, float accel, float velocity, int position, bool positionIsIncremental)
         {
-            SPK_RC rc = SPK_RC.SPK_RC_SUCCESS;
+            SPK_RC rc = SPK_RC.OK;
             if (Sdh == 0)
             {
                 return SPK_RC.SPK_RC_SCANPACK_NOT_CONNECTED;
@@ -357,21 +356,21 @@ namespace DaltaNix
                     // count. If the status read fails, no move is made.
                     position = (int)(status.Count + offset);
                 }
-                if (rc == SPK_RC.SPK_RC_SUCCESS)
+                if (rc == SPK_RC.OK)
                 {
                     rc = (SPK_RC)spk_move_axis(Sdh, stageId, accel, velocity, position);
                 }
             }
             catch
             {
-                rc = SPK_RC.SPK_RC_FAIL;
+                rc = SPK_RC.ERROR;
             }
             return rc;
         }
 
         public SPK_RC SetStageZeroOffset(uint stageId, double offset)
         {
-            SPK_RC rc = SPK_RC.SPK_RC_SUCCESS;
+            SPK_RC rc = SPK_RC.OK;
             if (Sdh == 0)
             {
                 return SPK_RC.SPK_RC_SCANPACK_NOT_CONNECTED;
@@ -387,13 +386,13 @@ namespace DaltaNix
                 Xform_3d_type xform = new Xform_3d_type();
                 // The units are set before the stage transform is read, and a failure here stops
                 // the method before anything is written.
-                rc = (SPK_RC)SetUnits(3);
-                if (rc == SPK_RC.SPK_RC_SUCCESS)
+                rc = (SPK_RC)ScanPackLib.SetUnits(3);
+                if (rc == SPK_RC.OK)
                 {
                     rc = (SPK_RC)GetStage2WorldXform(Sdh, ref xform);
                 }
 
-                if (rc == SPK_RC.SPK_RC_SUCCESS)
+                if (rc == SPK_RC.OK)
                 {
                     double xorient = -1;
                     double yorient = -1;
@@ -440,7 +439,7 @@ namespace DaltaNix
                     // The transform is saved only after it has been set successfully, so a failed
                     // set never changes the stored value.
                     rc = (SPK_RC)SetStage2WorldXform(Sdh, ref xform);
-                    if (rc == SPK_RC.SPK_RC_SUCCESS)
+                    if (rc == SPK_RC.OK)
                     {
                         IntPtr pErrStr = new IntPtr();
                         rc = (SPK_RC)SaveStageTransform(Sdh, ref xform, pErrStr);
@@ -449,7 +448,7 @@ namespace DaltaNix
             }
             catch
             {
-                rc = SPK_RC.SPK_RC_FAIL;
+                rc = SPK_RC.ERROR;
             }
             return rc;
         }

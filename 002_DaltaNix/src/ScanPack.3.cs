@@ -10,13 +10,10 @@ using ThreeDScanning;
 using DaltaNix.Helpers;
 using DaltaNix.Helpers.Log;
 using DaltaNix.ExternalControl;
-using ICESLogNet;
 using System.Net.Sockets;
 using ScanPackHelper;
 using System.Runtime.InteropServices;
 using DaltaNix.Welding;
-using DaltaNix.UserSupport.SystemDebug;
-using IPAServices.AnalysisResult;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -238,10 +235,10 @@ namespace DaltaNix
                 // Removes any earlier copy on the scanner first, so a stale file with the same
                 // name cannot pass the existence check after the copy.
                 DeleteFile(localFileName);
-                var rc = (SPK_RC)ScanPackLib.spk_copy_file_signature_update(Sdh, localFileName, sourceFolder, remotePath, CopyDirection.PC_TO_IPG, signatureUpdate);
+                var rc = (SPK_RC)ScanPackLib.spk_copy_file_signature_update(Sdh, localFileName, sourceFolder, remotePath, CopyDirection.PUT, signatureUpdate);
                 // A file counts as delivered only when the copy returns OK and the file can then
                 // be found on the scanner. Either check alone is not accepted.
-                var copyVerification = rc == SPK_RC.SPK_RC_OK && IsFileExistsOnScanner(localFileName);
+                var copyVerification = rc == SPK_RC.OK && IsFileExistsOnScanner(localFileName);
                 if (!copyVerification)
                 {
                     // A failed copy is removed again, so no partly written file stays on the
@@ -263,7 +260,7 @@ namespace DaltaNix
             }
             var failedFilesList = string.Join(Environment.NewLine, failedFiles);
             var failedFilesMessage = string.Format(Properties.Resources.FilesFailedToReachScanner, failedFilesList);
-            OnLogEvent(this, new LogEventArgs(failedFilesMessage, EventsMsgType.SPKError));
+            OnLogEvent(this, new LogEventArgs(failedFilesMessage, EventsMsgType.Error));
         }
 
         public List<string> SendJobLimitFilesToController(List<string> toBeSentToTheController, string jobName, MonitorDef.MonitorDefJob monitorDefJob)
@@ -312,14 +309,14 @@ namespace DaltaNix
 
                 // Whether the scanner already had a MonitorDef.xml is passed to the merge, so an
                 // existing definition is merged rather than replaced.
-                var screMonitorDefExists = CopyFileFromScanner(monitorDefFileName, folder) == SPK_RC.SPK_RC_OK;
+                var screMonitorDefExists = CopyFileFromScanner(monitorDefFileName, folder) == SPK_RC.OK;
                 var monitorDef = MonitorDefXmlSerializer.BuildMergedMonitorDef(monitorDefPathLocalScanner, screMonitorDefExists, monitorDefJoNew);
                 MonitorDefXmlSerializer.WriteMonitorDefFile(monitorDef, monitorDefPathLocalScanner);
 
                 var monitorDefCopiedSuccessfully = CopyAndVerifyFilesOnScanner(new List<string> { monitorDefFileName }, folder, 0, out failedFiles);
                 if (!monitorDefCopiedSuccessfully)
                 {
-                    OnLogEvent(this, new LogEventArgs(Properties.Resources.SendLaserMonitorConfigurationToScannerFailed, EventsMsgType.ConnectionLost));
+                    OnLogEvent(this, new LogEventArgs(Properties.Resources.SendLaserMonitorConfigurationToScannerFailed, EventsMsgType.Error));
                     LogFilesFailedToReachScanner(failedFiles);
                 }
 
@@ -333,14 +330,14 @@ namespace DaltaNix
             return failedFiles;
         }
 
-        internal bool SendStoredJobToScanner(List<StoredJobs.JobToSend> jobsToSendDescription,
+        internal bool SendStoredJobToScanner(List<JobToSend> jobsToSendDescription,
             StoredJobs.StoredJobsXmlConfiguration storedJobsXmlConfiguration, string vectorDumpFolder,
             StoredJobs.StoredJobsOperationContext storedJobsOperationContext, out List<string> failedFiles)
         {
             failedFiles = new List<string>();
             var jobDefExist = false;
-            var jobsToSend = new List<StoredJobs.JobToSend>();
-            var oldExistingVdfFilesConfiguration = new List<StoredJobs.JobToSend>();
+            var jobsToSend = new List<JobToSend>();
+            var oldExistingVdfFilesConfiguration = new List<JobToSend>();
             StoredJobs.StoredJobsXmlConfiguration oldStoredJobsXmlConfiguration = null;
 
             var jobDefFileOnScanner = IsFileExistsOnScanner("JobDef.xml");
@@ -429,9 +426,9 @@ namespace DaltaNix
         /// <param name="configuredVdfFiles">empty list if this method return false</param>
         /// <param name="storedJobsXmlConfiguration">null if this method return false</param>
         /// <returns>returns false if the job def file does not exist, is corrupt or the reading of serialized content fails</returns>
-        private bool GetInformationFromJobDef(out List<StoredJobs.JobToSend> configuredVdfFiles, out StoredJobs.StoredJobsXmlConfiguration storedJobsXmlConfiguration)
+        private bool GetInformationFromJobDef(out List<JobToSend> configuredVdfFiles, out StoredJobs.StoredJobsXmlConfiguration storedJobsXmlConfiguration)
         {
-            configuredVdfFiles = new List<StoredJobs.JobToSend>();
+            configuredVdfFiles = new List<JobToSend>();
             storedJobsXmlConfiguration = null;
 
             var jobDefExist = false;
@@ -439,7 +436,7 @@ namespace DaltaNix
             // On success the copy lives in its own temporary folder, and remoteFileName holds its
             // local path.
             var rc = CopyFileFromScanner("JobDef.xml", out string remoteFileName);
-            jobDefExist = rc == SPK_RC.SPK_RC_OK;
+            jobDefExist = rc == SPK_RC.OK;
 
             // parse jobdef.xml file if successfully copied
             if (jobDefExist)
@@ -482,7 +479,7 @@ namespace DaltaNix
             var localFileName = temporaryFolder + fileName;
             var rc = CopyFileFromScanner(fileName, temporaryFolder);
             // On failure the out path is empty, so callers can tell that no local file exists.
-            if (rc != SPK_RC.SPK_RC_OK)
+            if (rc != SPK_RC.OK)
             {
                 Directory.Delete(temporaryFolder);
                 localFilePath = string.Empty;
@@ -679,7 +676,7 @@ namespace DaltaNix
             String remote_path = ScannerInfoAtInit.m_LaserPathHome;
             String local_path = Path.GetTempPath();
 
-            if (CopyFile("heartbeatConfig.xml", local_path, remote_path, CopyDirection.IPG_TO_PC) != SPK_RC.SPK_RC_OK)
+            if (CopyFile("heartbeatConfig.xml", local_path, remote_path, CopyDirection.GET) != SPK_RC.OK)
             {
                 return new HeartbeatConfigInformation(enabled, period, outputBit);
             }
@@ -771,7 +768,7 @@ namespace DaltaNix
             }
             catch (Exception ex) when ((ex is XmlException) || (ex is IOException))
             {
-                OnLogEvent(this, new LogEventArgs(ex.Message, EventsMsgType.SPKError));
+                OnLogEvent(this, new LogEventArgs(ex.Message, EventsMsgType.Error));
                 return "";
             }
 
@@ -886,7 +883,7 @@ namespace DaltaNix
             // has drained. That also happens when InitScanner failed.
             ScannerInitializing = true;
             var result = (SPK_RC)ScanPackLib.InitScanner(Sdh);
-            if (result != SPK_RC.SPK_RC_OK)
+            if (result != SPK_RC.OK)
             {
                 Logger.TraceError(this, nameof(InitScanner), Logger.EventID.ActionFailed, "InitScanner Failed, " + ScanPackFailedMessage(result));
             }
@@ -958,7 +955,7 @@ namespace DaltaNix
             uint cntFiles = 0;
 
             var rc = (SPK_RC)ScanPackLib.spk_scanner_file_list(Sdh, ref fileBag, cbFileBag, ref cntFiles);
-            if (rc != SPK_RC.SPK_RC_OK)
+            if (rc != SPK_RC.OK)
             {
                 Logger.TraceError(this, nameof(ClearVectorDumpFilesExcept), Logger.EventID.ActionFailed, "ClearVectorDumpFilesExcept Failed, " + ScanPackFailedMessage(rc));
             }
@@ -977,7 +974,7 @@ namespace DaltaNix
                             Logger.TraceError(this, nameof(ClearVectorDumpFilesExcept), Logger.EventID.Information, "Deleting " + fileName);
 
                             rc = (SPK_RC)ScanPackLib.spk_scanner_file_remove(Sdh, fileName);
-                            if (rc != SPK_RC.SPK_RC_OK)
+                            if (rc != SPK_RC.OK)
                             {
                                 Logger.TraceError(this, nameof(ClearVectorDumpFilesExcept), Logger.EventID.ActionFailed, "ClearVectorDumpFilesExcept Failed, " + ScanPackFailedMessage(rc));
                             }
@@ -1019,8 +1016,8 @@ namespace DaltaNix
                 // Only the file name is used, and the file is taken from path. Any directory part
                 // of filePath is ignored.
                 String filename = Path.GetFileName(filePath);
-                var rc = (SPK_RC)ScanPackLib.spk_copy_file_signature_update(Sdh, filename, path, remotePath, CopyDirection.PC_TO_IPG, signatureUpdate);
-                if (rc != SPK_RC.SPK_RC_OK)
+                var rc = (SPK_RC)ScanPackLib.spk_copy_file_signature_update(Sdh, filename, path, remotePath, CopyDirection.PUT, signatureUpdate);
+                if (rc != SPK_RC.OK)
                 {
                     Logger.TraceError(this, nameof(SaveFilesToScanner), Logger.EventID.ActionFailed, $"spk_copy_file Failed, {ScanPackFailedMessage(rc)}");
                     success = false;

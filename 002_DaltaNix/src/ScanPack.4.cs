@@ -1,4 +1,3 @@
-using FirmwareUpdateUtilities.Extensions;
 using HelperClasses.FunctionalClasses;
 using DaltaNix.AlarmManager;
 using DaltaNix.ExternalControl.Fieldbus.FieldbusStatus;

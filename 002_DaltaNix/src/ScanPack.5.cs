@@ -167,7 +167,7 @@ namespace DaltaNix
 
             // The command is only sent if the scanner name resolved to a handle. Otherwise the
             // lookup error is returned.
-            if (retCode == ScanPackHelper.SPK_RC.SCANPACK_OK)
+            if (retCode == ScanPackHelper.SPK_RC.OK)
             {
                 switch (command)
                 {
@@ -180,7 +180,7 @@ namespace DaltaNix
                     case "stop":
                         retCode = (ScanPackHelper.SPK_RC)ScanPackHelper.ScanPackLib.spk_jobdef_stop(sdh);
                         break;
-                    // An unrecognised command sends nothing and returns SCANPACK_OK from the
+                    // An unrecognised command sends nothing and returns OK from the
                     // lookup, so the caller cannot tell it apart from a successful command.
                     default:
                         break;

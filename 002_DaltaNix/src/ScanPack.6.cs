@@ -126,8 +126,8 @@ namespace DaltaNix
         {
             // Wobble type None returns OK without talking to the head, so whatever wobble is
             // already loaded stays in effect.
-            if (weldingData.Vectors.Wobble.WobbleType == Helpers.WobbleType.None)
-                return SPK_RC.SPK_RC_OK;
+            if (weldingData.Vectors.Wobble.WobbleType == Helpers.eWobbleType.Off)
+                return SPK_RC.OK;
             var wobbleParameters = new Wobble_params_type();
             // Reads the current parameters first so that fields not set here keep their values on
             // the head.
@@ -185,7 +185,7 @@ namespace DaltaNix
             // A failure is logged and raised as a log event, but the code is still returned, so
             // the caller decides whether to stop.
             SPK_RC rc = (SPK_RC)ScanPackLib.SetFifoSizeProportional(Sdh, 8);
-            if (rc != SPK_RC.SPK_RC_OK)
+            if (rc != SPK_RC.OK)
             {
                 //thin Size of Fifo Failed, 
                 Logger.TraceError(this, "ThinSizeOfFifo", Logger.EventID.ActionFailed, "ThinSizeOfFifo Failed, " + ScanPackFailedMessage(rc));

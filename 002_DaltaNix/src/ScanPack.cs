@@ -39,7 +39,7 @@ namespace DaltaNix
             // The library may return repaired entries in repairedVec together with their count in
             // NumFixed. These are copied back only when the call reports an error.
             SPK_RC ret = (SPK_RC)ScanPackLib.ConfigVectorsScan(Sdh, ref vectData, localLaserTable, localLaserTable.GetLength(0), ref repairedVec, 8, ref NumFixed);
-            if (ret != SPK_RC.NO_ERRORS)
+            if (ret != SPK_RC.OK)
             {
                 // The loop is bounded by both NumFixed and the caller's list, so a larger NumFixed
                 // cannot index past LaserTable. Entries are copied back in position order, which
@@ -134,7 +134,7 @@ namespace DaltaNix
 
                 // Setup Users UserUnits
                 SPK_RC ret = (SPK_RC)ScanPackLib.SetUnits((uint)unit);
-                if (ret != SPK_RC.NO_ERRORS)
+                if (ret != SPK_RC.OK)
                 {
                     Logger.TraceError(this, nameof(StartJobPrep), Logger.EventID.ActionFailed, "SetUnits Failed, " + ScanPackFailedMessage(ret));
                     OnLogEvent(this, new LogEventArgs("StartJobPrep - " + Resources.SetUnitsFailed, EventsMsgType.Error));
@@ -181,10 +181,10 @@ namespace DaltaNix
 
                     // First have to get the valeu both applied by checking the aligned flags, then execute the weld!!
 
-                    if (!IpgMarkingGraphicsLibrary.AlignmentObjects.BindableTransform.Transforms[shape.VariableTransform].TryWaitAndGetValue(ref alignmentXform, Timeout.Infinite))
+                    if (!DaltaNix.Helpers.BindableTransform.Transforms[shape.VariableTransform].TryWaitAndGetValue(ref alignmentXform, Timeout.Infinite))
                         return false;
 
-                    shape.AOExecutionTime = IpgMarkingGraphicsLibrary.AlignmentObjects.BindableTransform.Transforms[shape.VariableTransform].ParentExecutionTime;
+                    shape.AOExecutionTime = DaltaNix.Helpers.BindableTransform.Transforms[shape.VariableTransform].ParentExecutionTime;
                 }
 
                 if (StartArmed())
@@ -199,7 +199,7 @@ namespace DaltaNix
 
                 // Only the result of the shape's delay is checked at this point. A zero or
                 // negative delay leaves returnCode at NO_ERRORS.
-                if (returnCode != SPK_RC.NO_ERRORS)
+                if (returnCode != SPK_RC.OK)
                 {
                     Logger.TraceError(this, nameof(ExecuteWeldObject), Logger.EventID.ActionFailed, ("ConfigPointWeld/ConfigVectWeld Failed, " + ScanPackFailedMessage(returnCode)));
                     OnLogEvent(this, new LogEventArgs("RunJob - (" + shape.Name + ") " + ScanPackFailedMessage(returnCode) + " " + Resources.ConfigVectorFailed, EventsMsgType.Error));
@@ -360,7 +360,7 @@ namespace DaltaNix
                 uint ret = ScanPackLib.spk_park(Sdh, float_rate, ref park_pt);
                 if (waitForCompletion)
                     WaitForFIFOToBeEmpty();
-                return ret == (uint)SPK_RC.NO_ERRORS;
+                return ret == (uint)SPK_RC.OK;
             }
             catch (Exception ex)
             {

@@ -21,7 +21,7 @@ namespace DaltaNix
 
         private Label label1;
 
-        private IPGGroupBox ipgGroupBox1;
+        private EVRARIAGroupBox ipgGroupBox1;
 
         private Label label2;
 
@@ -82,7 +82,7 @@ namespace DaltaNix
             daltaNixButtonCancel = new DaltaNixButton();
             numericUpDownDeFocus = new NumericUpDown();
             label1 = new Label();
-            ipgGroupBox1 = new IPGGroupBox();
+            ipgGroupBox1 = new EVRARIAGroupBox();
             label2 = new Label();
             daltaNixButtonRestoreToDefault = new DaltaNixButton();
             numericUpDownDeFocus.BeginInit();

@@ -959,7 +959,7 @@ namespace DaltaNix
                 if (mainForm.ScanControllerConnected)
                 {
                     SPK_RC successMoveAxis = mainForm.scanPack.MoveAxis(axis, intensity, freq, delay, signalMonitorOn);
-                    if (successMoveAxis == SPK_RC.SPK_E_NONE)
+                    if (successMoveAxis == SPK_RC.OK)
                     {
                         helper.Write("MoveAxis done." + Delimiter);
                     }
@@ -995,7 +995,7 @@ namespace DaltaNix
                 if (mainForm.ScanControllerConnected)
                 {
                     SPK_RC successTurnOffStage = mainForm.scanPack.TurnOffStage(axis);
-                    if (successTurnOffStage == SPK_RC.SPK_E_NONE)
+                    if (successTurnOffStage == SPK_RC.OK)
                     {
                         helper.Write("TurnOffStage done." + Delimiter);
                     }
@@ -1033,7 +1033,7 @@ namespace DaltaNix
                 if (mainForm.ScanControllerConnected)
                 {
                     SPK_RC successSetStageZeroOffset = mainForm.scanPack.SetStageZeroOffset(axis, zeroOffset);
-                    if (successSetStageZeroOffset == SPK_RC.SPK_E_NONE)
+                    if (successSetStageZeroOffset == SPK_RC.OK)
                     {
                         helper.Write("SetStageZeroOffset done." + Delimiter);
                     }

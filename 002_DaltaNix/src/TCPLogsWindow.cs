@@ -234,7 +234,7 @@ namespace DaltaNix
 
             // The whole content is traced in one call, even when nothing was shown, so the trace
             // keeps traffic that the window hides.
-            Logger.TraceInformation(this, EventsMsgType.INFORM.ToString(), content);
+            Logger.TraceInformation(this, EventsMsgType.Info.ToString(), content);
         }
 
         /// <summary>
@@ -244,7 +244,7 @@ namespace DaltaNix
         {
             var text = richTextBoxTCPLogs.Text;
             var filePath = MainForm.SaveLogsToDisk("TCPLogsWindow", text);
-            m_mainForm.logsWindow.LogEvent("TCP " + string.Format(Resources.LogsSavedToFile, filePath), EventsMsgType.INFORM);
+            m_mainForm.logsWindow.LogEvent("TCP " + string.Format(Resources.LogsSavedToFile, filePath), EventsMsgType.Info);
             return filePath;
         }
 
@@ -255,7 +255,7 @@ namespace DaltaNix
         {
             var text = richTextBoxSerialLogs.Text;
             var filePath = MainForm.SaveLogsToDisk("SerialLogsWindow", text);
-            m_mainForm.logsWindow.LogEvent("Serial " + string.Format(Resources.LogsSavedToFile, filePath), EventsMsgType.INFORM);
+            m_mainForm.logsWindow.LogEvent("Serial " + string.Format(Resources.LogsSavedToFile, filePath), EventsMsgType.Info);
             return filePath;
         }
 
@@ -266,7 +266,7 @@ namespace DaltaNix
         {
             var text = richTextBoxFieldbusLogs.Text;
             var filePath = MainForm.SaveLogsToDisk("FieldbusLogsWindow", text);
-            m_mainForm.logsWindow.LogEvent("Fieldbus " + string.Format(Resources.LogsSavedToFile, filePath), EventsMsgType.INFORM);
+            m_mainForm.logsWindow.LogEvent("Fieldbus " + string.Format(Resources.LogsSavedToFile, filePath), EventsMsgType.Info);
             return filePath;
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
+using DigitalRune.Windows.Docking;
 using DaltaNix.Properties;
 using ZedGraph;
 using devDept.Geometry;

@@ -1,21 +1,18 @@
 using devDept.Geometry;
-using devDept.Graphics;
-using ICSharpCode.AvalonEdit.Utils;
 using DaltaNix.Factories;
 using DaltaNix.Helpers;
 using DaltaNix.Helpers.TimelineOverhead;
 using DaltaNix.Helpers.UIControls;
 using DaltaNix.Shapes;
-using DaltaNix.Shapes.Actions;
 using Renci.SshNet.Common;
 using ScanPackHelper;
-using SilverlightCopy;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
+using DigitalRune.Windows.Docking;
 using ThreeDScanning;
 using unvell.ReoGrid;
 using unvell.ReoGrid.DataFormat;
@@ -1112,7 +1109,7 @@ namespace DaltaNix
         {
             // Only static jobs are checked. The flag comes from the welding sequence run that just
             // completed.
-            if (jobWindow.JobType == JobType.Static && mainForm.weldingSequence.ConsecutiveSameGroupDetected)
+            if (jobWindow.JobType == JobType.Default && mainForm.weldingSequence.ConsecutiveSameGroupDetected)
                 throw new OverheadMeasurementException(Properties.Resources.OverheadConsecutiveGroup);
 
             return true;

@@ -6,14 +6,11 @@ using System.Threading;
 using System.Windows.Forms;
 using devDept.Geometry;
 using DaltaNix.Devices.PLC;
-using DaltaNix.Devices.PLC.PLCControl;
-using DaltaNix.Features;
 using DaltaNix.Helpers;
 using DaltaNix.Helpers.Localization;
-using DaltaNix.Helpers.XML;
 using DaltaNix.Security;
 using Utilities;
-using ScanPackHelper.ScanPackLib;
+using static ScanPackHelper.ScanPackLib;
 using DaltaNix.Welding;
 using DaltaNix.ExternalControl;
 using DaltaNix.StoredJobs;
@@ -23,8 +20,6 @@ using System.ComponentModel;
 using System.Drawing;
 using DaltaNix.Shapes;
 using System.Collections;
-using DaltaNix.Helpers.GroupData;
-using DaltaNix.Devices.PLC.PLCControl.PLCHandlers;
 using System.Diagnostics;
 using DaltaNix.ExternalControl.Fieldbus;
 using DaltaNix.ExternalControl.Fieldbus.FieldbusControl;
@@ -468,7 +463,7 @@ namespace DaltaNix
         public WeldingWindow(MainForm mainForm)
         {            
             ResourceLib.RegisterLocalizableForm(this);
-            mainForm.StartStopIpgLaserDiscoveryMonitor(false);
+            mainForm.StartStopEvrariaLaserDiscoveryMonitor(false);
             InitializeComponent();
             m_mainForm = mainForm;
 
@@ -500,7 +495,7 @@ namespace DaltaNix
 
                 if (radioButtonSignalMonitorTrain.Checked && !mainForm.SelectedJob.SignalMonitorData.IsTrainable())
                 {
-                    m_mainForm.logsWindow.LogEvent(String.Format(DaltaNix.Properties.Resources.JobIsNotTrainable, m_mainForm.SelectedJob.JobName), ThreeDScanning.EventsMsgType.MsgWarning);
+                    m_mainForm.logsWindow.LogEvent(String.Format(DaltaNix.Properties.Resources.JobIsNotTrainable, m_mainForm.SelectedJob.JobName), ThreeDScanning.EventsMsgType.Warning);
                     radioButtonSignalMonitorOff.Checked = true;
                     this.groupBoxSignalMonitor.Visible = false;
                 }
@@ -509,7 +504,7 @@ namespace DaltaNix
             {
                 if (radioButtonSignalMonitorTrain.Checked)
                 {
-                    m_mainForm.logsWindow.LogEvent(String.Format(DaltaNix.Properties.Resources.JobIsNotTrainable, m_mainForm.SelectedJob.JobName), ThreeDScanning.EventsMsgType.MsgWarning);
+                    m_mainForm.logsWindow.LogEvent(String.Format(DaltaNix.Properties.Resources.JobIsNotTrainable, m_mainForm.SelectedJob.JobName), ThreeDScanning.EventsMsgType.Warning);
                 }
                 radioButtonSignalMonitorOff.Checked = true;
                 this.groupBoxSignalMonitor.Visible = false;
@@ -679,7 +674,7 @@ namespace DaltaNix
                 // The coordination parameters are captured before setup so WeldingWindowCleanup
                 // can restore the original mode.
                 scanPack.GetCoordinationParameteres(ref prevCcoordinationParam);
-                m_mainForm.logsWindow.LogEvent(string.Format(DaltaNix.Properties.Resources.JobStarted, m_mainForm.SelectedJob.JobName), ThreeDScanning.EventsMsgType.MsgCommand);
+                m_mainForm.logsWindow.LogEvent(string.Format(DaltaNix.Properties.Resources.JobStarted, m_mainForm.SelectedJob.JobName), ThreeDScanning.EventsMsgType.JobExecution);
 
                 if (!string.IsNullOrEmpty(OverrideProcessingParameter))
                 {
@@ -988,7 +983,7 @@ namespace DaltaNix
                     {
                         if (!weldingSequence.Execute(m_mainForm.SelectedJob, checkBoxDryRun.Checked))
                         {
-                            m_mainForm.logsWindow.LogEvent(string.Format(DaltaNix.Properties.Resources.JobFailed, m_mainForm.SelectedJob.JobName), ThreeDScanning.EventsMsgType.MsgError);
+                            m_mainForm.logsWindow.LogEvent(string.Format(DaltaNix.Properties.Resources.JobFailed, m_mainForm.SelectedJob.JobName), ThreeDScanning.EventsMsgType.Error);
                         }
                     }
                 }
@@ -1001,7 +996,7 @@ namespace DaltaNix
                     {
                         if (!weldingSequence.Execute(m_mainForm.SelectedJob, checkBoxDryRun.Checked))
                         {
-                            m_mainForm.logsWindow.LogEvent(string.Format(DaltaNix.Properties.Resources.JobFailed, m_mainForm.SelectedJob.JobName), ThreeDScanning.EventsMsgType.MsgError);
+                            m_mainForm.logsWindow.LogEvent(string.Format(DaltaNix.Properties.Resources.JobFailed, m_mainForm.SelectedJob.JobName), ThreeDScanning.EventsMsgType.Error);
                             stopLoop = true;
                         }
                         if (stopLoop) break;
@@ -1011,12 +1006,12 @@ namespace DaltaNix
                     }
                 }
 
-                m_mainForm.logsWindow.LogEvent(string.Format(DaltaNix.Properties.Resources.JobCompleted, m_mainForm.SelectedJob.JobName), ThreeDScanning.EventsMsgType.MsgCommand);                     
+                m_mainForm.logsWindow.LogEvent(string.Format(DaltaNix.Properties.Resources.JobCompleted, m_mainForm.SelectedJob.JobName), ThreeDScanning.EventsMsgType.JobExecution);                     
             }
             catch (Exception ex)
             {
                 bException = true;
-                m_mainForm.logsWindow.LogEvent(string.Format(DaltaNix.Properties.Resources.JobFailed, m_mainForm.SelectedJob.JobName), ThreeDScanning.EventsMsgType.MsgError);
+                m_mainForm.logsWindow.LogEvent(string.Format(DaltaNix.Properties.Resources.JobFailed, m_mainForm.SelectedJob.JobName), ThreeDScanning.EventsMsgType.Error);
                 OperatorInputDialog.ShowExceptionMessage(ex);
             }
             finally
@@ -1048,7 +1043,7 @@ namespace DaltaNix
         private void NotifyStoredJobFileCreationFailed()
         {
             var strFailToCreate = string.Format(DaltaNix.Properties.Resources.StoredJobsFailedToCreateFiles, m_mainForm.SelectedJob.JobName);
-            m_mainForm.logsWindow.LogEvent(strFailToCreate, ThreeDScanning.EventsMsgType.MsgError);
+            m_mainForm.logsWindow.LogEvent(strFailToCreate, ThreeDScanning.EventsMsgType.Error);
             EventHelper.SyncFire(storedJobStatusChanged, strFailToCreate);
         }
 
@@ -1183,7 +1178,7 @@ namespace DaltaNix
                 {
                     if (!weldingSequenceIter.Execute(m_mainForm.SelectedJob, checkBoxDryRun.Checked))
                     {
-                        m_mainForm.logsWindow.LogEvent(string.Format(DaltaNix.Properties.Resources.JobFailed, m_mainForm.SelectedJob.JobName), ThreeDScanning.EventsMsgType.MsgError);
+                        m_mainForm.logsWindow.LogEvent(string.Format(DaltaNix.Properties.Resources.JobFailed, m_mainForm.SelectedJob.JobName), ThreeDScanning.EventsMsgType.Error);
                         // A failed run disables sending for this session and closes the
                         // half-written file.
                         sendFilesToScanner = false;
@@ -1303,7 +1298,7 @@ namespace DaltaNix
         {            
             scanPack.TurnOffLaser();
             focusOnFileName = StoredJobsHelper.OpenVdf("focus_on", true, false);            
-            scanPack.TurnOnLaser(LASER_SELECT.Focus);
+            scanPack.TurnOnLaser(LASER_SELECT.FOCUS_LASER);
             CloseVectorDumpFile();
 
             scanPack.TurnOffLaser();
@@ -1320,7 +1315,7 @@ namespace DaltaNix
         {
             scanPack.TurnOffLaser();
             guideOnFileName = StoredJobsHelper.OpenVdf("guide_on", true, false);            
-            scanPack.TurnOnLaser(LASER_SELECT.Guide);
+            scanPack.TurnOnLaser(LASER_SELECT.GUIDE_LASER);
             CloseVectorDumpFile();
 
             scanPack.TurnOffLaser();
@@ -1510,7 +1505,7 @@ namespace DaltaNix
                         {
                             EventHelper.SyncFire(MainForm.LogEventMessage,
                                 DaltaNix.Properties.Resources.UnableToStartProcessingWithError,
-                                ThreeDScanning.EventsMsgType.MsgError);
+                                ThreeDScanning.EventsMsgType.Error);
 
                             if (AutoClose)
                             {
@@ -1784,7 +1779,7 @@ namespace DaltaNix
                     uint portHValue = 0u;
                     // When the IO error rises and port H reads successfully with this bit set, the
                     // laser is treated as not ready and the job is aborted.
-                    if (scanPack.GetPortH(0, ref portHValue) == SPK_RC.SPK_RC_OK && Convert.ToBoolean(portHValue & 0x100000u))
+                    if (scanPack.GetPortH(0, ref portHValue) == SPK_RC.OK && Convert.ToBoolean(portHValue & 0x100000u))
                     {
                         AddRemoveLabel(flowLayoutPanelErrors, true, Properties.Resources.LaserNotReady);
                         buttonAbort_Click(null, null);
@@ -1812,14 +1807,14 @@ namespace DaltaNix
                         if (m_mainForm.SelectedJob.SignalMonitorData.Signals[i].ErrorOrWarning)
                         {
                             m_mainForm.logsWindow.LogEvent(String.Format(DaltaNix.Properties.Resources.SignalMonitorError, (i + 1).ToString(), displayName),
-                                    ThreeDScanning.EventsMsgType.MsgWarning);
+                                    ThreeDScanning.EventsMsgType.Warning);
 
                             m_mainForm.SetSignalMonitorErrorAlarm(i);
                         }
                         else
                         {
                             m_mainForm.logsWindow.LogEvent(String.Format(DaltaNix.Properties.Resources.SignalMonitorWarning, (i + 1).ToString(), displayName),
-                                ThreeDScanning.EventsMsgType.MsgError);
+                                ThreeDScanning.EventsMsgType.Error);
                         }
 
                         signalMonitorErrorsOld[i] = isErrorSignalOn;
@@ -1844,14 +1839,14 @@ namespace DaltaNix
                         if (m_mainForm.SelectedJob.SignalMonitorData.Signals[i].ErrorOrWarning)
                         {
                             m_mainForm.logsWindow.LogEvent(String.Format(DaltaNix.Properties.Resources.SignalMonitorError, (i + 1).ToString(), displayName),
-                                    ThreeDScanning.EventsMsgType.MsgWarning);
+                                    ThreeDScanning.EventsMsgType.Warning);
 
                             m_mainForm.SetSignalMonitorErrorAlarm(i);
                         }
                         else
                         {
                             m_mainForm.logsWindow.LogEvent(String.Format(DaltaNix.Properties.Resources.SignalMonitorWarning, (i + 1).ToString(), displayName),
-                                ThreeDScanning.EventsMsgType.MsgError);
+                                ThreeDScanning.EventsMsgType.Error);
                         }
 
                         signalMonitorErrorsOld[i] = isErrorSignalOn;
@@ -2499,20 +2494,20 @@ namespace DaltaNix
                 if (m_mainForm.SelectedJob.LaserOptimization == true)
                 {
                     radioButtonSignalMonitorOff.Checked = true;
-                    m_mainForm.logsWindow.LogEvent(DaltaNix.Properties.Resources.CantTrainLaserOptimizationIsOn, ThreeDScanning.EventsMsgType.MsgError);
+                    m_mainForm.logsWindow.LogEvent(DaltaNix.Properties.Resources.CantTrainLaserOptimizationIsOn, ThreeDScanning.EventsMsgType.Error);
                     return;
                 }
 
                 if (!m_mainForm.SelectedJob.SignalMonitorData.IsTrainable())
                 {
-                    m_mainForm.logsWindow.LogEvent(String.Format(DaltaNix.Properties.Resources.JobIsNotTrainable, m_mainForm.SelectedJob.JobName), ThreeDScanning.EventsMsgType.MsgWarning);
+                    m_mainForm.logsWindow.LogEvent(String.Format(DaltaNix.Properties.Resources.JobIsNotTrainable, m_mainForm.SelectedJob.JobName), ThreeDScanning.EventsMsgType.Warning);
                     radioButtonSignalMonitorOff.Checked = true;
                 }
 
                 if (m_mainForm.SelectedJob.IsAnyShapeUsingGuide())
                 {
                     radioButtonSignalMonitorOff.Checked = true;
-                    m_mainForm.logsWindow.LogEvent(DaltaNix.Properties.Resources.CantTrainLaserOnMonitorWhenUsingGuide, ThreeDScanning.EventsMsgType.MsgError);
+                    m_mainForm.logsWindow.LogEvent(DaltaNix.Properties.Resources.CantTrainLaserOnMonitorWhenUsingGuide, ThreeDScanning.EventsMsgType.Error);
                     return;
                 }
 
@@ -2539,7 +2534,7 @@ namespace DaltaNix
                         }
                         else
                         {
-                            m_mainForm.logsWindow.LogEvent(String.Format(DaltaNix.Properties.Resources.SignalWillBeRetrained, m_mainForm.SelectedJob.SignalMonitorData.Signals[i].DisplayName), ThreeDScanning.EventsMsgType.MsgInfo);
+                            m_mainForm.logsWindow.LogEvent(String.Format(DaltaNix.Properties.Resources.SignalWillBeRetrained, m_mainForm.SelectedJob.SignalMonitorData.Signals[i].DisplayName), ThreeDScanning.EventsMsgType.Info);
                         }
                     }
                 }
@@ -2628,7 +2623,7 @@ namespace DaltaNix
                 {
                     components?.Dispose();
 
-                    m_mainForm.StartStopIpgLaserDiscoveryMonitor(true);
+                    m_mainForm.StartStopEvrariaLaserDiscoveryMonitor(true);
                 },
                 releaseUnmanagedResources: () =>
                 {

@@ -3,20 +3,14 @@ namespace ThreeDScanning
     using FirmwareUpdate.ViewModels;
     using FirmwareUpdateUtilities;
     using FirmwareUpdateUtilities.Extensions;
-    using FirmwareUpdateUtilities.ViewModels;
     using ScanPackHelper;
-    using SCEmuConfig.Interfaces;
-    using SyncDomainControl;
     using SyncDomainControl.Properties;
     using System;
     using System.Collections.Generic;
     using System.Data;
-    using System.Data.Common;
     using System.Drawing;
-    using System.Drawing.Imaging;
     using System.IO;
     using System.Linq;
-    using System.Net;
     using System.Net.Http;
     using System.Net.NetworkInformation;
     using System.Reflection;
@@ -318,7 +312,7 @@ namespace ThreeDScanning
             try
             {
                 SPK_RC rc = (SPK_RC)ScanPackHelper.ScanPackLib.spk_close();
-                if (rc != SPK_RC.SR_OK)
+                if (rc != SPK_RC.OK)
                 {
                     this.Error("ScanPackLib.spk_close");
                     return false;
@@ -622,7 +616,7 @@ namespace ThreeDScanning
         /// <param name="isAttemptingLockNotUnlock">True if attemping to lock the device, false if attempting to unlock it.</param>
         private void LogThatWeDontHaveSufficientPermission(bool isAttemptingLockNotUnlock)
         {
-            FireLogEvent(this, new LogEventArgs(isAttemptingLockNotUnlock ? ResourcesNonForms.ResourceScanControllers.WeDontHaveSufficientPermissionToLock : ResourcesNonForms.ResourceScanControllers.WeDontHaveSufficientPermissionToUnlock, EventsMsgType.Security));
+            FireLogEvent(this, new LogEventArgs(isAttemptingLockNotUnlock ? ResourcesNonForms.ResourceScanControllers.WeDontHaveSufficientPermissionToLock : ResourcesNonForms.ResourceScanControllers.WeDontHaveSufficientPermissionToUnlock, EventsMsgType.Warning));
             return;
         }
         #endregion story-566880
@@ -724,7 +718,15 @@ namespace ThreeDScanning
 
         private void dgvScanners_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
         {
-            // Runs after each binding; the named columns must exist, or this throws.
+            // Runs after each binding; the named columns must exist, or this throws. Mono makes no
+            // column for a byte[] field, so the image columns are added here when missing.
+            foreach (string imageColumn in new[] { "StatusImage", "LockButton", "UnlockButton" })
+            {
+                if (dgvScanners.Columns[imageColumn] == null)
+                {
+                    dgvScanners.Columns.Add(new DataGridViewImageColumn { Name = imageColumn, DataPropertyName = imageColumn });
+                }
+            }
             dgvScanners.Columns["Status"].AutoSizeMode = DataGridViewAutoSizeColumnMode.DisplayedCells;
             dgvScanners.Columns["StatusImage"].AutoSizeMode = DataGridViewAutoSizeColumnMode.DisplayedCells;
             dgvScanners.Columns[DisplayNameColumnIndex].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
@@ -806,7 +808,7 @@ namespace ThreeDScanning
             // The handle is looked up again by name rather than taken from ScannerHandle, and the
             // result replaces ScannerHandle.
             rc = (SPK_RC)ScanPackHelper.ScanPackLib.spk_get_sync_domain(_name, ref hscanner);
-            if (rc != SPK_RC.SR_OK)
+            if (rc != SPK_RC.OK)
             {
                 FireLogEvent(this, new LogEventArgs(String.Format("Error aquiring sync domain... {0}", ScanControllers.TranslateControllerNameToEmulatorIfControllerIsRunningLocally(_name)), EventsMsgType.Warning));
                 FireLogEvent(this, new LogEventArgs(this.ScanPackFailedMessage(rc), EventsMsgType.Warning));
@@ -816,7 +818,7 @@ namespace ThreeDScanning
             this.ScannerHandle = hscanner;
 
             rc = (SPK_RC)ScanPackHelper.ScanPackLib.spk_unlock_sync_domain(ScannerHandle);
-            if (rc != SPK_RC.SR_OK)
+            if (rc != SPK_RC.OK)
             {
                 FireLogEvent(this, new LogEventArgs(String.Format("Error unlocking sync domain: {0}...", ScannerHandle), EventsMsgType.Warning));
                 FireLogEvent(this, new LogEventArgs(this.ScanPackFailedMessage(rc), EventsMsgType.Warning));
@@ -832,7 +834,7 @@ namespace ThreeDScanning
             {
                 // The sync domain is only closed after a successful unlock.
                 rc = (SPK_RC)ScanPackHelper.ScanPackLib.spk_close_sync_domain(ScannerHandle);
-                if (rc != SPK_RC.SR_OK)
+                if (rc != SPK_RC.OK)
                 {
                     FireLogEvent(this, new LogEventArgs(String.Format("Error closing sync domain ..."), EventsMsgType.Warning));
                     FireLogEvent(this, new LogEventArgs(this.ScanPackFailedMessage(rc), EventsMsgType.Warning));
@@ -872,7 +874,7 @@ namespace ThreeDScanning
             uint hscanner = 0;
             SPK_RC rc;
             rc = (SPK_RC)ScanPackHelper.ScanPackLib.spk_get_sync_domain(host_name, ref hscanner);
-            if (rc != SPK_RC.SR_OK)
+            if (rc != SPK_RC.OK)
             {
                 FireLogEvent(this, new LogEventArgs("Error getting sync domain handle...", EventsMsgType.Warning));
                 FireLogEvent(this, new LogEventArgs(this.ScanPackFailedMessage(rc), EventsMsgType.Warning));
@@ -883,7 +885,7 @@ namespace ThreeDScanning
 
             #region story-566585
             rc = (SPK_RC)ScanPackHelper.ScanPackLib.spk_lock_sync_domain(this.ScannerHandle);
-            if (rc != SPK_RC.SR_OK)
+            if (rc != SPK_RC.OK)
             {
                 FireLogEvent(this, new LogEventArgs(String.Format("Error locking sync domain {0} ...", ScanControllers.TranslateControllerNameToEmulatorIfControllerIsRunningLocally(host_name)), EventsMsgType.Warning));
                 FireLogEvent(this, new LogEventArgs(this.ScanPackFailedMessage(rc), EventsMsgType.Warning));
@@ -895,7 +897,7 @@ namespace ThreeDScanning
                 // initialization fails.
                 this.ReconnectingAfterConnectionLost = false;
                 rc = (SPK_RC)ScanPackHelper.ScanPackLib.InitScanner(this.ScannerHandle);
-                if (rc != SPK_RC.SR_OK)
+                if (rc != SPK_RC.OK)
                 {
                     FireLogEvent(this, new LogEventArgs(String.Format("Error initializing sync domain {0} ...", ScanControllers.TranslateControllerNameToEmulatorIfControllerIsRunningLocally(host_name)), EventsMsgType.Warning));
                     FireLogEvent(this, new LogEventArgs(this.ScanPackFailedMessage(rc), EventsMsgType.Warning));
@@ -904,7 +906,7 @@ namespace ThreeDScanning
             }
             #endregion story-566585
 
-            FireLogEvent(this, new LogEventArgs(String.Format("Locked {0}", ScanControllers.TranslateControllerNameToEmulatorIfControllerIsRunningLocally(host_name)), EventsMsgType.Success));
+            FireLogEvent(this, new LogEventArgs(String.Format("Locked {0}", ScanControllers.TranslateControllerNameToEmulatorIfControllerIsRunningLocally(host_name)), EventsMsgType.Info));
             bool islocal = IsLocalComputer(host_name);
             bool isemulator = false;
             // The emulator flag comes from the row's ScannerInfo. It is set at row creation for a
@@ -937,7 +939,7 @@ namespace ThreeDScanning
                 if (!this.LaserLibInitialized)
                 {
                     rc = (SPK_RC)ScanPackHelper.ScanPackLib.InitLaserLIB();
-                    if (rc != SPK_RC.SR_OK)
+                    if (rc != SPK_RC.OK)
                     {
                         FireLogEvent(this, new LogEventArgs(ScanPackFailedMessage(rc), EventsMsgType.Error));
                         return false;
@@ -1154,7 +1156,7 @@ namespace ThreeDScanning
                 bool isDeviceCurrentlyLockedByMe = String.Compare(name, this.DeviceLockedByMe, StringComparison.OrdinalIgnoreCase) == 0;
 
                 SPK_RC rc = (SPK_RC)ScanPackLib.spk_get_sync_domain(name, ref hScanner);
-                if (rc == SPK_RC.SR_OK)
+                if (rc == SPK_RC.OK)
                 {
                     LaserDescription laserDescription;
                     ScanPackLib.GetLaserDescription(hScanner, out laserDescription);
@@ -1436,7 +1438,7 @@ namespace ThreeDScanning
                             uint maxCount = 256;
                             uint count = 0;
                             rc = (SPK_RC)ScanPackLib.spk_get_sync_domain_names(ref DN, maxCount, ref count);
-                            if (rc != SPK_RC.SR_OK)
+                            if (rc != SPK_RC.OK)
                             {
                                 FireLogEvent(this, new LogEventArgs("Getting scanners list error:" + this.ScanPackFailedMessage(rc), EventsMsgType.Warning));
                                 return;

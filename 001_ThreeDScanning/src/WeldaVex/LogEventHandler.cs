@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-namespace WeldaVex
+namespace ThreeDScanning
 {
     #region Log Event classes
 
@@ -41,7 +41,11 @@ namespace WeldaVex
         Warning,
         Fatal,
         JobExecution,
-        LaserStatus
+        LaserStatus,
+        Error,
+        /// <summary>An error that is logged but must not pop up.</summary>
+        ErrorNoPopup,
+        Detail
     }
 
     public delegate void LogEventHandler(object source,LogEventArgs e);

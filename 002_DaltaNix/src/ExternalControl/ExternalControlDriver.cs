@@ -1,15 +1,7 @@
-using IfmControl;
-using DaltaNix.Controls.Jobs;
-using DaltaNix.Controls.RemoteModeLock;
-using DaltaNix.Controls.ScanControllers;
 using DaltaNix.ExternalControl.Fieldbus.FieldbusControl;
 using DaltaNix.ExternalControl.Fieldbus.FieldbusStatus;
 using DaltaNix.Factories;
-using DaltaNix.Forms;
-using DaltaNix.GraphicsControl;
 using DaltaNix.Helpers;
-using IpgMarkingGraphicsLibrary.AlignmentObjects;
-using IpgMarkingGraphicsLibrary.Xform;
 using ScanPackHelper;
 using System;
 using System.Collections.Generic;
@@ -693,11 +685,11 @@ namespace DaltaNix.ExternalControl
         {
             scannerBusy = false;
             CONNECTION_STATUS connectionStatus = 0;
-            // No connection check is made; the scanner is queried by name. Busy is true only for
-            // CONNECTED_BUSY, and every other status counts as not busy.
+            // No connection check is made; the scanner is queried by name. Busy is true only while
+            // the scanner is connected (locked), and every other status counts as not busy.
             if (mainform.scanPack.GetScannerStatus(targetScanner, ref connectionStatus))
             {
-                scannerBusy = connectionStatus == CONNECTION_STATUS.CONNECTED_BUSY;
+                scannerBusy = connectionStatus == CONNECTION_STATUS.LN_CONNECTED;
                 return ECD_RC.Pass;
             }
             else

@@ -131,11 +131,11 @@ namespace DaltaNix.Helpers
             var precisionValue = 0;
             switch (jobUnit)
             {
-                case UserUnits.Millimeters:
+                case UserUnits.mm:
                     precisionValue = 3;
                     break;
 
-                case UserUnits.Microns:
+                case UserUnits.Micron:
                     precisionValue = 0;
                     break;
 

@@ -7,7 +7,6 @@ using System.ComponentModel;
 using System.Globalization;
 using DaltaNix.Shapes;
 
-using CommBuilder;
 
 namespace DaltaNix.Helpers
 {
@@ -349,7 +348,7 @@ namespace DaltaNix.Helpers
                 //check world view
                 if (orig[i].Name.Equals(HelperMethods.GetVariableName(() => gd.WorldViewPose)) && gdWorldView)
                     continue;
-                if (orig[i].Name.Equals(HelperMethods.GetVariableName(() => gd.SimulatedTrajectoryPoint)) && WeldShapesBase.JobType != JobType.Simulated)
+                if (orig[i].Name.Equals(HelperMethods.GetVariableName(() => gd.SimulatedTrajectoryPoint)) && WeldShapesBase.JobType != JobType.PointAndShoot)
                     continue;
                 if (orig[i].IsBrowsable)
                 {

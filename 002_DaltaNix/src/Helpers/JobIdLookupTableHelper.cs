@@ -114,7 +114,7 @@ namespace DaltaNix.Helpers
 			{
 				EventHelper.SyncFire(MainForm.LogEventMessage,
 					$"Job ID Lookup Table not initialized.",
-					EventsMsgType.Unknown);
+					EventsMsgType.Error);
 				return;
 			}
 			string path = sourceFolderPath;

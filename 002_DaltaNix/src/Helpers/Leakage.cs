@@ -1,4 +1,3 @@
-using DigitalRune.Windows.Docking;
 using System.Security.Cryptography;
 using System.Windows;
 using System.Windows.Media.Media3D;

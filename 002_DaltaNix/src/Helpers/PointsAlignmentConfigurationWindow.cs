@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using unvell.ReoGrid.Data;
 using System.Collections.Generic;
 using System.Linq;
 using System.Drawing;
@@ -9,7 +8,6 @@ using DaltaNix.Shapes;
 using devDept.Geometry;
 using DaltaNix.Helpers.UIControls;
 using DaltaNix.Welding;
-using Utilities;
 
 namespace DaltaNix.Helpers
 {

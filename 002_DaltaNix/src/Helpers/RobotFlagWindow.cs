@@ -6,7 +6,6 @@ using DaltaNix.Helpers.UIControls.OperationallyEnableable;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using WeldingJobStore;
 
 
 namespace DaltaNix.Helpers

@@ -2,13 +2,13 @@ using DaltaNix.Properties;
 
 namespace DaltaNix.Helpers 
 {
-  public enum SavedJobsType 
+  public enum StoredJobsType 
   {
     /// <summary>
-    /// Member names are spelled as they stand; display text comes from resources.
+    /// Display text comes from resources.
     /// </summary>
     [DescriptionLocalized(typeof(Resources), "SavedJobsType_Sequential")]
-    Squential, 
+    Sequential, 
     [DescriptionLocalized(typeof(Resources), "SavedJobsType_Selectable")]
     Selectable 
   }

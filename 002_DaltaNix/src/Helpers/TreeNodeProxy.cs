@@ -92,9 +92,9 @@ namespace DaltaNix.Helpers
             if (node != null)
             {
                 Tag = node.Tag;
-                // A Tag that is not a NodeType (including a null Tag) is treated as Root rather
+                // A Tag that is not a NodeType (including a null Tag) is treated as the job (root) node rather
                 // than throwing on the cast.
-                TagAsNodeType = (node.Tag is NodeType? (NodeType)node.Tag: NodeType.Root);
+                TagAsNodeType = (node.Tag is NodeType? (NodeType)node.Tag: NodeType.JobNode);
                 IsGroupNode = TagAsNodeType.IsGroupNode();
                 // Index is captured once here; moving the node later does not update this proxy.
                 Index = node.Index;

@@ -9,7 +9,6 @@ using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
 using System.Drawing.Imaging;
-using devDept.Graphics;
 
 namespace DaltaNix.Helpers
 {

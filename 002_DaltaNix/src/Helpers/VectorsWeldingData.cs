@@ -1,5 +1,4 @@
 using DaltaNix.Helpers.UITypeEditors;
-using DaltaNix.WeldEnums;
 using System;
 using System.ComponentModel;
 using System.Drawing.Design;

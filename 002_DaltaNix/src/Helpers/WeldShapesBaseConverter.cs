@@ -7,7 +7,6 @@ namespace DaltaNix.Helpers
     using DaltaNix.Helpers.TextToVectors;
     using DaltaNix.Properties;
     using DaltaNix.Shapes;
-    using IpgMarkingGraphicsLibrary;
 
     /// <summary>
     /// Type converter for weld and marking shapes in a property grid. It gives the collapsed row
@@ -29,7 +28,7 @@ namespace DaltaNix.Helpers
             // own label rather than the generic one.
             if (destType == typeof(string) && value is ActionControl)
             {
-                return Resources.Action;
+                return Properties.Resources.Action;
             }
 
             if (destType == typeof(string) && value is WeldShapesBase)

@@ -65,12 +65,12 @@ namespace DaltaNix.Helpers
         public float WeldPulseFallTime { get; set; }
 
         [TypeConverter(typeof(LocalizedFloatConverter))]
-        [DescriptionLocalized(typeof(Properties.Resources), "PulseTerminalnLaserPowerDescription")]
+        [DescriptionLocalized(typeof(Properties.Resources), "PulseTerminalLaserPowerDescription")]
         [DisplayNameLocalized(typeof(Properties.Resources), "PulseTerminalLaserPower")]
         public float WeldPulseTerminalLaserPower { get; set; }
 
         [TypeConverter(typeof(LocalizedFloatConverter))]
-        [DescriptionLocalized(typeof(Properties.Resources), "RingPulseTerminalnLaserPowerDescription")]
+        [DescriptionLocalized(typeof(Properties.Resources), "RingPulseTerminalLaserPowerDescription")]
         [DisplayNameLocalized(typeof(Properties.Resources), "RingPulseTerminalLaserPower")]
         public float WeldRingPulseTerminalLaserPower { get; set; }
 

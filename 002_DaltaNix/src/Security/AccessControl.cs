@@ -9,7 +9,6 @@ using System.Security.Permissions;
 using System.Security.Principal;
 using System.Text.RegularExpressions;
 using System.Threading;
-using Utilities ;
 
 namespace DaltaNix.Security
 {

@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using devDept.Geometry;
 using devDept.Eyeshot;
 using devDept.Eyeshot.Entities;
-using devDept.Serialization;
 using System.ComponentModel;
 using IpgMarkingGraphicsLibrary.AlignmentObjects;
 using System.Drawing.Design;
-using WJCodingLibrary;
 using System.Windows.Forms;
 using static System.FormattableString;
 using DaltaNix.Helpers;
@@ -73,8 +71,8 @@ namespace DaltaNix.Shapes
         internal AlignmentObject Alignment { get; set; }
 
         [CategoryLocalized(typeof(Properties.Resources), "Outputs")]
-        [TypeConverter(typeof(IpgMarkingGraphicsLibrary.AlignmentObjects.DataConverters.TransformsConverter))]
-        [Editor(typeof(IpgMarkingGraphicsLibrary.AlignmentObjects.UITypeEditors.TransformsEditor), typeof(UITypeEditor))]
+        [TypeConverter(typeof(DaltaNix.Helpers.TransformsConverter))]
+        [Editor(typeof(DaltaNix.Helpers.UITypeEditors.TransformsEditor), typeof(UITypeEditor))]
         [DescriptionLocalized(typeof(Properties.Resources), "MeasuredXFormDescription")]
         [DisplayNameLocalized(typeof(Properties.Resources), "MeasuredXForm")]
         public int XForm { get; set; }

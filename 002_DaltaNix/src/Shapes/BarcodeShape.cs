@@ -3,7 +3,7 @@ using DaltaNix.Helpers.TextToVectors;
 using DaltaNix.Units;
 using devDept.Eyeshot.Entities;
 using devDept.Geometry;
-using EvrariaMarkingGraphicsLibrary;
+using IpgMarkingGraphicsLibrary;
 using ScanPackHelper;
 using System;
 using System.Collections.Generic;
@@ -231,7 +231,7 @@ namespace DaltaNix.Shapes
 
 		#region barcode operation properties
 		/// <summary>
-		/// Defines the default value for GS1 output format for <see cref="EvrariaMarkingGraphicsLibrary.BarcodePropertiesGS1DataMatrix"/>.
+		/// Defines the default value for GS1 output format for <see cref="IpgMarkingGraphicsLibrary.BarcodePropertiesGS1DataMatrix"/>.
 		/// By default, all symbols should follows GS1 general specification, unless set so.
 		/// </summary>
 		public static readonly BarcodeShape.GS1BarcodeFormats GS1BarcodeFormatDefault = GS1BarcodeFormats.DataMatrixFormat_20x20;
@@ -331,11 +331,11 @@ namespace DaltaNix.Shapes
 		/// </returns>
 		public override OperatingMode OperatingMode
 		{
-			// Serialization and any unlisted operation use plain vectors; cleaning and marking map
+			// Welding and any unlisted operation use plain vectors; cleaning and marking map
 			// to their own vector modes.
 			get
 			{
-				if (JobOperation == OperationType.Serialization)
+				if (JobOperation == OperationType.Welding)
 				{
 					return OperatingMode.Vectors;
 				}
@@ -719,7 +719,7 @@ namespace DaltaNix.Shapes
 			// With format selection off the size stays 0x0, so the stored GS1BarcodeFormat is
 			// ignored and a decode error cannot occur.
 			Point fmt = isEnableFormatSelection ? DecodeBarcodeFormat(gS1BarcodeFormat) : new Point(0, 0);
-			return new EvrariaMarkingGraphicsLibrary.BarcodePropertiesGS1DataMatrix(
+			return new IpgMarkingGraphicsLibrary.BarcodePropertiesGS1DataMatrix(
 				isBarcodeSymbolRows: fmt.Y,
 				isBarcodeSymbolColumns: fmt.X,
 				isGS1Format: isGS1Format,
@@ -795,7 +795,7 @@ namespace DaltaNix.Shapes
 							(float)Width, (float)Height, MarkText, gs1Params, false);
 				// Code128 always goes to line vectors, even when a fill group is set; every other
 				// type switches to fill points once FillGroup is non-empty.
-				if (string.IsNullOrEmpty(FillGroup) || barcodeProps.Type == EvrariaMarkingGraphicsLibrary.BarcodeType.CODE_128)
+				if (string.IsNullOrEmpty(FillGroup) || barcodeProps.Type == IpgMarkingGraphicsLibrary.BarcodeType.CODE_128)
 				{
 					VectorList vectorList = new VectorList(barcodeProps);
 					if (vectorList.vectors != null && vectorList.vectors.Count > 0)
@@ -827,7 +827,7 @@ namespace DaltaNix.Shapes
 							0 : (Width / (double)pointList.EncodedColumns);
 						// Each fill point becomes a zero-length line whose start equals its end,
 						// so points travel through the same line list as vectors.
-						pointList.points.ForEach(delegate (EvrariaMarkingGraphicsLibrary.Point p) {
+						pointList.points.ForEach(delegate (IpgMarkingGraphicsLibrary.Point p) {
 							var p3d = new Point3D((double)p.X, (double)p.Y, (double)p.Z);
 							Line l = new Line(p3d, p3d);
 							lines.Add(l);

@@ -1,4 +1,3 @@
-using devDept.Eyeshot.Entities;
 using DaltaNix.Helpers;
 using DaltaNix.Properties;
 using DaltaNix.Units;
@@ -37,7 +36,7 @@ namespace DaltaNix.Shapes
             {
                 switch (JobOperation)
                 {
-                    case OperationType.Normal: return OperatingMode.Vectors;
+                    case OperationType.Welding: return OperatingMode.Vectors;
                     case OperationType.Cleaning: return OperatingMode.VectorsClean;
                     case OperationType.Marking: return OperatingMode.VectorsMark;
                     default: return OperatingMode.Vectors;

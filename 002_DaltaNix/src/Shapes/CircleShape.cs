@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using devDept.Graphics;
 using devDept.Geometry;
 using DaltaNix.Helpers;
 using DaltaNix.Units;

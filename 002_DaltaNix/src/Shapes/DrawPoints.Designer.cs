@@ -148,7 +148,7 @@ namespace DaltaNix.Shapes
             // toolStripButtonPoint
             // 
             this.toolStripButtonPoint.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolStripButtonPoint.Image = global::DaltaNix.Properties.Resources.Point;
+            this.toolStripButtonPoint.Image = global::DaltaNix.Resources.Point;
             resources.ApplyResources(this.toolStripButtonPoint, "toolStripButtonPoint");
             this.toolStripButtonPoint.Name = "toolStripButtonPoint";
             this.toolStripButtonPoint.Click += new System.EventHandler(this.toolStripButtonPoint_Click);
@@ -161,7 +161,7 @@ namespace DaltaNix.Shapes
             // toolStripButtonFromRobotTrajectory
             // 
             this.toolStripButtonFromRobotTrajectory.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolStripButtonFromRobotTrajectory.Image = global::DaltaNix.Properties.Resources.Robot1;
+            this.toolStripButtonFromRobotTrajectory.Image = global::DaltaNix.Resources.Robot1;
             resources.ApplyResources(this.toolStripButtonFromRobotTrajectory, "toolStripButtonFromRobotTrajectory");
             this.toolStripButtonFromRobotTrajectory.Name = "toolStripButtonFromRobotTrajectory";
             this.toolStripButtonFromRobotTrajectory.Click += new System.EventHandler(this.toolStripButtonFromRobotTrajectory_Click);
@@ -176,7 +176,7 @@ namespace DaltaNix.Shapes
             this.toolStripButtonNoSelect.Checked = true;
             this.toolStripButtonNoSelect.CheckState = System.Windows.Forms.CheckState.Checked;
             this.toolStripButtonNoSelect.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolStripButtonNoSelect.Image = global::DaltaNix.Properties.Resources.SelectNone;
+            this.toolStripButtonNoSelect.Image = global::DaltaNix.Resources.SelectNone;
             resources.ApplyResources(this.toolStripButtonNoSelect, "toolStripButtonNoSelect");
             this.toolStripButtonNoSelect.Name = "toolStripButtonNoSelect";
             this.toolStripButtonNoSelect.Click += new System.EventHandler(this.toolStripButtonNoSelect_Click);
@@ -184,7 +184,7 @@ namespace DaltaNix.Shapes
             // toolStripButtonSelectByPick
             // 
             this.toolStripButtonSelectByPick.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolStripButtonSelectByPick.Image = global::DaltaNix.Properties.Resources.SelectByPick2;
+            this.toolStripButtonSelectByPick.Image = global::DaltaNix.Resources.SelectByPick2;
             resources.ApplyResources(this.toolStripButtonSelectByPick, "toolStripButtonSelectByPick");
             this.toolStripButtonSelectByPick.Name = "toolStripButtonSelectByPick";
             this.toolStripButtonSelectByPick.Click += new System.EventHandler(this.toolStripButtonSelectByPick_Click);
@@ -192,7 +192,7 @@ namespace DaltaNix.Shapes
             // toolStripButtonSelectByRectangle
             // 
             this.toolStripButtonSelectByRectangle.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolStripButtonSelectByRectangle.Image = global::DaltaNix.Properties.Resources.SelectByRect;
+            this.toolStripButtonSelectByRectangle.Image = global::DaltaNix.Resources.SelectByRect;
             resources.ApplyResources(this.toolStripButtonSelectByRectangle, "toolStripButtonSelectByRectangle");
             this.toolStripButtonSelectByRectangle.Name = "toolStripButtonSelectByRectangle";
             this.toolStripButtonSelectByRectangle.Click += new System.EventHandler(this.toolStripButtonSelectByRectangle_Click);
@@ -201,7 +201,7 @@ namespace DaltaNix.Shapes
             // 
             this.toolStripButtonUndo.BackColor = System.Drawing.Color.Transparent;
             this.toolStripButtonUndo.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolStripButtonUndo.Image = global::DaltaNix.Properties.Resources.Undo;
+            this.toolStripButtonUndo.Image = global::DaltaNix.Resources.Undo;
             resources.ApplyResources(this.toolStripButtonUndo, "toolStripButtonUndo");
             this.toolStripButtonUndo.Name = "toolStripButtonUndo";
             this.toolStripButtonUndo.Click += new System.EventHandler(this.toolStripButtonUndo_Click);
@@ -209,7 +209,7 @@ namespace DaltaNix.Shapes
             // toolStripButtonTranslate
             // 
             this.toolStripButtonTranslate.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolStripButtonTranslate.Image = global::DaltaNix.Properties.Resources.Translate;
+            this.toolStripButtonTranslate.Image = global::DaltaNix.Resources.Translate;
             resources.ApplyResources(this.toolStripButtonTranslate, "toolStripButtonTranslate");
             this.toolStripButtonTranslate.Name = "toolStripButtonTranslate";
             this.toolStripButtonTranslate.Click += new System.EventHandler(this.toolStripButtonTranslate_Click);

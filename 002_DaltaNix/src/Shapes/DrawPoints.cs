@@ -7,7 +7,7 @@ using DaltaNix.Helpers;
 using DaltaNix.Helpers.Localization;
 using DaltaNix.Helpers.UIControls;
 using DaltaNix.Security;
-using DaltaNixConfig;
+using static DaltaNix.DaltaNixConfig;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -94,20 +94,20 @@ namespace DaltaNix.Shapes
 
         public void InitialSetup()
         {
-            // Surface bounds are held in metres and converted to the user unit for the canvas.
+            // Surface bounds are held in millimetres and converted to the user unit for the canvas.
             // WeldingSurface, Unit and JobViewPortLayout must be set before the form loads.
-            float xStart = (float)Units.DimensionConverter.ConvertDimension(ScanPackHelper.UserUnits.M, WeldingSurface.XStart, Unit);
-            float xEnd = (float)Units.DimensionConverter.ConvertDimension(ScanPackHelper.UserUnits.M, WeldingSurface.XEnd, Unit);
-            float yStart = (float)Units.DimensionConverter.ConvertDimension(ScanPackHelper.UserUnits.M, WeldingSurface.YStart, Unit);
-            float yEnd = (float)Units.DimensionConverter.ConvertDimension(ScanPackHelper.UserUnits.M, WeldingSurface.YEnd, Unit);
-            float zStart = (float)Units.DimensionConverter.ConvertDimension(ScanPackHelper.UserUnits.M, WeldingSurface.ZStart, Unit);
-            float zEnd = (float)Units.DimensionConverter.ConvertDimension(ScanPackHelper.UserUnits.M, WeldingSurface.ZEnd, Unit);
-            float hxStart = (float)Units.DimensionConverter.ConvertDimension(ScanPackHelper.UserUnits.M, WeldingSurface.InViewXStart, Unit);
-            float hxEnd = (float)Units.DimensionConverter.ConvertDimension(ScanPackHelper.UserUnits.M, WeldingSurface.InViewXEnd, Unit);
-            float hyStart = (float)Units.DimensionConverter.ConvertDimension(ScanPackHelper.UserUnits.M, WeldingSurface.InViewYStart, Unit);
-            float hyEnd = (float)Units.DimensionConverter.ConvertDimension(ScanPackHelper.UserUnits.M, WeldingSurface.InViewYEnd, Unit);
-            float hzStart = (float)Units.DimensionConverter.ConvertDimension(ScanPackHelper.UserUnits.M, WeldingSurface.InViewZStart, Unit);
-            float hzEnd = (float)Units.DimensionConverter.ConvertDimension(ScanPackHelper.UserUnits.M, WeldingSurface.InViewZEnd, Unit);
+            float xStart = (float)Units.DimensionConverter.ConvertDimension(ScanPackHelper.UserUnits.mm, WeldingSurface.XStart, Unit);
+            float xEnd = (float)Units.DimensionConverter.ConvertDimension(ScanPackHelper.UserUnits.mm, WeldingSurface.XEnd, Unit);
+            float yStart = (float)Units.DimensionConverter.ConvertDimension(ScanPackHelper.UserUnits.mm, WeldingSurface.YStart, Unit);
+            float yEnd = (float)Units.DimensionConverter.ConvertDimension(ScanPackHelper.UserUnits.mm, WeldingSurface.YEnd, Unit);
+            float zStart = (float)Units.DimensionConverter.ConvertDimension(ScanPackHelper.UserUnits.mm, WeldingSurface.ZStart, Unit);
+            float zEnd = (float)Units.DimensionConverter.ConvertDimension(ScanPackHelper.UserUnits.mm, WeldingSurface.ZEnd, Unit);
+            float hxStart = (float)Units.DimensionConverter.ConvertDimension(ScanPackHelper.UserUnits.mm, WeldingSurface.InViewXStart, Unit);
+            float hxEnd = (float)Units.DimensionConverter.ConvertDimension(ScanPackHelper.UserUnits.mm, WeldingSurface.InViewXEnd, Unit);
+            float hyStart = (float)Units.DimensionConverter.ConvertDimension(ScanPackHelper.UserUnits.mm, WeldingSurface.InViewYStart, Unit);
+            float hyEnd = (float)Units.DimensionConverter.ConvertDimension(ScanPackHelper.UserUnits.mm, WeldingSurface.InViewYEnd, Unit);
+            float hzStart = (float)Units.DimensionConverter.ConvertDimension(ScanPackHelper.UserUnits.mm, WeldingSurface.InViewZStart, Unit);
+            float hzEnd = (float)Units.DimensionConverter.ConvertDimension(ScanPackHelper.UserUnits.mm, WeldingSurface.InViewZEnd, Unit);
 
             viewportLayout.CanvasStart = new Point3D(xStart, yStart, zStart);
             viewportLayout.CanvasEnd = new Point3D(xEnd, yEnd, zEnd);
@@ -139,7 +139,7 @@ namespace DaltaNix.Shapes
                 newToolBarButtons[i] = viewportLayout.ToolBar.Buttons[i];
 
             newToolBarButtons[viewportLayout.ToolBar.Buttons.Length] = new ToolBarButton(null, "Separator", "", toolBarButtonStyleType.Separator, true);
-            newToolBarButtons[viewportLayout.ToolBar.Buttons.Length + 1] = new ToolBarButton(DaltaNix.Properties.Resources.Top, "Top", "Reset to Top", toolBarButtonStyleType.PushButton, true);
+            newToolBarButtons[viewportLayout.ToolBar.Buttons.Length + 1] = new ToolBarButton(DaltaNix.Resources.Top, "Top", "Reset to Top", toolBarButtonStyleType.PushButton, true);
             newToolBarButtons[viewportLayout.ToolBar.Buttons.Length + 2] = new ToolBarButton(null, "Separator", "", toolBarButtonStyleType.Separator, true);
 
             viewportLayout.ToolBar.Buttons = newToolBarButtons;

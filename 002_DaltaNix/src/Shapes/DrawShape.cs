@@ -12,7 +12,7 @@ using DaltaNix.Helpers;
 using DaltaNix.Helpers.Localization;
 using DaltaNix.Helpers.UIControls;
 using DaltaNix.Units;
-using DaltaNixConfig;
+using static DaltaNix.DaltaNixConfig;
 using DaltaNix.Properties;
 using DaltaNix.Security;
 using ScanPackHelper;
@@ -105,21 +105,21 @@ namespace DaltaNix.Shapes
 
         public void InitialSetup()
         {
-            // WeldingSurface holds its bounds in English units, and they are converted into this
+            // WeldingSurface holds its bounds in millimetres, and they are converted into this
             // dialog's Unit before the canvas uses them.
-            float xStart = (float)DimensionConverter.ConvertDimension(UserUnits.English, WeldingSurface.XStart, Unit);
-            float xEnd = (float)DimensionConverter.ConvertDimension(UserUnits.English, WeldingSurface.XEnd, Unit);
-            float yStart = (float)DimensionConverter.ConvertDimension(UserUnits.English, WeldingSurface.YStart, Unit);
-            float yEnd = (float)DimensionConverter.ConvertDimension(UserUnits.English, WeldingSurface.YEnd, Unit);
-            float zStart = (float)DimensionConverter.ConvertDimension(UserUnits.English, WeldingSurface.ZStart, Unit);
-            float zEnd = (float)DimensionConverter.ConvertDimension(UserUnits.English, WeldingSurface.ZEnd, Unit);
+            float xStart = (float)DimensionConverter.ConvertDimension(UserUnits.mm, WeldingSurface.XStart, Unit);
+            float xEnd = (float)DimensionConverter.ConvertDimension(UserUnits.mm, WeldingSurface.XEnd, Unit);
+            float yStart = (float)DimensionConverter.ConvertDimension(UserUnits.mm, WeldingSurface.YStart, Unit);
+            float yEnd = (float)DimensionConverter.ConvertDimension(UserUnits.mm, WeldingSurface.YEnd, Unit);
+            float zStart = (float)DimensionConverter.ConvertDimension(UserUnits.mm, WeldingSurface.ZStart, Unit);
+            float zEnd = (float)DimensionConverter.ConvertDimension(UserUnits.mm, WeldingSurface.ZEnd, Unit);
 
-            float inViewXStart = (float)DimensionConverter.ConvertDimension(UserUnits.English, WeldingSurface.InViewXStart, Unit);
-            float inViewXEnd = (float)DimensionConverter.ConvertDimension(UserUnits.English, WeldingSurface.InViewXEnd, Unit);
-            float inViewYStart = (float)DimensionConverter.ConvertDimension(UserUnits.English, WeldingSurface.InViewYStart, Unit);
-            float inViewYEnd = (float)DimensionConverter.ConvertDimension(UserUnits.English, WeldingSurface.InViewYEnd, Unit);
-            float inViewZStart = (float)DimensionConverter.ConvertDimension(UserUnits.English, WeldingSurface.InViewZStart, Unit);
-            float inViewZEnd = (float)DimensionConverter.ConvertDimension(UserUnits.English, WeldingSurface.InViewZEnd, Unit);
+            float inViewXStart = (float)DimensionConverter.ConvertDimension(UserUnits.mm, WeldingSurface.InViewXStart, Unit);
+            float inViewXEnd = (float)DimensionConverter.ConvertDimension(UserUnits.mm, WeldingSurface.InViewXEnd, Unit);
+            float inViewYStart = (float)DimensionConverter.ConvertDimension(UserUnits.mm, WeldingSurface.InViewYStart, Unit);
+            float inViewYEnd = (float)DimensionConverter.ConvertDimension(UserUnits.mm, WeldingSurface.InViewYEnd, Unit);
+            float inViewZStart = (float)DimensionConverter.ConvertDimension(UserUnits.mm, WeldingSurface.InViewZStart, Unit);
+            float inViewZEnd = (float)DimensionConverter.ConvertDimension(UserUnits.mm, WeldingSurface.InViewZEnd, Unit);
 
             viewportLayout.CanvasStart = new Point3D(xStart, yStart, zStart);
             viewportLayout.CanvasEnd = new Point3D(xEnd, yEnd, zEnd);
@@ -732,7 +732,7 @@ namespace DaltaNix.Shapes
 
                 // Combo index 0 sorts by X; any other index sorts by Y.
                 WeldShapesBase.SortAndWeldLines(ref unsortedLines, entityColor,
-                    comboBoxSortType.SelectedIndex == 0 ? EvrariaMarkingGraphicsLibrary.SortType.X : EvrariaMarkingGraphicsLibrary.SortType.Y, false, 0, true);
+                    comboBoxSortType.SelectedIndex == 0 ? IpgMarkingGraphicsLibrary.SortType.X : IpgMarkingGraphicsLibrary.SortType.Y, false, 0, true);
 
                 ImportLines(unsortedLines);
             }
@@ -797,7 +797,7 @@ namespace DaltaNix.Shapes
                 float.TryParse(blurringTextBoxGapTolerance.Text, out gapTolerance);
                 DaltaNixButtonClear_Click(null, null);
 
-                WeldShapesBase.SortAndWeldLines(ref unsortedLines, entityColor, EvrariaMarkingGraphicsLibrary.SortType.X, true, gapTolerance, false);
+                WeldShapesBase.SortAndWeldLines(ref unsortedLines, entityColor, IpgMarkingGraphicsLibrary.SortType.X, true, gapTolerance, false);
 
                 ImportLines(unsortedLines);
             }

@@ -1,5 +1,5 @@
 using DaltaNix.Helpers;
-using EvrariaMarkingGraphicsLibrary;
+using IpgMarkingGraphicsLibrary;
 using System;
 using System.ComponentModel;
 
@@ -43,7 +43,7 @@ namespace DaltaNix.Shapes
         [DescriptionLocalized(typeof(Properties.Resources), "FillTypeDescription")]
         [DisplayNameLocalized(typeof(Properties.Resources), "FillType")]
         [TypeConverter(typeof(EnumDataConverter))]
-        public EvrariaMarkingGraphicsLibrary.FillType FillType2 { get; set; }
+        public IpgMarkingGraphicsLibrary.FillType FillType2 { get; set; }
 
         /// <summary>
         /// Defaults are zero beam diameter and angle, pitch 1 and outline on. Both fill enums start
@@ -56,7 +56,7 @@ namespace DaltaNix.Shapes
             FillPitch = 1;
             FillOutline = true;
             FillType = eFillType.LinesUniDirectional;
-            FillType2 = EvrariaMarkingGraphicsLibrary.FillType.LinesUniDirectional;
+            FillType2 = IpgMarkingGraphicsLibrary.FillType.LinesUniDirectional;
         }
     }
 

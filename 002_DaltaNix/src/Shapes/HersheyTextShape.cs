@@ -74,7 +74,7 @@ namespace DaltaNix.Shapes
 		/// </summary>
 		[TypeConverter(typeof(HTextPropertiesDataConverter))]
 		[Editor(typeof(HersheyTextPropertiesEditor), typeof(UITypeEditor))]
-		public object HFonts { get; set; }
+		public HersheyFonts HFonts { get; set; }
 
 		[TypeConverter(typeof(LocalizedBooleanConverter))]
 		[DescriptionLocalized(typeof(Resources), "WrapCircleDescription")]

@@ -8,7 +8,6 @@ using devDept.Geometry;
 using DaltaNix.Helpers;
 using DaltaNix.Properties;
 using DaltaNix.Units;
-using IpgMarkingGraphicsLibrary;
 using ScanPackHelper;
 
 namespace DaltaNix.Shapes

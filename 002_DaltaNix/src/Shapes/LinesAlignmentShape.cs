@@ -195,8 +195,8 @@ namespace DaltaNix.Shapes
         [DisplayNameLocalized(typeof(Resources), nameof(Resources.LinesAlignmentLines), false)]
         public List<LineAlignmentObject> AlignmentLines { get; set; }
 
-        [Editor(typeof(EvrariaMarkingGraphicsLibrary.AlignmentObjects.UITypeEditors.TransformsEditor), typeof(System.Drawing.Design.UITypeEditor))]
-        [TypeConverter(typeof(EvrariaMarkingGraphicsLibrary.AlignmentObjects.DataConverters.TransformsConverter))]
+        [Editor(typeof(DaltaNix.Helpers.UITypeEditors.TransformsEditor), typeof(System.Drawing.Design.UITypeEditor))]
+        [TypeConverter(typeof(DaltaNix.Helpers.TransformsConverter))]
         [CategoryLocalized(typeof(Resources), nameof(Resources.Outputs))]
         [DescriptionLocalized(typeof(Resources), nameof(Resources.MeasuredXFormDescription))]
         [DisplayNameLocalized(typeof(Resources), nameof(Resources.MeasuredXForm), false)]

@@ -1,6 +1,5 @@
 using DaltaNix.Helpers;
 using DaltaNix.Helpers.UITypeEditors;
-using devDept.Geometry;
 using System;
 using System.ComponentModel;
 using System.Drawing.Design;

@@ -1,4 +1,3 @@
-using devDept.Eyeshot;
 using devDept.Eyeshot.Entities;
 using devDept.Geometry;
 using ScanPackHelper;
@@ -12,7 +11,7 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using DaltaNix.Helpers;
 using CADScanning;
-using DaltaNixConfig;
+using static DaltaNix.DaltaNixConfig;
 using Point = devDept.Eyeshot.Entities.Point;
 
 namespace DaltaNix.Shapes
@@ -32,7 +31,7 @@ namespace DaltaNix.Shapes
         [NonSerialized]
         DrawPoints drawPoints = new DrawPoints();
         [NonSerialized]
-        public ScanPackHelper.UserUnits Unit = ScanPackHelper.UserUnits.Millimeter;
+        public ScanPackHelper.UserUnits Unit = ScanPackHelper.UserUnits.mm;
         /// <summary>
         /// Not serialized. The caller must set it before Init.
         /// </summary>
@@ -78,7 +77,7 @@ namespace DaltaNix.Shapes
             {
                 // The dialog is assumed to work in millimetres; only the base dimensions are
                 // converted to Unit.
-                ConvertDimension(ScanPackHelper.UserUnits.Millimeter, Unit);
+                ConvertDimension(ScanPackHelper.UserUnits.mm, Unit);
                 // Takes the dialog's list in case the dialog replaced it.
                 PointsList = drawPoints.Points;
                 return true;

@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using devDept.Geometry;
-using devDept.Eyeshot;
 using devDept.Eyeshot.Entities;
-using devDept.Serialization;
-using WJCodingLibrary;
 using System.Windows.Forms;
 using DaltaNix.Helpers;
 using System.Drawing.Design;
@@ -25,7 +22,7 @@ namespace DaltaNix.Shapes
 
         public override string DisplayName { get { return Properties.Resources.PointsAlignmentDisplayName; } }
 
-        public override System.Drawing.Bitmap IconImage { get { return new System.Drawing.Bitmap(Properties.Resources.PointsScan); } }
+        public override System.Drawing.Bitmap IconImage { get { return new System.Drawing.Bitmap(Resources.PointsScan); } }
 
         public override OperatingMode OperatingMode
         {

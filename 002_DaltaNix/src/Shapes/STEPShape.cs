@@ -546,12 +546,12 @@ namespace DaltaNix.Shapes
             // the larger of the two limits wins.
             if (this.Width / this.Spacing > 4096.0)
             {
-                EventHelper.SyncFire(weldShapeMessage, Properties.Resources.ImageSpacingAdjusted, EventsMsgType.Informational);
+                EventHelper.SyncFire(weldShapeMessage, Properties.Resources.ImageSpacingAdjusted, EventsMsgType.Info);
                 this.Spacing = (float)(this.Width / 4096.0);
             }
             if (this.Height / this.Spacing > 4096.0)
             {
-                EventHelper.SyncFire(weldShapeMessage, Properties.Resources.ImageSpacingAdjusted, EventsMsgType.Informational);
+                EventHelper.SyncFire(weldShapeMessage, Properties.Resources.ImageSpacingAdjusted, EventsMsgType.Info);
                 this.Spacing = (float)(this.Height / 4096.0);
             }
 

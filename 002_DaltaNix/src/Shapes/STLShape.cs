@@ -17,7 +17,6 @@ using devDept.Eyeshot.Entities;
 using devDept.Eyeshot.Translators;
 using devDept.Geometry;
 using DaltaNix.Units;
-using EvrariaMarkingGraphicsLibrary;
 using Point = devDept.Geometry.Point3D;
 
 namespace DaltaNix.Shapes
@@ -501,26 +500,26 @@ namespace DaltaNix.Shapes
 			// the block transform a second time.
 			mesh.TransformBy(blockReference.Transformation);
 
-			List<EvrariaMarkingGraphicsLibrary.Vector> listLinesToProject = new List<EvrariaMarkingGraphicsLibrary.Vector>();
-			List<EvrariaMarkingGraphicsLibrary.Vector> listProjectedLines = new List<EvrariaMarkingGraphicsLibrary.Vector>();
+			List<IpgMarkingGraphicsLibrary.Vector> listLinesToProject = new List<IpgMarkingGraphicsLibrary.Vector>();
+			List<IpgMarkingGraphicsLibrary.Vector> listProjectedLines = new List<IpgMarkingGraphicsLibrary.Vector>();
 			List<Line> returnLinesProjected = new List<Line>();
 
-			//Convert format from eyeshot lines to EvrariaMarkingGraphicsLibrary vector list
+			//Convert format from eyeshot lines to IpgMarkingGraphicsLibrary vector list
 			foreach (var line in lines)
 			{
 				// Coordinates are narrowed to float for the marking library, so precision is lost
 				// on large values.
-				EvrariaMarkingGraphicsLibrary.Point startPointLine = new EvrariaMarkingGraphicsLibrary.Point((float)line.StartPoint.X, (float)line.StartPoint.Y, (float)line.StartPoint.Z);
-				EvrariaMarkingGraphicsLibrary.Point endPointLine = new EvrariaMarkingGraphicsLibrary.Point((float)line.EndPoint.X, (float)line.EndPoint.Y, (float)line.EndPoint.Z);
-				listLinesToProject.Add(new EvrariaMarkingGraphicsLibrary.Vector(startPointLine, endPointLine));
+				IpgMarkingGraphicsLibrary.Point startPointLine = new IpgMarkingGraphicsLibrary.Point((float)line.StartPoint.X, (float)line.StartPoint.Y, (float)line.StartPoint.Z);
+				IpgMarkingGraphicsLibrary.Point endPointLine = new IpgMarkingGraphicsLibrary.Point((float)line.EndPoint.X, (float)line.EndPoint.Y, (float)line.EndPoint.Z);
+				listLinesToProject.Add(new IpgMarkingGraphicsLibrary.Vector(startPointLine, endPointLine));
 			}
 
-			EvrariaMarkingGraphicsLibrary.Point point = new EvrariaMarkingGraphicsLibrary.Point((float)pointToProjectTo.X, (float)pointToProjectTo.Y, (float)pointToProjectTo.Z);
+			IpgMarkingGraphicsLibrary.Point point = new IpgMarkingGraphicsLibrary.Point((float)pointToProjectTo.X, (float)pointToProjectTo.Y, (float)pointToProjectTo.Z);
 
 			//Project lines in mesh.
 			Support.ProjectOntoMesh(mesh, point, listLinesToProject, ref listProjectedLines);
 
-			//Convert format from List<EvrariaMarkingGraphicsLibrary.Vector> to List<Eyeshot.Entities.Line>
+			//Convert format from List<IpgMarkingGraphicsLibrary.Vector> to List<Eyeshot.Entities.Line>
 			foreach (var line in listProjectedLines)
 			{
 				returnLinesProjected.Add(new Line(new Point(line.Start.X, line.Start.Y, line.Start.Z), new Point(line.End.X, line.End.Y, line.End.Z)));

@@ -1,4 +1,4 @@
-using EvrariaMarkingGraphicsLibrary;
+using IpgMarkingGraphicsLibrary;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

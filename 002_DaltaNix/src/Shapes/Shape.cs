@@ -13,7 +13,7 @@ using DaltaNix.Units;
 using ScanPackHelper;
 using devDept.Eyeshot.Entities;
 using devDept.Geometry;
-using EvrariaMarkingGraphicsLibrary;
+using IpgMarkingGraphicsLibrary;
 using devDept.Eyeshot;
 using devDept.Eyeshot.Translators;
 using System.IO;
@@ -44,7 +44,7 @@ namespace DaltaNix.Shapes
             {
                 switch (JobOperation)
                 {
-                    case OperationType.Weld:
+                    case OperationType.Welding:
                     default:
                         return OperatingMode.Vectors;
                     case OperationType.Cleaning:
@@ -370,7 +370,7 @@ namespace DaltaNix.Shapes
             {
                 switch (JobOperation)
                 {
-                    case OperationType.Weld:
+                    case OperationType.Welding:
                     default:
                         return OperatingMode.Vectors;
                     case OperationType.Cleaning:
@@ -489,7 +489,7 @@ namespace DaltaNix.Shapes
             {
                 switch (JobOperation)
                 {
-                    case OperationType.Weld:
+                    case OperationType.Welding:
                     default:
                         return OperatingMode.Vectors;
                     case OperationType.Cleaning:
@@ -504,7 +504,7 @@ namespace DaltaNix.Shapes
 
         [EditorAttribute(typeof(TextPropertiesEditor), typeof(UITypeEditor))]
         [TypeConverter(typeof(TextPropertiesDataConverter))]
-        public object TextProperties { get; set; }
+        public DaltaNix.Helpers.TextToVectors.VectorGen.TextProperties TextProperties { get; set; }
 
         [DisplayNameLocalized(typeof(Properties.Resources), "WrapCircle")]
         [DescriptionLocalized(typeof(Properties.Resources), "WrapCircleDescription")]
@@ -637,7 +637,7 @@ namespace DaltaNix.Shapes
             {
                 switch (JobOperation)
                 {
-                    case OperationType.Weld:
+                    case OperationType.Welding:
                     default:
                         return OperatingMode.Points;
                     case OperationType.Cleaning:

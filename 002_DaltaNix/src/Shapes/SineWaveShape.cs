@@ -1,4 +1,3 @@
-using devDept.Eyeshot.Entities;
 using devDept.Geometry;
 using ScanPackHelper;
 using DaltaNix.Units;

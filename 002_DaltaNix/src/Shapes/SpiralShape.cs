@@ -34,7 +34,7 @@ namespace DaltaNix.Shapes
         {
             get
             {
-                return Resources.Spiral;
+                return Properties.Resources.Spiral;
             }
         }
 

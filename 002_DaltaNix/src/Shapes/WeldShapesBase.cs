@@ -1,7 +1,7 @@
 using DaltaNix.Factories;
 using DaltaNix.Helpers;
 using DaltaNix.Welding;
-using EvrariaMarkingGraphicsLibrary;
+using IpgMarkingGraphicsLibrary;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -21,8 +21,8 @@ using DaltaNix.Units;
 using Color = System.Drawing.Color;
 using Entities = devDept.Eyeshot.Entities;
 using Line = devDept.Eyeshot.Entities.Line;
-using Point = EvrariaMarkingGraphicsLibrary.Point;
-using Vector = EvrariaMarkingGraphicsLibrary.Vector;
+using Point = IpgMarkingGraphicsLibrary.Point;
+using Vector = IpgMarkingGraphicsLibrary.Vector;
 
 namespace DaltaNix.Shapes
 {
@@ -165,16 +165,16 @@ namespace DaltaNix.Shapes
         {
             switch (JobUnit)
             {
-                case ScanPackHelper.UserUnits.meters:
+                case ScanPackHelper.UserUnits.Meter:
                     return "m";
 
-                case ScanPackHelper.UserUnits.inches:
+                case ScanPackHelper.UserUnits.Inches:
                     return "in";
 
-                case ScanPackHelper.UserUnits.millimeters:
+                case ScanPackHelper.UserUnits.mm:
                     return "mm";
 
-                case ScanPackHelper.UserUnits.microns:
+                case ScanPackHelper.UserUnits.Micron:
                     return "µm";
 
                 default:
@@ -300,8 +300,8 @@ namespace DaltaNix.Shapes
         [DisplayNameLocalized(typeof(Resources), "ApplyTransform", false)]
         public bool ApplyTransform { get; set; }
 
-        [TypeConverter(typeof(EvrariaMarkingGraphicsLibrary.AlignmentObjects.DataConverters.TransformsConverter))]
-        [Editor(typeof(EvrariaMarkingGraphicsLibrary.AlignmentObjects.UITypeEditors.TransformsEditor), typeof(UITypeEditor))]
+        [TypeConverter(typeof(DaltaNix.Helpers.TransformsConverter))]
+        [Editor(typeof(DaltaNix.Helpers.UITypeEditors.TransformsEditor), typeof(UITypeEditor))]
 
         [DisplayNameLocalized(typeof(Resources), "Transforms", false)]
         public int VariableTransform { get; set; }
@@ -1396,7 +1396,7 @@ namespace DaltaNix.Shapes
         {
             var shapeName = string.IsNullOrEmpty(WeldingData.WeldName) ? this.DisplayName : WeldingData.WeldName;
             var msg = string.Format(DaltaNix.Properties.Resources.ShapeParameterAdjusted, shapeName, paramter);
-            EventHelper.SyncFire(WeldShapesBase.weldShapeMessage, msg, ThreeDScanning.EventsMsgType.Message);
+            EventHelper.SyncFire(WeldShapesBase.weldShapeMessage, msg, ThreeDScanning.EventsMsgType.Info);
         }
 
         public void FireShapeErrorMessage(string error)
@@ -1840,14 +1840,14 @@ namespace DaltaNix.Shapes
             // job unit.
             if (MaxLength != 0)
             {
-                if (DimensionConverter.ConvertDimension(WeldShapesBase.JobUnit, MaxLength, ScanPackHelper.UserUnits.millimeters) < 0)
+                if (DimensionConverter.ConvertDimension(WeldShapesBase.JobUnit, MaxLength, ScanPackHelper.UserUnits.mm) < 0)
                 {
-                    MaxLength = DimensionConverter.ConvertDimension(ScanPackHelper.UserUnits.millimeters, 0.1, WeldShapesBase.JobUnit);
+                    MaxLength = DimensionConverter.ConvertDimension(ScanPackHelper.UserUnits.mm, 0.1, WeldShapesBase.JobUnit);
                     FireParameterAdjustedMessage(string.Format(DaltaNix.Properties.Resources.MaxLength, GetJobUnit()));
                 }
-                if (DimensionConverter.ConvertDimension(WeldShapesBase.JobUnit, MaxLength, ScanPackHelper.UserUnits.millimeters) < 0.1)
+                if (DimensionConverter.ConvertDimension(WeldShapesBase.JobUnit, MaxLength, ScanPackHelper.UserUnits.mm) < 0.1)
                 {
-                    MaxLength = DimensionConverter.ConvertDimension(ScanPackHelper.UserUnits.millimeters, 0.1, WeldShapesBase.JobUnit);
+                    MaxLength = DimensionConverter.ConvertDimension(ScanPackHelper.UserUnits.mm, 0.1, WeldShapesBase.JobUnit);
                     FireParameterAdjustedMessage(string.Format(DaltaNix.Properties.Resources.MaxLength, GetJobUnit()));
                 }
             }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using ScanPackHelper;
-using devDept.Graphics;
 using devDept.Geometry;
 using DaltaNix.Units;
 using DaltaNix.Helpers;
@@ -51,7 +50,7 @@ namespace DaltaNix.Shapes
         {
             get
             {
-                return new Bitmap(Properties.Resources.ZigZagShape);
+                return new Bitmap(Resources.ZigZagShape);
             }
         }
 

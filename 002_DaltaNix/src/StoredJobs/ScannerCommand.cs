@@ -134,7 +134,7 @@ namespace DaltaNix.StoredJobs
             // The job definition on the scanner must say PAUSED before output begins; if that
             // update fails, start gives up before output is enabled.
             ScanPackHelper.SPK_RC setJobDefRc = SetJobDefState(StoredJobsState.Paused);
-            if (setJobDefRc != ScanPackHelper.SPK_RC.success)
+            if (setJobDefRc != ScanPackHelper.SPK_RC.OK)
             {
                 return ScannerCommandResult.Failure(string.Format(Resources.StoredJobsCommandUpdateJobDefFailed, command, setJobDefRc));
             }
@@ -161,7 +161,7 @@ namespace DaltaNix.StoredJobs
             ScanPackHelper.SPK_RC ownerRc;
             string owner;
             ownerRc = scanPack.GetScannerOwner(scannerName, out owner);
-            if (ownerRc != ScanPackHelper.SPK_RC.success)
+            if (ownerRc != ScanPackHelper.SPK_RC.OK)
             {
                 return ScannerCommandResult.Failure(string.Format(Resources.StoredJobsCommandCheckOwnerFailed, command, ownerRc));
             }
@@ -197,7 +197,7 @@ namespace DaltaNix.StoredJobs
             // Output is ended before the scanner is paused; if that fails the pause call is not
             // made.
             ScanPackHelper.SPK_RC exitOutputRc = ExitOutput(scannerName, command);
-            if (exitOutputRc != ScanPackHelper.SPK_RC.success)
+            if (exitOutputRc != ScanPackHelper.SPK_RC.OK)
             {
                 return ScannerCommandResult.Failure(string.Format(Resources.StoredJobsCommandAbortFailed, command, exitOutputRc));
             }
@@ -217,7 +217,7 @@ namespace DaltaNix.StoredJobs
             }
 
             ScanPackHelper.SPK_RC exitOutputRc = ExitOutput(scannerName, command);
-            if (exitOutputRc != ScanPackHelper.SPK_RC.success)
+            if (exitOutputRc != ScanPackHelper.SPK_RC.OK)
             {
                 return ScannerCommandResult.Failure(string.Format(Resources.StoredJobsCommandAbortFailed, command, exitOutputRc));
             }
@@ -225,7 +225,7 @@ namespace DaltaNix.StoredJobs
             // Stop pauses the scanner first and then waits for the queued output to drain before
             // it changes the stored state.
             ScanPackHelper.SPK_RC pauseRc = scanPack.Pause(scannerName);
-            if (pauseRc != ScanPackHelper.SPK_RC.success)
+            if (pauseRc != ScanPackHelper.SPK_RC.OK)
             {
                 return ScannerCommandResult.Failure(string.Format(Resources.StoredJobsCommandFailed, command, pauseRc));
             }
@@ -244,7 +244,7 @@ namespace DaltaNix.StoredJobs
             }
 
             ScanPackHelper.SPK_RC setJobDefRc = SetJobDefState(StoredJobsState.Stopped);
-            if (setJobDefRc != ScanPackHelper.SPK_RC.success)
+            if (setJobDefRc != ScanPackHelper.SPK_RC.OK)
             {
                 return ScannerCommandResult.Failure(string.Format(Resources.StoredJobsCommandUpdateJobDefFailed, command, setJobDefRc));
             }
@@ -263,7 +263,7 @@ namespace DaltaNix.StoredJobs
             ScanPackHelper.SPK_RC ownerRc;
             string owner;
             ownerRc = scanPack.GetScannerOwner(scannerName, out owner);
-            if (ownerRc != ScanPackHelper.SPK_RC.success)
+            if (ownerRc != ScanPackHelper.SPK_RC.OK)
             {
                 return ScannerCommandResult.Failure(string.Format(Resources.StoredJobsCommandCheckOwnerFailed, command, ownerRc));
             }
@@ -289,7 +289,7 @@ namespace DaltaNix.StoredJobs
         {
             string newXmlValue;
             ScanPackHelper.SPK_RC rc = TryGetJobDefStateXmlValue(state, out newXmlValue);
-            if (rc != ScanPackHelper.SPK_RC.success)
+            if (rc != ScanPackHelper.SPK_RC.OK)
             {
                 return rc;
             }
@@ -298,19 +298,19 @@ namespace DaltaNix.StoredJobs
             // write.
             if (!JobDefExistsOnScanner())
             {
-                return ScanPackHelper.SPK_RC.success;
+                return ScanPackHelper.SPK_RC.OK;
             }
 
             string localJobDef;
 
             rc = CopyJobDefFromScanner(out localJobDef);
-            if (rc != ScanPackHelper.SPK_RC.success)
+            if (rc != ScanPackHelper.SPK_RC.OK)
             {
                 return rc;
             }
 
             rc = UpdateLocalJobDefState(localJobDef, newXmlValue);
-            if (rc == ScanPackHelper.SPK_RC.success)
+            if (rc == ScanPackHelper.SPK_RC.OK)
             {
                 rc = SaveJobDefToScanner(localJobDef);
             }
@@ -324,7 +324,7 @@ namespace DaltaNix.StoredJobs
         private ScanPackHelper.SPK_RC TryGetJobDefStateXmlValue(StoredJobsState state, out string stateValue)
         {
             stateValue = StoredJobsStateHelper.ToXmlValue(state);
-            return string.IsNullOrEmpty(stateValue) ? ScanPackHelper.SPK_RC.failure : ScanPackHelper.SPK_RC.success;
+            return string.IsNullOrEmpty(stateValue) ? ScanPackHelper.SPK_RC.ERROR : ScanPackHelper.SPK_RC.OK;
         }
 
         private bool JobDefExistsOnScanner()
@@ -356,13 +356,13 @@ namespace DaltaNix.StoredJobs
             XmlNode stateNode = doc.SelectSingleNode(JobDefStateXPath);
             if (stateNode == null)
             {
-                return ScanPackHelper.SPK_RC.failure;
+                return ScanPackHelper.SPK_RC.ERROR;
             }
 
             stateNode.InnerText = stateValue;
             doc.Save(localJobDef);
 
-            return ScanPackHelper.SPK_RC.success;
+            return ScanPackHelper.SPK_RC.OK;
         }
 
         private ScanPackHelper.SPK_RC SaveJobDefToScanner(string localJobDef)
@@ -371,7 +371,7 @@ namespace DaltaNix.StoredJobs
             // The whole temporary directory is the source for the save, which is why the copy sits
             // in its own folder.
             bool saveOk = scanPack.SaveFileToScanner(JobDefFileName, sourceDir, "", 1);
-            return saveOk ? ScanPackHelper.SPK_RC.success : ScanPackHelper.SPK_RC.failure;
+            return saveOk ? ScanPackHelper.SPK_RC.OK : ScanPackHelper.SPK_RC.ERROR;
         }
 
         private void DeleteLocalJobDefDirectory(string localJobDef)
@@ -395,7 +395,7 @@ namespace DaltaNix.StoredJobs
             while (true)
             {
                 ScanPackHelper.SPK_RC rc = scanPack.GetBytesInFifo(scannerName, out bytesInFifo);
-                if (rc != ScanPackHelper.SPK_RC.success)
+                if (rc != ScanPackHelper.SPK_RC.OK)
                 {
                     stopwatch.Stop();
                     return ScannerCommandResult.Failure(string.Format(Resources.StoredJobsCommandFifoCheckFailed, command, rc));
@@ -424,7 +424,7 @@ namespace DaltaNix.StoredJobs
 
         private ScannerCommandResult CreateScanPackCommandResult(string command, ScanPackHelper.SPK_RC rc)
         {
-            return rc == ScanPackHelper.SPK_RC.success
+            return rc == ScanPackHelper.SPK_RC.OK
                 ? ScannerCommandResult.Success(string.Format(Resources.StoredJobsCommandSucceeded, command))
                 : ScannerCommandResult.Failure(string.Format(Resources.StoredJobsCommandFailed, command, rc));
         }
@@ -446,12 +446,12 @@ namespace DaltaNix.StoredJobs
 
         internal static ScannerCommandResult Success(string message)
         {
-            return new ScannerCommandResult(true, message, EventsMsgType.information);
+            return new ScannerCommandResult(true, message, EventsMsgType.Info);
         }
 
         internal static ScannerCommandResult Failure(string message)
         {
-            return new ScannerCommandResult(false, message, EventsMsgType.error);
+            return new ScannerCommandResult(false, message, EventsMsgType.Error);
         }
 
         internal bool Succeeded { get; private set; }

@@ -1,4 +1,4 @@
-using DaltaNix.ExternalControl.Fieldbus.FieldbusControl.ProcessControl;
+using static DaltaNix.ExternalControl.Fieldbus.FieldbusControl.ProcessControl;
 using DaltaNix.Helpers;
 using System.Collections.Generic;
 

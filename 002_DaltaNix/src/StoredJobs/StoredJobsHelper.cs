@@ -249,7 +249,7 @@ namespace DaltaNix.StoredJobs
 
             // CopyFileFromScanner puts the job definition in a temporary local folder. On early
             // returns from this method that local copy is not deleted.
-            if (scanPack.CopyFileFromScanner(JOB_DEF_FILE_NAME, out tempJobDef) != SPK_RC.SPK_C_SUCCESS)
+            if (scanPack.CopyFileFromScanner(JOB_DEF_FILE_NAME, out tempJobDef) != SPK_RC.OK)
                 return false;
 
             if (!ReadVdfConfigurationsFromJobDef(tempJobDef, out List<JobToSend> existingConfiguredVdfFiles))
@@ -298,7 +298,7 @@ namespace DaltaNix.StoredJobs
         {
             configuredVdfFiles = new List<JobToSend>();
             spkRc = ScanPack.CopyFileFromScanner(JOB_DEF_FILE_NAME, out string tempJobDef);
-            if (spkRc != SPK_RC.SPK_C_SUCCESS)
+            if (spkRc != SPK_RC.OK)
                 return AvailableDiskSpaceInternalProcessReturnEnum.ScanPackError;
     
             bool success = ReadVdfConfigurationsFromJobDef(tempJobDef, out configuredVdfFiles);
@@ -583,7 +583,7 @@ namespace DaltaNix.StoredJobs
             jobsXmlConfiguration = null;
             // This requires ScanPack to be set already. Unlike OpenVdf, this path does not call
             // VerifyEnvironment first.
-            if (ScanPack.CopyFileFromScanner(JOB_DEF_FILE_NAME, out string tempJobDef) != SPK_RC.SPK_C_SUCCESS)
+            if (ScanPack.CopyFileFromScanner(JOB_DEF_FILE_NAME, out string tempJobDef) != SPK_RC.OK)
                 return false;
 
             bool success = ReadJobDefInformation(tempJobDef, out jobsXmlConfiguration);
@@ -863,7 +863,7 @@ namespace DaltaNix.StoredJobs
 
             // Collect scanner information
             spkRC = ScannerDiskSpaceHelper.GetAvailableDiskSpaceOfScanner(ScanPack, out long availableDiskSpaceBytes, out long _);
-            if (spkRC != SPK_RC.SPK_C_SUCCESS)
+            if (spkRC != SPK_RC.OK)
                 return AvailableDiskSpaceCheckReturnEnum.ScanPackError;
 
             // Determine how much space is being taken up by all the support files, which includes vdf, indices, and config file

@@ -254,7 +254,7 @@ namespace DaltaNix.StoredJobs
             mainForm.logsWindow.LogEvent(
                 string.Format(Properties.Resources.StoredJobsJobDeleteFromScanner,
                     listBoxJobs.SelectedItem.ToString()),
-                EventsMsgType.info);
+                EventsMsgType.Info);
         }
 
         private void daltaNixButtonDownload_Click(object sender, EventArgs e)
@@ -272,7 +272,7 @@ namespace DaltaNix.StoredJobs
                 string.Format(Properties.Resources.StoredJobsJobDownloadedFromScanner,
                     listBoxJobs.SelectedItem.ToString(),
                     mainForm.JobsFolder),
-                EventsMsgType.info);
+                EventsMsgType.Info);
         }
 
         private void listBoxJobs_MouseDown(object sender, MouseEventArgs e)

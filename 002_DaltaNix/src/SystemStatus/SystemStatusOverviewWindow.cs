@@ -1,9 +1,9 @@
 using DaltaNix.Helpers;
-using ScanPackHelper.ScanPackLib;
+using static ScanPackHelper.ScanPackLib;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using WeldingJobStore.Extentions;
+using DigitalRune.Windows.Docking;
 
 namespace DaltaNix.SystemStatus
 {

@@ -2,15 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using DigitalRune.Windows.Docking;
 using DrawingLib;
-using ScanPackHelper.ScanPackLib;
+using static ScanPackHelper.ScanPackLib;
 using System.ComponentModel;
 using System.Drawing;
 using DaltaNix.Helpers.UIControls;
 using System.Reflection;
 using DaltaNix.Helpers;
 using DataPackInterfaceLib.ModelingLibrary.ViewModel;
-using EvrariaMarkingGraphicsLibrary.AlignmentObjects;
 
 namespace DaltaNix.SystemStatus
 {

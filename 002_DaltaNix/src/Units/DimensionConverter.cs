@@ -31,16 +31,16 @@ namespace DaltaNix.Units
                 case UserUnits.Meter:
                     convertFrom = DimensionTypes.Meter;
                     break;
-                case UserUnits.Inch:
+                case UserUnits.Inches:
                     convertFrom = DimensionTypes.Inch;
                     break;
-                case UserUnits.Millimeter:
+                case UserUnits.mm:
                     convertFrom = DimensionTypes.Millimeter;
                     break;
                 case UserUnits.Micron:
                     convertFrom = DimensionTypes.Micron;
                     break;
-                // Only Meter, Inch, Millimeter and Micron are mapped; any other UserUnits value
+                // Only Meter, Inches, mm and Micron are mapped; any other UserUnits value
                 // throws.
                 default:
                     throw new Exception("Unknown Unit");
@@ -51,10 +51,10 @@ namespace DaltaNix.Units
                 case UserUnits.Meter:
                     convertTo = DimensionTypes.Meter;
                     break;
-                case UserUnits.Inch:
+                case UserUnits.Inches:
                     convertTo = DimensionTypes.Inch;
                     break;
-                case UserUnits.Millimeter:
+                case UserUnits.mm:
                     convertTo = DimensionTypes.Millimeter;
                     break;
                 case UserUnits.Micron:

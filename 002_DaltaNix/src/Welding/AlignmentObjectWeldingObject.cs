@@ -4,7 +4,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using IpgMarkingGraphicsLibrary.AlignmentObjects;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses;
-using IpgMarkingGraphicsLibrary.IPGCommon.Events;
 using DaltaNix.Helpers;
 using DaltaNix.Shapes;
 using ScanPackHelper;
@@ -188,7 +187,7 @@ namespace DaltaNix.Welding
             // Microseconds are converted to seconds. For example, 250000 us gives 0.25 s. With no
             // result, the time is 0.
             double totalTime = alignmentObject.AlignmentResult?.TotalAlignmentTimeUs / 1e6 ?? 0.0;
-            shape.Failed = (alignmentObject.AlignmentStatus != AlignmentStatus.Success);
+            shape.Failed = (alignmentObject.AlignmentStatus != AlignmentStatus.ExecutionSucceeded);
 
             WeldingObjectUI.Active = false;
             isStarted = false;

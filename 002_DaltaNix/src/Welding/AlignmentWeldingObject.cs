@@ -20,7 +20,7 @@ namespace DaltaNix.Welding
     /// <summary>
     /// Runs one alignment job. Each executing point is measured with the laser distance sensor
     /// (LDD) or the camera, and every measurement is queued. All measurements are then fused by
-    /// ScanPackLib into one transform, which is written to MainForm.Transforms at
+    /// ScanPackLib into one transform, which is written to BindableTransform.Transforms at
     /// AlignmentObject.XForm.
     /// </summary>
     public class AlignmentWeldingObject: WeldingObject
@@ -56,7 +56,7 @@ namespace DaltaNix.Welding
         }
 
         public WeldingData WeldingData;
-        AlignmentObject AlignmentObject = new AlignmentObject();
+        AlignmentObjectObsolete AlignmentObject = new AlignmentObjectObsolete();
         bool actionResult = true;
         private List<MeasumentResult> alignmentResults = new List<MeasumentResult>();
 
@@ -248,7 +248,7 @@ namespace DaltaNix.Welding
                 ref meas_error);
 
             // Store in source table
-            MainForm.Transforms[AlignmentObject.XForm].Value = meas_xform;
+            BindableTransform.Transforms[AlignmentObject.XForm].Value = meas_xform;
             // Xform2EulerZYX writes radians. The log converts the X angle to degrees, e.g. 0.01745
             // rad * 180 / π ≈ 1.0°.
             var error_z = 0.0f;

@@ -69,7 +69,7 @@ namespace DaltaNix.Welding
 
             delay = Delay - prevEndTime;
 
-            ScanPackHelper.SPK_RC rc = ScanPackHelper.SPK_RC.SPK_RC_ERROR; //init just in case we do not get an rc in the next switch
+            ScanPackHelper.SPK_RC rc = ScanPackHelper.SPK_RC.ERROR; //init just in case we do not get an rc in the next switch
 
             switch (DelayType)
             {
@@ -82,7 +82,7 @@ namespace DaltaNix.Welding
             }
 
             // On failure the control end time is never read.
-            if (rc != ScanPackHelper.SPK_RC.SPK_RC_OK)
+            if (rc != ScanPackHelper.SPK_RC.OK)
             {
                 FireWeldActionErrorMessage(scanPack.ScanPackFailedMessage(rc));
                 return false;

@@ -473,7 +473,7 @@ namespace DaltaNix.Welding
                     var spa = (SetProbeTriggerParameter)FunctionParameter;
                     // SetProbeTrigger returns a bool, which is mapped to SPK_RC so the shared
                     // error check after the switch handles it.
-                    rc = !scanPack.SetProbeTrigger(spa.ProbeTriggerType) ? SPK_RC.SPK_RC_ERROR : SPK_RC.SPK_RC_OK;
+                    rc = !scanPack.SetProbeTrigger(spa.ProbeTriggerType) ? SPK_RC.ERROR : SPK_RC.OK;
                     break;
 
                 case ScanPackActionMethods.LaserOn:
@@ -481,7 +481,7 @@ namespace DaltaNix.Welding
                     // The laser is turned off first and only turned on if that succeeds; if the
                     // off command fails, that error code is reported and no on command is sent.
                     rc = scanPack.TurnOffLaser();
-                    if (rc == SPK_RC.SPK_RC_OK)
+                    if (rc == SPK_RC.OK)
                     {
                         rc = scanPack.TurnOnLaser(l.Laser);
                     }
@@ -496,7 +496,7 @@ namespace DaltaNix.Welding
                     var p = (ParkAtParameter)FunctionParameter;
                     if (!p.UsingVariables)
                     {
-                        rc = scanPack.ParkAt(p.ParkAt, false) ? SPK_RC.SPK_RC_OK : SPK_RC.SPK_RC_ERROR;
+                        rc = scanPack.ParkAt(p.ParkAt, false) ? SPK_RC.OK : SPK_RC.ERROR;
                     }
                     else
                     {
@@ -545,8 +545,8 @@ namespace DaltaNix.Welding
                         }
 
                         rc = scanPack.ParkAt(new Point3D(xRegisterValue, yRegisterValue, zRegisterValue), false)
-                            ? SPK_RC.SPK_RC_OK
-                            : SPK_RC.SPK_RC_ERROR;
+                            ? SPK_RC.OK
+                            : SPK_RC.ERROR;
                     }
 
                     break;
@@ -554,7 +554,7 @@ namespace DaltaNix.Welding
 
             // Only a controller failure fails the step; register-range and variable-parse problems
             // are logged but still return true.
-            if (rc != SPK_RC.SPK_RC_OK)
+            if (rc != SPK_RC.OK)
             {
                 FireWeldActionErrorMessage(scanPack.ScanPackFailedMessage(rc));
                 return false;

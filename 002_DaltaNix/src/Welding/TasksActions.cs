@@ -124,7 +124,7 @@ namespace DaltaNix.Welding
 
             // Starts as OK, so a FunctionCall outside the four cases sends nothing and reports
             // success.
-            ScanPackHelper.SPK_RC resultCode = ScanPackHelper.SPK_RC.SPK_RC_OK;
+            ScanPackHelper.SPK_RC resultCode = ScanPackHelper.SPK_RC.OK;
             switch (FunctionCall)
             {
                 case Helpers.InstantDataActionMethods.SetPortC:
@@ -141,7 +141,7 @@ namespace DaltaNix.Welding
                     break;
             }
 
-            if (resultCode != ScanPackHelper.SPK_RC.SPK_RC_OK)
+            if (resultCode != ScanPackHelper.SPK_RC.OK)
             {
                 FireWeldActionErrorMessage(scanPack.ScanPackFailedMessage(resultCode));
                 return false;
@@ -242,7 +242,7 @@ namespace DaltaNix.Welding
             // No homing call is made when no axis flag is set, but the move below still runs.
             if (axisBitMask != 0)
             {
-                if (scanPack.InitStage(axisBitMask) != ScanPackHelper.SPK_RC.SPK_RC_OK)
+                if (scanPack.InitStage(axisBitMask) != ScanPackHelper.SPK_RC.OK)
                 {
                     return false;
                 }
@@ -264,7 +264,7 @@ namespace DaltaNix.Welding
             // goes to the origin.
             ScanPackHelper.SPK_RC resultCode = scanPack.MoveStageStreaming(ref temp);
 
-            if (resultCode != ScanPackHelper.SPK_RC.SPK_RC_OK)
+            if (resultCode != ScanPackHelper.SPK_RC.OK)
             {
                 FireWeldActionErrorMessage(scanPack.ScanPackFailedMessage(resultCode));
                 return false;
@@ -372,9 +372,9 @@ namespace DaltaNix.Welding
 
             // ParkAt returns a bool, so false is mapped to SPK_RC_GENERAL_ERROR to share the error
             // message path below.
-            ScanPackHelper.SPK_RC resultCode = ScanPackHelper.SPK_RC.SPK_RC_OK;
+            ScanPackHelper.SPK_RC resultCode = ScanPackHelper.SPK_RC.OK;
             if (!UsingVariables)
-                resultCode = (scanPack.ParkAt(ParkAt) ? ScanPackHelper.SPK_RC.SPK_RC_OK : ScanPackHelper.SPK_RC.SPK_RC_GENERAL_ERROR);
+                resultCode = (scanPack.ParkAt(ParkAt) ? ScanPackHelper.SPK_RC.OK : ScanPackHelper.SPK_RC.ERROR);
             else
             {
                 double parkAtXRegisterValue = 0;
@@ -407,10 +407,10 @@ namespace DaltaNix.Welding
                     Actions.LoadRegisterAction.OnLogEvent(null, new ThreeDScanning.LogEventArgs(String.Format(Properties.Resources.InvalidRegisterValue, ParkAtZRegisterRegVar), ThreeDScanning.EventsMsgType.Error));
                 }
 
-                resultCode = (scanPack.ParkAt(new Point3D(parkAtXRegisterValue, parkAtYRegisterValue, parkAtZRegisterValue)) ? ScanPackHelper.SPK_RC.SPK_RC_OK : ScanPackHelper.SPK_RC.SPK_RC_GENERAL_ERROR);
+                resultCode = (scanPack.ParkAt(new Point3D(parkAtXRegisterValue, parkAtYRegisterValue, parkAtZRegisterValue)) ? ScanPackHelper.SPK_RC.OK : ScanPackHelper.SPK_RC.ERROR);
             }
 
-            if (resultCode != ScanPackHelper.SPK_RC.SPK_RC_OK)
+            if (resultCode != ScanPackHelper.SPK_RC.OK)
             {
                 FireWeldActionErrorMessage(scanPack.ScanPackFailedMessage(resultCode));
                 return false;

@@ -6,7 +6,6 @@ using DaltaNix.Devices.PLC;
 using System.Timers;
 using DaltaNix.Helpers;
 using DaltaNix.Properties;
-using DaltaNix.Constants;
 using DaltaNix.Shapes;
 using System.Xml.Serialization;
 using System.ComponentModel;

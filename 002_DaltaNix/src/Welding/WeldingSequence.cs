@@ -13,10 +13,8 @@ using DaltaNix.AlarmManager;
 using DaltaNix.Shapes;
 using DaltaNix.Helpers;
 using DaltaNix.ExternalControl.Fieldbus;
-using DaltaNix.ExternalControl.Fieldbus.FieldbusControl.ProcessControl;
 
 using ThreeDScanning;
-using IpgMarkingGraphicsLibrary.AlignmentObjects;
 
 using DaltaNix.ExternalControl.Fieldbus.FieldbusStatus;
 using DaltaNix.Welding.Actions;
@@ -356,7 +354,7 @@ namespace DaltaNix.Welding
                     if (nextGroup.Count > 0 && nextGroup[0].GroupId != 98765
                        && nextGroup[0].GroupId != 98766 && nextGroup[0].GroupId != 98767)
                     {
-                        EventHelper.AsyncFire<LogEventArgs>(logEvent, new LogEventArgs(DaltaNix.Properties.Resources.GroupNotFound, EventsMsgType.Dbg));
+                        EventHelper.AsyncFire<LogEventArgs>(logEvent, new LogEventArgs(DaltaNix.Properties.Resources.GroupNotFound, EventsMsgType.Detail));
                         bReturn = false;
                     }
                 }
@@ -478,7 +476,7 @@ namespace DaltaNix.Welding
                     {
                         if (weldObject.WeldShape is WeldShapesBase ws && ws.ApplyTransform && !transformsLookup.Contains(ws.VariableTransform))
                         {
-                            EventHelper.AsyncFire<LogEventArgs>(logEvent, new LogEventArgs(string.Format(DaltaNix.Properties.Resources.TransformUnavailable, BindableTransform.Transforms[ws.VariableTransform].Name, weldObject.Name), EventsMsgType.Dbg));
+                            EventHelper.AsyncFire<LogEventArgs>(logEvent, new LogEventArgs(string.Format(DaltaNix.Properties.Resources.TransformUnavailable, BindableTransform.Transforms[ws.VariableTransform].Name, weldObject.Name), EventsMsgType.Detail));
                             FieldbusStatusController.Instance.SetStatusState(FieldbusStatusCodes.TransformUnavailable, true);
                             abortedOperation = true;
                             LastRunSuccessful = false;
@@ -549,7 +547,7 @@ namespace DaltaNix.Welding
                                             //Check text count
                                             if (string.IsNullOrEmpty(ts.TextProperties.Text))
                                             {
-                                                EventHelper.AsyncFire(logEvent, new LogEventArgs(string.Format(DaltaNix.Properties.Resources.EmptyStringTextShape, weldObject.Name),  EventsMsgType.Dbg));
+                                                EventHelper.AsyncFire(logEvent, new LogEventArgs(string.Format(DaltaNix.Properties.Resources.EmptyStringTextShape, weldObject.Name),  EventsMsgType.Detail));
                                                 invalidMessage = true;
                                             }
                                         }
@@ -560,17 +558,17 @@ namespace DaltaNix.Welding
                                             //Check text count
                                             if (string.IsNullOrEmpty(hts.HFonts.FontString))
                                             {
-                                                EventHelper.AsyncFire(logEvent, new LogEventArgs(string.Format(DaltaNix.Properties.Resources.EmptyStringTextShape, weldObject.Name), EventsMsgType.Dbg));
+                                                EventHelper.AsyncFire(logEvent, new LogEventArgs(string.Format(DaltaNix.Properties.Resources.EmptyStringTextShape, weldObject.Name), EventsMsgType.Detail));
                                                 invalidMessage = true;
                                             }
                                         }
                                         else if (weldObject.WeldShape is BarcodeShape bs)
                                         {
-                                            success = bs.ApplySerializer(master: true);
+                                            success = bs.ApplySerializer(increment: true);
 
                                             if (string.IsNullOrEmpty(bs.MarkText))
                                             {
-                                                EventHelper.AsyncFire(logEvent, new LogEventArgs(string.Format(DaltaNix.Properties.Resources.EmptyStringTextShape, weldObject.Name), EventsMsgType.Dbg));
+                                                EventHelper.AsyncFire(logEvent, new LogEventArgs(string.Format(DaltaNix.Properties.Resources.EmptyStringTextShape, weldObject.Name), EventsMsgType.Detail));
                                                 invalidMessage = true;
                                             }
                                         }

@@ -1,10 +1,6 @@
+using DaltaNix.Base;
 using DaltaNix.Helpers;
 using DaltaNix.Helpers.UIControls;
-using DaltaNix.Markers.EvrariaHead;
-using DaltaNix.Markers.EvrariaHead.HeadModels;
-using DaltaNix.Redock;
-using DaltaNix.Shell;
-using DaltaNix.UserControls;
 using System;
 using System.Drawing;
 using System.IO;

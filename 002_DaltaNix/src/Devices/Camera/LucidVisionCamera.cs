@@ -1,8 +1,7 @@
 using ArenaNET;
 using DaltaNix.AlignmentObjects;
-using EvrariaMarkingGraphicsLibrary.AlignmentObjects.Components.Sensors;
-using EvrariaMarkingGraphicsLibrary.AlignmentObjects.DataInterface;
-using EvrariaMarkingGraphicsLibrary.AlignmentObjects.HelperClasses;
+using IpgMarkingGraphicsLibrary.AlignmentObjects.Components.Sensors;
+using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses;
 using DaltaNix.Helpers;
 using System;
 using System.Diagnostics;
@@ -39,7 +38,7 @@ namespace DaltaNix.Devices.Camera
             // finishes without asking.
             if (string.IsNullOrEmpty(daltaNixConfig.CameraSettings.MACAddress))
             {
-                var cameraSelector = new LucidVisionCameraSelector(EvrariaMarkingGraphicsLibrary.AlignmentObjects.DataInterface.CameraProperties.CameraSystemObject as ISystem, daltaNixConfig.CameraSettings.IPAddress);
+                var cameraSelector = new LucidVisionCameraSelector(IpgMarkingGraphicsLibrary.AlignmentObjects.DataInterface.CameraProperties.CameraSystemObject as ISystem, daltaNixConfig.CameraSettings.IPAddress);
 
                 Control control  = null;
                 if (cameraSelector.NoCameraFound)
@@ -103,7 +102,7 @@ namespace DaltaNix.Devices.Camera
                     Singleton<AlignmentObjectsDataInterface>.Instance.Disconnect(); // disconnect the camera and alignment object
                 }
 
-                var systemObject = EvrariaMarkingGraphicsLibrary.AlignmentObjects.DataInterface.CameraProperties.CameraSystemObject as ISystem;
+                var systemObject = IpgMarkingGraphicsLibrary.AlignmentObjects.DataInterface.CameraProperties.CameraSystemObject as ISystem;
                 // The device list is refreshed with a 100 ms timeout before searching, so a newly
                 // attached camera can be found.
                 systemObject.UpdateDevices(100); // udpate the camera count and connect
@@ -301,7 +300,7 @@ namespace DaltaNix.Devices.Camera
             device.StopStream();
             ResetCameraROIToFullSensor();
 
-            var systemObject = EvrariaMarkingGraphicsLibrary.AlignmentObjects.DataInterface.CameraProperties.CameraSystemObject as ISystem;
+            var systemObject = IpgMarkingGraphicsLibrary.AlignmentObjects.DataInterface.CameraProperties.CameraSystemObject as ISystem;
             systemObject.DestroyDevice(device);
             ui.Display.Image = null;
             ui.HideCameraControls();

@@ -1,22 +1,12 @@
-using CSVutil;
 using FRRobot;
 using DaltaNix.Factories;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
-using System.Timers;
-using log4net;
-using System.ServiceProcess;
-using HelperClasses;
-using System.Management;
-using System.Net.NetworkInformation;
-using System.Windows;
-using IgusCsvHelper;
 using devDept.Geometry;
-using Renci.SshNet;
-using Core;
 using RobotMachineControl;
+using static DaltaNix.Devices.Robot.CSVutil;
 
 namespace DaltaNix.Devices.Robot
 {
@@ -69,6 +59,48 @@ namespace DaltaNix.Devices.Robot
 
         public FanucRobot()
         {
+        }
+
+        /// <summary>
+        /// Opens the controller through the FANUC PC SDK at the configured address, after the base
+        /// checks (reserved port, ping).
+        /// </summary>
+        public override bool Connect()
+        {
+            if (base.Connect())
+            {
+                this.frcRobot = new FRCRobot();
+                this.frcRobot.Connect(DaltaNixConfig.RobotSettings.IPAddress);
+                IsConnected = this.frcRobot.IsConnected;
+                if (IsConnected)
+                {
+                    OnConnected();
+                    OnDataStarted();
+                }
+                else
+                {
+                    this.frcRobot = null;
+                }
+            }
+            return IsConnected;
+        }
+
+        /// <summary>
+        /// Stops a recording, restores the pose-enable variable and releases the controller.
+        /// </summary>
+        public override bool Disconnect()
+        {
+            this.keepRecording = false;
+            ResetPoseEnable();
+            if (this.frcRobot != null)
+            {
+                this.frcRobot.Disconnect();
+                this.frcRobot = null;
+            }
+            IsConnected = false;
+            OnDisconnected();
+            OnDataStopped();
+            return true;
         }
 
         private void DisconnectWrapper()

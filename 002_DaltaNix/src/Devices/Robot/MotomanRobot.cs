@@ -11,9 +11,7 @@ using System.Diagnostics;
 using DaltaNix.Devices.Robot.Motoman;
 using System.Linq;
 using DaltaNix.Factories;
-using DaltaNix.Helpers.SingletonFactories;
 using DaltaNix.Properties;
-using ScanPackHelper;
 
 namespace DaltaNix.Devices.Robot
 {

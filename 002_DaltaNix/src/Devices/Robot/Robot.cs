@@ -1,5 +1,3 @@
-using ABB.Robotics.Controllers;
-using CSVutil;
 using devDept.Geometry;
 using DaltaNix.Devices.Robot.SimulatedTrajectory.Backend.DataClasses;
 using DaltaNix.Devices.Robot.SimulatedTrajectory.Exporter;
@@ -14,6 +12,7 @@ using System.Net;
 using System.Net.NetworkInformation;
 using System.Threading;
 using System.Windows.Forms;
+using static DaltaNix.Devices.Robot.CSVutil;
 
 namespace DaltaNix.Devices.Robot
 {

@@ -1,7 +1,6 @@
 using System;
 using DaltaNix.Factories;
 using DaltaNix.Shapes;
-using DaltaNix.Sweeps;
 
 namespace DaltaNix.Helpers.DataClasses
 {

@@ -1,6 +1,5 @@
 using System.Drawing;
 using unvell.ReoGrid;
-using unvell.ReoGrid.Graphics;
 
 namespace DaltaNix.Helpers.TimelineOverhead
 {

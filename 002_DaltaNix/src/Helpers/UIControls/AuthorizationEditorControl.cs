@@ -3,12 +3,8 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using unvell.ReoGrid.DataFormat;
-using static System.Net.Mime.MediaTypeNames;
-using Application = System.Windows.Forms.Application;
 
 namespace DaltaNix.Helpers.UIControls
 {

@@ -1,11 +1,8 @@
-using DaltaNix.ControllersAndManagers;
-using DaltaNix.Helpers.IO;
 using DaltaNix.Security;
 using DaltaNix.Welding;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using static DaltaNix.Helpers.UIControls.DaltaNixUIConstants;
 using DaltaNix.Properties;
 
 namespace DaltaNix.Helpers.UIControls

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using DaltaNix.Helpers.Log;
-using EvrariaMarkingGraphicsLibrary.AlignmentObjects;
 using DaltaNix.Factories;
 
 namespace DaltaNix.Helpers.UIControls

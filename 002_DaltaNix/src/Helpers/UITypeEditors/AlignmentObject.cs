@@ -59,13 +59,13 @@ namespace DaltaNix.Helpers.UITypeEditors
             lb.SelectionMode = SelectionMode.One;
             lb.SelectedValueChanged += new EventHandler(OnListBoxSelectedValueChanged);
 
-            // The value is an index into MainForm.Transforms and must be a boxed int, otherwise
+            // The value is an index into BindableTransform.Transforms and must be a boxed int, otherwise
             // the cast throws. An index outside the table leaves nothing preselected.
             int _value = (int)value;
 
-            for (int i = 0; i < MainForm.Transforms.Length; i++)
+            for (int i = 0; i < BindableTransform.Transforms.Length; i++)
             {
-                lb.Items.Add(MainForm.Transforms[i].Name);
+                lb.Items.Add(BindableTransform.Transforms[i].Name);
                 if (_value == i)
                 {
                     lb.SelectedIndex = _value;
@@ -281,10 +281,10 @@ namespace DaltaNix.Helpers
     }
 
     /// <summary>
-    /// TransformssConverter
+    /// TransformsConverter
     /// </summary>
     /// <seealso cref="System.ComponentModel.TypeConverter" />
-    class TransformssConverter : TypeConverter
+    class TransformsConverter : TypeConverter
     {
         #region TypeConverter (sort of)
 
@@ -302,9 +302,9 @@ namespace DaltaNix.Helpers
             if (destType == typeof(string) && value is int)
             {
                 int _value = (int)value;
-                // An index outside MainForm.Transforms throws. Other types and targets fall back
+                // An index outside BindableTransform.Transforms throws. Other types and targets fall back
                 // to the base converter.
-                return MainForm.Transforms[_value].Name;
+                return BindableTransform.Transforms[_value].Name;
             }
             return base.ConvertTo(context, culture, value, destType);
         }
@@ -317,7 +317,7 @@ namespace DaltaNix.Shapes
 {
     [TypeConverter(typeof(DaltaNix.Helpers.AlignmentObjectDataConverter))]
     [Serializable]
-    public class AlignmentObject
+    public class AlignmentObjectObsolete
     {
          /// <summary>
          /// Set at run time by AlignmentWeldingObject.Execute. [NonSerialized] covers this field
@@ -339,11 +339,11 @@ namespace DaltaNix.Shapes
         public List<LineAlignmentObject> AlignmentLines { get; set; }
 
         /// <summary>
-        /// Index of the MainForm.Transforms entry that receives the measured transform. It is
-        /// edited as a name through TransformsEditor and shown through TransformssConverter.
+        /// Index of the BindableTransform.Transforms entry that receives the measured transform. It is
+        /// edited as a name through TransformsEditor and shown through TransformsConverter.
         /// </summary>
         [CategoryLocalized(typeof(Properties.Resources), "Outputs")]
-        [TypeConverter(typeof(TransformssConverter))]
+        [TypeConverter(typeof(TransformsConverter))]
         [DisplayNameLocalized(typeof(Properties.Resources), "MeasuredXForm")]
         [DescriptionLocalized(typeof(Properties.Resources), "MeasuredXFormDescription")]
         [System.ComponentModel.Editor(typeof(Helpers.UITypeEditors.TransformsEditor), typeof(System.Drawing.Design.UITypeEditor))]
@@ -357,7 +357,7 @@ namespace DaltaNix.Shapes
         /// <summary>
         /// Both lists start empty, never null, so callers can loop over them without a check.
         /// </summary>
-        public AlignmentObject()
+        public AlignmentObjectObsolete()
         {
             AlignmentPoints = new List<PointAlignmentObject>();
             AlignmentLines = new List<LineAlignmentObject>();

@@ -5,9 +5,6 @@ using DaltaNix.Factories;
 using DaltaNix.Helpers;
 using DaltaNix.Helpers.DataClasses;
 using DaltaNix.Properties;
-using DaltaNix.Repository;
-using devDept.Eyeshot;
-using devDept.Eyeshot.Control;
 using devDept.Geometry;
 
 using ScanPackHelper;

@@ -23,8 +23,8 @@ namespace DaltaNix.Welding.Actions
 			base.Execute();
 
 			// The register's stored text must parse as an integer, or int.Parse throws; the enum
-			// value of GoTo serves directly as the index into MainForm.RegisterValues.
-			NextGroupId = int.Parse(MainForm.RegisterValues[(int)GoTo].Value);
+			// value of GoTo serves directly as the index into MainForm.Variables.
+			NextGroupId = int.Parse(MainForm.Variables[(int)GoTo].Value);
 			return true;
 		}
 		public override void AbortOperation()

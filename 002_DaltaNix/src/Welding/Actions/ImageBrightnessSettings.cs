@@ -1,4 +1,3 @@
-using DaltaNix.ActionProperties;
 using System;
 
 namespace DaltaNix.Welding.Actions

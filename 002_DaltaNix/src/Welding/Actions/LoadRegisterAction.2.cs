@@ -25,9 +25,7 @@ using System.Runtime.Remoting.Messaging;
 using System.Diagnostics.Eventing.Reader;
 using devDept.Geometry;
 using DaltaNix.ExternalControl.Fieldbus;
-using DaltaNix.ExternalControl.Fieldbus.Profinet;
 using ZedGraph;
-using static DaltaNix.Welding.Actions.CreateTransformationAction;
 
 
 namespace DaltaNix.Welding.Actions
@@ -284,7 +282,7 @@ namespace DaltaNix.Welding.Actions
             {
                 LoadRegisterAction.OnLogEvent(null, new LogEventArgs(string.Format(Resources.InvalidRegisterValue,
                         MainForm.Variables[Operand1RegisterRegVar].Name),
-                    EventsMsgType.MSG_TYPE_ERROR));
+                    EventsMsgType.Error));
                 return false;
             }
 
@@ -305,7 +303,7 @@ namespace DaltaNix.Welding.Actions
                     {
                         LoadRegisterAction.OnLogEvent(null, new LogEventArgs(string.Format(Resources.InvalidRegisterValue,
                                 MainForm.Variables[Operand2RegisterRegVar].Name),
-                            EventsMsgType.MSG_TYPE_ERROR));
+                            EventsMsgType.Error));
                         return false;
                     }
 
@@ -488,7 +486,7 @@ namespace DaltaNix.Welding.Actions
                     catch (Exception e)
                     {
                         LoadRegisterAction.OnLogEvent(null, new LogEventArgs(Resources.ActionFailed + e.Message,
-                            EventsMsgType.MSG_TYPE_WARNING));
+                            EventsMsgType.Warning));
                         existsFile = false;
                     }
                     finally
@@ -545,13 +543,13 @@ namespace DaltaNix.Welding.Actions
                 }
                 catch (Exception ex)
                 {
-                    LoadRegisterAction.OnLogEvent(null, new LogEventArgs(Resources.ActionFailed + ex.Message, EventsMsgType.MSG_TYPE_WARNING));
+                    LoadRegisterAction.OnLogEvent(null, new LogEventArgs(Resources.ActionFailed + ex.Message, EventsMsgType.Warning));
                 }
             }
             else
             {
                 LoadRegisterAction.OnLogEvent(null, new LogEventArgs(Resources.ActionFailed + Resources.FileDoesNotExists,
-                    EventsMsgType.MSG_TYPE_WARNING));
+                    EventsMsgType.Warning));
             }
 
             // Returns true only when a value was loaded. A missing file, no matching ID, or a load
@@ -746,7 +744,7 @@ namespace DaltaNix.Welding.Actions
                             {
                                 bDataAfterDelimiter = true;
                                 LoadRegisterAction.OnLogEvent(null,
-                                    new LogEventArgs(Resources.DataReceivedAfterDelimiter, EventsMsgType.MSG_TYPE_WARNING));
+                                    new LogEventArgs(Resources.DataReceivedAfterDelimiter, EventsMsgType.Warning));
                             }
                             else
                             {

@@ -11,8 +11,6 @@ using DaltaNix.Helpers;
 using DaltaNix.Helpers.UIControls;
 using DaltaNix.Helpers.UITypeEditors;
 using DaltaNix.Properties;
-using IpgMarkingGraphicsLibrary.AlignmentObjects.DataConverters;
-using IpgMarkingGraphicsLibrary.AlignmentObjects.UITypeEditors;
 using ThreeDScanning;
 
 namespace DaltaNix.Welding.Actions
@@ -471,7 +469,7 @@ namespace DaltaNix.Welding.Actions
                     {
                         isNoErrorOccured = false;
                         LoadRegisterAction.OnLogEvent(null, new LogEventArgs(Resources.DataReceivedAfterDelimiter,
-                                                                                EventsMsgType.Information));
+                                                                                EventsMsgType.Info));
                         break;
                     }
                     else
@@ -739,7 +737,7 @@ namespace DaltaNix.Welding.Actions
                 {
                     bDataAfterDelimiter = true;
                     LoadRegisterAction.OnLogEvent(null, new LogEventArgs(Resources.DataReceivedAfterDelimiter,
-                                                                                EventsMsgType.Information));
+                                                                                EventsMsgType.Info));
                 }
                 else
                     { MainForm.Variables[DestinationRegisterRegVar].Value = receiveString.Replace(Utils.ParseCRLF(DelimiterPublic), ""); }
@@ -814,7 +812,7 @@ namespace DaltaNix.Welding.Actions
             if (!isParsed)
                 LoadRegisterAction.OnLogEvent(null, new LogEventArgs(string.Format(Resources.InvalidRegisterValue,
                                                                                     MainForm.Variables[DestinationRegisterRegVar].Name),
-                                                                                    EventsMsgType.Critical));
+                                                                                    EventsMsgType.Fatal));
             // This uses unchecked int arithmetic, so going past int.MaxValue wraps to a negative
             // number.
             envelopValue += IncrementBy;

@@ -1,7 +1,7 @@
 using DaltaNix.Helpers;
 using DaltaNix.Helpers.UITypeEditors;
 using DaltaNix.Properties;
-using ScanPackHelper.ScanPackLib;
+using static ScanPackHelper.ScanPackLib;
 using System;
 using System.ComponentModel;
 using System.Drawing.Design;

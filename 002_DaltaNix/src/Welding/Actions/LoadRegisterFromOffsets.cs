@@ -1,5 +1,4 @@
 using HelperClasses.FunctionalClasses;
-using DaltaNix.ActionProperties;
 using DaltaNix.Helpers;
 using DaltaNix.Helpers.UITypeEditors;
 using DaltaNix.Properties;

@@ -1,4 +1,3 @@
-using DaltaNix.ActionProperties;
 using DaltaNix.Helpers;
 using DaltaNix.Helpers.UITypeEditors;
 using DaltaNix.Properties;

@@ -18,7 +18,6 @@ using ABB.Robotics.Controllers.RapidDomain;
 using devDept.Geometry;
 
 using DaltaNix.Factories;
-using DaltaNix.Helpers.Arguments;
 using DaltaNix.Properties;
 
 namespace DaltaNix.Devices.Robot.ABBRobot

@@ -57,15 +57,15 @@ namespace DaltaNix.Devices.Robot.Calibration
         {
             // The logo is embedded as a base64 PNG data URI, so the page needs no image file on
             // disk.
-            Bitmap convertedLogo = new Bitmap(Resources.RobotIPGLogo);
+            Bitmap convertedLogo = new Bitmap(Resources.RobotEVRARIALogo);
             MemoryStream ms = new MemoryStream();
             convertedLogo.Save(ms, ImageFormat.Png);
             byte[] bytearray = ms.ToArray();
             ms.Dispose();
             string convertedImage = imagePrefix + Convert.ToBase64String(bytearray);
 
-            string ipgStr1 = Properties.Resources.RobotCalibrationIPGLogo1;
-            string ipgStr2 = string.Format(Properties.Resources.RobotCalibrationIPGLogo2, pMiddle);
+            string ipgStr1 = Properties.Resources.RobotCalibrationEVRARIALogo1;
+            string ipgStr2 = string.Format(Properties.Resources.RobotCalibrationEVRARIALogo2, pMiddle);
             webHelpBrowser.DocumentText = header + ipgStr1 + hEnd + "<center><img src=" + convertedImage + imgStyle + "</center>" + pStart + ipgStr2 + pEnd + footer;
 
             // Only the active topic's button is italic, and the other two are reset to regular.

@@ -12,10 +12,7 @@ using System.Windows.Forms;
 using devDept.Geometry;
 
 using DaltaNix.Factories;
-using DaltaNix.Helpers.Arguments;
 using DaltaNix.Properties;
-
-using PointCloudLibrary;
 
 namespace DaltaNix.Devices.Robot.TCPRobot
 {

@@ -1,5 +1,5 @@
 using DaltaNix.ExternalControl.Fieldbus.FieldbusStatus;
-using ProcessControl = DaltaNix.ExternalControl.Fieldbus.FieldbusData.ProcessControl;
+using ProcessControl = DaltaNix.ExternalControl.Fieldbus.FieldbusControl.ProcessControl;
 
 using System;
 using System.Collections.Generic;
@@ -9,7 +9,7 @@ using System.Windows.Forms;
 using ThreeDScanning;
 using DaltaNix.Helpers;
 using DaltaNix.Welding;
-using SignalMonitorController = DaltaNix.SignalMonitoring.SignalMonitorController;
+using SignalMonitorController = DaltaNix.SignalMonitorController;
 
 using DaltaNixConfig = DaltaNix.DaltaNixConfig;
 using FieldbusControlOptionsClass = DaltaNix.DaltaNixConfig.FieldbusControlOptionsClass;
@@ -144,7 +144,7 @@ namespace DaltaNix.ExternalControl.Fieldbus.FieldbusControl
 
 			if (fbIdleThread != null)
 			{
-				EventHelper.SyncFire<string, EventsMsgType>(MainForm.LogEventMessage, "Stopping Fieldbus Thread.", EventsMsgType.Notice);
+				EventHelper.SyncFire<string, EventsMsgType>(MainForm.LogEventMessage, "Stopping Fieldbus Thread.", EventsMsgType.Info);
 				// Stop can also be reached on the fieldbus thread. Waiting there for itself would
 				// never end, so the wait is skipped.
 				bool runningOnFbThread = !String.IsNullOrEmpty(Thread.CurrentThread.Name) && Thread.CurrentThread.Name.Equals(FB_THREAD_NAME);
@@ -368,7 +368,7 @@ namespace DaltaNix.ExternalControl.Fieldbus.FieldbusControl
 				if (ScConnected && !Globals.WeldingInProgress)
 				{
 					ECD_RC returnCode = ExternalControlDriver.Instance.GetErrorSignal(out bool error, out ScanPackHelper.SPK_RC errorReturnCode);
-					if (returnCode == ECD_RC.Pass && errorReturnCode == ScanPackHelper.SPK_RC.ECode0 && !error)
+					if (returnCode == ECD_RC.Pass && errorReturnCode == ScanPackHelper.SPK_RC.OK && !error)
 					{
 						bool ok = true;
 						if (needNewCmd)
@@ -475,7 +475,7 @@ namespace DaltaNix.ExternalControl.Fieldbus.FieldbusControl
 			ECD_RC rc = ExternalControlDriver.Instance.GetErrorSignal(out bool enable, out ScanPackHelper.SPK_RC errorcode);
 			if (rc == ECD_RC.Pass)
 			{
-				if (errorcode != ScanPackHelper.SPK_RC.ECode0)
+				if (errorcode != ScanPackHelper.SPK_RC.OK)
 				{
 					OnErrorOccured(string.Format(Properties.Resources.ErrorGettingErrorSignal, errorcode));
 					return true;
@@ -517,7 +517,7 @@ namespace DaltaNix.ExternalControl.Fieldbus.FieldbusControl
 				return false;
 			}
 
-			if (errorcode != ScanPackHelper.SPK_RC.ECode0)
+			if (errorcode != ScanPackHelper.SPK_RC.OK)
 			{
 				OnErrorOccured(string.Format(Properties.Resources.ScanPackWaitFailed, errorcode.ToString()));
 				return false;
@@ -1281,12 +1281,12 @@ namespace DaltaNix.ExternalControl.Fieldbus.FieldbusControl
 		private Dictionary<Int32, string> GetGidToGrpNameMap(JobWindow jw)
 		{
 			Dictionary<Int32, string> gidToGpMap = new Dictionary<Int32, string>();
-			// Only Welding and Group nodes under the first root node count. Two groups with the
+			// Only group nodes under the first root node count. Two groups with the
 			// same GroupId make Add throw.
 			foreach (TreeNode grpName in jw.JobTreeView.Nodes[0].Nodes)
 			{
 				NodeType nodeType = (NodeType)grpName.Tag;
-				if (nodeType == NodeType.Welding || nodeType == NodeType.Group)
+				if (nodeType.IsGroupNode())
 				{
 					GroupData grpData = jw.GetGroupData(grpName.Name, false);
 					gidToGpMap.Add(grpData.GroupId, grpName.Text);

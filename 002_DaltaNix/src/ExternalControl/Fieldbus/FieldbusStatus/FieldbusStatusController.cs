@@ -184,8 +184,8 @@ namespace DaltaNix.ExternalControl.Fieldbus.FieldbusStatus
 
       /// <summary>
       /// true wipes the code and all bits on the hardware and in the software copy, then sets the
-      /// default. false clears every non-Normal status as a reset, which releases latching codes
-      /// and bits. Normal statuses are left alone.
+      /// default. false clears every non-Status status as a reset, which releases latching codes
+      /// and bits. Status-type statuses are left alone.
       /// </summary>
       public void ResetStatusCodeAndBits(bool resetStatuses)
       {
@@ -203,7 +203,7 @@ namespace DaltaNix.ExternalControl.Fieldbus.FieldbusStatus
             {
                foreach (var s in FbOptions.FbStatusCodeConfiguration)
                {
-                  if (s.StatusType != FieldbusStatusTypeEnum.Normal)
+                  if (s.StatusType != FieldbusStatusTypeEnum.Status)
                   {
                      SetStatusState(s, state: false, isReset: true);
                   }
@@ -366,9 +366,9 @@ namespace DaltaNix.ExternalControl.Fieldbus.FieldbusStatus
                return;
             }
 
-            // Normal codes clear on any clear, latching ones only on reset. Other non-Normal codes
+            // Status-type codes clear on any clear, latching ones only on reset. Other non-Status codes
             // stay until a higher status overwrites them or the status is reset.
-            if (fbStatus.StatusType == FieldbusStatusTypeEnum.Normal || (fbStatus.ResetBehavior == ResetBehaviorEnum.Latching && isReset))
+            if (fbStatus.StatusType == FieldbusStatusTypeEnum.Status || (fbStatus.ResetBehavior == ResetBehaviorEnum.Latching && isReset))
             {
                SetStatusCodeOnHardware(DefaultFieldbusStatus.CodeUint);
                CurrentStatus = DefaultFieldbusStatus;

@@ -8,7 +8,7 @@ using DaltaNix.Helpers;
 using DaltaNix.Helpers.DataClasses;
 using DaltaNix.Properties;
 using DaltaNix.Welding;
-using DaltaNixConfig;
+using static DaltaNix.DaltaNixConfig;
 using System;
 using System.Collections.Generic;
 using System.Linq;

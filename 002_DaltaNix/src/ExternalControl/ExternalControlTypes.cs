@@ -1,0 +1,89 @@
+using System;
+
+namespace DaltaNix.ExternalControl
+{
+    /// <summary>Result codes of the external control driver (remote TCP commands and fieldbus).</summary>
+    public enum ECD_RC
+    {
+        Pass = 0,
+        Fail,
+        ScanPackError,
+        ScannerNotConnected,
+        ScannerAlreadyLocked,
+        DifferentScannerLocked,
+        ScanControllerNotEnabled,
+        FailedToOpen,
+        JobNotFound,
+        NoJobOpen,
+        NoJobRunning,
+        JobInProgress,
+        IndexOutOfRange,
+        GroupIdOutOfRange,
+        InvalidProcessingParameter,
+        PreviousErrorNotCleared,
+    }
+
+    /// <summary>Activity bits of the system state; Idle is set only while no other bit is.</summary>
+    [Flags]
+    public enum SystemActivities : uint
+    {
+        Idle = 0x1,
+        ProcessingWindowOpen = 0x2,
+        GeneratingGPIs = 0x4,
+        FetchingSMTraining = 0x8,
+    }
+}
+
+namespace DaltaNix.ExternalControl.Fieldbus.FieldbusControl
+{
+    /// <summary>Result of checking the group and job ids received on port A.</summary>
+    public enum FbParamResults
+    {
+        NotDefined,
+        Valid,
+        ReservedValue,
+        JidFileDoesNotExist,
+        JobOpenFailed,
+        MonitorNotEnabled,
+    }
+
+    public enum JobCloseResult
+    {
+        Successful,
+        NotSuccessful,
+        NoJobAvailable,
+    }
+
+    /// <summary>Commands to the program itself, sent as the group id with the reserved job id.</summary>
+    public enum FieldbusDaltaNixCommandsEnum
+    {
+        TurnOnGuideBeam = 1,
+        TurnOffGuideBeam = 2,
+        TurnOnFocusAssist = 3,
+        TurnOffFocusAssist = 4,
+        LockDaltaNix = 5,
+        UnlockDaltaNix = 6,
+        EnableLDDRecording = 7,
+        DisableLDDRecording = 8,
+        EnableLDDRecordingDryRun = 9,
+    }
+}
+
+namespace DaltaNix
+{
+    /// <summary>The laser's description and last status as shown in the laser status window.</summary>
+    public class LaserStatus
+    {
+        public string Model { get; set; }
+        public string SN { get; set; }
+        public string Message { get; set; }
+        public string PortA { get; set; }
+        public uint Status { get; set; }
+        public uint Control { get; set; }
+        public float Power { get; set; }
+        public float MaxPower { get; set; }
+        public float MinPower { get; set; }
+        public float MaxFreq { get; set; }
+        public float MinFreq { get; set; }
+    }
+}

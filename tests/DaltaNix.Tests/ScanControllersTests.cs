@@ -1,0 +1,70 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using System.Windows.Forms;
+using ScanPackHelper;
+using ThreeDScanning;
+using Xunit;
+
+namespace DaltaNix.Tests
+{
+    [Collection("ScanPackLib")]
+    public class ScanControllersTests
+    {
+        private static void Pump(Func<bool> done)
+        {
+            for (int i = 0; i < 200 && !done(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+            Assert.True(done());
+        }
+
+        [Fact]
+        public void ListShowsTheController_ConnectLocksItAndDisconnectUnlocksIt()
+        {
+            var events = new List<ConnectionStatusChangedArgs>();
+            string name = ScanPackLib.ControllerName;
+            using (var form = new Form())
+            {
+                var list = new ScanControllers { Dock = DockStyle.Fill };
+                form.Controls.Add(list);
+                form.Show();
+                list.SetSavedJobsPermissions(new SecurityAtCurrentRole(true, true, true, true));
+                list.ConnectionStatusChanged += (s, e) => events.Add(e);
+
+                Assert.True(list.Init());
+                Pump(() => list.ScannersList.ContainsKey(name));
+                Assert.Equal("ln_disconnected", list.ScannersList[name]);
+
+                Assert.True(list.Connect(name, true));
+                Assert.Equal(ScanPackLib.ControllerHandle, list.ScannerHandle);
+                Assert.True(events[0].GetConnected());
+                Assert.Equal(name, events[0].GetLastConnected());
+                Assert.True(list.IsDeviceLockedByMe(name));
+                // the controller now reports its sync domain locked, and the list follows it
+                Pump(() => list.ScannersList[name] == "ln_connected");
+
+                Assert.True(list.Disconnect(name));
+                Assert.False(events[1].GetConnected());
+                Assert.Equal(string.Empty, list.ConnectedScannerName);
+                Pump(() => list.ScannersList[name] == "ln_disconnected");
+                list.Close();
+            }
+        }
+
+        [Fact]
+        public void ConnectToAnUnknownControllerFailsWithoutEvent()
+        {
+            var events = new List<ConnectionStatusChangedArgs>();
+            var list = new ScanControllers();
+            list.ConnectionStatusChanged += (s, e) => events.Add(e);
+
+            Assert.False(list.Connect("no-such-controller", true));
+            Assert.Equal(0u, list.ScannerHandle);
+            Assert.Equal(string.Empty, list.ConnectedScannerName);
+            Assert.Empty(events);
+        }
+    }
+}
