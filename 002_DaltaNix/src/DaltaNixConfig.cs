@@ -119,6 +119,12 @@ namespace DaltaNix
         public JobIdLookupTableClass JobIdLookupTable { get; set; }
 
         /// <summary>
+        /// Endpoints of the camera's data capture (not saved; see ControllerTCPSettings).
+        /// </summary>
+        [System.ComponentModel.Browsable(false)]
+        public ControllerTCPSettings ControllerTCP { get; set; } = new ControllerTCPSettings();
+
+        /// <summary>
         /// Class constructor
         /// </summary>
         public DaltaNixConfig()
@@ -877,6 +883,13 @@ namespace DaltaNix
 
             [Browsable(false)]
             public int UserCropHeightPx { get; set; }
+
+            /// <summary>
+            /// When set, a reinitialised camera sets its gain itself; otherwise the stored camera
+            /// settings are applied.
+            /// </summary>
+            [Browsable(false)]
+            public bool AutoCameraGain { get; set; }
 
             /// <summary>
             /// Default constructor.
@@ -1979,8 +1992,8 @@ namespace DaltaNix
             [CategoryLocalized(typeof(Properties.Resources), nameof(Properties.Resources.FieldbusControlCategory))]
             [Browsable(false)]
             [XmlIgnore]
-            public FieldbusStatus.FieldbusStatusArray FbStatusCodeConfiguration { get; set; } = 
-                new FieldbusStatus.FieldbusStatusArray(new Dictionary<uint, FieldbusStatus.FieldbusStatusConfigurationData>());
+            public ExternalControl.Fieldbus.FieldbusStatus.FieldbusStatusArray FbStatusCodeConfiguration { get; set; } = 
+                new ExternalControl.Fieldbus.FieldbusStatus.FieldbusStatusArray(new Dictionary<uint, ExternalControl.Fieldbus.FieldbusStatus.FieldbusStatusConfigurationData>());
 
             /// <summary>
             /// Defines a way to communicate between different DaltaNix devices, such as in fieldbus mode.

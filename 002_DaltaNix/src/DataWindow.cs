@@ -218,6 +218,47 @@ namespace DaltaNix
       });
     }
 
+    /// <summary>
+    /// Writes an edit made in the grid back to the job: job data through the job window's
+    /// property of the same name, groups through UpdateSelectedGroupData (which checks the group
+    /// id), shapes through UpdateWeldShapes, which rebuilds and stores them and records the undo
+    /// step.
+    /// </summary>
+    private void PropertyGridData_PropertyValueChanged(object s, PropertyValueChangedEventArgs e)
+    {
+      JobWindow job = mainForm.SelectedJob;
+      if (job == null)
+        return;
+      object selected = PropertyGridData.SelectedObject;
+      if (selected is JobData || selected is JobDataPartiallyReadOnlyClone)
+      {
+        // A nested edit (e.g. inside the signal monitor data) writes back its top-level row.
+        GridItem item = e.ChangedItem;
+        while (item.Parent != null && item.Parent.GridItemType == GridItemType.Property)
+          item = item.Parent;
+        System.Reflection.PropertyInfo jobProperty = typeof(JobWindow).GetProperty(item.PropertyDescriptor.Name);
+        if (jobProperty != null && jobProperty.CanWrite)
+        {
+          job.AddUndoAction();
+          jobProperty.SetValue(job, item.PropertyDescriptor.GetValue(selected));
+        }
+        job.JobIsDirty = true;
+        SetData(job);
+      }
+      else if (PropertyGridData.SelectedObjects != null && PropertyGridData.SelectedObjects.Length > 0 && PropertyGridData.SelectedObjects.All(o => o is GroupData))
+      {
+        foreach (GroupData groupData in PropertyGridData.SelectedObjects)
+        {
+          job.UpdateSelectedGroupData(groupData, e.OldValue, e.ChangedItem);
+        }
+      }
+      else if (PropertyGridData.SelectedObjects != null && PropertyGridData.SelectedObjects.Length > 0 && PropertyGridData.SelectedObjects.All(o => o is WeldShapesBase))
+      {
+        job.UpdateWeldShapes(PropertyGridData.SelectedObjects.Cast<WeldShapesBase>().ToList(), bUpdateBlockReference: true);
+      }
+      PropertyGridData.Refresh();
+    }
+
     private void PropertyGridData_Leave(object sender, EventArgs e)
     {
       // The refresh is queued with BeginInvoke so it runs after the Leave handling has finished.
@@ -564,7 +605,7 @@ namespace DaltaNix
       if (PropertyGridData.SelectedObjects is WeldShapesBase[])
       {
         List<WeldShapesBase> shapes = ((WeldShapesBase[])PropertyGridData.SelectedObjects).ToList();
-        mainForm.SelectedJob.UpdateWeldShapes(shapes, bUpdateProperties: true);
+        mainForm.SelectedJob.UpdateWeldShapes(shapes, bUpdateBlockReference: true);
       }
     }
 
@@ -1231,7 +1272,7 @@ namespace DaltaNix
         buttonProcessingOnly.AutoSize = false;
         buttonProcessingOnly.Width = 24;
         buttonProcessingOnly.Height = 24;
-        buttonProcessingOnly.Image = global::Resources.ProcessingParameters;
+        buttonProcessingOnly.Image = DaltaNix.Resources.ProcessingParameters;
         buttonProcessingOnly.Click += buttonProcessingOnly_Click;
         buttonProcessingOnly.ImageTransparentColor = Color.White;
         buttonProcessingOnly.VisibleChanged += ToolStripButtons_VisibleChanged;
@@ -1240,7 +1281,7 @@ namespace DaltaNix
         buttonHelp.AutoSize = false;
         buttonHelp.Width = 24;
         buttonHelp.Height = 24;
-        buttonHelp.Image = global::Resources.HelpProperty;
+        buttonHelp.Image = DaltaNix.Resources.HelpProperty;
         buttonHelp.Click += buttonHelp_Click;
         buttonHelp.VisibleChanged += ToolStripButtons_VisibleChanged;
         buttonHelp.ImageTransparentColor = Color.White;
@@ -1249,7 +1290,7 @@ namespace DaltaNix
         buttonOpenClose.AutoSize = false;
         buttonOpenClose.Width = 24;
         buttonOpenClose.Height = 24;
-        buttonOpenClose.Image = global::Resources.SpaceNudgeBtn;
+        buttonOpenClose.Image = DaltaNix.Resources.SpaceNudgeBtn;
         buttonOpenClose.ToolTipText = Properties.Resources.OpenCloseNudgeWindow;
         buttonOpenClose.Click += buttonOpenClose_Click;
         buttonOpenClose.VisibleChanged += ToolStripButtons_VisibleChanged;

@@ -1,7 +1,3 @@
-using System.ServiceModel;
-using System.ServiceModel.Description;
-using System.Threading.Tasks;
-
 [System.Diagnostics.DebuggerStepThroughAttribute()]
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
 public class EvrariaMonitorServiceClient : System.ServiceModel.ClientBase<IEvrariaMonitorService>, IEvrariaMonitorService {

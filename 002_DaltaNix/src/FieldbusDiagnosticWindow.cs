@@ -1,9 +1,5 @@
-using ScanPackHelper;
 using System;
-using System.ComponentModel;
 using System.Drawing;
-using System.Text;
-using System.Threading;
 using System.Windows.Forms;
 using HelperClasses.DataClasses;
 using DaltaNix.ExternalControl.Fieldbus;

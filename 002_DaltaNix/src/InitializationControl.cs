@@ -3,7 +3,6 @@ using System.Threading;
 using System.Windows.Forms;
 using ScanPackHelper;
 using DaltaNix.Helpers;
-using DaltaNix.Helpers.UIControls;
 using DaltaNix.ExternalControl;
 using DaltaNix.ExternalControl.Fieldbus;
 

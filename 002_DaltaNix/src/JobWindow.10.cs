@@ -6,6 +6,7 @@ using IpgMarkingGraphicsLibrary.AlignmentObjects.AlignmentComponentResults;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.Components;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.Location;
+using IpgMarkingGraphicsLibrary.AlignmentObjects.UIControls;
 using DaltaNix.Helpers;
 using DaltaNix.Helpers.Log;
 using DaltaNix.Properties;
@@ -544,7 +545,7 @@ namespace DaltaNix
             });
         }
 
-        public void UpdateSelectedGroupData(GroupData groupData, object oldValue, GridItem changedItem)
+        public void UpdateSelectedGroupData(GroupData groupData, object oldValue = null, GridItem changedItem = null)
         {
             AddUndoAction();
             UndoQueuActive = false;

@@ -428,7 +428,7 @@ namespace DaltaNix
 
                             this.viewportLayout
                                 .TransformRobotEnvelope(
-                                                        HelperMethods.GetTransformation(tagSplitOutput.Transform),
+                                                        KinematicsHelper.ConvertTransform(tagSplitOutput.Transform),
                                                         new Point3D(tagSplitOutput.CurrentPose.RX, tagSplitOutput.CurrentPose.RY, tagSplitOutput.CurrentPose.RZ));
                             this.viewportLayout.RefreshScene();
                         }
@@ -810,9 +810,9 @@ namespace DaltaNix
             this.OnViewportUpdateReady += UpdateBufferedShapes;
 
             var hasOpticalAligmentObjects = alignmentObjectShapes.Any(
-                 shape => shape.AlignmentObject is ScanningReferencePlane ||
-                 shape.AlignmentObject is ScanningReferencePoint ||
-                 shape.AlignmentObject is PreciseRecognitionPlane);
+                 shape => shape.Alignment is ScanningReferencePlane ||
+                 shape.Alignment is ScanningReferencePoint ||
+                 shape.Alignment is PreciseRecognitionPlane);
 
               if (hasOpticalAligmentObjects && !mainForm.InitializeHardwareForAO())
               {
@@ -830,7 +830,7 @@ namespace DaltaNix
             this.pendingAlignments = this.alignmentObjectShapes.Count;
             LogEvent(string.Format(Resources.AlignmentObjectsTestStarted, jobName), EventsMsgType.Info);
 
-            alignmentObjectShapes.ForEach(t => t.AlignmentObject.Start());
+            alignmentObjectShapes.ForEach(t => t.Alignment.Start());
         }
         #endregion
     }

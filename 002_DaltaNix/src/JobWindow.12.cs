@@ -11,7 +11,6 @@ using IpgMarkingGraphicsLibrary.AlignmentObjects.AlignmentComponentResults;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.Components.Sensors;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.Location;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.Point;
-using MathNet.Numerics.Integration;
 using ScanPackHelper;
 using System;
 using System.Collections.Generic;
@@ -280,7 +279,7 @@ namespace DaltaNix
                 ClearVisionOverlayObjects();
                 AddSensorPictures(pictures);
 
-                CadScanningView.DrawEntities(true);
+                viewportLayout.Entities.Regen();
                 viewportLayout.Invalidate();
             }
         }
@@ -543,7 +542,7 @@ namespace DaltaNix
             if (groupDataModified)
             {
                 // Don't require check if this is a welding test
-                ValidateGroupDataHasBeenRestored(!bypassGroupDataCheck);
+                ValidateGroupDataHasBeenRestored(!bypassGroupDataCheck, false);
             }
 
             // Check if we need to modify 'GroupDelay', 'OutputDurationMM', 'OutputDurationS', 'PointToPointVelocity', and 'PointToPointVelocityRef' and 'EtherNetIpMessageDelayMS'

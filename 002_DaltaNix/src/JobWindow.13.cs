@@ -517,7 +517,7 @@ namespace DaltaNix
 		private void UpdateLocationOfScanningSurface(Xform_3d_type location)
 		{
 			scanningSurfaceUpdated = true;
-			viewportLayout.TransformScanningSurface(HelperMethods.GetTransformation(location));
+			viewportLayout.TransformScanningSurface(KinematicsHelper.ConvertTransform(location));
 		}
 
 		/// <summary>
@@ -544,7 +544,7 @@ namespace DaltaNix
 				return;
 			}
 
-			Xform_3d_type xform = HelperMethods.GetXform_3d_type(transformation);
+			Xform_3d_type xform = KinematicsHelper.ConvertTransform(transformation);
 			float rotZ = 0;
 			float rotY = 0;
 			float rotX = 0;

@@ -1,7 +1,6 @@
 using devDept.Eyeshot.Entities;
 using devDept.Geometry;
 using DigitalRune.Windows.Docking;
-using HelperClasses;
 using DaltaNix.Factories;
 using DaltaNix.Helpers;
 using DaltaNix.Properties;
@@ -11,11 +10,7 @@ using DaltaNix.Shapes.STLAlignment;
 using IpgMarkingGraphicsLibrary;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.Location;
 using Microsoft.Win32;
-using Nito.AsyncEx;
-using Nito.AsyncEx.Synchronous;
 using PvDotNet;
-using PvDotNet.Helpers;
-using Renci.SshNet;
 using ScanPackHelper;
 using System;
 using System.Collections;
@@ -38,6 +33,7 @@ using FontFamily = System.Drawing.FontFamily;
 using Forms = System.Windows.Forms;
 using PointF = System.Drawing.PointF;
 using WSLib = DaltaNix.Shapes;
+using Entities = devDept.Eyeshot.Entities;
 
 namespace DaltaNix
 {

@@ -16,9 +16,7 @@ using DaltaNix.Shapes;
 using DaltaNix.Factories;
 using System.Collections.Concurrent;
 using System.Xml.Linq;
-using Meta.Numerics.Statistics;
 using System.Drawing.Drawing2D;
-using Newtonsoft.Json.Linq;
 using DigitalRune.Windows.Docking;
 using DaltaNix.Welding;
 using ThreeDScanning;
@@ -371,7 +369,7 @@ namespace DaltaNix
                     {
                         if (robotTrajectoryPoints.Count > 0)
                         {
-                            detailedTimeLineWindow.ipgGroupBoxSimpleTimeLine.Controls.Remove(lorraRex);
+                            detailedTimeLineWindow.evrariaGroupBoxSimpleTimeLine.Controls.Remove(lorraRex);
                             tableLayoutPanelTimeLine.Controls.Add(lorraRex, 1, 0);
                             lorraRex.Dock = DockStyle.Fill;
                             lorraRex.Zoomed = false;
@@ -382,13 +380,13 @@ namespace DaltaNix
                     detailedTimeLineWindow.Location = new System.Drawing.Point(mainForm.Location.X + (mainForm.Width - detailedTimeLineWindow.Width) / 2, mainForm.Location.Y + (mainForm.Height - detailedTimeLineWindow.Height) / 2);
                     detailedTimeLineWindow.Show(mainForm);
 
-                    detailedTimeLineWindow.ipgGroupBoxSimpleTimeLine.Visible = robotTrajectoryPoints.Count > 0;
+                    detailedTimeLineWindow.evrariaGroupBoxSimpleTimeLine.Visible = robotTrajectoryPoints.Count > 0;
 
                     if (robotTrajectoryPoints.Count > 0)
                     {
                         tableLayoutPanelTimeLine.Controls.Remove(lorraRex);
                         lorraRex.Dock = DockStyle.None;
-                        detailedTimeLineWindow.ipgGroupBoxSimpleTimeLine.Controls.Add(lorraRex);
+                        detailedTimeLineWindow.evrariaGroupBoxSimpleTimeLine.Controls.Add(lorraRex);
                         detailedTimeLineWindow.TimeLineControl = lorraRex;
                         lorraRex.Zoomed = true;
                     }

@@ -4,14 +4,11 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.Data;
-using ABB.Robotics.Controllers.SafetyDomain;
 using devDept.Eyeshot.Entities;
 using DaltaNix.Devices;
 using DaltaNix.Devices.Robot;
 using DaltaNix.Devices.Robot.SimulatedTrajectory.Backend.DataClasses;
 using DaltaNix.Devices.Robot.SimulatedTrajectory.Backend.DriverClasses;
-using DaltaNix.Devices.Robot.SimulatedTrajectory.Backend.FactoryClasses;
-using DaltaNix.Devices.Robot.SimulatedTrajectory.Backend.Interfaces;
 using DaltaNix.Devices.Robot.SimulatedTrajectory.UI;
 using ScanPackHelper;
 using DaltaNix.Factories;
@@ -20,7 +17,6 @@ using DaltaNix.Helpers.UIControls;
 using DaltaNix.Properties;
 using DaltaNix.Shapes;
 using DaltaNix.Trajectories;
-using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses;
 using DaltaNix.Welding;
 using DaltaNix.Welding.Actions;
 using ThreeDScanning;
@@ -631,7 +627,7 @@ namespace DaltaNix
                 case JobType.Default:
                     ClearRobotTrajectoryPointsInViewport();
                     ShowTimeLinePanel(false);
-                    viewportLayout.TransformScanningSurface(HelperMethods.GetTransformation(KinematicsHelper.IDENTITY_XFORM));
+                    viewportLayout.TransformScanningSurface(KinematicsHelper.ConvertTransform(KinematicsHelper.IDENTITY_XFORM));
                     viewportLayout.RefreshScene();
                     if (this.simulatedTrajectoryDataGrid != null)
                     {
@@ -831,7 +827,7 @@ namespace DaltaNix
             BlockReference blockReference = action.ToBlockReference(string.Empty, viewportLayout, this.entityColor, this.alignmentEntityColor);
             ((Entity)blockReference).EntityData = action;
             AddElement(action.Name, blockReference, action.WeldingData, firstProcessingGroupNode, out treeNode,
-                       withUndo: true, name: otfOffsetDelayActionName, addByTreeNode: true);
+                       nodeText: otfOffsetDelayActionName);
             
             // The selection is saved because adding the node and dragging it changes the tree
             // selection. It is restored only if every saved node still exists in the tree.

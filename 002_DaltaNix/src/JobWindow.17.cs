@@ -17,9 +17,10 @@ using DaltaNix.Factories;
 using DaltaNix.Devices.Robot.SimulatedTrajectory.Backend.DataClasses;
 using ScanPackHelper;
 using HelperMethods = DaltaNix.Helpers.HelperMethods;
-using Extensions = DaltaNix.Helpers.Extensions;
 using DaltaNix.Trajectories;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.Location;
+using IpgMarkingGraphicsLibrary.AlignmentObjects.ImageDatabase;
+using IpgMarkingGraphicsLibrary.AlignmentObjects.UIControls;
 using paint = System.Drawing.Color;
 
 
@@ -497,7 +498,7 @@ namespace DaltaNix
 
                 // Hardware is initialized only when the alignment uses a camera sensor and a
                 // camera is configured.
-                if (PAShape.Alignment.HasAnyCameraSensor() && mainForm.DaltaNixConfig.CameraSettings.Camera != eCamType.None)
+                if (PAShape.Alignment.HasAnyCameraSensor() && mainForm.DaltaNixConfig.CameraSettings.Camera != CameraType.None)
                 {
                     mainForm.InitializeHardwareForAO();
                 }

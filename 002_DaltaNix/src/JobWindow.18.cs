@@ -12,14 +12,12 @@ using DaltaNix.Properties;
 using DaltaNix.Welding;
 using DaltaNix.Welding.Actions;
 using DaltaNix.Trajectories;
-using DaltaNix.Devices.Robot.SimulatedTrajectory.Helpers;
 using static DaltaNix.Helpers.TextToVectors.VectorGen;
 using DaltaNix.Helpers.TextToVectors;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.Location;
 using System.Runtime.InteropServices;
 using DaltaNix.Factories;
 using DaltaNix.Devices.Robot.SimulatedTrajectory.Backend.DataClasses;
-using DaltaNix.Devices.Robot.SimulatedTrajectory.Backend.TrajectoryV3;
 using ThreeDScanning;
 
 namespace DaltaNix

@@ -11,7 +11,6 @@ using devDept.Eyeshot.Entities;
 using devDept.Geometry;
 using IBaseView = System.Windows.Forms.IWin32Window;
 using DaltaNix.Properties;
-using ABB.Robotics.XmlHelperLibrary;
 using DaltaNix.Welding;
 using System.Reflection;
 using DaltaNix.Welding.Actions;
@@ -19,7 +18,6 @@ using IpgMarkingGraphicsLibrary.AlignmentObjects;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.Location;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.AlignmentComponentResults;
-using GenICam;
 
 namespace DaltaNix
 {
@@ -38,7 +36,7 @@ namespace DaltaNix
         /* ImportWeldObject
             This function imports one welding object (Shape) from the job and puts it in the tree. This function also deals with the backwards compatibility of some features.
         */
-        private void ImportWeldObject(Guid weldDocId, TreeNode addTo, List<BarcodeShape> barCodeshapes, int versionSaved)
+        private void ImportWeldObject(Guid weldDocId, TreeNode addTo, List<BarcodeShape> barCodeshapes, Version versionSaved)
         {
             {
                 TreeNode node = new TreeNode();

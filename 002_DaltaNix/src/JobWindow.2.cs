@@ -7,9 +7,9 @@ using System.Drawing;
 using System.Collections.Generic;
 using devDept.Geometry;
 using ScanPackHelper;
-using CSSC = HelperClasses.ClassStructures;
 using System.Threading;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.Location;
+using IpgMarkingGraphicsLibrary.AlignmentObjects.UIControls;
 using System.Linq;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.DataInterface;
 using DaltaNix.Factories;
@@ -182,7 +182,7 @@ namespace DaltaNix {
         }
 
         public JobWindow(MainForm mainForm, bool autoStart = false) {
-            Localization.ResourceLib.RegisterLocalizableForm(this);
+            ResourceLib.RegisterLocalizableForm(this);
 
             RemoteOpen = false;
             AutoStart = autoStart;

@@ -17,7 +17,6 @@ using DaltaNix.Helpers;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.Location;
 using ThreeDScanning;
 using DaltaNix.Devices.Robot.SimulatedTrajectory.Backend;
-using DaltaNix.Devices.Robot.SimulatedTrajectory.Backend.Trajectory;
 using DaltaNix.Devices.Robot.SimulatedTrajectory.Backend.DriverClasses;
 using DaltaNix.Devices.Robot.SimulatedTrajectory.UI;
 using DaltaNix.Security;
@@ -125,7 +124,7 @@ namespace DaltaNix
             viewportLayout.SuspendLayout();
             try
             {
-                List<TreeNode> weldNodes = Utils.GetTreeNodes(JobTreeView.Nodes);
+                List<TreeNode> weldNodes = Utils.GetTreeNodes(JobTreeView.Nodes).ToList();
 
                 foreach (TreeNode node in weldNodes)
                 {
@@ -214,7 +213,7 @@ namespace DaltaNix
             // block reference is replaced.
             SelectJobNode();
             UndoQueuActive = false;
-            List<TreeNode> weldNodes = Utils.GetTreeNodes(JobTreeView.Nodes);
+            List<TreeNode> weldNodes = Utils.GetTreeNodes(JobTreeView.Nodes).ToList();
             foreach (TreeNode node in weldNodes)
             {
                 if ((NodeType)node.Tag == NodeType.WeldNode)

@@ -15,15 +15,10 @@ using DaltaNix.Properties;
 using DaltaNix.Security;
 using ScanPackHelper;
 using DaltaNix.Shapes;
-using HelperClasses.LogFile;
 using DaltaNix.Welding;
 using DaltaNix.Devices.Robot.SimulatedTrajectory.Backend.DriverClasses;
-using Configuration = ABB.Robotics.Controllers.Configuration;
-using ScanPackHelper.CAD_Import;
-using HelperClasses.Windows;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.Location;
 using System.Dynamic;
-using HelperClasses.Windows.Security.UAC;
 namespace DaltaNix
 {
     public partial class JobWindow : DockableForm, ILocationSelectionHost
@@ -44,7 +39,7 @@ namespace DaltaNix
                        // recolouring takes time that grows with the square of the number of
                        // shapes.
                        var id = m_weldObjects.FirstOrDefault(x => x.Value == e).Key;
-                       UpdateBlockReference(id, entity, e, updateBlockCentroid: true, applyColor: true, regen: true);
+                       UpdateBlockReference(id, entity, e, true, true, true);
                    }
                });
          
@@ -292,7 +287,7 @@ namespace DaltaNix
                 }
                 catch (Exception ex)
                 {
-                    ProblemReporter.ReportException(ex, showToUser: false);
+                    ProblemReporter.ReportException(ex, false);
                 }
             }
         }
@@ -451,7 +446,7 @@ namespace DaltaNix
             }
             catch (Exception ex)
             {
-                ProblemReporter.ReportException(ex, showToUser: false);
+                ProblemReporter.ReportException(ex, false);
             }
             finally
             {

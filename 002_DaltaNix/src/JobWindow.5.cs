@@ -21,9 +21,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using WeldingJobStore;
-using DaltaNix.Devices.Robot.SimulatedTrajectory.Backend.HelperClasses;
-using DaltaNix.Devices.Robot.SimulatedTrajectory.SignalFlowForm;
-using ScanPackHelper.Helpers;
 using ThreeDScanning;
 
 namespace DaltaNix

@@ -1,7 +1,5 @@
 using ABB.Robotics.Controllers;
 using DigitalRune.Windows.Docking;
-using HelperClasses;
-using HelperClasses.AlignmentScripting;
 using DaltaNix.Devices;
 using DaltaNix.Devices.Robot;
 using DaltaNix.Devices.Robot.SimulatedTrajectory;
@@ -17,7 +15,6 @@ using DaltaNix.Welding;
 using IpgMarkingGraphicsLibrary.AlignmentObjects;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.CognexHelpers.Infrastructure;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.Location;
-using MoreLinq;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -25,8 +22,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Linq;
 using ThreeDScanning;
-using DaltaNix.Helpers.Extensions;
-using twincat = TCatSysManagerLib;
 #if X64CODE
 using devDept.Geometry;
 using devDept.Eyeshot.Entities;
@@ -40,10 +35,7 @@ using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.Location;
 using DaltaNix.Devices.Robot.SimulatedTrajectory.Backend.DataClasses;
 using DaltaNix.Devices.Robot.SimulatedTrajectory;
 using DaltaNix.Welding.Actions;
-using Markdig.Extensions.CustomContainers;
 using System.IO.Compression;
-using HelperClasses.Extensions;
-using DaltaNix.Helpers.Extensions;
 
 namespace DaltaNix
 {
@@ -619,11 +611,11 @@ namespace DaltaNix
                     switch (simulatedTrajectoryJobImportChange)
                     {
                         case SimulatedTrajectoryJobImportChange.GroupsAdded:
-                            LogEvent(Properties.Resources.GroupsAddedToMatchSimulatedTrajectory);
+                            LogEvent(Properties.Resources.GroupsAddedToMatchSimulatedTrajectory, EventsMsgType.Info);
                             jobIsDirty = true;
                             goto case SimulatedTrajectoryJobImportChange.None;
                         case SimulatedTrajectoryJobImportChange.SimulatedPointsAdded:
-                            LogEvent(Properties.Resources.SimulatedPointsAddedToMatchGroups);
+                            LogEvent(Properties.Resources.SimulatedPointsAddedToMatchGroups, EventsMsgType.Info);
                             jobIsDirty = true;
                             goto case SimulatedTrajectoryJobImportChange.None;
                         case SimulatedTrajectoryJobImportChange.None:

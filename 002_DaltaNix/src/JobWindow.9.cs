@@ -610,7 +610,7 @@ namespace DaltaNix
                 });
 
                 // Serialize
-                byte[] serializedBitmaps = ObjectToByteArray(imagesToBeSerialized, true);
+                byte[] serializedBitmaps = imagesToBeSerialized.ObjectToByteArray(true);
 
                 // Null
                 imagesToBeSerialized.ToList().ForEach(item =>

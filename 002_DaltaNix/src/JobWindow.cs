@@ -8,6 +8,7 @@ using DaltaNix.Trajectories;
 using DaltaNix.Welding;
 using IpgMarkingGraphicsLibrary.AlignmentObjects;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.Location;
+using IpgMarkingGraphicsLibrary.AlignmentObjects.UIControls;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

@@ -274,7 +274,7 @@ namespace DaltaNix
 						{
 							if (wo is ShapeWeldingObject && !(wo.WeldShape is STLShape) && !(wo.WeldShape is STEPShape))
 							{
-								if (mainForm.ValidateWeldingData(((ShapeWeldingObject)wo).WeldingData, wo.WeldShape, updatingWeldShape: true))
+								if (mainForm.ValidateWeldingData(((ShapeWeldingObject)wo).WeldingData, wo.WeldShape, true))
 								{
 									wo.WeldShape.WeldingData = (WeldingData)((ShapeWeldingObject)wo).WeldingData.Clone();
 									JobIsDirty = true;
@@ -291,7 +291,7 @@ namespace DaltaNix
 							}
 							if (wo is AlignmentWeldingObjectObsolete)
 							{
-								if (mainForm.DaltaNixConfig.CameraSettings.Camera == DaltaNixCameraTypes.None)
+								if (mainForm.DaltaNixConfig.CameraSettings.Camera == CameraType.None)
 								{
 									CleanUp();
 									Globals.WeldingInProgress = false;
@@ -313,7 +313,7 @@ namespace DaltaNix
 									// a camera sensor; others are always accepted.
 									if (alignmentObjectShape.Alignment.HasAnyCameraSensor())
 									{
-										if (mainForm.DaltaNixConfig.CameraSettings.Camera == DaltaNixCameraTypes.None)
+										if (mainForm.DaltaNixConfig.CameraSettings.Camera == CameraType.None)
 										{
 											mainForm.LogMsg(DaltaNix.Properties.Resources.CameraIsNotSetup, ThreeDScanning.EventsMsgType.Error);
 											bAOOk = false;
@@ -383,7 +383,7 @@ namespace DaltaNix
 					// The polling thread is background so it cannot keep the process alive. Its
 					// stop flag is cleared before Start, and it is set again after the dialog
 					// closes.
-					getRobotTimeThread = new Thread(delegate
+					getRobotTimeThread = new Thread(delegate ()
 					{
 						// The timeline starts at the time of the first trajectory entry.
 						lorraRex.Value = CurrentTrajectory.ElementAt(0).Time;
@@ -426,7 +426,7 @@ namespace DaltaNix
 					weldingWnd.StoredJobsOperationContext = storedJobsOperationContext;
 					weldingWnd.OverrideProcessingParameter = overrideProcessingParameter;
 					weldingWnd.WeldingSequence = mainForm.weldingSequence;
-					mainForm.WeldingWindowUpdate(display: true);
+					mainForm.WeldingWindowUpdate(true);
 					weldingWnd.Opacity = opacity;
 					weldingWnd.UpdateLDDTeachGroupVisability();
 					if (dialogOwner != null)
@@ -438,7 +438,7 @@ namespace DaltaNix
 						weldingWnd.ShowDialog();
 					}
 				}
-				mainForm.WeldingWindowUpdate(display: false);
+				mainForm.WeldingWindowUpdate(false);
 				// Group data is restored here for the timeline step, and again in finally for the
 				// paths that return early or throw.
 				RestoreAllGroupData();

@@ -1,4 +1,3 @@
-using EVRARIACore;
 using DaltaNix.Helpers;
 using System;
 using System.Windows.Forms;

@@ -1,12 +1,12 @@
 using FirmwareUpdateUtilities.Interfaces;
-using HelperClasses;
-using DaltaNix.Forms;
 using DaltaNix.Helpers;
 using DaltaNix.Helpers.UIControls;
 using DaltaNix.Shapes;
 using IpgMarkingGraphicsLibrary.AlignmentObjects;
+using IpgMarkingGraphicsLibrary.AlignmentObjects.AlignmentComponentResults;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.DataInterface;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses;
+using IpgMarkingGraphicsLibrary.IPGCommon.DLLImports;
 using SCEmuConfig.Interfaces;
 using System;
 using System.Collections.Generic;
@@ -18,6 +18,7 @@ using Line = devDept.Eyeshot.Entities.Line;
 using Circle = devDept.Eyeshot.Entities.Circle;
 using Point3D = devDept.Geometry.Point3D;
 using Point = IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.Point;
+using HelperMethods = IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.HelperMethods;
 
 namespace DaltaNix 
 {

@@ -11,53 +11,34 @@ using System.Windows;
 using System.Windows.Forms;
 using DaltaNix.AlarmManager;
 using DaltaNix.Base;
-using DaltaNix.CADCommands;
-using DaltaNix.Devices.Controller;
-using DaltaNix.Devices.Laser;
 using DaltaNix.Devices.PLC;
 using DaltaNix.Devices.Robot;
 using DaltaNix.Devices.Camera;
 using DaltaNix.Properties;
 using DaltaNix.Shapes;
-using DaltaNix.Shapes.Custom;
 using DaltaNix.Factories;
 using DaltaNix.Helpers;
 using DaltaNix.Security;
 using ScanPackHelper;
 using static ScanPackHelper.ScanPackLib;
-using SyncDomain = DaltaNix.Helpers.SyncDomain;
 using ThreeDScanning;
-using ThreeDScanning.Protos.PathAndShootCommandProto;
 using ThreeDScanning.Protos.ControlCommunication;
 using System.Management;
 using System.Runtime.CompilerServices;
 using FirmwareUpdate.ViewModels;
-using Renci.SshNet.Security;
-using HelperClasses;
 using static DaltaNix.AlarmManager.AlarmManager;
 using static DaltaNix.ExternalControl.Fieldbus.FieldbusStatus.FieldbusStatusController;
-using DaltaNix.Interfaces;
 using DaltaNix.Devices.Camera.BeamHelpers;
-using DaltaNix.Models;
-using static DaltaNix.CADCommands.WeldScanLineCommands;
-using DaltaNix.ScanModeContainer;
-using static DaltaNix.Devices.Robot.RobotFWUpgrade;
 using DaltaNix.Helpers.UIControls;
-using SeamPositionDetector;
-using XmlSchemaClassGenerator;
 using System.Xml.Schema;
 using Point3D = devDept.Geometry.Point3D;
 using Point2D = devDept.Geometry.Point2D;
-using DaltaNix.Devices.Scanners;
-using DaltaNix.Operator_Authorization;
 using FirmwareUpdateUtilities.Interfaces;
 using DaltaNix.StoredJobs;
 using DaltaNix.Welding;
-using DaltaNix.RadarView;
 using System.CodeDom.Compiler;
 using SCEmuConfig.Interfaces;
 using DaltaNix.ExternalControl.Fieldbus.FieldbusStatus;
-using DaltaNix.Devices.Scanner;
 
 namespace DaltaNix
 {
@@ -860,7 +841,7 @@ namespace DaltaNix
             string commandString = ScannerCommandHelper.ToCommandString(command);
             // The command string is built before the UNKNOWN check, but it is only used for
             // messages.
-            if (command == ScannerCommand.UNKNOWN)
+            if (command == ScannerCommand.Unknown)
             {
                 LogMsg(string.Format("Cannot send {0}, command is unknown.", command), EventsMsgType.Error);
                 return;

@@ -7,14 +7,11 @@ using System.Linq;
 using System.ServiceModel;
 using System.Threading;
 using System.Windows.Forms;
-using DaltaNix.Communications.Serial;
 using DaltaNix.Helpers;
 using DaltaNix.Helpers.UIControls;
 using DaltaNix.Properties;
 using DaltaNix.Security;
-using DaltaNix.SystemDiagnostics;
 using DaltaNix.StoredJobs;
-using DaltaNix.Utilities;
 using FirmwareUpdate.ViewModels;
 using SCEmuConfig.UIControls;
                   

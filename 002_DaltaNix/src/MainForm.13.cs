@@ -12,33 +12,27 @@ using System.Security;
 using System.IO.Ports;
 using System.Diagnostics.Contracts;
 using System.Runtime.InteropServices;
-using DaltaNix.Exceptions;
 using System.Reflection.Emit;
 using ThreeDScanning;
 using System.Timers;
 using System.Management;
 using System.DirectoryServices.AccountManagement;
-using Renci.SshNet;
 using FirmwareUpdateUtilities.Interfaces;
 using SCEmuConfig.Interfaces;
-using DaltaNix.UserAdministration;
 using DaltaNix.SystemStatus;
 using System.Linq;
 using System.Drawing.Imaging;
 using System.Media;
-using ConfigComparer;
-using FWUpdateScannerHelpers.FWScannerQueries;
 using System.ComponentModel.Design;
 using System.Runtime.CompilerServices;
 using System.Xml.XPath;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.ServiceModel;
+using DaltaNix.ExternalControl;
 using DaltaNix.ExternalControl.Fieldbus;
 using DaltaNix.ExternalControl.Fieldbus.FieldbusControl;
 using DaltaNix.ExternalControl.Fieldbus.FieldbusStatus;
 using DaltaNix.LDD;
-using DaltaNix.LDD.Database;
-using DaltaNix.Exceptions.ErrorCodes;
 
 namespace DaltaNix
 {

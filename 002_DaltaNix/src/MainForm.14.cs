@@ -5,10 +5,10 @@ using FirmwareUpdateUtilities.Interfaces;
 using SCEmuConfig.Interfaces;
 using ScanPackHelper;
 using ThreeDScanning;
-using HelperClasses.Problems.Reporting;
 using DaltaNix.StoredJobs;
 using DaltaNix.Helpers;
 using DaltaNix.Shapes;
+using DaltaNix.Factories;
 using DaltaNix.AlignmentObjects;
 using DaltaNix.Properties;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.Components.Sensors;
@@ -113,7 +113,7 @@ namespace DaltaNix
 
             // With the camera disabled, CameraProperties is cleared so that later checks through
             // CameraProperties find no camera. The method then returns false.
-            if (DaltaNixConfig.CameraSettings.Camera == SUPPORTED_CAMERA.Disabled)
+            if (DaltaNixConfig.CameraSettings.Camera == CameraType.None)
             {
                 var config = DataInterface.Instance.Configuration;
                 if (config != null)
@@ -640,7 +640,7 @@ namespace DaltaNix
             try
             {
                 _autoConnectingCameraAfterScannerLock = true;
-                if (DaltaNixConfig.CameraSettings.Camera == SUPPORTED_CAMERA.Disabled)
+                if (DaltaNixConfig.CameraSettings.Camera == CameraType.None)
                 {
                     var config = DataInterface.Instance.Configuration;
                     if (config != null)

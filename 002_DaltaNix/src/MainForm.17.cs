@@ -22,29 +22,26 @@ using devDept.Eyeshot.Entities;
 using devDept.Geometry;
 
 using ThreeDScanning;
-using ThreeDScanningRemoting;
 
-using HelperClasses;
 using ScanPackHelper;
-using LaserScannerDialogs;
 
 using SCEmuConfig.Interfaces;
 using DaltaNix.Helpers;
 using DaltaNix.Shapes;
-using DaltaNix.Robot;
-using DaltaNix.DataProcessing;
-using UserFrameGUI;
 using DaltaNix.AlignmentObjects;
 
 using IpgMarkingGraphicsLibrary.IPGCommon.Factories;
+using IpgMarkingGraphicsLibrary;
+using IpgMarkingGraphicsLibrary.HeadModels;
 using IpgMarkingGraphicsLibrary.AlignmentObjects;
+using IpgMarkingGraphicsLibrary.AlignmentObjects.Components;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.Components.Sensors;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.AlignmentComponentResults;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.DataInterface;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses;
+using HelperMethods = DaltaNix.Helpers.HelperMethods;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.Location;
 using devDept.Geometry;
-using DaltaNix.IGsCommunications.Excel;
 
 using SD=System.Drawing;
 
@@ -53,18 +50,13 @@ using System.Windows.Markup;
 using System.Xml.Linq;
 using System.ServiceProcess;
 using System.DirectoryServices.AccountManagement;
-using Device.Common;
-using DaltaNix.AlignmentObjects.ScanningComponents;
 using System.Reflection.Emit;
 using System.Security.Cryptography;
-using FeuxRougesHacks.DeviceCommunications.Zeroconf;
-using FOEData.Common;
 using System.Net;
 using System.Net.Sockets;
 using FirmwareUpdateUtilities.Interfaces;
 using Zeroconf;
 using System.Xml.Linq;
-using Device.UserControls;
 
 namespace DaltaNix
 {
@@ -427,7 +419,7 @@ namespace DaltaNix
             }
         }
 
-        public async Task<bool> ReinitializeCameraAsync(ScanPackHelper.UserUnits units, CameraOperationReservation parentReservation)
+        public async Task<bool> ReinitializeCameraAsync(ScanPackHelper.UserUnits units, CameraOperationReservation parentReservation = null)
         {
             CameraOperationReservation reservation = null;
             // Without a reservation this returns false without doing anything; a reservation
@@ -515,7 +507,7 @@ namespace DaltaNix
                         }
                         else
                         {
-                            OperatorInputDialog.ShowOperatorInputDialog("Error", result.Message, null, DialogButtons.OK, DialogIcon.Error);
+                            OperatorInputDialog.ShowOperatorInputDialog(MessageBoxButtons.OK, MessageBoxIcon.Error, result.Message, "Error", null);
                         }
 
                         return result.Success;

@@ -9,6 +9,7 @@ using FirmwareUpdateUtilities.Interfaces;
 using SCEmuConfig.Interfaces;
 using ThreeDScanning;
 using DaltaNix.Properties;
+using IpgMarkingGraphicsLibrary.IPGCommon.DLLImports;
 using IpgMarkingGraphicsLibrary.IPGCommon.Factories;
 using IpgMarkingGraphicsLibrary.AlignmentObjects;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.AlignmentComponentResults;

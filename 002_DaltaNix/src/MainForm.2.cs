@@ -16,29 +16,17 @@ using DigitalRune.Windows.Docking;
 
 using DaltaNix.Helpers;
 using DaltaNix.Helpers.Log;
-using DaltaNix.Helpers.Kinematics.Robot.Configuration;
 
 using IpgMarkingGraphicsLibrary.AlignmentObjects.Components.Sensors;
 
-using DaltaNix.Cls;
 using DaltaNix.Devices.PLC;
 using DaltaNix.Devices.Robot;
-using DaltaNix.DockElements;
-using DaltaNix.ErrorHandling;
 using DaltaNix.Helpers.Localization;
-using DaltaNix.Helpers.Weld_Data;
-using DaltaNix.Helpers.Kinematics.Robot;
-using DaltaNix.JobWizard;
-using DaltaNix.MonitoringData;
 using DaltaNix.Welding;
 using DaltaNix.LDD;
-using DaltaNix.Scanners;
 using DaltaNix.Shapes;
-using DaltaNix.Shapes.Parameters;
 using DaltaNix.StoredJobs;
 using DaltaNix.AlarmManager;
-using DaltaNix.ProcessParameters;
-using DaltaNix.ProcessParameters.Settings;
 using PvDotNet;
 using ThreeDScanning;
 using ScanPackHelper;
@@ -46,7 +34,6 @@ using FirmwareUpdateUtilities;
 using SCEmuConfig.Interfaces;
 using FirmwareUpdateUtilities.Interfaces;
 
-using DaltaNix.Cls.FindFocusActivity;
 
 namespace DaltaNix
 {
@@ -546,7 +533,6 @@ namespace DaltaNix
 			ResourceLib.RegisterLocalizableForm(this);
 			ResourceLib.RegisterResource(typeof(Resources));
 			ResourceLib.RegisterResource(typeof(DaltaNix.Properties.Resources));
-			ResourceLib.RegisterResource(typeof(EnumResources));
 
             // Makes Thread.CurrentPrincipal the Windows identity for this app domain.
             System.AppDomain.CurrentDomain.SetPrincipalPolicy(System.Security.Principal.PrincipalPolicy.WindowsPrincipal);

@@ -16,37 +16,25 @@ namespace DaltaNix
     using System.Threading;
     using System.Windows.Forms;
     using System.Xml.Serialization;
-    using DaltaNix.Commands;
     using DaltaNix.Devices.PLC;
-    using DaltaNix.Dialogs;
-    using DaltaNix.DXF;
-    using DaltaNix.Enums;
     using DaltaNix.Helpers;
-    using DaltaNix.Helpers.Cameras;
     using DaltaNix.Helpers.Log;
-    using DaltaNix.Helpers.MarkingExceptionManagement;
     using DaltaNix.Helpers.UIControls.Notification;
-    using DaltaNix.Helpers.Vision;
-    using DaltaNix.Logging.Recording;
     using DaltaNix.Properties;
     using DaltaNix.Shapes;
-    using DaltaNix.SVG;
     using DaltaNix.Welding;
     using DaltaNix.Welding.Actions;
-    using DaltaNixConfig;
     using Microsoft.Win32;
     using ScanPackHelper;
     using ThreeDScanning;
-    using AlignmentObjects.UserControls;
-    using AlignmentObjects.AlignmentResults;
-    using AlignmentObjects.HelperClasses;
     using FirmwareUpdateUtilities.Interfaces;
     using System.ServiceProcess;
-    using ArenaHelpers;
     using Timer = System.Windows.Forms.Timer;
-    using DaltaNix.Models;
     using System.Xml.Linq;
     using IpgMarkingGraphicsLibrary.AlignmentObjects.DataInterface;
+    using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses;
+    using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.CognexHelpers.Infrastructure;
+    using HelperMethods = DaltaNix.Helpers.HelperMethods;
 
     public partial class MainForm : Form, ILoggingWindow, IScanControllers, ILoggingWindowsConfigurationSet, SCEmuConfig.Interfaces.IEmulatorConfigurationLogger, IScannerMaintenance
     {
@@ -681,7 +669,7 @@ namespace DaltaNix
                 daltaNixConfig.CameraSettings.UserCropHeightPx = 0;
                 // The shared vision configuration is updated as well, so it matches the saved
                 // settings without a restart.
-                CameraProperties cameraProperties = Singleton<DataInterface>.Instance.Configuration.CameraProperties;
+                CameraProperties cameraProperties = DataInterface.Instance.Configuration.CameraProperties;
                 cameraProperties.CalibratedMaxFOVWidthMm = t;
                 cameraProperties.CalibratedMaxFOVHeightMm = u;
                 cameraProperties.UserCropWidthPx = 0;

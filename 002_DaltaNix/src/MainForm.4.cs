@@ -16,21 +16,15 @@ using System.Windows.Forms;
 using FirmwareUpdateUtilities.Interfaces;
 using DaltaNix.AlarmManager;
 using DaltaNix.AlignmentObjects;
-using DaltaNix.Clipboard;
-using DaltaNix.Devices.Feedlights;
 using DaltaNix.Devices.PLC;
 using DaltaNix.Devices.Robot;
 using DaltaNix.ExternalControl;
 using DaltaNix.ExternalControl.Fieldbus;
 using DaltaNix.ExternalControl.Fieldbus.FieldbusStatus;
-using DaltaNix.Forms;
 using DaltaNix.Helpers;
-using DaltaNix.Helpers.Overview;
 using DaltaNix.Helpers.UIControls;
-using DaltaNix.Recipe;
 using DaltaNix.Security;
 using DaltaNix.Shapes;
-using DaltaNix.Toolbar;
 using DaltaNix.Welding;
 using DaltaNix.Welding.Actions;
 using IpgMarkingGraphicsLibrary.AlignmentObjects;
@@ -49,7 +43,6 @@ using MessageBoxIcon = System.Windows.Forms.MessageBoxIcon;
 using Path = System.IO.Path;
 using Point = System.Drawing.Point;
 using Process = System.Diagnostics.Process;
-using Socket = DaltaNix.Helpers.Socket;
 using DateTimePicker = System.Windows.Forms.DateTimePicker;
 
 #endregion
@@ -620,13 +613,13 @@ namespace DaltaNix
 
                 // Live capture is stopped only when a camera is configured and this is the primary
                 // instance.
-                if (daltaNixConfig.CameraSettings.Camera != CameraSettingEnum.None && PrimaryInstance)
+                if (daltaNixConfig.CameraSettings.Camera != Factories.CameraType.None && PrimaryInstance)
                 {
                     if(DataCaptureController.Instance.IsLive)
                         cameraWindow.StopLiveCamera();
                 }
 
-                if (daltaNixConfig.RobotSettings.Robot != RobotSettingEnum.None && PrimaryInstance && Robot != null)
+                if (daltaNixConfig.RobotSettings.Robot != RobotType.None && PrimaryInstance && Robot != null)
                 {
                     Robot.Connected -= Robot_Connected;
                     Robot.Disconnected -= Robot_Disconnected;
@@ -698,7 +691,7 @@ namespace DaltaNix
                 
                 // Reached only after every job has closed.
                 limePen3.Dispose();
-                if (daltaNixConfig.CameraSettings.Camera != CameraSettingEnum.None && PrimaryInstance)
+                if (daltaNixConfig.CameraSettings.Camera != Factories.CameraType.None && PrimaryInstance)
                 {
                     AlignmentObjectsDataInterface.Instance.Disconnect();
                 }

@@ -14,9 +14,6 @@ using devDept.Geometry;
 using DaltaNix.Helpers;
 using DaltaNix.Security;
 using DaltaNix.AlignmentObjects;
-using DaltaNix.Environment;
-using DaltaNix.Configuration;
-using DaltaNix.Configuration.ScannerEmulator;
 
 using IpgMarkingGraphicsLibrary.AlignmentObjects.Components.Sensors;
 
@@ -35,11 +32,8 @@ using System.Net.NetworkInformation;
 using FirmwareUpdateUtilities.Interfaces;
 using System.Security.AccessControl;
 using SCEmuConfig.Interfaces;
-using DaltaNix.Services;
 using Google.ProtocolBuffers;
 using Microsoft.Win32;
-using MathNet.Numerics.Distributions;
-using AlignmentObjects.BoundingAlgorithms;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.AlignmentComponentResults;
 

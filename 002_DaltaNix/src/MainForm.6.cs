@@ -9,14 +9,8 @@ using System.Diagnostics;
 
 using Google.ProtocolBuffers;
 
-using DaltaNix.Objects;
-using DaltaNix.Controllers;
-using DaltaNix.DataStorageSys;
 using DaltaNix.Helpers;
 using DaltaNix.Helpers.Log;
-using DaltaNix.HeightMap;
-using DaltaNix.Jobs;
-using DaltaNix.ProjectManager;
 using DaltaNix.Security;
 using DaltaNix.StoredJobs;
 
@@ -25,11 +19,8 @@ using devDept.Eyeshot.Translators;
 using Path = System.IO.Path;
 
 
-using DaltaNix.Controllers.RobotControllers;
 using DaltaNix.ExternalControl.Fieldbus.FieldbusStatus;
-using DaltaNix.Security.verwaltung;
 
-using ZedGraph;
 
 using FirmwareUpdateUtilities.Interfaces;
 
@@ -39,31 +30,20 @@ using ThreeDScanning;
 using System.Threading.Tasks;
 using System.ServiceProcess; // Service
 using System.Threading;
-using HelperClasses.NetHelpers;
 using System.Diagnostics.Eventing.Reader;
 using Application = System.Windows.Forms.Application;
 using DataFormats = System.Windows.Forms.DataFormats;
-using DaltaNixCanvas = DaltaNix.Shapes.DaltaNixCanvas;
 
 using System.Collections.Concurrent;
 using Microsoft.Win32;
-using DaltaNix.Helpers.Services;
 
 using System.Xml.Linq;
-using DaltaNix.Helpers.Autofocus;
 
-using GalvoCalibration;
 
-using DaltaNix.Helpers.DI;
-using DaltaNix.Helpers.Common.Objects;
-using DaltaNix.Storage;
-using HelperClasses.CrossPlatformLogging;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.Components.Sensors;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses;
 using System.Data.Common;
 using System.Drawing.Printing;
-using DaltaNix.Helpers.Events;
-using DaltaNix.ScanningPlan;
 
 namespace DaltaNix
 {
@@ -504,7 +484,7 @@ namespace DaltaNix
                             }
 
                             // Actual Weld Start Sequence
-                            SelectedJob.DoWelding(isLaserBurst: false, is3DScan: false, skipOperatorInterrogation: false, scanHeightMap: false, heightMapScanName: "", weldSpeed: 1, alignOnly: alignOnly, robotMooveAndWeld: false, raiseCOG: false);
+                            SelectedJob.DoWelding();
                         }
                     }
 

@@ -17,12 +17,9 @@ using FirmwareUpdateUtilities.Interfaces;
 using DaltaNix.ExternalControl;
 using DaltaNix.ExternalControl.Fieldbus;
 using DaltaNix.Helpers;
-using DaltaNix.Helpers.Encryption;
 using DaltaNix.Helpers.Log;
-using DaltaNix.Scanners;
 using DaltaNix.Security;
 using DaltaNix.Shapes;
-using DaltaNix.Views;
 
 using SCEmuConfig.Interfaces;
 using FirmwareUpdate.ViewModels;

@@ -1,15 +1,11 @@
 using DigitalRune.Windows.Docking;
-using Eyeshot.Rendering;
 using FirmwareUpdateUtilities.Interfaces;
-using HelperClasses;
-using DaltaNix.ArenaLibrary;
 using DaltaNix.Helpers;
 using DaltaNix.Helpers.Log;
 using DaltaNix.Helpers.UIControls;
 using DaltaNix.Properties;
 using DaltaNix.Security;
 using DaltaNix.Welding.Actions;
-using MathNet.Numerics;
 using PvDotNet;
 using PvGUIDotNet;
 using ScanPackHelper;
@@ -36,17 +32,11 @@ using DaltaNix.Shapes;
 using uEye.Types;
 using System.Timers;
 using System.Management;
-using DaltaNix.Shapes.AlignmentObjectsControls;
 using DaltaNix.StoredJobs;
 using DaltaNix.ExternalControl.Fieldbus;
-using DaltaNix.SignalMonitor;
 using S7.Net;
 using DaltaNix.ExternalControl.Fieldbus.FieldbusStatus;
 using static ThreeDScanning.ScanControllers;
-using DaltaNix.ProcessingInformation;
-using DaltaNix.ExternalControl.Fieldbus.InformationExchange;
-using static DaltaNix.ExternalControl.Fieldbus.InformationExchange.InformationExchangeFactory;
-using DaltaNix.Welding.Filters;
 
 namespace DaltaNix
 {
@@ -868,7 +858,7 @@ namespace DaltaNix
                     ScanPackHelper.ScanPackLib.Weld_Point_Config_Data tempData = weldingData.ToWeld_Point_Config_Data();
                     // When the laser is disabled, points are validated as measurement points
                     // instead of weld points.
-                    if (weldingData.Laser != Laser.LaserType_Disabled)
+                    if (weldingData.Laser != Laser.NoWeld)
                     {
                         status = scanPack.Validate_Weld_Point_Config_Data(ref tempData);
                     }

@@ -15,26 +15,21 @@ using FirmwareUpdateUtilities.Interfaces;
 
 
 
-using DaltaNix.Administrative;
-using DaltaNix.Administrative.PermissionObjects;
 using DaltaNix.AlignmentObjects;
 using DaltaNix.Devices.Camera;
 using DaltaNix.Devices.Camera.BeamHelpers;
 using DaltaNix.Helpers;
 using DaltaNix.Helpers.UIControls;
 using DaltaNix.Properties;
-using DaltaNix.Sequence;
 using DaltaNix.Shapes;
-using DaltaNix.StaticTests;
-using DaltaNix.Test.Windows;
 using DaltaNix.Welding;
 
 using IpgMarkingGraphicsLibrary.AlignmentObjects.Components.Sensors;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses;
+using HelperMethods = DaltaNix.Helpers.HelperMethods;
 
 using Microsoft.Win32;
 
-using Renci.SshNet;
 
 using SCEmuConfig.Interfaces;
 

@@ -15,18 +15,12 @@ using devDept.Geometry;
 using DigitalRune.Windows.Docking;
 
 using DaltaNix.Factories;
-using DaltaNix.Forms;
 using DaltaNix.Helpers;
-using DaltaNix.Plugins.MarkingWindow.Forms;
 using DaltaNix.Devices;
 using DaltaNix.Devices.Robot;
 using DaltaNix.Security;
-using Gear = DaltaNix.Helpers.Gear;
 using Log = DaltaNix.Helpers.Log;
-using DaltaNix.Devices.EVRARIACamera;
 using DaltaNix.Welding.Actions;
-using DaltaNix.Camera3DSensor;
-using DaltaNix.Helpers.Laser;
 
 using ThreeDScanning;
 using ScanPackHelper;
@@ -34,6 +28,7 @@ using static DaltaNix.Helpers.DLLImports;
 using DaltaNix.Welding;
 
 using FirmwareUpdate.ViewModels;
+using FirmwareUpdateUtilities.Interfaces;
 
 namespace DaltaNix
 {

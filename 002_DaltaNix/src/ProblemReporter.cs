@@ -5,6 +5,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.Xml.XPath;
 using DaltaNix.ExternalControl.Fieldbus;
+using FieldbusStatus = DaltaNix.ExternalControl.Fieldbus.FieldbusStatus;
 using DaltaNix.Helpers;
 
 namespace DaltaNix

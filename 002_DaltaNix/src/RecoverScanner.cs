@@ -28,6 +28,8 @@ namespace DaltaNix
         string scannerIP = "";
         string pcIP = "";
         string pcSubNet = "";
+        string pcGateway = "";
+        string pcDNS = "";
 
         public RecoverScanner(MainForm mainF)
         {
@@ -64,6 +66,10 @@ namespace DaltaNix
             // back when DHCP was off.
             pcIP = defaultIPs[0];
             pcSubNet = defaultSubnets[0];
+            // Gateway and DNS servers are kept as they are while the address is changed, and
+            // written back with it.
+            pcGateway = defaultGateways?.FirstOrDefault() ?? "";
+            pcDNS = string.Join(",", defaultDNSs ?? new string[0]);
             blurringLabelPCOriginalDHCP.Text = pcDHCPEnabled ? Properties.Resources.Enabled : Properties.Resources.Disabled;
             blurringLabelPCORiginalIPAddress.Text = pcIP;
             blurringLabelPCORiginalSubnet.Text = pcSubNet;
@@ -84,7 +90,10 @@ namespace DaltaNix
         private void RecoverScanner_Shown(object sender, EventArgs e)
         {
             if (!WMIHelper.CheckAdministrator())
+            {
                 Close();
+                return;
+            }
 
             ArrayList NICNames = WMIHelper.GetNICNames();
             comboBoxNetworkAdapters.Items.AddRange(NICNames.ToArray());
@@ -135,7 +144,7 @@ namespace DaltaNix
 
         private string GetNextIpAddress(string ipAddress, uint increment)
         {
-            return string.Join(".", BitConverter.GetBytes(BitConverter.ToUInt32(IPAddress.Parse(ipAddress).GetAddressBytes().Reverse().ToArray(), 0) + increment).Reverse());
+            return string.Join(".", Enumerable.Reverse(BitConverter.GetBytes(BitConverter.ToUInt32(Enumerable.Reverse(IPAddress.Parse(ipAddress).GetAddressBytes()).ToArray(), 0) + increment)));
         }
 
         private void ChangeNetworkAdapterSettingsToMatchFoundScanner()
@@ -147,7 +156,7 @@ namespace DaltaNix
 
             blurringLabelPCIPAddress.Text = newIPAddress;
 
-            if (WMIHelper.SetIP(comboBoxNetworkAdapters.Text, newIPAddress, "255.255.0.0"))
+            if (WMIHelper.SetIP(comboBoxNetworkAdapters.Text, newIPAddress, "255.255.0.0", pcGateway, pcDNS))
                 LockTheScanner();
             else
             {
@@ -242,7 +251,7 @@ namespace DaltaNix
             if (pcDHCPEnabled)
                 setToDefault = WMIHelper.SetDHCP(comboBoxNetworkAdapters.Text);
             else
-                setToDefault = WMIHelper.SetIP(comboBoxNetworkAdapters.Text, pcIP, pcSubNet);
+                setToDefault = WMIHelper.SetIP(comboBoxNetworkAdapters.Text, pcIP, pcSubNet, pcGateway, pcDNS);
 
             if (setToDefault)
             {

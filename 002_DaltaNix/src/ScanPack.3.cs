@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.ServiceProcess;
 using System.Collections.Generic;
 using System.Text;
 using System.Xml;
@@ -10,12 +9,8 @@ using ThreeDScanning;
 using DaltaNix.Helpers;
 using DaltaNix.Helpers.Log;
 using DaltaNix.ExternalControl;
-using System.Net.Sockets;
 using ScanPackHelper;
-using System.Runtime.InteropServices;
-using DaltaNix.Welding;
 using System.Linq;
-using System.Windows.Forms;
 
 namespace DaltaNix
 {

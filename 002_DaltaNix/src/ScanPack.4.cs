@@ -1,11 +1,8 @@
 using HelperClasses.FunctionalClasses;
-using DaltaNix.AlarmManager;
 using DaltaNix.ExternalControl.Fieldbus.FieldbusStatus;
 using DaltaNix.Helpers;
 using DaltaNix.Helpers.Log;
-using DaltaNix.Properties;
 using DaltaNix.Shapes;
-using DaltaNix.SystemStatus;
 using DaltaNix.Welding;
 using ScanPackHelper;
 using System;
@@ -14,7 +11,6 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
-using System.Windows.Forms;
 using static DaltaNix.Helpers.Log.Logger;
 
 namespace DaltaNix

@@ -12,6 +12,7 @@ using DaltaNix.Helpers.TextToVectors;
 using ScanPackHelper;
 using ThreeDScanning;
 using DaltaNix.Factories;
+using DaltaNix.Devices.Robot;
 using devDept.Geometry;
 using DaltaNix.Shapes;
 

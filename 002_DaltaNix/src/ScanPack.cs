@@ -4,11 +4,9 @@ using System.Linq;
 using System.Threading;
 using DaltaNix.Helpers;
 using devDept.Geometry;
-using DaltaNix.Properties;
 using DaltaNix.Helpers.Log;
 using ScanPackHelper;
 using ThreeDScanning;
-using static DaltaNix.Helpers.Globals;
 
 namespace DaltaNix
 {

@@ -1,14 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Text;
 using System.Text.RegularExpressions;
-using System.Windows.Forms;
 using DaltaNix.Helpers;
 using System.Threading;
 using DaltaNix.ExternalControl;
 using ScanPackHelper;
-using HelperClasses;
 
 namespace DaltaNix
 {
@@ -1116,7 +1113,7 @@ namespace DaltaNix
                     if (mainForm.DaltaNixConfig.Settings.RemoteModeAlert && showRemoteAlert)
                     {
                         RemoteModeLockWindow.GetInstance().SetRemoteEndPoint(remoteEndPoint);
-                        ExternalControlDriver.Instance.AddJobToRemoteModeAlertDialog(jobName, readOnly: true);
+                        ExternalControlDriver.Instance.AddJobToRemoteModeAlertDialog(jobName, openFromRemoteApi: true);
                     }
                     else if (mainForm.DaltaNixConfig.Settings.RemoteModeAlert && !showRemoteAlert)
                     {

@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using DaltaNix.Shapes;
+using devDept.Geometry;
 
 namespace DaltaNix
 {
@@ -13,6 +15,18 @@ namespace DaltaNix
         public double EndTime { get; set; }
 
         public bool Actualtime { get; set; }
+
+        /// <summary>Centre and size of the shape's block, for the in-view checks; null when there is no shape.</summary>
+        public Point3D ShapeCenter { get; set; }
+
+        public Size3D ShapeSize { get; set; }
+
+        public bool Failed { get; set; }
+
+        public bool IsDelay { get; set; }
+
+        /// <summary>The shape the entry stands for; null for entries such as overhead blocks.</summary>
+        public WeldShapesBase Shape { get; set; }
 
         public TimeLineShape(string name, double time, bool actualTime)
         {
@@ -35,6 +49,27 @@ namespace DaltaNix
             StartTime = starttime;
             EndTime = endtime;
         }
+
+        public TimeLineShape(string name, double time, bool actualTime, Point3D shapeCenter, Size3D shapeSize, bool failed, bool isDelay, WeldShapesBase shape)
+            : this(name, time, actualTime)
+        {
+            ShapeCenter = shapeCenter;
+            ShapeSize = shapeSize;
+            Failed = failed;
+            IsDelay = isDelay;
+            Shape = shape;
+        }
+
+        public TimeLineShape(string name, double time, double startTime, double endTime, bool actualtime, Point3D shapeCenter, Size3D shapeSize, bool failed, bool isDelay, WeldShapesBase shape)
+            : this(name, startTime, endTime, actualtime)
+        {
+            Time = time;
+            ShapeCenter = shapeCenter;
+            ShapeSize = shapeSize;
+            Failed = failed;
+            IsDelay = isDelay;
+            Shape = shape;
+        }
     }
 
     public class TimeLineGroup
@@ -43,9 +78,17 @@ namespace DaltaNix
 
         public List<TimeLineShape> Shapes { get; set; }
 
+        public int GroupId { get; set; }
+
         public TimeLineGroup()
         {
             Shapes = new List<TimeLineShape>();
+        }
+
+        public TimeLineGroup(string name, int groupId) : this()
+        {
+            Name = name;
+            GroupId = groupId;
         }
     }
 

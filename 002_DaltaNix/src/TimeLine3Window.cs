@@ -4,7 +4,6 @@ using DaltaNix.Helpers;
 using DaltaNix.Helpers.TimelineOverhead;
 using DaltaNix.Helpers.UIControls;
 using DaltaNix.Shapes;
-using Renci.SshNet.Common;
 using ScanPackHelper;
 using System;
 using System.Collections.Generic;
@@ -180,7 +179,7 @@ namespace DaltaNix
             tableLayoutPanelDetainledTimeLine.RowStyles[0].Height = 0F;
             toolTipTimeline.SetToolTip(btnGetOverhead, Properties.Resources.GetOverheadButtonTooltip);
 
-            if (job.CheckForTrajectory() == TrajectoryType.None)
+            if (job.CheckForTrajectory() == TrajectoryTypes.None)
                 evrariaGroupBox1.Enabled = false;
             
             UpdateGetOverheadButtonState();
@@ -371,7 +370,7 @@ namespace DaltaNix
             corners.Add(new Point3D(fovMin.X, fovMax.Y, fovMax.Z));
 
 
-            Utility.ComputeBoundingBox(HelperMethods.GetTransformation(entry.Transform), corners, out entryBoxMin, out entryBoxMax);
+            Utility.ComputeBoundingBox(KinematicsHelper.ConvertTransform(entry.Transform), corners, out entryBoxMin, out entryBoxMax);
         }
         /// <summary>
         /// Both shape corners are moved into the frame of the trajectory pose by the inverted pose
@@ -380,7 +379,7 @@ namespace DaltaNix
         /// </summary>
         FieldOfViewContainment EvalFovContainment(Xform_3d_type trajectoryPosition, Point3D shapeStart, Point3D shapeEnd)
         {
-            var transform = HelperMethods.GetTransformation(trajectoryPosition);
+            var transform = KinematicsHelper.ConvertTransform(trajectoryPosition);
             transform.Invert();
 
             Point3D fovMin;

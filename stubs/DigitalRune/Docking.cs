@@ -141,7 +141,8 @@ namespace DigitalRune.Windows.Docking
             if (state == DockState.Document)
             {
                 form.Dock = DockStyle.Fill;
-                var page = new TabPage(string.IsNullOrEmpty(form.TabText) ? form.Text : form.TabText);
+                var page = new TabPage(string.IsNullOrEmpty(form.TabText) ? form.Text : form.TabText) { ToolTipText = form.ToolTipText };
+                documents.ShowToolTips = true;
                 page.Controls.Add(form);
                 documents.TabPages.Add(page);
                 form.Visible = true;
@@ -247,6 +248,8 @@ namespace DigitalRune.Windows.Docking
         /// <summary>Whether this is the active window of its panel.</summary>
         public bool IsActivated => DockPanel != null && DockPanel.ActiveContent == this;
         public string TabText { get; set; }
+        /// <summary>The tooltip of the window's tab.</summary>
+        public string ToolTipText { get; set; }
         public DockPanel DockPanel { get; set; }
         public DockState DockState { get; private set; } = DockState.Unknown;
         public DockPane Pane => DockPanel == null ? null : new DockPane(DockPanel, DockState);

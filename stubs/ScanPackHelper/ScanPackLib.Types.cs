@@ -117,14 +117,25 @@ namespace ScanPackHelper
 
         public struct Scan_Vectors_Config_Data
         {
-            public float LaserPower;
-            public float Velocity;
+            public float VelocityInitial;
+            public float VelocityMaximum;
+            public float Acceleration;
+            public float LinkRate;
+            public float LinkSettle;
+            public float LaserOnAdjust;
+            public float LaserOffAdjust;
         }
 
         public struct Scan_Points_Config_Data
         {
+            public float Velocity;
+            public float LinkRate;
+            public float LinkSettleTc;
+            public float LaserOnAdj;
             public float LaserPower;
-            public float DwellTime;
+            public float PulseFreq;
+            public float PulseWidth;
+            public int PulseCount;
         }
 
         public struct Marker_Config

@@ -48,6 +48,9 @@ namespace ScanPackHelper
             lock (sync) ports[char.ToUpperInvariant(port)] = value;
         }
 
+        /// <summary>The controller's event inputs as it reports them in its status (for example start in bit 2, enable in bit 3).</summary>
+        public static uint InputEventStatus { get; set; }
+
         private static bool Valid(uint sdh) => open && sdh == ControllerHandle;
 
         private static uint Rc(SPK_RC rc) => (uint)rc;
@@ -117,7 +120,7 @@ namespace ScanPackHelper
             Bridge_status_t s = status;
             uint rc = Do(sdh, () =>
             {
-                s = new Bridge_status_t { JobID = Id("job"), ObjectID = Id("object"), FrameID = Frame() };
+                s = new Bridge_status_t { JobID = Id("job"), ObjectID = Id("object"), FrameID = Frame(), EventStatus = InputEventStatus };
             });
             status = s;
             return rc;
@@ -198,6 +201,22 @@ namespace ScanPackHelper
             int e = 0;
             uint rc = Do(sdh, () => e = File.Exists(Path.Combine(HomeFolder, fileName)) ? 1 : 0);
             exists = e;
+            return rc;
+        }
+
+        /// <summary>Size of the controller's file storage; the free part is what the files in "home" leave of it.</summary>
+        public static long StorageCapacityBytes { get; set; } = 256L * 1024 * 1024;
+
+        public static uint spk_get_disk_space(uint sdh, ref ulong availableBytes, ref ulong totalBytes)
+        {
+            long used = 0;
+            uint rc = Do(sdh, () =>
+            {
+                if (Directory.Exists(HomeFolder))
+                    foreach (var f in Directory.GetFiles(HomeFolder)) used += new FileInfo(f).Length;
+            });
+            totalBytes = (ulong)StorageCapacityBytes;
+            availableBytes = (ulong)Math.Max(0, StorageCapacityBytes - used);
             return rc;
         }
 

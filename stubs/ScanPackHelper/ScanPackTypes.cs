@@ -135,6 +135,8 @@ namespace ScanPackHelper
     {
         public float JumpSpeed;
         public float MarkSpeed;
+        /// <summary>Velocity of the scan in mid-field, m/s.</summary>
+        public float MidVelocity;
     }
 
     public struct Point_params_type
@@ -183,14 +185,19 @@ namespace ScanPackHelper
 
     public struct Rotary_Config_type
     {
-        public uint Enabled;
-        public float CountsPerRevolution;
+        /// <summary>1 = rotary axis on, 0 = off.</summary>
+        public uint Enable;
+        public float Radius;
+        public float Width;
     }
 
     public struct HEAD_HW_INFO
     {
         public string SerialNumber;
         public string Model;
+        /// <summary>Head type code (255 = 2D, 0 = 3D high power, ...) and status word.</summary>
+        public uint Type;
+        public uint Status;
     }
 
     public struct SCANNER_HW_INFO
@@ -223,6 +230,7 @@ namespace ScanPackHelper
         public string SN;
         public float MaxPower;
         public float MinPower;
+        public float MinRingPower;
         public float MaxRingPower;
         public float MaxFreq;
         public float MinFreq;

@@ -11,7 +11,7 @@ namespace devDept.Eyeshot.Entities
     [Serializable]
     public abstract class Entity : ICloneable, IDisposable
     {
-        public bool Selected { get; set; }
+        public virtual bool Selected { get; set; }
         public bool Visible { get; set; } = true;
         public bool Selectable { get; set; } = true;
         public bool Lighted { get; set; } = true;
@@ -30,7 +30,7 @@ namespace devDept.Eyeshot.Entities
 
         public Point3D BoxMin { get; protected set; }
         public Point3D BoxMax { get; protected set; }
-        public Vector3D BoxSize => BoxMin == null ? new Vector3D() : Vector3D.Subtract(BoxMax, BoxMin);
+        public Size3D BoxSize => BoxMin == null ? new Size3D(0, 0, 0) : new Size3D(BoxMin, BoxMax);
 
         protected Entity() { }
 

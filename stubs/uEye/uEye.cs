@@ -65,7 +65,7 @@ namespace uEye
         public Status Exit() => Status.Success;
 
         public CameraMemory Memory { get; } = new CameraMemory();
-        public CameraInformation Information { get; } = new CameraInformation();
+        public CameraInfo Information { get; } = new CameraInfo();
         public CameraAutoFeatures AutoFeatures { get; } = new CameraAutoFeatures();
         public CameraGain Gain { get; } = new CameraGain();
         public CameraTiming Timing { get; } = new CameraTiming();
@@ -84,7 +84,7 @@ namespace uEye
         public Status ToBitmap(int id, out Bitmap bitmap) { bitmap = null; return Status.NO_SUCCESS; }
     }
 
-    public class CameraInformation
+    public class CameraInfo
     {
         public Status GetSensorInfo(out Types.SensorInfo info) { info = new Types.SensorInfo(); return Status.NO_SUCCESS; }
     }

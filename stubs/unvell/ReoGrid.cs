@@ -293,10 +293,10 @@ namespace unvell.ReoGrid
             var cell = CreateCell(row, col);
             var before = new CellBeforeEditEventArgs(cell);
             BeforeCellEdit?.Invoke(this, before);
-            if (before.Cancel) return false;
+            if (before.IsCancelled) return false;
             var after = new CellAfterEditEventArgs(cell) { NewData = newData };
             AfterCellEdit?.Invoke(this, after);
-            if (after.Cancel) return false;
+            if (after.EndReason == EndEditReason.Cancel) return false;
             this[row, col] = after.NewData;
             return true;
         }
@@ -453,10 +453,12 @@ namespace unvell.ReoGrid.DataFormat
 
 namespace unvell.ReoGrid.Events
 {
+    public enum EndEditReason { NormalFinish, Cancel }
+
     public class CellBeforeEditEventArgs : EventArgs
     {
         public Cell Cell { get; }
-        public bool Cancel { get; set; }
+        public bool IsCancelled { get; set; }
 
         public CellBeforeEditEventArgs(Cell cell) { Cell = cell; }
     }
@@ -465,7 +467,8 @@ namespace unvell.ReoGrid.Events
     {
         public Cell Cell { get; }
         public object NewData { get; set; }
-        public bool Cancel { get; set; }
+        /// <summary>Set to Cancel to keep the cell's old value.</summary>
+        public EndEditReason EndReason { get; set; }
 
         public CellAfterEditEventArgs(Cell cell) { Cell = cell; }
     }

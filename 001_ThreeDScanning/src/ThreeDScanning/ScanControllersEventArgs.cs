@@ -100,6 +100,11 @@ namespace ThreeDScanning
         /// Host name of the scanner the event is about.
         /// </summary>
         public string GetLastConnected() => lastConnected;
+
+        /// <summary>
+        /// The host name as shown to the operator (the emulator's name when it runs on this computer).
+        /// </summary>
+        public string GetDisplayLastConnected() => ScanControllers.TranslateControllerNameToEmulatorIfControllerIsRunningLocally(lastConnected);
     }
 
     public delegate void ConnectionStatusChangedHandler(object source, ConnectionStatusChangedArgs e);

@@ -68,22 +68,3 @@ namespace DaltaNix.ExternalControl.Fieldbus.FieldbusControl
         EnableLDDRecordingDryRun = 9,
     }
 }
-
-namespace DaltaNix
-{
-    /// <summary>The laser's description and last status as shown in the laser status window.</summary>
-    public class LaserStatus
-    {
-        public string Model { get; set; }
-        public string SN { get; set; }
-        public string Message { get; set; }
-        public string PortA { get; set; }
-        public uint Status { get; set; }
-        public uint Control { get; set; }
-        public float Power { get; set; }
-        public float MaxPower { get; set; }
-        public float MinPower { get; set; }
-        public float MaxFreq { get; set; }
-        public float MinFreq { get; set; }
-    }
-}

@@ -1,6 +1,5 @@
 using DaltaNix.ExternalControl.Fieldbus.FieldbusStatus;
 using DaltaNix.Helpers;
-using DaltaNix.Properties;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,5 +1,3 @@
-using DaltaNix.Helpers;
-using System.Linq;
 
 namespace DaltaNix.ExternalControl
 {

@@ -1,9 +1,5 @@
 using System;
 using DaltaNix.Devices.PLC;
-using DaltaNix.Devices.Robot;
-using DaltaNix.Devices.Robot.KUKA;
-using DaltaNix.Devices.Robot.FANUC_KAREL;
-using DaltaNix.Devices.Robot.ABBRobot;
 
 namespace DaltaNix.Factories
 {

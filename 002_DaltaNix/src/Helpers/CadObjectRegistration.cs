@@ -6,7 +6,6 @@ using MathNet.Numerics.LinearAlgebra.Factorization;
 using ScanPackHelper;
 using System.Windows.Forms;
 using devDept.Geometry;
-using MathNet.Numerics.LinearAlgebra.Double;
 
 namespace DaltaNix.Helpers
 {

@@ -171,4 +171,13 @@ namespace DaltaNix.Helpers
         public const string ActionControl = "ActionControl";
         public const string Barcode = "Barcode";
     }
+
+    /// <summary>
+    /// The scan head types by the code the scanner reports for them (Globals.HeadType).
+    /// </summary>
+    public enum HeadType : uint
+    {
+        ThreedDHighPowerExtendedLink = 28,
+        ThreeDExtendedLinkPolygon = 60
+    }
 }

@@ -71,5 +71,18 @@ namespace DaltaNix.Helpers
         /// on it.
         /// </summary>
         public static ManualResetEvent trainingCSVCompleteEvent;
+
+        /// <summary>
+        /// The settings of measurement points (points where no laser welds).
+        /// </summary>
+        public static LaserPointParameters LaserPointParameters = new LaserPointParameters();
+    }
+
+    public class LaserPointParameters
+    {
+        /// <summary>
+        /// The speed of the moves between measurement points, in percent.
+        /// </summary>
+        public double Rate { get; set; } = 50;
     }
 }

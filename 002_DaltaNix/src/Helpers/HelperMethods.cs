@@ -38,7 +38,7 @@ namespace DaltaNix.Helpers
         /// <summary>
         /// The object written with the BinaryFormatter; compressed (gzip) when asked.
         /// </summary>
-        public static byte[] ObjectToByteArray(object obj, bool compress = false)
+        public static byte[] ObjectToByteArray(this object obj, bool compress = false)
         {
             using (MemoryStream stream = new MemoryStream())
             {
@@ -83,7 +83,7 @@ namespace DaltaNix.Helpers
             return ByteArrayToObject(ObjectToByteArray(obj));
         }
 
-        public static bool DoublesEqual(double a, double b, double tolerance = 1e-9)
+        public static bool DoublesEqual(this double a, double b, double tolerance = 1e-9)
         {
             return Math.Abs(a - b) <= tolerance;
         }

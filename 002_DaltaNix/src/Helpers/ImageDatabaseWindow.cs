@@ -6,7 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 using DaltaNix.Helpers;
 using DaltaNix.Properties;
-using DaltaNixConfig;
+using static DaltaNix.DaltaNixConfig;
 
 namespace DaltaNix.Helpers
 {
@@ -81,7 +81,7 @@ namespace DaltaNix.Helpers
 					VISION_RC rc = (VISION_RC)il.ElementAt(i++);
 					DaltaNixConfig.CameraSettingsClass cs = (DaltaNixConfig.CameraSettingsClass)il.ElementAt(i++);
 					daltaNixButtonCopyCameraSettings.Tag = cs;
-					labelDetails.BackColor = rc == VISION_RC.VISION_RC_OK ? System.Drawing.Color.LimeGreen : System.Drawing.Color.Salmon;
+					labelDetails.BackColor = rc == VISION_RC.VISION_OK ? System.Drawing.Color.LimeGreen : System.Drawing.Color.Salmon;
 					labelDetails.Text = vdtName;
 					if (checkBoxDrawGraphics.Checked)
                     {

@@ -1,9 +1,5 @@
 using System;
-using System.Collections.Generic;
 using System.Net.Sockets;
-using System.Text;
-using ThreeDScanning;
-using DaltaNix.Properties;
 
 namespace DaltaNix.Helpers
 {

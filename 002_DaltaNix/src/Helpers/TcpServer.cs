@@ -6,7 +6,6 @@ using System.Threading;
 using System.Diagnostics;
 using System.IO;
 using ThreeDScanning;
-using DaltaNix.Properties;
 
 namespace DaltaNix.Helpers
 {

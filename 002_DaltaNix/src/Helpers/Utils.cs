@@ -366,7 +366,7 @@ namespace DaltaNix.Helpers
             // The sort removes items from its input list, so it is given a clone to keep the
             // caller's list intact.
             List<devDept.Eyeshot.Entities.Point> tmpPointsList =
-                SortByDistance((List<devDept.Eyeshot.Entities.Point>)HelperMethods.Clone<devDept.Eyeshot.Entities.Point>(PointsList));
+                SortByDistance((List<devDept.Eyeshot.Entities.Point>)PointsList.Clone());
 
             dMinDist = 999999999.0;
 
@@ -444,7 +444,7 @@ namespace DaltaNix.Helpers
         {
             double dMinDist = 999999999.0;
 
-            List<Point3D> tmpPointsList = SortByDistance((List<Point3D>)HelperMethods.Clone<Point3D>(PointsList));
+            List<Point3D> tmpPointsList = SortByDistance((List<Point3D>)PointsList.Clone());
 
             dMinDist = 999999999.0;
 

@@ -28,7 +28,7 @@ namespace DaltaNix.Helpers
             // own label rather than the generic one.
             if (destType == typeof(string) && value is ActionControl)
             {
-                return Properties.Resources.Action;
+                return Resources.Action;
             }
 
             if (destType == typeof(string) && value is WeldShapesBase)

@@ -4,7 +4,6 @@ using System.Text;
 using System.Threading;
 using DaltaNix.ExternalControl.Fieldbus.FieldbusStatus;
 using DaltaNix.Helpers;
-using DaltaNix.Properties;
 
 namespace DaltaNix.LDD
 {

@@ -1,8 +1,5 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Net.Sockets;
-using System.Threading.Tasks;
 using Zeroconf;
 
 namespace DaltaNix.NetworkManagementInterface

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Management;
 using System.Windows.Forms;
-using System.Security.Principal;
 using System.Security.Permissions;
 
 namespace DaltaNix.NetworkManagementInterface
@@ -16,6 +15,14 @@ namespace DaltaNix.NetworkManagementInterface
         public static bool CheckAdministrator()
         {
             bool bResult = false;
+
+            // The network adapter settings are read and written through WMI, which exists only on
+            // Windows.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+            {
+                OperatorInputDialog.ShowOperatorInputDialog(MessageBoxButtons.OK, MessageBoxIcon.Error, "------ERROR------\r\n\r\nNetwork adapter settings can only be changed through WMI, which is not available on this operating system.", null);
+                return bResult;
+            }
 
             try
             {

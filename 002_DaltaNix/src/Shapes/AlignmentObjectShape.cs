@@ -7,9 +7,7 @@ using System.ComponentModel;
 using IpgMarkingGraphicsLibrary.AlignmentObjects;
 using System.Drawing.Design;
 using System.Windows.Forms;
-using static System.FormattableString;
 using DaltaNix.Helpers;
-using System.Security.Cryptography;
 using DaltaNix.Helpers.UITypeEditors;
 
 namespace DaltaNix.Shapes

@@ -1,12 +1,10 @@
 using DaltaNix.Helpers;
-using DaltaNix.Properties;
 using DaltaNix.Units;
 using ScanPackHelper;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 using devDept.Geometry;
 

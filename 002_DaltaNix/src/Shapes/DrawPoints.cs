@@ -5,7 +5,6 @@ using devDept.Geometry;
 using devDept.Graphics;
 using DaltaNix.Helpers;
 using DaltaNix.Helpers.Localization;
-using DaltaNix.Helpers.UIControls;
 using DaltaNix.Security;
 using static DaltaNix.DaltaNixConfig;
 using System;

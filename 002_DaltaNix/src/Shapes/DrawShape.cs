@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Linq;
@@ -10,10 +9,8 @@ using devDept.Eyeshot.Entities;
 using devDept.Geometry;
 using DaltaNix.Helpers;
 using DaltaNix.Helpers.Localization;
-using DaltaNix.Helpers.UIControls;
 using DaltaNix.Units;
 using static DaltaNix.DaltaNixConfig;
-using DaltaNix.Properties;
 using DaltaNix.Security;
 using ScanPackHelper;
 

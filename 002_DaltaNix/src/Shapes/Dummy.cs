@@ -4,9 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using devDept.Geometry;
 using DaltaNix.Helpers;
-using DaltaNix.Properties;
-using DaltaNix.Units;
-using ScanPackHelper;
 
 namespace DaltaNix.Shapes
 {

@@ -1,5 +1,4 @@
 using DaltaNix.Helpers;
-using IpgMarkingGraphicsLibrary;
 using System;
 using System.ComponentModel;
 

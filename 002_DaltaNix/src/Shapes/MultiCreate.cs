@@ -1,10 +1,7 @@
 using System;
 using System.Windows.Forms;
-using DaltaNix.Helpers;
-using DaltaNix.Helpers.UIControls;
 using DaltaNix.Helpers.Localization;
 using System.Globalization;
-using DaltaNix.Properties;
 
 namespace DaltaNix.Shapes
 {

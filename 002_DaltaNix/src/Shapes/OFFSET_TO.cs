@@ -1,5 +1,4 @@
 using DaltaNix.Helpers;
-using DaltaNix.Properties;
 
 namespace DaltaNix.Shapes
 {

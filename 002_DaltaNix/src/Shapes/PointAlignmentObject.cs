@@ -1,8 +1,6 @@
 using System;
 using devDept.Geometry;
 using System.ComponentModel;
-using DaltaNix.Properties;
-using System.Xml.Serialization;
 using DaltaNix.Helpers;
 
 namespace DaltaNix.Shapes

@@ -1,16 +1,11 @@
-using devDept.Eyeshot.Entities;
 using devDept.Geometry;
-using ScanPackHelper;
-using DaltaNix.Units;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using DaltaNix.Helpers;
-using CADScanning;
 using static DaltaNix.DaltaNixConfig;
 using Point = devDept.Eyeshot.Entities.Point;
 

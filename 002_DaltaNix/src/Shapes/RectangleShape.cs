@@ -1,6 +1,5 @@
 using devDept.Geometry;
 using DaltaNix.Helpers;
-using DaltaNix.Properties;
 using DaltaNix.Units;
 using ScanPackHelper;
 using System;

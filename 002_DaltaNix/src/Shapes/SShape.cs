@@ -2,13 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 using devDept.Geometry;
 using DaltaNix.Helpers;
 using DaltaNix.Units;
 using ScanPackHelper;
-using DaltaNix.Properties;
 
 namespace DaltaNix.Shapes
 {

@@ -12,7 +12,6 @@ using devDept.Geometry;
 using ThreeDScanning;
 using DaltaNix.Helpers;
 using DaltaNix.Units;
-using DaltaNix.Factories;
 using ScanPackHelper;
 using System.IO;
 using devDept.Eyeshot;

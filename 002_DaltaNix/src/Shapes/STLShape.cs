@@ -10,7 +10,6 @@ using System.IO.Compression;
 using System.Windows.Forms;
 using DaltaNix.Helpers;
 using DaltaNix.Helpers.UITypeEditors;
-using DaltaNix.Properties;
 using ScanPackHelper;
 using devDept.Eyeshot;
 using devDept.Eyeshot.Entities;

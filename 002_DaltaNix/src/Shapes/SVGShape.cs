@@ -8,7 +8,6 @@ using System.Xml.Serialization;
 using devDept.Eyeshot;
 using devDept.Eyeshot.Entities;
 using devDept.Geometry;
-using System.Linq;
 using System.Windows.Forms;
 using ScanPackHelper;
 using DaltaNix.Units;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.ComponentModel;
 using System.Windows.Forms;
 
 namespace DaltaNix.Shapes

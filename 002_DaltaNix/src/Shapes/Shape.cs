@@ -1,6 +1,5 @@
 using DaltaNix.Helpers.UITypeEditors;
 using System.Collections.Generic;
-using CADScanning;
 using System;
 using System.Linq;
 using DaltaNix.Helpers;

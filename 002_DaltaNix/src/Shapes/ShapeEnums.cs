@@ -10,7 +10,8 @@ namespace DaltaNix.Shapes
         [DescriptionLocalized(typeof(Properties.Resources), "HardwareSensors_LDD")]
         LDD,
         [DescriptionLocalized(typeof(Properties.Resources), "HardwareSensors_ZSensor")]
-        ZSensor
+        ZSensor,
+        ManualOffsets
     }
 
     /// <summary>How the LDD finds a line of a lines alignment.</summary>

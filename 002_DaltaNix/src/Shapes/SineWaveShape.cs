@@ -5,9 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
-using System.Xml.Serialization;
 using DaltaNix.Helpers;
 
 namespace DaltaNix.Shapes

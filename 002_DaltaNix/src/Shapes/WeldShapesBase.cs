@@ -16,7 +16,6 @@ using devDept.Eyeshot.Entities;
 using devDept.Geometry;
 using System.Runtime.Serialization;
 using DaltaNix.Helpers.UITypeEditors;
-using DaltaNix.Properties;
 using DaltaNix.Units;
 using Color = System.Drawing.Color;
 using Entities = devDept.Eyeshot.Entities;

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Xml;
 using System.Diagnostics;
-using DaltaNix.Properties;
 using ThreeDScanning;
 
 namespace DaltaNix.StoredJobs

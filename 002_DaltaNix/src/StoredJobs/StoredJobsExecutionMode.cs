@@ -1,6 +1,5 @@
 using DaltaNix.ExternalControl.Fieldbus.FieldbusControl;
 using DaltaNix.Helpers;
-using DaltaNix.Properties;
 using System.Globalization;
 
 namespace DaltaNix.StoredJobs

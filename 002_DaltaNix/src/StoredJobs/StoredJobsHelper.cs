@@ -7,7 +7,6 @@ using System.Xml;
 using DaltaNix.Helpers;
 using DaltaNix.Security;
 using ScanPackHelper;
-using DaltaNix.Properties;
 using static DaltaNix.Helpers.ScannerDiskSpaceHelper;
 
 namespace DaltaNix.StoredJobs

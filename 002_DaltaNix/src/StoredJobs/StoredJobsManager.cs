@@ -587,7 +587,7 @@ namespace DaltaNix.StoredJobs
                         groupIdText);
 
                     mainForm.logsWindow.LogEvent(outOfRangeMessage, EventsMsgType.Error);
-                    FieldbusStatusController.Instance.SetStatusState(FieldbusStatusCodes.GroupIdOutOfRange, isSet: true);
+                    FieldbusStatusController.Instance.SetStatusState(FieldbusStatusCodes.GroupIdOutOfRange, state: true);
                     OperatorInputDialog.ShowOperatorInputDialog(
                         MessageBoxButtons.OK,
                         MessageBoxIcon.Error,
@@ -629,13 +629,13 @@ namespace DaltaNix.StoredJobs
                 try
                 {
                     mainForm.SelectedJob.AutoDryRun(
-                        runFeedrate: true,
-                        lastScanDataOnly: false,
-                        context: context);
+                        storedJobs: true,
+                        saveVDFXYZ: false,
+                        storedJobsOperationContext: context);
                 }
                 catch (Exception ex)
                 {
-                    ProblemReporter.ReportException(ex, truncateStackTrace: false);
+                    ProblemReporter.ReportException(ex, false);
                 }
 
                 // The list is reloaded even when the dry run throws, since the exception is only

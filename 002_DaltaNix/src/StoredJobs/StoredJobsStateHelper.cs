@@ -1,4 +1,3 @@
-using DaltaNix.Properties;
 using System;
 
 namespace DaltaNix.StoredJobs

@@ -6,7 +6,6 @@ using DigitalRune.Windows.Docking;
 using DaltaNix.ExternalControl.Fieldbus.FieldbusStatus;
 using DaltaNix.Helpers;
 using DaltaNix.Helpers.UIControls;
-using DaltaNix.ManualControl;
 using DaltaNix.Properties;
 using DockAreas = DigitalRune.Windows.Docking.DockAreas;
 

@@ -1,4 +1,5 @@
 using DaltaNix.Helpers;
+using ScanPackHelper;
 using static ScanPackHelper.ScanPackLib;
 using System;
 using System.Drawing;

@@ -3,14 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using DigitalRune.Windows.Docking;
-using DrawingLib;
 using static ScanPackHelper.ScanPackLib;
 using System.ComponentModel;
 using System.Drawing;
 using DaltaNix.Helpers.UIControls;
 using System.Reflection;
 using DaltaNix.Helpers;
-using DataPackInterfaceLib.ModelingLibrary.ViewModel;
 
 namespace DaltaNix.SystemStatus
 {

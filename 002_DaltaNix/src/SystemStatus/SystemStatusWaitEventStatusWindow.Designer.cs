@@ -3,7 +3,6 @@ using DigitalRune.Windows.Docking;
 using System.Drawing;
 using System.Windows.Forms;
 using DaltaNix.Helpers.UIControls;
-using DaltaNix.Resources;
 using System;
 
 namespace DaltaNix.SystemStatus

@@ -1,6 +1,5 @@
 using System;
 using DaltaNix.Helpers;
-using DaltaNix.Resources;
 using DigitalRune.Windows.Docking;
 
 namespace DaltaNix.SystemStatus

@@ -3,9 +3,7 @@ using DaltaNix.Helpers;
 using System.Collections.Generic;
 using System.Text;
 using DaltaNix.Shapes;
-using System;
 using DaltaNix.Welding.Actions;
-using DaltaNix.LDD;
 
 namespace DaltaNix.Welding
 {

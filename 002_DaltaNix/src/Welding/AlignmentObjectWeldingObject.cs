@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
 using IpgMarkingGraphicsLibrary.AlignmentObjects;
-using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses;
 using DaltaNix.Helpers;
 using DaltaNix.Shapes;
 using ScanPackHelper;
@@ -138,7 +137,7 @@ namespace DaltaNix.Welding
             alignmentObject.ExecutionCompleted += Alignment_ExecutionCompleted;
 
             // Runs without being awaited; completion is reported only through ExecutionCompleted.
-            HelperMethods.SafeFireAndForget<bool>(alignmentObject.ExecutePrimaryAsync, false);
+            IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.HelperMethods.SafeFireAndForget<bool>(alignmentObject.ExecutePrimaryAsync, false);
 
 
             return true;

@@ -25,15 +25,6 @@ namespace DaltaNix.Welding
     /// </summary>
     public class AlignmentWeldingObject: WeldingObject
     {
-        public class VisionDetectionParams
-        {
-            public PointAlignmentObject PointAlignmentObject;
-            public Point3D Location;
-            public PointsAlignmentShape PointsAlignmentShape;
-            public System.Drawing.Bitmap Bitmap;
-            public bool Test;
-        }
-
         /// <summary>
         /// Holds one entry per measurement attempt. Only the components a sensor measures get a
         /// weight and data value; the rest keep their initial values. The five ScanPack fields are
@@ -78,7 +69,7 @@ namespace DaltaNix.Welding
         public ScanPack scanPack;
 
         public AlignmentWeldingObject(ScanPack _scanPack, WeldShapesBase weldShape, string name, string groupName, int groupid, bool runUiAnimations)
-            : base(name, weldShape, groupName, groupid, runUiAnimations)
+            : base(name, weldShape, groupName, runUiAnimations)
         {
             scanPack = _scanPack;
             Name = name;
@@ -266,7 +257,7 @@ namespace DaltaNix.Welding
                 error_x * 180 / Math.PI,
                 measTime.Duration);
 
-            Log.Logger.TraceInformation(this, "AlignmentObject", tempMeasData);
+            Helpers.Log.Logger.TraceInformation(this, "AlignmentObject", tempMeasData);
 
             measOrientation.Clear();
             measPosWeight.Clear();
@@ -340,7 +331,7 @@ namespace DaltaNix.Welding
 
                         switch (pointAlignmentObject.AlignUsingVision.DetectionType)
                         {
-                            case VisionDetectionType.Angle:
+                            case VisionDetectionType.Edge:
                             case VisionDetectionType.Seam:
                                 // The rotation weight is the shorter side of the area of interest.
                                 // A 200 × 120 area gives a weight of 120.
@@ -467,7 +458,7 @@ namespace DaltaNix.Welding
                     measuredDistanceX = dx;
                     measuredDistanceY = dy;
                 }
-                else if (alignmentUsingVision.DetectionType == VisionDetectionType.Angle || alignmentUsingVision.DetectionType == VisionDetectionType.Seam)
+                else if (alignmentUsingVision.DetectionType == VisionDetectionType.Edge || alignmentUsingVision.DetectionType == VisionDetectionType.Seam)
                 {
                     measuredAngle = a;
                     measuredDistanceX = dx;
@@ -482,7 +473,7 @@ namespace DaltaNix.Welding
                     measuredDistanceX = -1.0;
                     measuredDistanceY = -1.0;
                 }
-                else if (alignmentUsingVision.DetectionType == VisionDetectionType.Angle || alignmentUsingVision.DetectionType == VisionDetectionType.Seam)
+                else if (alignmentUsingVision.DetectionType == VisionDetectionType.Edge || alignmentUsingVision.DetectionType == VisionDetectionType.Seam)
                 {
                     measuredAngle = -1.0;
                     measuredDistanceX = -1.0;

@@ -4,14 +4,10 @@ using DaltaNix.Helpers;
 using DaltaNix.Shapes;
 using System.Collections.Generic;
 using System.Linq;
-using System.ServiceModel;
-using System.Net;
 using System.Text;
 using System.Threading;
 using System.Net.Sockets;
-using Points = System.Collections.Generic.List<devDept.Geometry.Point3D>;
 using ScanPackHelper;
-using IpgMarkingGraphicsLibrary.AlignmentObjects;
 using ThreeDScanning;
 using ResX = DaltaNix.Properties.Resources;
 
@@ -268,7 +264,7 @@ namespace DaltaNix.Welding
             // rx is in radians and is logged in degrees. For example, 0.0175 rad is logged as
             // about 1.0.
             string message = string.Format("{0} X={1} Y={2} Z={3} R={4}, Time={5}", AlignmentObject.parentPointsAlignmentShape.WeldingData.WeldName, xf_weighted.Dx, xf_weighted.Dy, xf_weighted.Dz, rx * 180 / Math.PI, stopwatch.Duration);
-            Log.Logger.TraceInformation(this, "AlignmentObject", message);
+            Helpers.Log.Logger.TraceInformation(this, "AlignmentObject", message);
 
             measOrientation.Clear();
             measPosWeight.Clear();          // position weights
@@ -356,7 +352,7 @@ namespace DaltaNix.Welding
 
                     switch (pointAlignmentObject.AlignUsingVision.DetectionType)
                     {
-                        case VisionDetectionType.PseudoPlane:
+                        case VisionDetectionType.Edge:
                         case VisionDetectionType.Seam:
                             // The rotation weight grows with the smaller side of the area of
                             // interest. For example, a 4 by 10 AOI gives weight 4, so larger areas
@@ -437,7 +433,7 @@ namespace DaltaNix.Welding
             visionParams.Location = pointAlignmentObject.Point;
             visionParams.PointsAlignmentShape = AlignmentObject.parentPointsAlignmentShape;
             List<object> arg = new List<object>() { visionParams };
-            EventHelper.SyncFire<List<object>>(IPGEvents.loadRegisterFromVisionEvent, arg);
+            EventHelper.SyncFire<List<object>>(EVRARIAEvents.loadRegisterFromVisionEvent, arg);
 
             waitCompleteEvent = new AutoResetEvent(false);
             waitCompleteEvent.Reset();
@@ -465,7 +461,7 @@ namespace DaltaNix.Welding
                     measuredDistanceY = dy;
 
                 }
-                else if (alignmentUsingVision.DetectionType == VisionDetectionType.Seam || alignmentUsingVision.DetectionType == VisionDetectionType.PseudoPlane)
+                else if (alignmentUsingVision.DetectionType == VisionDetectionType.Seam || alignmentUsingVision.DetectionType == VisionDetectionType.Edge)
                 {
                     measuredAngle = a;
                     measuredDistanceX = dx;
@@ -484,7 +480,7 @@ namespace DaltaNix.Welding
                     measuredDistanceX = -1;
                     measuredDistanceY = -1;
                 }
-                else if (alignmentUsingVision.DetectionType == VisionDetectionType.Seam || alignmentUsingVision.DetectionType == VisionDetectionType.PseudoPlane)
+                else if (alignmentUsingVision.DetectionType == VisionDetectionType.Seam || alignmentUsingVision.DetectionType == VisionDetectionType.Edge)
                 {
                     measuredAngle = -1;
                     measuredDistanceX = -1;

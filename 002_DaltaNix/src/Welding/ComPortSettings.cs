@@ -1,9 +1,6 @@
 using System;
 using System.ComponentModel;
-using System.Drawing.Design;
-using System.IO.Ports;
 using DaltaNix.Helpers;
-using DaltaNix.Properties;
 
 namespace DaltaNix.Welding
 {

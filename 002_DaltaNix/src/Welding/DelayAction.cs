@@ -1,8 +1,6 @@
 using System;
 using System.ComponentModel;
-using DaltaNix.Devices.PLC;
 using DaltaNix.Helpers;
-using DaltaNix.Properties;
 using DaltaNix.Shapes;
 
 namespace DaltaNix.Welding

@@ -5,9 +5,7 @@ using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Drawing.Design;
 using System.Threading;
-using System.Xml.Serialization;
 using DaltaNix.Helpers;
-using DaltaNix.Properties;
 
 #endregion Using directives
 

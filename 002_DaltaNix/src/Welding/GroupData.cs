@@ -6,7 +6,6 @@ using System.Xml.Serialization;
 using devDept.Geometry;
 using DaltaNix.Devices.Robot.SimulatedTrajectory.Backend.DataClasses;
 using DaltaNix.Helpers;
-using DaltaNix.Properties;
 using DaltaNix.Shapes;
 using ScanPackHelper;
 

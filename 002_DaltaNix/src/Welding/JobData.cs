@@ -1,12 +1,9 @@
 #pragma warning disable CA1303, CA1031
 
-using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Runtime.Serialization.Formatters.Binary;
 using DaltaNix.Helpers;
 using DaltaNix.Helpers.UITypeEditors;
-using DaltaNix.Properties;
 using ScanPackHelper;
 
 namespace DaltaNix.Welding

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using DaltaNix.Helpers;
-using ScanPackHelper;
 
 namespace DaltaNix.Welding
 {

@@ -1,8 +1,5 @@
 using System;
-using DaltaNix.Devices.PLC;
 using DaltaNix.Helpers;
-using DaltaNix.Properties;
-using DaltaNix.Welding;
 
 namespace DaltaNix.Welding
 {

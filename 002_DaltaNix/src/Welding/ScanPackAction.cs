@@ -2,12 +2,10 @@
 
 using System;
 using System.ComponentModel;
-using System.Xml.Serialization;
 using ThreeDScanning;
 using devDept.Geometry;
 using DaltaNix.ExternalControl.Fieldbus.FieldbusStatus;
 using DaltaNix.Helpers;
-using DaltaNix.Properties;
 using DaltaNix.Welding.Actions;
 using ScanPackHelper;
 

@@ -6,9 +6,7 @@ using System.ComponentModel.Design;
 using System.Drawing.Design;
 using System.IO.Ports;
 using System.Threading;
-using System.Xml.Serialization;
 using DaltaNix.Helpers;
-using DaltaNix.Properties;
 
 #endregion
 

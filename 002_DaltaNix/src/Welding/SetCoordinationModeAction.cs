@@ -1,6 +1,5 @@
 using System;
 using DaltaNix.Helpers;
-using DaltaNix.LDD;
 using ScanPackHelper;
 
 namespace DaltaNix.Welding

@@ -1,7 +1,5 @@
-using System.Windows.Forms;
 using DaltaNix.Helpers;
 using DaltaNix.Shapes;
-using DaltaNix.Properties;
 
 namespace DaltaNix.Welding
 {

@@ -3,7 +3,6 @@
 namespace DaltaNix.Welding
 {
     using DaltaNix.Helpers;
-    using DaltaNix.Helpers.UITypeEditors;
     using DaltaNix.Properties;
     using System.Collections.Generic;
 

@@ -1,13 +1,9 @@
 using devDept.Geometry;
-using DaltaNix.ExternalControl.Fieldbus;
 using DaltaNix.Helpers;
 
 using System;
 using System.ComponentModel;
-using System.Drawing;
 using System.Drawing.Design;
-using System.Timers;
-using System.Windows.Forms;
 
 namespace DaltaNix.Welding
 {
@@ -383,7 +379,7 @@ namespace DaltaNix.Welding
                 // is logged.
                 bool state = Double.TryParse(MainForm.Variables[ParkAtXRegisterRegVar].Value, out parkAtXRegisterValue);
 
-                FieldbusStatus.FieldbusStatusController.Instance.SetStatusState(FieldbusStatus.FieldbusStatusCodes.InvalidDataInDaltaNixRegister, !state);
+                ExternalControl.Fieldbus.FieldbusStatus.FieldbusStatusController.Instance.SetStatusState(ExternalControl.Fieldbus.FieldbusStatus.FieldbusStatusCodes.InvalidDataInDaltaNixRegister, !state);
                 if (!state)
                 {
                     Actions.LoadRegisterAction.OnLogEvent(null, new ThreeDScanning.LogEventArgs(String.Format(Properties.Resources.InvalidRegisterValue, ParkAtXRegisterRegVar), ThreeDScanning.EventsMsgType.Error));
@@ -392,7 +388,7 @@ namespace DaltaNix.Welding
                 double parkAtYRegisterValue = 0;
                 state = Double.TryParse(MainForm.Variables[ParkAtYRegisterRegVar].Value, out parkAtYRegisterValue);
 
-                FieldbusStatus.FieldbusStatusController.Instance.SetStatusState(FieldbusStatus.FieldbusStatusCodes.InvalidDataInDaltaNixRegister, !state);
+                ExternalControl.Fieldbus.FieldbusStatus.FieldbusStatusController.Instance.SetStatusState(ExternalControl.Fieldbus.FieldbusStatus.FieldbusStatusCodes.InvalidDataInDaltaNixRegister, !state);
                 if (!state)
                 {
                     Actions.LoadRegisterAction.OnLogEvent(null, new ThreeDScanning.LogEventArgs(String.Format(Properties.Resources.InvalidRegisterValue, ParkAtYRegisterRegVar), ThreeDScanning.EventsMsgType.Error));
@@ -401,7 +397,7 @@ namespace DaltaNix.Welding
                 double parkAtZRegisterValue = 0;
                 state = Double.TryParse(MainForm.Variables[ParkAtZRegisterRegVar].Value, out parkAtZRegisterValue);
 
-                FieldbusStatus.FieldbusStatusController.Instance.SetStatusState(FieldbusStatus.FieldbusStatusCodes.InvalidDataInDaltaNixRegister, !state);
+                ExternalControl.Fieldbus.FieldbusStatus.FieldbusStatusController.Instance.SetStatusState(ExternalControl.Fieldbus.FieldbusStatus.FieldbusStatusCodes.InvalidDataInDaltaNixRegister, !state);
                 if (!state)
                 {
                     Actions.LoadRegisterAction.OnLogEvent(null, new ThreeDScanning.LogEventArgs(String.Format(Properties.Resources.InvalidRegisterValue, ParkAtZRegisterRegVar), ThreeDScanning.EventsMsgType.Error));

@@ -1,10 +1,5 @@
 using System;
-using System.Drawing.Design;
-using System.IO.Ports;
-using DaltaNix.Devices.PLC;
 using DaltaNix.Helpers;
-using DaltaNix.Properties;
-using DaltaNix.Welding.Actions;
 using System.Windows.Forms;
 
 namespace DaltaNix.Welding

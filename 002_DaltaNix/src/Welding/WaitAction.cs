@@ -4,8 +4,6 @@ using System.ComponentModel;
 using System.Drawing.Design;
 using DaltaNix.Helpers;
 using DaltaNix.Helpers.UITypeEditors;
-using DaltaNix.LDD;
-using ScanPackHelper;
 
 namespace DaltaNix.Welding
 {

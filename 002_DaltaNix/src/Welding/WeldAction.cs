@@ -1,12 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
-using System.Text;
 using DaltaNix.Devices.PLC;
 using System.Timers;
 using DaltaNix.Helpers;
-using DaltaNix.Properties;
-using DaltaNix.Shapes;
 using System.Xml.Serialization;
 using System.ComponentModel;
 

@@ -1,9 +1,6 @@
 using System;
 using System.Drawing;
-using System.Windows.Forms;
-using DaltaNix.Helpers;
 using DaltaNix.Shapes;
-using DaltaNix.Properties;
 
 namespace DaltaNix.Welding
 {

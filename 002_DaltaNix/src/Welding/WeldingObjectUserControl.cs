@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using DaltaNix.Helpers;
 using DaltaNix.Helpers.UIControls;
 
 namespace DaltaNix.Welding

@@ -5,20 +5,17 @@ using System.Net.Sockets;
 
 using System.Threading;
 using ScanPackHelper;
-using ZedGraph;
 
 using devDept.Geometry;
 
-using DaltaNix.AlarmManager;
 using DaltaNix.Shapes;
 using DaltaNix.Helpers;
-using DaltaNix.ExternalControl.Fieldbus;
 
 using ThreeDScanning;
 
 using DaltaNix.ExternalControl.Fieldbus.FieldbusStatus;
+using static DaltaNix.ExternalControl.Fieldbus.FieldbusControl.ProcessControl;
 using DaltaNix.Welding.Actions;
-using devDept.Eyeshot.Entities;
 using DaltaNix.Factories;
 
 namespace DaltaNix.Welding
@@ -258,7 +255,7 @@ namespace DaltaNix.Welding
             {
                 // Drains the FIFO before starting because in this mode the host never supplies
                 // input to empty it.
-                scanPack.WaitForFIFOToBeEmpty(ignoreAbortedOperation: true);
+                scanPack.WaitForFIFOToBeEmpty(true);
             }
 
             // job is dereferenced here without a null check, so a null job only gets past the loop

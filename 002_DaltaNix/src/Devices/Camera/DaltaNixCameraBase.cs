@@ -1,7 +1,6 @@
 using System;
 using DaltaNix.Base;
 using DaltaNix.Helpers;
-using MathNet.Numerics.LinearAlgebra.Double;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses;
 using System.Windows.Forms;
 using System.Drawing;

@@ -1,6 +1,4 @@
 using DaltaNix.Base;
-using DaltaNix.Helpers;
-using DaltaNix.Helpers.UIControls;
 using System;
 using System.Drawing;
 using System.IO;

@@ -4,7 +4,6 @@ using System.Threading;
 using System.Diagnostics;
 using System.Windows.Forms;
 using PvDotNet;
-using uEye;
 
 namespace DaltaNix.Devices.Camera
 {

@@ -1,5 +1,4 @@
 using System;
-using uEye;
 using uEye.Types;
 using System.Collections.Generic;
 using System.Windows.Forms;

@@ -2,6 +2,7 @@ using ArenaNET;
 using DaltaNix.AlignmentObjects;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.Components.Sensors;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses;
+using IpgMarkingGraphicsLibrary.IPGCommon.DLLImports;
 using DaltaNix.Helpers;
 using System;
 using System.Diagnostics;
@@ -40,7 +41,7 @@ namespace DaltaNix.Devices.Camera
             {
                 var cameraSelector = new LucidVisionCameraSelector(IpgMarkingGraphicsLibrary.AlignmentObjects.DataInterface.CameraProperties.CameraSystemObject as ISystem, daltaNixConfig.CameraSettings.IPAddress);
 
-                Control control  = null;
+                UserControl control  = null;
                 if (cameraSelector.NoCameraFound)
                 {
                     control = new UserControl() { Size = new Size(360, 80), Dock = DockStyle.Fill, Padding = new Padding(8)};

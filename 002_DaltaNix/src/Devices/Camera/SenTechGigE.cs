@@ -7,7 +7,6 @@ using System.Windows.Forms;
 
 using PvDotNet;
 using PvGUIDotNet;
-using DaltaNix.Helpers;
 
 namespace DaltaNix.Devices.Camera
 {

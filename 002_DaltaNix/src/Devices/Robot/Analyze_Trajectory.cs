@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using ZedGraph;
 using System.Drawing;
-using DaltaNix.Helpers;
 using DaltaNix.Factories;
 using System.Resources;
 

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.IO;
 
 using DaltaNix.Factories;
-using DaltaNix.Devices.Robot;
 using System.Runtime.CompilerServices;
 using DaltaNix.Properties;
 

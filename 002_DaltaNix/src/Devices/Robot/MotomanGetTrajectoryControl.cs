@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Media = System.Windows.Media;
 
 using DaltaNix.Helpers;
 using DaltaNix.Properties;

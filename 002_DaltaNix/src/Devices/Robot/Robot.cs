@@ -2,7 +2,6 @@ using devDept.Geometry;
 using DaltaNix.Devices.Robot.SimulatedTrajectory.Backend.DataClasses;
 using DaltaNix.Devices.Robot.SimulatedTrajectory.Exporter;
 using DaltaNix.Factories;
-using DaltaNix.Helpers;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -3,7 +3,6 @@ namespace DaltaNix.Devices.Robot
     using System;
     using System.IO;
     using System.Collections.Generic;
-    using DaltaNix.Helpers;
     using DaltaNix.Factories;
    using ScanPackHelper;
 
@@ -148,7 +147,7 @@ namespace DaltaNix.Devices.Robot
                 }
                 catch (InvalidOperationException e)
                 {
-                    Helpers.UIControls.OperatorInputDialog.ShowExceptionMessage(e);
+                    OperatorInputDialog.ShowExceptionMessage(e);
                     return new List<RobotTrajectoryEntry>();
                 }
                 aEntry.Time = double.Parse(values[csvData.time]);

@@ -1,5 +1,4 @@
 using DaltaNix.Devices.Robot.Calibration;
-using DaltaNix.Helpers;
 using DaltaNix.Helpers.UIControls;
 using ScanPackHelper;
 using System;

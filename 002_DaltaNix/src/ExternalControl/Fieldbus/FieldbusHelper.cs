@@ -8,12 +8,12 @@ namespace DaltaNix.ExternalControl.Fieldbus
 {
     /// <summary>
     /// Layout of the fieldbus command word (port A) and the reserved group and job ids, and the start and
-    /// stop of the fieldbus controllers. Port A: job id in bits 0-7, group id in bits 16-24, process control
-    /// in bits 25-26.
+    /// stop of the fieldbus controllers. Port A: strobe in bit 0, job id in bits 8-15, group id in bits 16-24,
+    /// process control in bits 25-26.
     /// </summary>
     public static class FieldbusHelper
     {
-        public static readonly RangeInclusive JidBitRange = new RangeInclusive(0, 7);
+        public static readonly RangeInclusive JidBitRange = new RangeInclusive(8, 15);
         public static readonly RangeInclusive GidBitRange = new RangeInclusive(16, 24);
         public static readonly RangeInclusive ProcCtrlBitRange = new RangeInclusive(25, 26);
 
@@ -79,11 +79,13 @@ namespace DaltaNix.ExternalControl.Fieldbus
             }
 
             FieldbusStatusController.Instance.Init(mainForm);
+            FieldbusControlFeedback.Instance.Init(mainForm);
             FieldbusProcessController.Instance.Init(mainForm);
         }
 
         public static void Stop()
         {
+            FieldbusControlFeedback.Instance.Stop();
             FieldbusProcessController.Instance.Stop();
             FieldbusStatusController.Instance.Stop();
         }

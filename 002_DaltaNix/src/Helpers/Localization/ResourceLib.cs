@@ -80,15 +80,24 @@ namespace DaltaNix.Helpers.Localization
 
         /// <summary>
         /// The text of a key in a resource class (a class with a static ResourceManager, as the
-        /// designer makes them). A key the resources do not hold gives the key itself.
+        /// designer makes them) or in its base classes: DaltaNix.Resources, the images, derives
+        /// from the strings. A key the resources do not hold as a string gives the key itself.
         /// </summary>
         public static string GetString(Type resourceType, string key)
         {
-            PropertyInfo managerProperty = resourceType.GetProperty("ResourceManager", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
-            ResourceManager manager = (ResourceManager)managerProperty.GetValue(null);
-            PropertyInfo cultureProperty = resourceType.GetProperty("Culture", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
-            CultureInfo culture = cultureProperty?.GetValue(null) as CultureInfo;
-            return manager.GetString(key, culture) ?? key;
+            const BindingFlags flags = BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+            for (Type type = resourceType; type != null; type = type.BaseType)
+            {
+                PropertyInfo managerProperty = type.GetProperty("ResourceManager", flags);
+                if (managerProperty == null)
+                    continue;
+                ResourceManager manager = (ResourceManager)managerProperty.GetValue(null);
+                PropertyInfo cultureProperty = type.GetProperty("Culture", flags);
+                CultureInfo culture = cultureProperty?.GetValue(null) as CultureInfo;
+                if (manager.GetObject(key, culture) is string text)
+                    return text;
+            }
+            return key;
         }
     }
 }

@@ -43,10 +43,10 @@ namespace DaltaNix.Helpers.UIControls
 				// The heading is the enum member's Description when it has one, otherwise its
 				// name. A value that matches no single member gets no field, so its ToString text
 				// is used.
-				FieldInfo field = category.GetType().GetField(category.ToString());
-				if (field != null)
+				FieldInfo fieldInfo = category.GetType().GetField(category.ToString());
+				if (fieldInfo != null)
 				{
-					object[] attributes = field.GetCustomAttributes(typeof(DescriptionAttribute), true);
+					object[] attributes = fieldInfo.GetCustomAttributes(typeof(DescriptionAttribute), true);
 					if (attributes != null && attributes.Length != 0)
 					{
 						return ((DescriptionAttribute)attributes[0]).Description;

@@ -17,6 +17,14 @@ namespace DaltaNix.Helpers.UIControls
             remove { enteringDataEvent -= value; }
         }
 
+        /// <summary>The window the grid sits in.</summary>
+        public Form ParentWindow { get; private set; }
+
+        public void SetParent(Form parent)
+        {
+            ParentWindow = parent;
+        }
+
         protected override void OnEnter(EventArgs e)
         {
             base.OnEnter(e);

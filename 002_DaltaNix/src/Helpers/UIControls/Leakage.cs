@@ -1,7 +1,4 @@
-using System.Drawing.Drawing2D;
-using System.Drawing.Text;
-using System.Windows.Forms;
-using System.Windows.Media.Media3D;
+using System;
 
 namespace DaltaNix.Helpers.UIControls
 {
@@ -18,6 +15,13 @@ namespace DaltaNix.Helpers.UIControls
     }
 
     public delegate void SelectedTabPageChangeEventHandler(object sender, TabPageChangeEventArgs e);
+
+    /// <summary>
+    /// The data of a change of the selected tab page.
+    /// </summary>
+    public class TabPageChangeEventArgs : EventArgs
+    {
+    }
 
     /// <summary>
     /// Placement of the caption relative to the knob; values are positional and backed by short.

@@ -59,6 +59,46 @@ namespace DaltaNix.Helpers.UIControls
             }
         }
 
+        /// <summary>Raised on a mouse press before the tree acts on it, and on its release.</summary>
+        public event MouseEventHandler MouseDownTreeView;
+
+        public event MouseEventHandler MouseUpTreeView;
+
+        /// <summary>The texts of all nodes, at any depth.</summary>
+        public List<string> NodeNames
+        {
+            get
+            {
+                List<string> names = new List<string>();
+                foreach (TreeNode node in Utils.GetTreeNodes(Nodes))
+                    names.Add(node.Text);
+                return names;
+            }
+        }
+
+        /// <summary>The first node, at any depth, showing the given text; null if none does.</summary>
+        public TreeNode FindNodeByName(string name)
+        {
+            foreach (TreeNode node in Utils.GetTreeNodes(Nodes))
+            {
+                if (node.Text == name)
+                    return node;
+            }
+            return null;
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            MouseDownTreeView?.Invoke(this, e);
+            base.OnMouseDown(e);
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            MouseUpTreeView?.Invoke(this, e);
+        }
+
         protected override void OnAfterSelect(TreeViewEventArgs e)
         {
             TreeNode node = e.Node;

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using DaltaNix.Helpers;
 using System.ComponentModel;
 using System.Globalization;
@@ -105,6 +104,27 @@ namespace DaltaNix.Helpers
     public class BindableTransform : INotifyPropertyChanged
     {
         /// <summary>
+        /// The station's transforms, shared by every job; a shape's VariableTransform and an
+        /// alignment object's XForm index into it.
+        /// </summary>
+        public static BindableTransform[] Transforms { get; set; }
+
+        /// <summary>
+        /// Whether Value may be used: Nothing until a measurement set it (or after one failed),
+        /// Pending while the alignment object that sets it runs.
+        /// </summary>
+        [System.Xml.Serialization.XmlIgnore]
+        [System.ComponentModel.Browsable(false)]
+        public TransformStates State { get; private set; }
+
+        /// <summary>
+        /// Execution time in microseconds of the alignment object that set the value.
+        /// </summary>
+        [System.Xml.Serialization.XmlIgnore]
+        [System.ComponentModel.Browsable(false)]
+        public double ParentExecutionTime { get; set; }
+
+        /// <summary>
         /// Gets or sets the index.
         /// </summary>
         /// <value>The index.</value>
@@ -152,6 +172,46 @@ namespace DaltaNix.Helpers
         }
 
         /// <summary>
+        /// Sets the value and its state together and releases every TryWaitAndGetValue waiting
+        /// for it.
+        /// </summary>
+        public void SetValueAndState(Xform_3d_type value, TransformStates state)
+        {
+            lock (this)
+            {
+                _value = value;
+                State = state;
+                System.Threading.Monitor.PulseAll(this);
+            }
+            OnPropertyChanged();
+        }
+
+        /// <summary>
+        /// Waits (up to millisecondsTimeout, or Timeout.Infinite) while the value is Pending, then
+        /// gives it. False when the wait timed out or no valid value was set.
+        /// </summary>
+        public bool TryWaitAndGetValue(ref Xform_3d_type value, int millisecondsTimeout)
+        {
+            var stopwatch = System.Diagnostics.Stopwatch.StartNew();
+            lock (this)
+            {
+                while (State == TransformStates.Pending)
+                {
+                    int left = millisecondsTimeout == System.Threading.Timeout.Infinite ? System.Threading.Timeout.Infinite : Math.Max(0, millisecondsTimeout - (int)stopwatch.ElapsedMilliseconds);
+                    if (!System.Threading.Monitor.Wait(this, left) && State == TransformStates.Pending)
+                        return false;
+                }
+                value = _value;
+                return State == TransformStates.Valid || State == TransformStates.Active;
+            }
+        }
+
+        /// <summary>
+        /// The value as a viewport transformation.
+        /// </summary>
+        public Transformation ToTransformation() => KinematicsHelper.ConvertTransform(Value);
+
+        /// <summary>
         /// Occurs when a property value changes.
         /// </summary>
         public event PropertyChangedEventHandler PropertyChanged;
@@ -188,6 +248,18 @@ namespace DaltaNix.Helpers
                 handler(this, new PropertyChangedEventArgs((Index - 1).ToString()));
             }
         }
+    }
+
+    /// <summary>
+    /// Whether a BindableTransform's value may be used. Valid: set by a points or lines alignment;
+    /// Active: set by an alignment object (shown on the shapes that apply it).
+    /// </summary>
+    public enum TransformStates
+    {
+        Nothing,
+        Pending,
+        Valid,
+        Active,
     }
 
     /// <summary>
@@ -310,75 +382,5 @@ namespace DaltaNix.Helpers
         }
 
         #endregion
-    }
-}
-
-namespace DaltaNix.Shapes
-{
-    [TypeConverter(typeof(DaltaNix.Helpers.AlignmentObjectDataConverter))]
-    [Serializable]
-    public class AlignmentObjectObsolete
-    {
-         /// <summary>
-         /// Set at run time by AlignmentWeldingObject.Execute. [NonSerialized] covers this field
-         /// only; parentLinesAlignmentShape below is still serialized.
-         /// </summary>
-         [NonSerialized]
-        public PointsAlignmentShape parentPointsAlignmentShape;
-
-        public LinesAlignmentShape parentLinesAlignmentShape;
-
-        [DisplayNameLocalized(typeof(Properties.Resources), "PointsAlignmentPoints")]
-        [DescriptionLocalized(typeof(Properties.Resources), "PointsAlignmentPointsDescription")]
-        [System.ComponentModel.Editor(typeof(Helpers.UITypeEditors.PointAlignmentObjectEditor), typeof(System.Drawing.Design.UITypeEditor))]
-        public List<PointAlignmentObject> AlignmentPoints { get; set; }
-
-        [DisplayNameLocalized(typeof(Properties.Resources), "LinesAlignmentLines")]
-        [DescriptionLocalized(typeof(Properties.Resources), "LinesAlignmentLinesDescription")]
-        [System.ComponentModel.Editor(typeof(Helpers.UITypeEditors.LineAlignmentObjectEditor), typeof(System.Drawing.Design.UITypeEditor))]
-        public List<LineAlignmentObject> AlignmentLines { get; set; }
-
-        /// <summary>
-        /// Index of the BindableTransform.Transforms entry that receives the measured transform. It is
-        /// edited as a name through TransformsEditor and shown through TransformsConverter.
-        /// </summary>
-        [CategoryLocalized(typeof(Properties.Resources), "Outputs")]
-        [TypeConverter(typeof(TransformsConverter))]
-        [DisplayNameLocalized(typeof(Properties.Resources), "MeasuredXForm")]
-        [DescriptionLocalized(typeof(Properties.Resources), "MeasuredXFormDescription")]
-        [System.ComponentModel.Editor(typeof(Helpers.UITypeEditors.TransformsEditor), typeof(System.Drawing.Design.UITypeEditor))]
-        public int XForm { get; set; }
-
-        [System.ComponentModel.Browsable(false)]
-        public int AlignmentShapeIndex { get; set; }
-
-        [System.ComponentModel.Browsable(false)]
-        public string JobName { get; set; }
-        /// <summary>
-        /// Both lists start empty, never null, so callers can loop over them without a check.
-        /// </summary>
-        public AlignmentObjectObsolete()
-        {
-            AlignmentPoints = new List<PointAlignmentObject>();
-            AlignmentLines = new List<LineAlignmentObject>();
-        }
-
-        /// <summary>
-        /// Adds a point with the default PointAlignmentObject settings. Only the location is taken
-        /// from the argument.
-        /// </summary>
-        public void AddPoint(Point3D point)
-        {
-            PointAlignmentObject tempAlignmentObject = new PointAlignmentObject();
-            tempAlignmentObject.Point = point;
-            AlignmentPoints.Add(tempAlignmentObject);
-        }
-
-        public void AddLine(Point3D point)
-        {
-            LineAlignmentObject tempAlignmentObject = new LineAlignmentObject();
-            tempAlignmentObject.Point = point;
-            AlignmentLines.Add(tempAlignmentObject);
-        }
     }
 }

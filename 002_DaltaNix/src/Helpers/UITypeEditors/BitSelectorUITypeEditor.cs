@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Drawing.Design;
 using System.Windows.Forms.Design;
-using HelperClasses;
 
 namespace DaltaNix.Helpers.UITypeEditors
 {

@@ -1,8 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.ComponentModel.Design;
-using ScanPackHelper;
-using HelperClasses;
 
 namespace DaltaNix.Helpers.UITypeEditors
 {

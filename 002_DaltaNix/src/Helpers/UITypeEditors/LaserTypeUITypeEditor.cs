@@ -1,9 +1,6 @@
 using System.Drawing;
-using System.Windows.Forms;
 using System.ComponentModel;
 using System.Drawing.Design;
-using System.Windows.Forms.Design;
-using System.Drawing.Drawing2D;
 using ScanPackHelper;
 
 namespace DaltaNix.Helpers.UITypeEditors
@@ -34,9 +31,6 @@ namespace DaltaNix.Helpers.UITypeEditors
             switch (tmp)
             {
                 case Laser.NoWeld :
-                    img = Resources.NoWeld;
-                    break;
-                case Laser.Non_Weld :
                     img = Resources.NoWeld;
                     break;
                 case Laser.Weld :

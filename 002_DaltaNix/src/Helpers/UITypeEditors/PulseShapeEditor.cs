@@ -1,5 +1,3 @@
-using HelperClasses.UITypeEditors;
-using DaltaNix.Helpers.DataClasses;
 using System;
 using System.Drawing.Design;
 using System.Windows.Forms.Design;

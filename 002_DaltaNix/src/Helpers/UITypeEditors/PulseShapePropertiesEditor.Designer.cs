@@ -39,7 +39,7 @@ namespace DaltaNix.Helpers.UITypeEditors {
 			this.blurringTextBoxRiseTime = new BlurringTextBox();
 			this.label3 = new System.Windows.Forms.Label();
 			this.blurringTextBoxTerminalPower = new BlurringTextBox();
-			this.velreTia1 = new VelreTia();
+			this.velreTia1 = new EVRARIAGroupBox();
 			this.checkBox2 = new System.Windows.Forms.CheckBox();
 			this.checkBox1 = new System.Windows.Forms.CheckBox();
 			this.blurringTextBoxRingTerminalPower = new BlurringTextBox();
@@ -47,7 +47,7 @@ namespace DaltaNix.Helpers.UITypeEditors {
 			this.groupBox2 = new System.Windows.Forms.GroupBox();
 			this.buttonCancel = new System.Windows.Forms.Button();
 			this.buttonOK = new System.Windows.Forms.Button();
-			this.velreTia2 = new VelreTia();
+			this.velreTia2 = new EVRARIAGroupBox();
 			this.velreTia1.SuspendLayout();
 			this.groupBox2.SuspendLayout();
 			this.SuspendLayout();
@@ -350,8 +350,8 @@ namespace DaltaNix.Helpers.UITypeEditors {
 		public ZedGraph.ZedGraphControl zg1;
 		private System.Windows.Forms.Label label3;
 		private BlurringTextBox blurringTextBoxTerminalPower;
-		private VelreTia velreTia1;
-		private VelreTia velreTia2;
+		private EVRARIAGroupBox velreTia1;
+		private EVRARIAGroupBox velreTia2;
 		private System.Windows.Forms.GroupBox groupBox2;
 		private System.Windows.Forms.Button buttonCancel;
 		private System.Windows.Forms.Button buttonOK;

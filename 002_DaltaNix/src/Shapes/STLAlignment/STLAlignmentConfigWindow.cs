@@ -1,5 +1,4 @@
 using DaltaNix.Helpers.UIControls;
-using DaltaNix.Properties;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;

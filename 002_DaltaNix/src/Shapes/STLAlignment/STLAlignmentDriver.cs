@@ -4,7 +4,6 @@ using System.Linq;
 using DaltaNix.Factories;
 using DaltaNix.Helpers;
 using DaltaNix.Helpers.DataClasses;
-using DaltaNix.Properties;
 using devDept.Geometry;
 
 using ScanPackHelper;

@@ -1,7 +1,5 @@
 using System;
-using System.Windows.Forms;
 using DaltaNix.Helpers;
-using DaltaNix.Properties;
 
 namespace DaltaNix.Welding.Actions
 {

@@ -1,6 +1,5 @@
 using DaltaNix.ExternalControl.Fieldbus.FieldbusStatus;
 using DaltaNix.Helpers;
-using DaltaNix.Properties;
 using ThreeDScanning;
 using System;
 using System.Drawing.Design;
@@ -13,19 +12,9 @@ using System.Xml;
 using System.ComponentModel;
 using System.Text.RegularExpressions;
 
-using System.Security.Policy;
 using System.Net;
-using System.Windows.Markup;
-using System.Net.NetworkInformation;
-using System.Security.Cryptography;
-using System.Security.Cryptography.X509Certificates;
-using System.Net.Cache;
-using System.Runtime.Remoting.Messaging;
 
-using System.Diagnostics.Eventing.Reader;
 using devDept.Geometry;
-using DaltaNix.ExternalControl.Fieldbus;
-using ZedGraph;
 
 
 namespace DaltaNix.Welding.Actions
@@ -148,7 +137,7 @@ namespace DaltaNix.Welding.Actions
         [DescriptionLocalized(typeof(Resources), "Operand1RegisterDescription")]
         [DisplayNameLocalized(typeof(Resources), "Operand1Register")]
         [TypeConverter(typeof(VariablesConverter))]
-        [Editor(typeof(UITypeEditors.VariablesEditor), typeof(UITypeEditor))]
+        [Editor(typeof(Helpers.UITypeEditors.VariablesEditor), typeof(UITypeEditor))]
         public int Operand1RegisterRegVar { get; set; }
 
         [Browsable(false)]
@@ -157,7 +146,7 @@ namespace DaltaNix.Welding.Actions
         [DescriptionLocalized(typeof(Resources), "Operand2RegisterDescription")]
         [DisplayNameLocalized(typeof(Resources), "Operand2Register")]
         [TypeConverter(typeof(VariablesConverter))]
-        [Editor(typeof(UITypeEditors.VariablesEditor), typeof(UITypeEditor))]
+        [Editor(typeof(Helpers.UITypeEditors.VariablesEditor), typeof(UITypeEditor))]
         public int Operand2RegisterRegVar { get; set; }
 
         public RegisterVariables Operand2Register { get; set; }
@@ -194,7 +183,7 @@ namespace DaltaNix.Welding.Actions
         [DescriptionLocalized(typeof(Resources), "RegExSourceRegisterDescription")]
         [DisplayNameLocalized(typeof(Resources), "RegExSourceRegister")]
         [TypeConverter(typeof(VariablesConverter))]
-        [Editor(typeof(UITypeEditors.VariablesEditor), typeof(UITypeEditor))]
+        [Editor(typeof(Helpers.UITypeEditors.VariablesEditor), typeof(UITypeEditor))]
         public int SourceRegisterRegVar { get; set; }
 
         [Browsable(false)]
@@ -236,7 +225,7 @@ namespace DaltaNix.Welding.Actions
         [DescriptionLocalized(typeof(Resources), "Operand1RegisterDescription")]
         [DisplayNameLocalized(typeof(Resources), "Operand1Register")]
         [TypeConverter(typeof(VariablesConverter))]
-        [Editor(typeof(UITypeEditors.VariablesEditor), typeof(UITypeEditor))]
+        [Editor(typeof(Helpers.UITypeEditors.VariablesEditor), typeof(UITypeEditor))]
         public int Operand1RegisterRegVar { get; set; }
 
         [Browsable(false)]
@@ -245,7 +234,7 @@ namespace DaltaNix.Welding.Actions
         [DescriptionLocalized(typeof(Resources), "Operand2RegisterDescription")]
         [DisplayNameLocalized(typeof(Resources), "Operand2Register")]
         [TypeConverter(typeof(VariablesConverter))]
-        [Editor(typeof(UITypeEditors.VariablesEditor), typeof(UITypeEditor))]
+        [Editor(typeof(Helpers.UITypeEditors.VariablesEditor), typeof(UITypeEditor))]
         public int Operand2RegisterRegVar { get; set; }
 
         [Browsable(false)]
@@ -407,7 +396,7 @@ namespace DaltaNix.Welding.Actions
         [DescriptionLocalized(typeof(Resources), "LoadRegisterXMLPathRegisterDescription")]
         [DisplayNameLocalized(typeof(Resources), "LoadRegisterXMLPathRegister")]
         [TypeConverter(typeof(VariablesConverter))]
-        [Editor(typeof(UITypeEditors.VariablesEditor), typeof(UITypeEditor))]
+        [Editor(typeof(Helpers.UITypeEditors.VariablesEditor), typeof(UITypeEditor))]
         public int XMLPathRegVar { get; set; }
 
         [Browsable(false)]
@@ -420,7 +409,7 @@ namespace DaltaNix.Welding.Actions
         [DescriptionLocalized(typeof(Resources), "LoadRegisterIDValueDescription")]
         [DisplayNameLocalized(typeof(Resources), "LoadRegisterIDValue")]
         [TypeConverter(typeof(VariablesConverter))]
-        [Editor(typeof(UITypeEditors.VariablesEditor), typeof(UITypeEditor))]
+        [Editor(typeof(Helpers.UITypeEditors.VariablesEditor), typeof(UITypeEditor))]
         public int IDValueRegVar { get; set; }
 
         [Browsable(false)]
@@ -585,12 +574,12 @@ namespace DaltaNix.Welding.Actions
 
         [DescriptionLocalized(typeof(Resources), "CommandDescription")]
         [DisplayNameLocalized(typeof(Resources), "Command")]
-        [Editor(typeof(UITypeEditors.DataPortStringEditor), typeof(UITypeEditor))]
+        [Editor(typeof(Helpers.UITypeEditors.DataPortStringEditor), typeof(UITypeEditor))]
         public string Command { get; set; }
 
         [DescriptionLocalized(typeof(Resources), "FirstResponseDescription")]
         [DisplayNameLocalized(typeof(Resources), "FirstResponse")]
-        [Editor(typeof(UITypeEditors.DataPortStringEditor), typeof(UITypeEditor))]
+        [Editor(typeof(Helpers.UITypeEditors.DataPortStringEditor), typeof(UITypeEditor))]
         public string FirstResponse { get; set; }
 
         [NonSerialized]
@@ -598,12 +587,12 @@ namespace DaltaNix.Welding.Actions
 
         [DescriptionLocalized(typeof(Resources), "DelimiterDescription")]
         [DisplayNameLocalized(typeof(Resources), "Delimiter")]
-        [Editor(typeof(UITypeEditors.DataPortStringEditor), typeof(UITypeEditor))]
+        [Editor(typeof(Helpers.UITypeEditors.DataPortStringEditor), typeof(UITypeEditor))]
         public string Delimiter { get; set; }
 
         [DescriptionLocalized(typeof(Resources), "ReturnCommandDescription")]
         [DisplayNameLocalized(typeof(Resources), "ReturnCommand")]
-        [Editor(typeof(UITypeEditors.DataPortStringEditor), typeof(UITypeEditor))]
+        [Editor(typeof(Helpers.UITypeEditors.DataPortStringEditor), typeof(UITypeEditor))]
         public string ReturnCommand { get; set; }
 
         [DescriptionLocalized(typeof(Resources), "IPAddressDescription")]

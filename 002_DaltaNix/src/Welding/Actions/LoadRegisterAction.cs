@@ -10,7 +10,6 @@ using DaltaNix.ExternalControl.Fieldbus.FieldbusStatus;
 using DaltaNix.Helpers;
 using DaltaNix.Helpers.UIControls;
 using DaltaNix.Helpers.UITypeEditors;
-using DaltaNix.Properties;
 using ThreeDScanning;
 
 namespace DaltaNix.Welding.Actions

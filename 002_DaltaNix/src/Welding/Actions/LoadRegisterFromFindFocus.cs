@@ -5,9 +5,7 @@ using System.ComponentModel;
 using DaltaNix.Helpers;
 using devDept.Geometry;
 using System.Threading;
-using System.Windows;
 using DaltaNix.Helpers.UITypeEditors;
-using DaltaNix.Properties;
 
 namespace DaltaNix.Welding.Actions
 {

@@ -1,6 +1,5 @@
 using DaltaNix.Helpers;
 using DaltaNix.Helpers.UITypeEditors;
-using DaltaNix.Properties;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

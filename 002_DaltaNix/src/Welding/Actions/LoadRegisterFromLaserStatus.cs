@@ -1,6 +1,5 @@
 using DaltaNix.Helpers;
 using DaltaNix.Helpers.UITypeEditors;
-using DaltaNix.Properties;
 using static ScanPackHelper.ScanPackLib;
 using System;
 using System.ComponentModel;

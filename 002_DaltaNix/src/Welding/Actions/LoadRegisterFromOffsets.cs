@@ -1,7 +1,6 @@
 using HelperClasses.FunctionalClasses;
 using DaltaNix.Helpers;
 using DaltaNix.Helpers.UITypeEditors;
-using DaltaNix.Properties;
 using System;
 using System.ComponentModel;
 

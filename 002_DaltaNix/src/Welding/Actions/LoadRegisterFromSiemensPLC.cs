@@ -1,5 +1,4 @@
 using DaltaNix.Helpers;
-using DaltaNix.Properties;
 using S7.Net;
 using System;
 using System.Collections.Generic;

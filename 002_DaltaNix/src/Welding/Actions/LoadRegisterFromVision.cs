@@ -7,8 +7,6 @@ using DaltaNix.Helpers.UITypeEditors;
 using DaltaNix.Helpers;
 using devDept.Geometry;
 using System.Threading;
-using System.Windows;
-using DaltaNix.Properties;
 using DaltaNix.ExternalControl.Fieldbus.FieldbusStatus;
 
 namespace DaltaNix.Welding.Actions

@@ -58,6 +58,15 @@ namespace DaltaNix.Devices.Robot.Calibration
         logoBackwards
     }
 
+    /// <summary>The calibration wizard's pages in their order.</summary>
+    public enum Tabs
+    {
+        origin,
+        x,
+        y,
+        z
+    }
+
     /// <summary>The two transforms the calibration produces.</summary>
     public struct xFormReturn
     {

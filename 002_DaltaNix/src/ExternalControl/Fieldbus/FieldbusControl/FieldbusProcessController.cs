@@ -1,5 +1,4 @@
 using DaltaNix.ExternalControl.Fieldbus.FieldbusStatus;
-using ProcessControl = DaltaNix.ExternalControl.Fieldbus.FieldbusControl.ProcessControl;
 
 using System;
 using System.Collections.Generic;
@@ -9,9 +8,7 @@ using System.Windows.Forms;
 using ThreeDScanning;
 using DaltaNix.Helpers;
 using DaltaNix.Welding;
-using SignalMonitorController = DaltaNix.SignalMonitorController;
 
-using DaltaNixConfig = DaltaNix.DaltaNixConfig;
 using FieldbusControlOptionsClass = DaltaNix.DaltaNixConfig.FieldbusControlOptionsClass;
 
 namespace DaltaNix.ExternalControl.Fieldbus.FieldbusControl

@@ -35,6 +35,9 @@ namespace DaltaNix.ExternalControl.Fieldbus.FieldbusStatus
         SPK_SOFTWARE_ABORT = 0x24,
         SelectedProcessingObjectsNotTrained = 0x26,
         SignalMonitorInput1 = 0x30,
+        SignalMonitorInput2 = 0x31,
+        SignalMonitorInput3 = 0x32,
+        SignalMonitorInput4 = 0x33,
     }
 
     /// <summary>Severity of a status: a plain status, a warning or an error (raises the error signal).</summary>
@@ -74,7 +77,7 @@ namespace DaltaNix.ExternalControl.Fieldbus.FieldbusStatus
 
         public FieldbusStatusCodes Code { get; }
         public uint CodeUint => (uint)Code;
-        public string Name => Code.ToString();
+        public string Name => GetName(Code);
         public uint? StatusBit { get; set; }
         public FieldbusStatusTypeEnum StatusType { get; set; }
         public int StatusTypeInt => (int)StatusType;
@@ -92,7 +95,86 @@ namespace DaltaNix.ExternalControl.Fieldbus.FieldbusStatus
         /// <summary>The index of the signal monitor input a code reports, or -1.</summary>
         public static int GetSignalMonitorIndex(FieldbusStatusCodes code)
         {
-            return code == FieldbusStatusCodes.SignalMonitorInput1 ? 0 : -1;
+            int index = (int)code - (int)FieldbusStatusCodes.SignalMonitorInput1;
+            return index >= 0 && index < SignalMonitorController.MaxSignal ? index : -1;
+        }
+
+        public static bool IsSignalMonitorCode(FieldbusStatusCodes code) => GetSignalMonitorIndex(code) >= 0;
+
+        /// <summary>
+        /// Codes the controller raises itself, which it also does while it runs a stored job without
+        /// the program.
+        /// </summary>
+        public bool SupportedInStoredJobs
+        {
+            get
+            {
+                switch (Code)
+                {
+                    case FieldbusStatusCodes.NO_STATUS:
+                    case FieldbusStatusCodes.SPK_INVALID_POSITION:
+                    case FieldbusStatusCodes.SPK_ROBOT_TIMEOUT:
+                    case FieldbusStatusCodes.SPK_INVALID_INVIEW:
+                    case FieldbusStatusCodes.SPK_ROBOT_MISSING_TRAJ:
+                    case FieldbusStatusCodes.SPK_SOFTWARE_ABORT:
+                        return true;
+                    default:
+                        return false;
+                }
+            }
+        }
+
+        private static readonly Dictionary<FieldbusStatusCodes, Func<string>> LocalizedNames = new Dictionary<FieldbusStatusCodes, Func<string>>
+        {
+            { FieldbusStatusCodes.NO_STATUS, () => Resources.FieldbusStatusNoStatus },
+            { FieldbusStatusCodes.SoftwareException, () => Resources.FieldbusStatusSoftwareException },
+            { FieldbusStatusCodes.TcpIpError, () => Resources.FieldbusStatusTcpIpError },
+            { FieldbusStatusCodes.SerialError, () => Resources.FieldbusStatusSerialCommunicationError },
+            { FieldbusStatusCodes.ErrorOpeningJob, () => Resources.FieldbusStatusJobOpenError },
+            { FieldbusStatusCodes.ErrorClosingJob, () => Resources.FieldbusStatusJobCloseError },
+            { FieldbusStatusCodes.GroupIdOutOfRange, () => Resources.FieldbusStatusGroupIdOutOfRange },
+            { FieldbusStatusCodes.PreviousErrorNotCleared, () => Resources.FieldbusStatusPreviousErrorNotCleared },
+            { FieldbusStatusCodes.InvalidDataInDaltaNixRegister, () => Resources.FieldbusStatusInvalidDataDaltaNixRegister },
+            { FieldbusStatusCodes.InvalidProcessingData, () => Resources.FieldbusStatusInvalidProcessingData },
+            { FieldbusStatusCodes.NoObjectSelectedForProcessing, () => Resources.FieldbusStatusNoObjectSelected },
+            { FieldbusStatusCodes.ProcessingWindowOpen, () => Resources.FieldbusStatusProcessingWindowOpen },
+            { FieldbusStatusCodes.AlignmentObjectFailed, () => Resources.FieldbusStatusAlignmentObjectFailed },
+            { FieldbusStatusCodes.CognexFeatureNotLicensed, () => Resources.FieldbusStatusCognexDetectorNotLicensed },
+            { FieldbusStatusCodes.LDDCommError, () => Resources.FieldbusStatusLDDCommError },
+            { FieldbusStatusCodes.LDDRecording, () => Resources.FieldbusStatusLDDRecording },
+            { FieldbusStatusCodes.LDDDuplicateSequenceFound, () => Resources.FieldbusStatusLDDDuplicateSequenceFound },
+            { FieldbusStatusCodes.DwsWarningThresholdExceeded, () => Resources.FieldbusStatusDwsWarningExceeded },
+            { FieldbusStatusCodes.DwsAbortThresholdExceeded, () => Resources.FieldbusStatusDwsAbortExceeded },
+            { FieldbusStatusCodes.SPK_INVALID_POSITION, () => Resources.FieldbusStatusInvalidPosition },
+            { FieldbusStatusCodes.SPK_ROBOT_TIMEOUT, () => Resources.FieldbusStatusRobotTimeout },
+            { FieldbusStatusCodes.SPK_INVALID_INVIEW, () => Resources.FieldbusStatusInvalidInview },
+            { FieldbusStatusCodes.SPK_ROBOT_MISSING_TRAJ, () => Resources.FieldbusStatusRobotMissingTraj },
+            { FieldbusStatusCodes.SPK_SOFTWARE_ABORT, () => Resources.FieldbusStatusSoftwareAbort },
+            { FieldbusStatusCodes.SelectedProcessingObjectsNotTrained, () => Resources.FieldbusStatusSelectedObjectsNotTrained },
+        };
+
+        /// <summary>The display name of a code; codes without a text of their own show their enum name.</summary>
+        public static string GetName(FieldbusStatusCodes code)
+        {
+            return LocalizedNames.TryGetValue(code, out var name) ? name() : code.ToString();
+        }
+
+        public static string ToTypeLocalizedString(FieldbusStatusTypeEnum statusType)
+        {
+            switch (statusType)
+            {
+                case FieldbusStatusTypeEnum.Warning:
+                    return Resources.FieldbusStatusTypeEnum_Warning;
+                case FieldbusStatusTypeEnum.Error:
+                    return Resources.FieldbusStatusTypeEnum_Error;
+                default:
+                    return Resources.FieldbusStatusTypeEnum_Status;
+            }
+        }
+
+        public static FieldbusStatusTypeEnum FieldbusStatusTypeFromLocalizedString(string text)
+        {
+            return Enum.GetValues(typeof(FieldbusStatusTypeEnum)).Cast<FieldbusStatusTypeEnum>().First(t => ToTypeLocalizedString(t) == text);
         }
 
         public override bool Equals(object obj) => obj is FieldbusStatus other && other.Code == Code;
@@ -147,6 +229,8 @@ namespace DaltaNix.ExternalControl.Fieldbus.FieldbusStatus
 
         public FieldbusStatus this[FieldbusStatusCodes code] => statuses.TryGetValue(code, out var s) ? s : null;
 
+        public FieldbusStatus this[uint code] => this[(FieldbusStatusCodes)code];
+
         public int Count => statuses.Count;
 
         public void Update(uint code, uint? bit, FieldbusStatusTypeEnum statusType)
@@ -156,6 +240,12 @@ namespace DaltaNix.ExternalControl.Fieldbus.FieldbusStatus
             var status = statuses[(FieldbusStatusCodes)code];
             status.StatusBit = bit;
             status.StatusType = statusType;
+        }
+
+        /// <summary>The code as the configuration grid holds it, as text.</summary>
+        public void Update(string code, uint? bit, FieldbusStatusTypeEnum statusType)
+        {
+            Update(uint.Parse(code), bit, statusType);
         }
 
         public void Update(uint code, uint? bit, FieldbusStatusTypeEnum statusType, List<FieldbusStatusTypeEnum> availableStatusTypes)

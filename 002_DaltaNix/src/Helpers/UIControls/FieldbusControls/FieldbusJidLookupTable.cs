@@ -1,6 +1,5 @@
 using DaltaNix.ExternalControl.Fieldbus;
-using DaltaNix.Helpers.UIControls.FieldbusControls.OperationallyEnableableDataGridViewWithHelpBox;
-using DaltaNixConfig;
+using static DaltaNix.DaltaNixConfig;
 using System;
 using System.Collections.Generic;
 using System.Linq;

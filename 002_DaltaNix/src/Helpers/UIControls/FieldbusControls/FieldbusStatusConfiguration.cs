@@ -5,8 +5,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using DaltaNix.ExternalControl.Fieldbus.FieldbusStatus;
-using DaltaNix.Helpers.UIControls.FieldbusControls.OperationallyEnableableDataGridViewWithHelpBox;
-using DaltaNix.Properties;
 
 namespace DaltaNix.Helpers.UIControls.FieldbusControls
 {

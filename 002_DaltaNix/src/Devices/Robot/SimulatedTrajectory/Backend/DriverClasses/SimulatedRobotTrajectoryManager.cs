@@ -623,7 +623,7 @@ namespace DaltaNix.Devices.Robot.SimulatedTrajectory.Backend.DriverClasses {
             if(!HelperMethods.DoublesEqual(cumulativeGroupTravelTime, groupData.CumulativeTravelTime, TRAVEL_TIME_EQUAL_THRESHOLD)) {
                 dataChanged = true;
                 groupData.CumulativeTravelTime = cumulativeGroupTravelTime;
-                jobWindowObj.UpdateGroupData(groupGuid, groupData);
+                jobWindowObj.UpdateGroupData(groupGuid, groupData, true);
             }
             return dataChanged;
         }
