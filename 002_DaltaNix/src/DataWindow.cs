@@ -1,9 +1,7 @@
 using DigitalRune.Windows.Docking;
-using DaltaNix.Factories;
 using DaltaNix.Helpers;
 using DaltaNix.Helpers.UIControls;
 using DaltaNix.Helpers.UITypeEditors;
-using DaltaNix.Properties;
 using DaltaNix.Security;
 using DaltaNix.Shapes;
 using DaltaNix.Welding;
@@ -20,9 +18,7 @@ using System.Windows.Forms;
 using System.Xml.Linq;
 using ThreeDScanning;
 using DataTable = System.Data.DataTable;
-using System.Data.OleDb;
 using System.Data;
-using System.IO.Compression;
 using Timer = System.Windows.Forms.Timer;
 
 

@@ -1,6 +1,5 @@
 using DaltaNix.ExternalControl.Fieldbus.FieldbusControl;
 using DaltaNix.Helpers;
-using DaltaNix.Properties;
 using DaltaNix.StoredJobs;
 using System.ComponentModel;
 using System.IO;

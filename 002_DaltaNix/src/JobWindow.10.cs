@@ -9,7 +9,6 @@ using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.Location;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.UIControls;
 using DaltaNix.Helpers;
 using DaltaNix.Helpers.Log;
-using DaltaNix.Properties;
 using DaltaNix.Security;
 using DaltaNix.Shapes;
 using DaltaNix.Welding;

@@ -6,7 +6,6 @@ using DaltaNix.Devices.Robot.SimulatedTrajectory.Backend.DataClasses;
 using DaltaNix.ExternalControl;
 using DaltaNix.Factories;
 using DaltaNix.Helpers;
-using DaltaNix.Properties;
 using DaltaNix.Shapes;
 using DaltaNix.StoredJobs;
 using DaltaNix.Welding;

@@ -1,9 +1,7 @@
 using devDept.Eyeshot.Entities;
 using devDept.Geometry;
 using DigitalRune.Windows.Docking;
-using DaltaNix.Factories;
 using DaltaNix.Helpers;
-using DaltaNix.Helpers.UIControls;
 using DaltaNix.Shapes;
 using DaltaNix.Welding;
 using DaltaNix.Welding.Actions;

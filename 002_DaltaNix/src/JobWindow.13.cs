@@ -1,29 +1,22 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Linq;
-using System.Runtime.Serialization.Formatters.Binary;
 using System.Threading;
 using System.Windows.Forms;
-using System.Xml.Linq;
 using ThreeDScanning;
 using DigitalRune.Windows.Docking;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.Location;
 using DaltaNix.Helpers;
-using DaltaNix.Helpers.UIControls;
-using DaltaNix.Properties;
 using DaltaNix.Shapes;
 using DaltaNix.Welding;
-using Microsoft.Win32;
 using ScanPackHelper;
 using DaltaNix.Welding.Actions;
 using DaltaNix.Factories;
 using devDept.Eyeshot;
 using devDept.Eyeshot.Entities;
 using devDept.Geometry;
-using System.Reflection;
 
 namespace DaltaNix
 {

@@ -1,38 +1,17 @@
 using devDept.Eyeshot.Entities;
 using devDept.Geometry;
 using DigitalRune.Windows.Docking;
-using DaltaNix.Factories;
 using DaltaNix.Helpers;
-using DaltaNix.Properties;
 using DaltaNix.Security;
 using DaltaNix.Shapes;
 using DaltaNix.Shapes.STLAlignment;
 using IpgMarkingGraphicsLibrary;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.Location;
-using Microsoft.Win32;
-using PvDotNet;
 using ScanPackHelper;
 using System;
-using System.Collections;
-using System.Collections.Concurrent;
 using System.Collections.Generic;
-using System.ComponentModel;
-using System.Data;
-using System.Drawing;
-using System.Drawing.Imaging;
-using System.IO.Compression;
 using System.Linq;
-using System.Management;
-using System.Runtime.InteropServices;
-using System.Security.Cryptography;
 using System.Windows.Forms;
-using System.Xml.Linq;
-using System.Xml.Serialization;
-using Control = System.Windows.Forms.Control;
-using FontFamily = System.Drawing.FontFamily;
-using Forms = System.Windows.Forms;
-using PointF = System.Drawing.PointF;
-using WSLib = DaltaNix.Shapes;
 using Entities = devDept.Eyeshot.Entities;
 
 namespace DaltaNix

@@ -3,26 +3,17 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using System.Data;
 using devDept.Eyeshot.Entities;
-using DaltaNix.Devices;
-using DaltaNix.Devices.Robot;
 using DaltaNix.Devices.Robot.SimulatedTrajectory.Backend.DataClasses;
-using DaltaNix.Devices.Robot.SimulatedTrajectory.Backend.DriverClasses;
 using DaltaNix.Devices.Robot.SimulatedTrajectory.UI;
 using ScanPackHelper;
 using DaltaNix.Factories;
 using DaltaNix.Helpers;
-using DaltaNix.Helpers.UIControls;
-using DaltaNix.Properties;
 using DaltaNix.Shapes;
-using DaltaNix.Trajectories;
 using DaltaNix.Welding;
 using DaltaNix.Welding.Actions;
-using ThreeDScanning;
 using Point = ScanPackHelper.Point_3D;
 using EventsMsgType = ThreeDScanning.EventsMsgType;
-using System.Linq.Expressions;
 using DigitalRune.Windows.Docking;
 
 namespace DaltaNix

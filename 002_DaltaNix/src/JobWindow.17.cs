@@ -1,27 +1,19 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using DaltaNix.Helpers;
 using DigitalRune.Windows.Docking;
 using Entity = devDept.Eyeshot.Entities.Entity;
-using Point3D = devDept.Geometry.Point3D;
 using DaltaNix.Helpers.UIControls;
 using DaltaNix.Shapes;
-using DaltaNix.Devices.Robot.SimulatedTrajectory.UI;
-using DaltaNix.Devices.Robot.SimulatedTrajectory.Backend.DriverClasses;
 using DaltaNix.Factories;
-using DaltaNix.Devices.Robot.SimulatedTrajectory.Backend.DataClasses;
-using ScanPackHelper;
 using HelperMethods = DaltaNix.Helpers.HelperMethods;
-using DaltaNix.Trajectories;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.Location;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.ImageDatabase;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.UIControls;
-using paint = System.Drawing.Color;
 
 
 namespace DaltaNix

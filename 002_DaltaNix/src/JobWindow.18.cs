@@ -1,24 +1,12 @@
 using System;
 using System.Collections.Generic;
-using System.Windows.Forms;
-using System.Timers;
 using System.Xml.Serialization;
 using DigitalRune.Windows.Docking;
 using devDept.Eyeshot.Entities;
-using DaltaNix.Devices;
-using DaltaNix.Helpers;
 using DaltaNix.Shapes;
-using DaltaNix.Properties;
-using DaltaNix.Welding;
-using DaltaNix.Welding.Actions;
-using DaltaNix.Trajectories;
 using static DaltaNix.Helpers.TextToVectors.VectorGen;
 using DaltaNix.Helpers.TextToVectors;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.Location;
-using System.Runtime.InteropServices;
-using DaltaNix.Factories;
-using DaltaNix.Devices.Robot.SimulatedTrajectory.Backend.DataClasses;
-using ThreeDScanning;
 
 namespace DaltaNix
 {

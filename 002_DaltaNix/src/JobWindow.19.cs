@@ -1,20 +1,14 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Windows.Forms;
 using DaltaNix.Shapes;
 using DaltaNix.Helpers;
 using System.Drawing;
-using System.Threading;
 
 using devDept.Eyeshot.Entities;
 using devDept.Geometry;
-using IBaseView = System.Windows.Forms.IWin32Window;
-using DaltaNix.Properties;
 using DaltaNix.Welding;
-using System.Reflection;
 using DaltaNix.Welding.Actions;
-using IpgMarkingGraphicsLibrary.AlignmentObjects;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.Location;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.AlignmentComponentResults;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using DigitalRune.Windows.Docking;
@@ -10,14 +9,10 @@ using devDept.Eyeshot.Entities;
 using devDept.Geometry;
 using devDept.Graphics;
 using H = DaltaNix.Helpers;
-using Hlpr = DaltaNix.Helpers.HelperMethods;
 using DaltaNix.Shapes;
-using DaltaNix.Helpers.UIControls;
 using DaltaNix.Helpers;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.Location;
 using ThreeDScanning;
-using DaltaNix.Devices.Robot.SimulatedTrajectory.Backend;
-using DaltaNix.Devices.Robot.SimulatedTrajectory.Backend.DriverClasses;
 using DaltaNix.Devices.Robot.SimulatedTrajectory.UI;
 using DaltaNix.Security;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -10,15 +9,10 @@ using devDept.Geometry;
 using devDept.Eyeshot.Entities;
 using ThreeDScanning;
 using DaltaNix.Helpers;
-using DaltaNix.Helpers.UIControls;
-using DaltaNix.Properties;
 using DaltaNix.Security;
-using ScanPackHelper;
 using DaltaNix.Shapes;
 using DaltaNix.Welding;
-using DaltaNix.Devices.Robot.SimulatedTrajectory.Backend.DriverClasses;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.Location;
-using System.Dynamic;
 namespace DaltaNix
 {
     public partial class JobWindow : DockableForm, ILocationSelectionHost

@@ -1,8 +1,4 @@
-using ABB.Robotics.Controllers;
 using DigitalRune.Windows.Docking;
-using DaltaNix.Devices;
-using DaltaNix.Devices.Robot;
-using DaltaNix.Devices.Robot.SimulatedTrajectory;
 using DaltaNix.Devices.Robot.SimulatedTrajectory.Backend.DriverClasses;
 using DaltaNix.ExternalControl.Fieldbus;
 using DaltaNix.ExternalControl.Fieldbus.FieldbusStatus;
@@ -12,13 +8,11 @@ using DaltaNix.Helpers.Log;
 using DaltaNix.Security;
 using DaltaNix.Shapes;
 using DaltaNix.Welding;
-using IpgMarkingGraphicsLibrary.AlignmentObjects;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.CognexHelpers.Infrastructure;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.Location;
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Linq;
 using ThreeDScanning;
@@ -29,13 +23,8 @@ using devDept.Eyeshot.Entities;
 using devDept.Geometry;
 using devDept.Eyeshot.Entities;
 #endif
-using DaltaNix.Security;
-using DaltaNix.Helpers.Log;
-using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.Location;
 using DaltaNix.Devices.Robot.SimulatedTrajectory.Backend.DataClasses;
-using DaltaNix.Devices.Robot.SimulatedTrajectory;
 using DaltaNix.Welding.Actions;
-using System.IO.Compression;
 
 namespace DaltaNix
 {

@@ -7,11 +7,9 @@ using IpgMarkingGraphicsLibrary.AlignmentObjects;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.Location;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.Components.Interfaces;
 using DaltaNix.Devices.Robot.SimulatedTrajectory.Backend.DataClasses;
-using DaltaNix.Devices.Robot.SimulatedTrajectory.Backend.DriverClasses;
 using DaltaNix.ExternalControl.Fieldbus.FieldbusControl;
 using DaltaNix.Helpers;
 using DaltaNix.Helpers.Log;
-using DaltaNix.Helpers.UIControls;
 using DaltaNix.Security;
 using DaltaNix.Shapes;
 using DaltaNix.Welding;
@@ -23,7 +21,6 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
-using System.Xml.Serialization;
 using ThreeDScanning;
 
 namespace DaltaNix

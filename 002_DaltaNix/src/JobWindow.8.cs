@@ -1,29 +1,18 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing;
-using System.IO;
 using System.Linq;
-using System.Runtime.InteropServices.ComTypes;
-using System.Security.Principal;
 using System.Windows.Forms;
-using System.Xml.Linq;
-using devDept.Eyeshot;
 using devDept.Geometry;
 using DigitalRune.Windows.Docking;
 using DaltaNix.Helpers;
 using DaltaNix.Helpers.Log;
-using DaltaNix.Properties;
 using DaltaNix.Security;
 using DaltaNix.Shapes;
-using DaltaNix.Welding;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.DataInterface;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.Location;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.UIControls;
 using ScanPackHelper;
 using ThreeDScanning;
-using StreamReader = System.IO.StreamReader;
-using TimeLineValue = System.Collections.Generic.KeyValuePair<int, string>;
-using TreeView = System.Windows.Forms.TreeView;
 
 namespace DaltaNix
 {

@@ -1,5 +1,4 @@
 using DigitalRune.Windows.Docking;
-using DaltaNix.Devices.Robot.SimulatedTrajectory;
 using DaltaNix.Devices.Robot.SimulatedTrajectory.UI;
 using DaltaNix.Helpers;
 using DaltaNix.Helpers.UIControls;
@@ -10,15 +9,11 @@ using IpgMarkingGraphicsLibrary.AlignmentObjects;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.Location;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.UIControls;
 using System;
-using System.Collections.Concurrent;
 using System.Collections.Generic;
-using System.Data;
-using System.Drawing;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using WeldingJobStore;
-using Size = System.Drawing.Size;
 
 namespace DaltaNix
 {

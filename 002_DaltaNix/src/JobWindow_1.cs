@@ -1,13 +1,10 @@
 using DigitalRune.Windows.Docking;
-using devDept.Eyeshot;
 using devDept.Eyeshot.Entities;
 using DaltaNix.ExternalControl.Fieldbus.FieldbusStatus;
 using DaltaNix.Factories;
 using DaltaNix.Helpers;
-using DaltaNix.Helpers.UIControls;
 using DaltaNix.Shapes;
 using DaltaNix.StoredJobs;
-using DaltaNix.Trajectories;
 using DaltaNix.Welding;
 using IpgMarkingGraphicsLibrary.AlignmentObjects;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.Components;

@@ -700,8 +700,11 @@ return Path.Combine(GetAccessibleFolder(), "CameraImages\\");
 public static string GetAccessibleFolder()
 {
 // The path is built from the root of the system drive plus the company and product names. For
-// example, with Windows on C: this gives C:\<company>\<product>.
-return Path.Combine(Path.GetPathRoot(Environment.GetFolderPath(Environment.SpecialFolder.System)), Application.CompanyName, Application.ProductName);
+// example, with Windows on C: this gives C:\<company>\<product>. Where there is no system folder
+// (Mono on Linux) the user's local application data folder takes the drive root's place.
+string systemFolder = Environment.GetFolderPath(Environment.SpecialFolder.System);
+string root = string.IsNullOrEmpty(systemFolder) ? Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) : Path.GetPathRoot(systemFolder);
+return Path.Combine(root, Application.CompanyName, Application.ProductName);
 }
 
 private static string GetConfigurationInitializationMarkerFolderPath()

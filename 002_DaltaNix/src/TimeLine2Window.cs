@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using DigitalRune.Windows.Docking;
-using DaltaNix.Properties;
 using ZedGraph;
 using devDept.Geometry;
 using System.Collections.Generic;

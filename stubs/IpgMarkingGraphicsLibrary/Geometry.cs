@@ -99,7 +99,7 @@ namespace IpgMarkingGraphicsLibrary
     /// </summary>
     public class FillProperties
     {
-        public FillProperties(VectorList outline, float angle, float pitch, float beamDiameter, FillDirection direction, FillType fillType)
+        public FillProperties(VectorList outline, double angle, float pitch, float beamDiameter, FillDirection direction, FillType fillType)
         {
             Outline = outline;
             Angle = angle;
@@ -110,7 +110,7 @@ namespace IpgMarkingGraphicsLibrary
         }
 
         public VectorList Outline { get; }
-        public float Angle { get; }
+        public double Angle { get; }
         public float Pitch { get; }
         public float BeamDiameter { get; }
         public FillDirection Direction { get; }

@@ -103,6 +103,9 @@ namespace ScanPackHelper
         public LineSegment(float x1, float y1, float z1, float x2, float y2, float z2)
             : this(new Point_3D(x1, y1, z1), new Point_3D(x2, y2, z2)) { }
 
+        /// <summary>A copy running from End to Start.</summary>
+        public LineSegment Reverse() => new LineSegment(End.X, End.Y, End.Z, Start.X, Start.Y, Start.Z) { Tag = Tag };
+
         public float Length
         {
             get

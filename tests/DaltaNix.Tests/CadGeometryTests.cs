@@ -1,6 +1,3 @@
-// Runs once STLShape and KinematicsHelper (002_DaltaNix NotYetInTheBuild) compile: build with -p:DefineConstants=CAD_SHAPES_IN_BUILD
-// or drop this guard when they leave the list.
-#if CAD_SHAPES_IN_BUILD
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
@@ -51,4 +48,3 @@ namespace DaltaNix.Tests
         }
     }
 }
-#endif

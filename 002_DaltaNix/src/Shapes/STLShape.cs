@@ -16,6 +16,7 @@ using devDept.Eyeshot.Entities;
 using devDept.Eyeshot.Translators;
 using devDept.Geometry;
 using DaltaNix.Units;
+using IpgMarkingGraphicsLibrary;
 using Point = devDept.Geometry.Point3D;
 
 namespace DaltaNix.Shapes

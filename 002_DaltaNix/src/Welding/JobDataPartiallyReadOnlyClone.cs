@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using DaltaNix.Helpers;
 using DaltaNix.Helpers.UITypeEditors;
-using DaltaNix.Properties;
 using ScanPackHelper;
 
 namespace DaltaNix.Welding

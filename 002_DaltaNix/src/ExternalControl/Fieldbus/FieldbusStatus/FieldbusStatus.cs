@@ -6,7 +6,7 @@ using System.Linq;
 namespace DaltaNix.ExternalControl.Fieldbus.FieldbusStatus
 {
     /// <summary>Status codes the program reports to the fieldbus master (port S, bits 8-15).</summary>
-    public enum FieldbusStatusCodes : uint
+    public enum FieldbusStatusCodes
     {
         NO_STATUS = 0x00,
         SoftwareException = 0x01,
@@ -235,7 +235,7 @@ namespace DaltaNix.ExternalControl.Fieldbus.FieldbusStatus
 
         public void Update(uint code, uint? bit, FieldbusStatusTypeEnum statusType)
         {
-            if (!Enum.IsDefined(typeof(FieldbusStatusCodes), code))
+            if (!Enum.IsDefined(typeof(FieldbusStatusCodes), (FieldbusStatusCodes)code))
                 throw new ArgumentException(string.Format("FieldbusStatusCode {0} is not defined.", code));
             var status = statuses[(FieldbusStatusCodes)code];
             status.StatusBit = bit;
