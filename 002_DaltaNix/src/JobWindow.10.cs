@@ -7,6 +7,7 @@ using IpgMarkingGraphicsLibrary.AlignmentObjects.Components;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.Location;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.UIControls;
+using IpgMarkingGraphicsLibrary.Jobs;
 using DaltaNix.Helpers;
 using DaltaNix.Helpers.Log;
 using DaltaNix.Security;

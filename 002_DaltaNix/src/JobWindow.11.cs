@@ -10,6 +10,7 @@ using DaltaNix.Shapes;
 using DaltaNix.StoredJobs;
 using DaltaNix.Welding;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.HelperClasses.Location;
+using IpgMarkingGraphicsLibrary.AlignmentObjects.Objects.AlignmentObjects;
 using ScanPackHelper;
 using System;
 using System.Collections.Generic;

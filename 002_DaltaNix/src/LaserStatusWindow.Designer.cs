@@ -34,7 +34,7 @@ namespace DaltaNix
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(LaserStatusWindow));
-            this.propertyGridLaserStatus = new System.Windows.Forms.PropertyGrid();
+            this.propertyGridLaserStatus = new DaltaNix.Helpers.UIControls.CustomPropertyGrid();
             this.panelLaserStatus = new System.Windows.Forms.Panel();
             this.labelDisconnected = new System.Windows.Forms.Label();
             this.panelLaserStatus.SuspendLayout();
@@ -87,7 +87,7 @@ namespace DaltaNix
         public Helpers.LaserStatus LaserStatus { get; set; }
 
         public PortIOStatus PortIOStatus { get; set; }
-        private PropertyGrid propertyGridLaserStatus;
+        private DaltaNix.Helpers.UIControls.CustomPropertyGrid propertyGridLaserStatus;
         private Panel panelLaserStatus;
         private Label labelDisconnected;
     }

@@ -243,6 +243,8 @@ namespace DigitalRune.Windows.Docking
 
         public DockAreas DockAreas { get; set; } = DockAreas.Float | DockAreas.DockLeft | DockAreas.DockRight | DockAreas.DockTop | DockAreas.DockBottom | DockAreas.Document;
         public bool HideOnClose { get; set; }
+        /// <summary>Whether the user may drag the window to another dock state (kept; windows are not dragged here).</summary>
+        public bool AllowUserDocking { get; set; } = true;
         /// <summary>Whether the user may close the window from its tab.</summary>
         public bool CloseButton { get; set; } = true;
         /// <summary>Whether this is the active window of its panel.</summary>

@@ -65,9 +65,10 @@ namespace WeldingJobStore
 
         private DataRow Job => dataSet.Job.Rows[0];
 
+        /// <summary>A store that holds no job yet (before CreateNewJob) reads every value as unset.</summary>
         private T Get<T>(string column, T whenNull = default(T))
         {
-            object value = Job[column];
+            object value = dataSet.Job.Rows.Count == 0 ? DBNull.Value : Job[column];
             return value == DBNull.Value ? whenNull : (T)value;
         }
 

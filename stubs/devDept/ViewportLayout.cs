@@ -160,6 +160,13 @@ namespace devDept.Eyeshot
         public void PageSetup(bool landscape) { }
     }
 
+    /// <summary>Tells which entity was picked.</summary>
+    public class ElementSelectedEventArgs : EventArgs
+    {
+        public ElementSelectedEventArgs(Entity entity) { Entity = entity; }
+        public Entity Entity { get; }
+    }
+
     /// <summary>The entities of a viewport, in drawing order.</summary>
     public class EntityList : List<Entity>
     {
@@ -178,6 +185,18 @@ namespace devDept.Eyeshot
         }
 
         public void ClearSelection() => ForEach(e => e.Selected = false);
+
+        /// <summary>Adds the entity on the named layer.</summary>
+        public void Add(Entity entity, string layerName)
+        {
+            entity.LayerName = layerName;
+            Add(entity);
+        }
+
+        public void AddRange(IEnumerable<Entity> entities, string layerName)
+        {
+            foreach (var entity in entities) Add(entity, layerName);
+        }
 
         /// <summary>Entities are added to the layout's top level here.</summary>
         public void SetParentAsCurrent() { }

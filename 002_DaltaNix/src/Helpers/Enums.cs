@@ -102,6 +102,7 @@ namespace DaltaNix.Helpers
     /// <summary>
     /// The kinds of weld action; WeldActionFactory makes one from its name.
     /// </summary>
+    [Factories.Factory(typeof(Factories.WeldActionFactory))]
     public enum WeldActionType
     {
         NoAction,

@@ -1,9 +1,8 @@
 using System;
-using System.Runtime.InteropServices;
 namespace DaltaNix.Helpers
 {
     /// <summary>
-    /// Stopwatch on the Windows performance counter. Readings are in ticks and are turned into
+    /// Stopwatch on the performance counter. Readings are in ticks and are turned into
     /// seconds by dividing by the counter frequency.
     /// </summary>
     public class HiResTimer
@@ -25,11 +24,19 @@ namespace DaltaNix.Helpers
             }
         }
 
-        [DllImport("Kernel32.dll")]
-        public static extern bool QueryPerformanceCounter(out long lpPerformanceCount);
+        // Stopwatch reads the same performance counter on Windows and has one where Kernel32 is
+        // missing (Mono on Linux).
+        public static bool QueryPerformanceCounter(out long lpPerformanceCount)
+        {
+            lpPerformanceCount = System.Diagnostics.Stopwatch.GetTimestamp();
+            return true;
+        }
 
-        [DllImport("Kernel32.dll")]
-        public static extern bool QueryPerformanceFrequency(out long lpFrequency);
+        public static bool QueryPerformanceFrequency(out long lpFrequency)
+        {
+            lpFrequency = System.Diagnostics.Stopwatch.Frequency;
+            return System.Diagnostics.Stopwatch.IsHighResolution;
+        }
 
         public long QueryPerformanceFrequency()
         {

@@ -35,7 +35,7 @@ namespace DaltaNix.Shapes
        [System.ComponentModel.Browsable(false)]
         public System.Drawing.Color AlignmentObjectSensorColor { get; set; } = System.Drawing.Color.Yellow;
 
-        public override System.Drawing.Bitmap IconImage { get { return new System.Drawing.Bitmap(Properties.Resources.Alignment); } }
+        public override System.Drawing.Bitmap IconImage { get { return new System.Drawing.Bitmap(DaltaNix.Resources.Alignment); } }
 
         /// <summary>
         /// Maps the job operation to a points mode. Any other operation falls back to welding

@@ -152,7 +152,7 @@ namespace DaltaNix.Shapes
         {
             get
             {
-                return new Bitmap(Properties.Resources.Circle);
+                return new Bitmap(DaltaNix.Resources.Circle);
             }
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace DaltaNix.Helpers.UIControls
@@ -15,6 +16,22 @@ namespace DaltaNix.Helpers.UIControls
         {
             add { enteringDataEvent += value; }
             remove { enteringDataEvent -= value; }
+        }
+
+        private Color disabledItemForeColor = SystemColors.GrayText;
+
+        /// <summary>
+        /// The text colour of read-only rows. It is handed to the base grid where the runtime has
+        /// the property (.NET Framework 4.7.2 and later; Mono's grid has none).
+        /// </summary>
+        public new Color DisabledItemForeColor
+        {
+            get { return disabledItemForeColor; }
+            set
+            {
+                disabledItemForeColor = value;
+                typeof(PropertyGrid).GetProperty(nameof(DisabledItemForeColor))?.SetValue(this, value);
+            }
         }
 
         /// <summary>The window the grid sits in.</summary>
