@@ -695,7 +695,7 @@ namespace DaltaNix
                 RemoveTransformedShapesEntities(wsb);
             }
 
-            JobTreeView.Nodes.Remove(node);
+            node.Remove();
 
             jobStore.DeleteWeld(Guid.Parse(node.Name));
 

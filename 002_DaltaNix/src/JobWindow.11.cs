@@ -133,7 +133,7 @@ namespace DaltaNix
             if (groupNode.Parent.Nodes.Count > 1)
             {
                 this.viewportLayout.RemoveGroupEnvelope(groupNode.Name);
-                JobTreeView.Nodes.Remove(groupNode);
+                groupNode.Remove();
                 jobStore.DeleteGroup(Guid.Parse(groupNode.Name));
                 if (m_groupData.ContainsKey(groupNode.Name)) { m_groupData.Remove(groupNode.Name); }
                 Srtm.PointDelete(Guid.Parse(groupNode.Name));

@@ -543,7 +543,7 @@ namespace DaltaNix
                     {
                         DeleteNode(gr.Nodes[0]);
                     }
-                    JobTreeView.Nodes.Remove(gr);
+                    gr.Remove();
 
                     // Uses gr.Name after the node has left the tree; the Name property is still
                     // set on the detached node.

@@ -74,6 +74,7 @@ namespace DigitalRune.Windows.Docking
     {
         private readonly TabControl documents = new TabControl { Dock = DockStyle.Fill };
         private readonly List<DockableForm> contents = new List<DockableForm>();
+        private readonly Dictionary<DockStyle, Panel> areas = new Dictionary<DockStyle, Panel>();
 
         public DockPanel()
         {
@@ -150,13 +151,34 @@ namespace DigitalRune.Windows.Docking
                 OnActiveDocumentChanged();
                 return;
             }
-            form.Dock = EdgeOf(state);
-            if (form.Dock == DockStyle.Left || form.Dock == DockStyle.Right) form.Width = Math.Max(100, Width / 4);
-            else form.Height = Math.Max(80, Height / 4);
-            Controls.Add(form);
-            documents.BringToFront();
+            // Each edge is one area; windows docked to the same edge share it side by side.
+            DockStyle edge = EdgeOf(state);
+            bool vertical = edge == DockStyle.Left || edge == DockStyle.Right;
+            if (!areas.TryGetValue(edge, out Panel area))
+            {
+                area = new Panel { Dock = edge, Width = Math.Max(100, Width / 4), Height = Math.Max(80, Height / 4) };
+                areas[edge] = area;
+                area.Resize += (s, e) => Share(area, vertical);
+                Controls.Add(area);
+                // Docked after the panel's own strips (they lie behind), before the documents.
+                area.BringToFront();
+                documents.BringToFront();
+            }
+            area.Controls.Add(form);
+            Share(area, vertical);
             form.Visible = true;
             SetActiveContent(form);
+        }
+
+        /// <summary>The windows of an area get equal parts of it; the first fills what the others leave.</summary>
+        private static void Share(Panel area, bool vertical)
+        {
+            int share = (vertical ? area.Height : area.Width) / Math.Max(1, area.Controls.Count);
+            foreach (Control c in area.Controls)
+            {
+                c.Dock = c == area.Controls[0] ? DockStyle.Fill : vertical ? DockStyle.Top : DockStyle.Left;
+                if (vertical) c.Height = share; else c.Width = share;
+            }
         }
 
         /// <summary>Takes the form out of its area (it stays one of the panel's contents).</summary>
@@ -170,9 +192,9 @@ namespace DigitalRune.Windows.Docking
                 page.Dispose();
                 OnActiveDocumentChanged();
             }
-            else if (form.Parent == this)
+            else if (form.Parent != null && areas.ContainsValue(form.Parent as Panel))
             {
-                Controls.Remove(form);
+                form.Parent.Controls.Remove(form);
             }
             if (ActiveContent == form) SetActiveContent(null);
         }

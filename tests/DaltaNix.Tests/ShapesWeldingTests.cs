@@ -75,7 +75,7 @@ namespace DaltaNix.Tests
         [Fact]
         public void ZigzagRaisesAnOddSegmentCountAndEndsLevelWithItsStart()
         {
-            var zigzag = new ZigzagShape { Width = 8, Height = 2, Segment = 3 };
+            var zigzag = new ZigZagShape { Width = 8, Height = 2, Segment = 3 };
             var points = zigzag.Draw();
             Assert.Equal(4, zigzag.Segment);
             Assert.Equal(new[] { -4.0, -2, 0, 2, 4 }, points.Select(p => p.X));
