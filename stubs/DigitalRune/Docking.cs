@@ -275,6 +275,12 @@ namespace DigitalRune.Windows.Docking
         /// <summary>The tooltip of the window's tab.</summary>
         public string ToolTipText { get; set; }
         public DockPanel DockPanel { get; set; }
+
+        /// <summary>
+        /// A document of a DockingMdi panel has the panel's form as its MDI parent (here it is
+        /// hosted on a tab page, so the form is reported rather than made its MDI parent).
+        /// </summary>
+        public new Form MdiParent => DockPanel != null && DockPanel.DocumentStyle == DocumentStyle.DockingMdi && DockState == DockState.Document ? DockPanel.FindForm() : base.MdiParent;
         public DockState DockState { get; private set; } = DockState.Unknown;
         public DockPane Pane => DockPanel == null ? null : new DockPane(DockPanel, DockState);
 

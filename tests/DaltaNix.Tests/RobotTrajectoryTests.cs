@@ -23,10 +23,18 @@ namespace DaltaNix.Tests
             return file;
         }
 
+        /// <summary>The reader's scan pack, holding an identity robot calibration saved as the calibration wizard saves it.</summary>
+        static ScanPack CalibratedScanPack()
+        {
+            var scanPack = new ScanPack();
+            scanPack.SaveXformToFile(DaltaNix.Helpers.KinematicsHelper.IDENTITY_XFORM, "RobotTransformR2WS.xml", "RobotTransformR2WS");
+            scanPack.SaveXformToFile(DaltaNix.Helpers.KinematicsHelper.IDENTITY_XFORM, "RobotTransformTCP2WR.xml", "RobotTransformTCP2WR");
+            return scanPack;
+        }
+
         static List<RobotTrajectoryEntry> ReadCsv(string text)
         {
-            // With no scanner connected the calibration transforms are the identity.
-            RobotCSVReader.SetScanPack(new ScanPack());
+            RobotCSVReader.SetScanPack(CalibratedScanPack());
             string file = WriteCsv(text);
             try { return RobotCSVReader.ReadCSV(file, RobotType.FANUC_KAREL); }
             finally { File.Delete(file); }
@@ -35,7 +43,7 @@ namespace DaltaNix.Tests
         [Fact]
         public void RecordedTrajectory_LoadsTheRobotCsvAsTimedPoses()
         {
-            RobotCSVReader.SetScanPack(new ScanPack());
+            RobotCSVReader.SetScanPack(CalibratedScanPack());
             string file = WriteCsv("#recorded\n0,10,20,30,0,0,90,1\n0.5,11,20,30,0,0,90,3\n");
             var recorded = new RecordedTrajectory();
             recorded.LoadTrajectory(file, RobotType.FANUC_KAREL);
