@@ -149,6 +149,7 @@ namespace DigitalRune.Windows.Docking
                 form.Visible = true;
                 documents.SelectedTab = page;
                 OnActiveDocumentChanged();
+                AddToWindowList(form, page);
                 return;
             }
             // Each edge is one area; windows docked to the same edge share it side by side.
@@ -168,6 +169,20 @@ namespace DigitalRune.Windows.Docking
             Share(area, vertical);
             form.Visible = true;
             SetActiveContent(form);
+        }
+
+        /// <summary>
+        /// As MDI children are, a document is listed in the main menu's window list ("&amp;1 Text").
+        /// </summary>
+        private void AddToWindowList(DockableForm form, TabPage page)
+        {
+            ToolStripMenuItem list = (FindForm()?.MainMenuStrip)?.MdiWindowListItem as ToolStripMenuItem;
+            if (list == null) return;
+            int number = list.DropDownItems.OfType<ToolStripItem>().Count(i => i.Tag is DockableForm) + 1;
+            var item = new ToolStripMenuItem("&" + number + " " + form.Text) { Tag = form };
+            item.Click += (s, e) => documents.SelectedTab = page;
+            list.DropDownItems.Add(item);
+            form.FormClosed += (s, e) => list.DropDownItems.Remove(item);
         }
 
         /// <summary>The windows of an area get equal parts of it; the first fills what the others leave.</summary>

@@ -55,8 +55,12 @@ namespace DaltaNix.Tests
             return mainForm;
         }
 
+        // Mono's Items.Find does not look into drop-down items, so the menus are walked here.
         private static ToolStripMenuItem Menu(MainForm mainForm, string name) =>
-            (ToolStripMenuItem)mainForm.MainMenuStrip.Items.Find(name, true).Single();
+            All(mainForm.MainMenuStrip.Items).Single(i => i.Name == name);
+
+        private static System.Collections.Generic.IEnumerable<ToolStripMenuItem> All(ToolStripItemCollection items) =>
+            items.OfType<ToolStripMenuItem>().SelectMany(i => new[] { i }.Concat(All(i.DropDownItems)));
 
         [Fact]
         public void Start_ShowsTheMenusAndClosesCleanly()
@@ -79,7 +83,7 @@ namespace DaltaNix.Tests
             Assert.True(mainForm.IsDisposed);
         }
 
-        [Fact(Skip = "Opening names the job in the Window menu's MDI window list; the DigitalRune stand-in does not make documents MDI children yet")]
+        [Fact]
         public void RecentFilesMenu_OpensTheSavedJob()
         {
             string file = Path.Combine(Path.GetTempPath(), "MainFormTests_" + Guid.NewGuid().ToString("N") + ".wjb");
