@@ -17,7 +17,8 @@ namespace DaltaNix.Helpers
     /// Fires events to each subscriber in turn. A subscriber that lives on another thread's
     /// message loop (a control) is called on that thread. SyncFire returns when every subscriber
     /// has run; AsyncFire returns at once and the subscribers run as tasks (or are posted to
-    /// their control's thread); what they throw is not seen by the caller.
+    /// their control's thread); what they throw, or a closed control refusing the call, is not
+    /// seen by the caller.
     /// </summary>
     public static class EventHelper
     {
@@ -32,7 +33,11 @@ namespace DaltaNix.Helpers
                 if (target != null && target.InvokeRequired)
                 {
                     if (async)
-                        target.BeginInvoke(sink, args);
+                    {
+                        // A closed window can take no more calls; the other subscribers still run.
+                        try { target.BeginInvoke(sink, args); }
+                        catch (InvalidOperationException) { }
+                    }
                     else
                         target.Invoke(sink, args);
                 }
