@@ -427,7 +427,8 @@ namespace DaltaNix
                 {
                     ObjectPose = new WeldShapePose(center, Point3D.Origin),
                     Height = ConvertDimension(mainForm.DaltaNixConfig.Settings.DefaultHeight),
-                    Width = ConvertDimension(mainForm.DaltaNixConfig.Settings.DefaultWidth)
+                    Width = ConvertDimension(mainForm.DaltaNixConfig.Settings.DefaultWidth),
+                    Distance = (float)ConvertDimension(mainForm.DaltaNixConfig.Settings.DefaultPointArrayDistance)
                 };
             }
             else if (shape is LineShape)

@@ -140,8 +140,9 @@ namespace IpgMarkingGraphicsLibrary
     public partial class VectorList
     {
         /// <summary>
-        /// The symbol as lines: for a linear code one vertical line through each marked module
-        /// column, for a 2D code one horizontal line through each run of marked modules in a row.
+        /// The symbol as closed outlines, which the caller's fill hatches: for a linear code one
+        /// full-height rectangle per bar (a run of marked module columns), for a 2D code one
+        /// rectangle per run of marked modules in a row.
         /// </summary>
         public VectorList(BarcodeProperties barcode)
         {
@@ -150,24 +151,19 @@ namespace IpgMarkingGraphicsLibrary
             int columns = modules.GetLength(0), rows = modules.GetLength(1);
             EncodedColumns = columns;
             float cell = barcode.Width / columns, rowHeight = barcode.Height / rows, left = -barcode.Width / 2, top = barcode.Height / 2;
-            bool linear = barcode.Type == BarcodeType.CODE_128 || barcode.Type == BarcodeType.CODE_39;
             for (int y = 0; y < rows; y++)
             {
                 for (int x = 0; x < columns; x++)
                 {
                     if (!modules[x, y])
                         continue;
-                    if (linear)
-                    {
-                        float cx = left + (x + 0.5f) * cell;
-                        vectors.Add(new Vector(new Point(cx, -barcode.Height / 2, 0), new Point(cx, barcode.Height / 2, 0)));
-                        continue;
-                    }
                     int end = x;
                     while (end + 1 < columns && modules[end + 1, y])
                         end++;
-                    float cy = top - (y + 0.5f) * rowHeight;
-                    vectors.Add(new Vector(new Point(left + x * cell, cy, 0), new Point(left + (end + 1) * cell, cy, 0)));
+                    float x1 = left + x * cell, x2 = left + (end + 1) * cell, y1 = top - y * rowHeight, y2 = top - (y + 1) * rowHeight;
+                    var corners = new[] { new Point(x1, y1, 0), new Point(x2, y1, 0), new Point(x2, y2, 0), new Point(x1, y2, 0) };
+                    for (int i = 0; i < 4; i++)
+                        vectors.Add(new Vector(corners[i], corners[(i + 1) % 4]));
                     x = end;
                 }
             }

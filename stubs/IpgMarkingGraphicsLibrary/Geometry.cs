@@ -177,12 +177,27 @@ namespace IpgMarkingGraphicsLibrary
         public int EncodedColumns { get; protected set; }
 
         /// <summary>
-        /// count points (at least 2) on the circle arc from start through middle to end; on a
+        /// count points (at least 2) on the circle arc from start to end that is tangent to the lines
+        /// start-corner and corner-end, as a corner of the given leg length is rounded; on a
         /// straight line when the three points are in line.
         /// </summary>
-        public static List<Point> GetArcPoints(Point start, Point middle, Point end, int count)
+        public static List<Point> GetArcPoints(Point start, Point corner, Point end, int count)
         {
             count = Math.Max(count, 2);
+            // The arc's middle lies on the corner's bisector, radius away from the centre.
+            Point middle = corner;
+            double ax = start.X - corner.X, ay = start.Y - corner.Y, az = start.Z - corner.Z, la = Math.Sqrt(ax * ax + ay * ay + az * az);
+            double bx = end.X - corner.X, by = end.Y - corner.Y, bz = end.Z - corner.Z, lb = Math.Sqrt(bx * bx + by * by + bz * bz);
+            if (la > 1e-9 && lb > 1e-9)
+            {
+                double sx = ax / la + bx / lb, sy = ay / la + by / lb, sz = az / la + bz / lb, ls = Math.Sqrt(sx * sx + sy * sy + sz * sz);
+                double cosHalf = ls / 2;
+                if (ls > 1e-9 && cosHalf < 1 - 1e-9)
+                {
+                    double toMiddle = la / cosHalf - la * Math.Sqrt(1 - cosHalf * cosHalf) / cosHalf;
+                    middle = new Point((float)(corner.X + sx / ls * toMiddle), (float)(corner.Y + sy / ls * toMiddle), (float)(corner.Z + sz / ls * toMiddle));
+                }
+            }
             var result = new List<Point>();
             var a = new devDept.Geometry.Vector3D(start.X, start.Y, start.Z);
             var u = new devDept.Geometry.Vector3D(middle.X - start.X, middle.Y - start.Y, middle.Z - start.Z);

@@ -196,7 +196,7 @@ namespace DaltaNix.Helpers
             IpgMarkingGraphicsLibrary.Point ep = IpgMarkingGraphicsLibrary.Point.FromPoint3D(end);
 
             // 12 is passed to the arc routine as its point-count setting; the result runs from
-            // start through the middle point to end.
+            // start to end, rounding the corner at point.
             List<IpgMarkingGraphicsLibrary.Point> List1 = IpgMarkingGraphicsLibrary.PointList.GetArcPoints(sp, pp, ep, 12);
 
             List1.ForEach(pt =>

@@ -103,7 +103,7 @@ namespace DaltaNix.Shapes
 			hf.FontFamily = hf.HersheyFontFamilyName[0];
 			// The default text is the shape's own name.
 			hf.FontString = Name;
-			hf.FontSize = 10f;
+			hf.FontSize = HFonts.FontSize;
 			hf.X = 0f;
 			hf.Y = 0f;
 			HFonts = hf;
