@@ -552,7 +552,8 @@ namespace DaltaNix
 
             if (changedItem != null && changedItem.PropertyDescriptor.Name == Helpers.HelperMethods.GetVariableName(() => groupData.GroupId))
             {
-                if (!ValidateGroupDataGroupId(groupData.GroupId, out string renamedGroupId))
+                // The edited group already holds the new id, so only the other groups are checked.
+                if (!ValidateGroupDataGroupId(groupData.GroupId, groupData.Id, out string renamedGroupId))
                 {
                     groupData.GroupId = (int)oldValue;
                     return;

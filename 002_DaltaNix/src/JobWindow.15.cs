@@ -370,8 +370,6 @@ namespace DaltaNix
 
                     // Centers the new window over the main form.
                     detailedTimeLineWindow.Location = new System.Drawing.Point(mainForm.Location.X + (mainForm.Width - detailedTimeLineWindow.Width) / 2, mainForm.Location.Y + (mainForm.Height - detailedTimeLineWindow.Height) / 2);
-                    detailedTimeLineWindow.Show(mainForm);
-
                     detailedTimeLineWindow.evrariaGroupBoxSimpleTimeLine.Visible = robotTrajectoryPoints.Count > 0;
 
                     if (robotTrajectoryPoints.Count > 0)
@@ -382,6 +380,8 @@ namespace DaltaNix
                         detailedTimeLineWindow.TimeLineControl = lorraRex;
                         lorraRex.Zoomed = true;
                     }
+                    // Shown (raised inside Show under Mono) needs the timeline set above.
+                    detailedTimeLineWindow.Show(mainForm);
                 }
                 detailedTimeLineWindow.BringToFront();
             }
@@ -393,7 +393,8 @@ namespace DaltaNix
                     detailedTimeLine3Window.StartPosition = FormStartPosition.Manual;
                     detailedTimeLine3Window.Location = new System.Drawing.Point(mainForm.Location.X + (mainForm.Width - detailedTimeLine3Window.Width) / 2, mainForm.Location.Y + (mainForm.Height - detailedTimeLine3Window.Height) / 2);
 
-                    detailedTimeLine3Window.Show(mainForm);
+                    // The timeline is handed over before Show: the window's Shown handler takes
+                    // its step from it and follows its value (Mono raises Shown inside Show).
                     if (robotTrajectoryPoints.Count > 0)
                     {
                         detailedTimeLine3Window.TimeLineControl = lorraRex;
@@ -402,6 +403,7 @@ namespace DaltaNix
                     {
                         detailedTimeLine3Window.TimeLineControlBeamTracker = lorraRexBeamTracker;
                     }
+                    detailedTimeLine3Window.Show(mainForm);
                 }
                 detailedTimeLine3Window.BringToFront();
             }
