@@ -196,7 +196,7 @@ namespace DaltaNix
 				{
 					if (!goToAtJobEnd)
 					{
-						AddPointAndShootActions(PreProcessActions, new GroupData(POINT_AND_SHOOT_PRE_GROUP_ID), node.Name, node.Text);
+						AddPointAndShootActions(PreProcessActions, new GroupData(POINT_AND_SHOOT_PRE_GROUP_ID), GetGroupData(node.Name).Id, node.Text);
 					}
 				}
 				foreach (TreeNode weldNode in node.Nodes)
@@ -207,7 +207,7 @@ namespace DaltaNix
 				{
 					if (!goToAtJobEnd)
 					{
-						AddPointAndShootActions(PostProcessActions, new GroupData(POINT_AND_SHOOT_POST_GROUP_ID), node.Name, node.Text);
+						AddPointAndShootActions(PostProcessActions, new GroupData(POINT_AND_SHOOT_POST_GROUP_ID), GetGroupData(node.Name).Id, node.Text);
 					}
 				}
 
@@ -235,7 +235,7 @@ namespace DaltaNix
 					{
 						// Sends point-and-shoot processing back to the loop group after each
 						// group's post actions.
-						AddGoToGroupAction(new GroupData(POINT_AND_SHOOT_POST_GOTO_GROUP_ID), node.Name, "..");
+						AddGoToGroupAction(new GroupData(POINT_AND_SHOOT_POST_GOTO_GROUP_ID), GetGroupData(node.Name).Id, "..");
 					}
 				}
 			}

@@ -6,7 +6,7 @@ namespace DaltaNix.Welding
 {
     /// <summary>
     /// The operator prompt of a UserAction: shows Prompt and an OK button. With a timeout above
-    /// zero (seconds) the seconds left are shown in the title; the step's own timer closes the form.
+    /// zero (seconds) the seconds left are shown in the title, and the form closes when they run out.
     /// </summary>
     public class UserActionForm : Form
     {
@@ -34,7 +34,13 @@ namespace DaltaNix.Welding
             if (timeOut > 0)
             {
                 end = DateTime.Now.AddSeconds(timeOut);
-                countdown.Tick += (s, e) => Text = $"{title} ({Math.Max(0, Math.Ceiling((end - DateTime.Now).TotalSeconds))} s)";
+                countdown.Tick += (s, e) =>
+                {
+                    Text = $"{title} ({Math.Max(0, Math.Ceiling((end - DateTime.Now).TotalSeconds))} s)";
+                    // The step's timer may run out before this prompt has a handle to close.
+                    if (DateTime.Now >= end)
+                        DialogResult = DialogResult.Cancel;
+                };
                 countdown.Start();
             }
         }
@@ -48,7 +54,13 @@ namespace DaltaNix.Welding
         protected override void Dispose(bool disposing)
         {
             if (disposing)
+            {
                 countdown.Dispose();
+                // The step's abort disposes the shown prompt; this ends its ShowDialog (Mono keeps
+                // the modal loop running for a disposed form).
+                if (Modal)
+                    DialogResult = DialogResult.Cancel;
+            }
             base.Dispose(disposing);
         }
     }
