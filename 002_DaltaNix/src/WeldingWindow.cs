@@ -1679,6 +1679,7 @@ namespace DaltaNix
 
             checkBoxGuide.Checked = RunGuide;
             checkBoxDryRun.Checked = DryRun;
+            checkBoxSaveVectorDumpFile.Checked = SaveFileEnable;
             comboBoxProcessingParameter.Items.Add("None");
             comboBoxProcessingParameter.Items.AddRange(Globals.WeldParameters.Keys.ToArray());
             comboBoxProcessingParameter.Text = "None";

@@ -89,6 +89,7 @@ namespace DaltaNix.Tests
         {
             public MainForm Station;
             public int Port;
+            public GenericDelegate<object, string, string> Handler;
         }
 
         /// <summary>The command server as the main window sets it up: on the configured address and port, handing what it receives to the interpreter.</summary>
@@ -105,16 +106,18 @@ namespace DaltaNix.Tests
             var interpreter = new TCPCommandInterpreter(station);
             TcpServer server = TcpServer.GetInstance();
             server.TextEncoding = settings.GetEncoding();
-            server.TcpServerDataReceivedEvent += (source, data, remoteEndPoint) => interpreter.DataReceived(data, remoteEndPoint);
             server.StartServer(settings.IPAddress, settings.Port);
-            return new CommandServer { Station = station, Port = settings.Port };
+            return new CommandServer { Station = station, Port = settings.Port, Handler = (source, data, remoteEndPoint) => interpreter.DataReceived(data, remoteEndPoint) };
         });
 
         /// <summary>Sends one command line and reads the answer lines up to the first that starts with lastLine.</summary>
         private static List<string> Ask(string command, string lastLine)
         {
             ExternalControlDriver.Instance.Init(Server.Value.Station);
+            // The server is shared with the main windows of other tests; its interpreter listens only meanwhile.
+            TcpServer.GetInstance().TcpServerDataReceivedEvent += Server.Value.Handler;
             using (var client = new TcpClient())
+            try
             {
                 client.Connect(IPAddress.Loopback, Server.Value.Port);
                 // The server takes the new client on its accept thread.
@@ -133,6 +136,10 @@ namespace DaltaNix.Tests
                 }
                 while (line != null && !line.StartsWith(lastLine));
                 return lines;
+            }
+            finally
+            {
+                TcpServer.GetInstance().TcpServerDataReceivedEvent -= Server.Value.Handler;
             }
         }
 
@@ -179,6 +186,8 @@ namespace DaltaNix.Tests
             ScanPackLib.SetInputPort('A', 5u << FieldbusHelper.JidBitRange.Start);
             ScanPackLib.InputEventStatus = 1u << 3;
             ExternalControlDriver.Instance.Init(station);
+            // Initialization control keeps the first main window it is given; main windows of other tests may have come first.
+            typeof(InitializationControl).GetField("mainform", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(InitializationControl.Instance, null);
             InitializationControl.Instance.Start(station);
             FieldbusProcessController.Instance.ErrorOccurred += onError;
             try

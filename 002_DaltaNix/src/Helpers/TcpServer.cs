@@ -296,10 +296,12 @@ namespace DaltaNix.Helpers
                 {
                     networkStream.Flush();
                     networkStream.Write(outArray, 0, outArray.Length);
+                    // Fired from a worker: commands are answered on the main window's thread, where a
+                    // fire would run the log window's handler on a pool thread instead of posting it.
                     if (this.dataSentEvent != null)
-                        EventHelper.AsyncFire(this.dataSentEvent,
+                        System.Threading.Tasks.Task.Run(() => EventHelper.AsyncFire(this.dataSentEvent,
                             this,
-                            sendData);
+                            sendData));
                 }
                 catch (IOException ex)
                 {
