@@ -156,8 +156,12 @@ namespace devDept.Eyeshot
             return scaled;
         }
 
-        /// <summary>Shows the page setup of a printout; nothing is printed here.</summary>
-        public void PageSetup(bool landscape) { }
+        /// <summary>Shows the page setup (paper, margins, orientation) of a printout of the control.</summary>
+        public void PageSetup(bool landscape)
+        {
+            using (var dialog = new PageSetupDialog { PageSettings = new System.Drawing.Printing.PageSettings { Landscape = landscape } })
+                dialog.ShowDialog(this);
+        }
     }
 
     /// <summary>Tells which entity was picked.</summary>

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using DaltaNix.Helpers;
+using ScanPackHelper;
 using Microsoft.Win32;
 using Xunit;
 
@@ -49,7 +50,7 @@ namespace DaltaNix.Tests
         private static MainForm Start()
         {
             Splasher.Show();
-            var mainForm = new MainForm("", "", false, false, OperationType.NotSet, true, -1, -1, false);
+            var mainForm = new MainForm("", "bypassconnect", false, false, OperationType.NotSet, true, -1, -1, false);
             mainForm.Show();
             Pump();
             return mainForm;
@@ -140,6 +141,195 @@ namespace DaltaNix.Tests
                     Assert.Equal(DialogResult.Cancel, options.ShowDialog());
                 }
                 Assert.Equal(saved, mainForm.DaltaNixConfig.Settings.KeyboardOffsetDefault);
+            }
+            finally
+            {
+                mainForm.Close();
+                Pump();
+            }
+        }
+
+        // A modal dialog runs its own message loop; this timer hands the dialog to the action once it shows.
+        private static void WhenShown<T>(Action<T> action) where T : Form
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (form == null) return;
+                timer.Dispose();
+                action(form);
+            };
+            timer.Start();
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> Controls(Control control) =>
+            control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Controls(c)));
+
+        [Fact]
+        public void ViewWindows_OpenFromTheMenuAndTheMainWindowStillCloses()
+        {
+            MainForm mainForm = Start();
+            Assert.True(mainForm.scanControllersWindow.scanControllers1.Connect(ScanPackLib.ControllerName, true));
+            Pump(1000);
+            var items = new[] { "logsToolStripMenuItem", "dataToolStripMenuItem", "jobsToolStripMenuItem", "scanControllersToolStripMenuItem",
+                "laserStatusToolStripMenuItem", "tCPLogsToolStripMenuItem", "systemStatusToolStripMenuItem", "fieldbusDiagnosticWindowToolStripMenuItem" };
+            foreach (string name in items)
+            {
+                Menu(mainForm, name).PerformClick();
+                Pump();
+            }
+            Assert.False(mainForm.IsDisposed);
+            Assert.True(mainForm.scanControllersWindow.Visible && mainForm.systemStatusWindow.Visible && mainForm.logsWindow.Visible);
+            Assert.Contains(Application.OpenForms.Cast<Form>(), f => f is FieldbusDiagnosticWindow && f.Visible);
+            // The pollers of the still connected scanner go on firing into the closed windows.
+            object fault = null;
+            UnhandledExceptionEventHandler onFault = (s, e) => fault = e.ExceptionObject;
+            AppDomain.CurrentDomain.UnhandledException += onFault;
+            mainForm.Close();
+            Pump(2000);
+            AppDomain.CurrentDomain.UnhandledException -= onFault;
+            Application.OpenForms.OfType<FieldbusDiagnosticWindow>().ToList().ForEach(f => f.Close());
+            // The next start would ask to connect the scanner again.
+            mainForm.DaltaNixConfig.Settings.LastConnectedScanController = "";
+            mainForm.SaveConfiguration();
+            Assert.True(mainForm.IsDisposed);
+            Assert.Null(fault);
+        }
+
+        [Fact]
+        public void ParkAtButton_ParksTheScannerAtTheTypedPointAndAtTheOriginWhenTurnedOff()
+        {
+            string dump = Path.GetTempFileName();
+            MainForm mainForm = Start();
+            try
+            {
+                Assert.True(mainForm.scanControllersWindow.scanControllers1.Connect(ScanPackLib.ControllerName, true));
+                Pump(1000);
+                ToolStripItem parkAt = Controls(mainForm).OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).Single(i => i.Name == "toolStripButtonParkAt");
+                parkAt.PerformClick();
+                ParkAtWindow window = Application.OpenForms.OfType<ParkAtWindow>().Single();
+                NumericUpDown[] xyz = Controls(window).OfType<NumericUpDown>().ToArray();
+                xyz[0].Value = 1.5m; xyz[1].Value = -2m; xyz[2].Value = 0.25m;
+
+                ScanPackLib.spk_open_vector_dump_file(ScanPackLib.ControllerHandle, dump);
+                Controls(window).OfType<Button>().Single().PerformClick();
+                parkAt.PerformClick();
+                ScanPackLib.spk_close_vector_dump_file(ScanPackLib.ControllerHandle);
+
+                Assert.True(window.IsDisposed);
+                Assert.Equal(new[] { "park 1.5 -2 0.25", "park 0 0 0" }, File.ReadAllLines(dump).Where(l => l.StartsWith("park")));
+            }
+            finally
+            {
+                mainForm.scanControllersWindow.scanControllers1.Disconnect(ScanPackLib.ControllerName);
+                mainForm.Close();
+                Pump();
+                File.Delete(dump);
+            }
+        }
+
+        [Fact]
+        public void ScannerMaintenance_BackupCopiesTheScannerFilesIntoANewBackupFolder()
+        {
+            string name = "MainFormTests_" + Guid.NewGuid().ToString("N") + ".cfg";
+            MainForm mainForm = Start();
+            try
+            {
+                Assert.True(mainForm.scanControllersWindow.scanControllers1.Connect(ScanPackLib.ControllerName, true));
+                Pump(1000);
+                File.WriteAllText(Path.Combine(ScanPackLib.ControllerFolder, "home", name), "settings");
+                WhenShown<ScannerMaintenance>(window =>
+                {
+                    Controls(window).OfType<Button>().Single(b => b.Text == "Backup").PerformClick();
+                    window.Close();
+                });
+                Menu(mainForm, "maintenanceScannerToolStripMenuItem").PerformClick();
+
+                string newest = Directory.GetDirectories(ScannerMaintenance.GetBackupFolder(ScanPackLib.ControllerName)).Max();
+                Assert.Equal("settings", File.ReadAllText(Path.Combine(newest, name)));
+                Directory.Delete(newest, true);
+            }
+            finally
+            {
+                File.Delete(Path.Combine(ScanPackLib.ControllerFolder, "home", name));
+                mainForm.scanControllersWindow.scanControllers1.Disconnect(ScanPackLib.ControllerName);
+                mainForm.Close();
+                Pump();
+            }
+        }
+
+        [Fact]
+        public void AlarmManager_ResetsTheActiveAlarmsAndOkSavesWhichAlarmsStopTheJob()
+        {
+            MainForm mainForm = Start();
+            string file = Path.Combine(MainForm.GetAccessibleFolder(), "daltaNixAlarms.bin");
+            var alarms = DaltaNix.AlarmManager.AlarmManager.GetInstance();
+            try
+            {
+                alarms.SetAlarm("Job Aborted", "");
+                Assert.True(alarms.Alarms["Job Aborted"].Active);
+                WhenShown<AlarmManagerWindow>(window =>
+                {
+                    Controls(window).OfType<Button>().Single(b => b.Text == DaltaNix.Properties.Resources.AlarmManagerReset).PerformClick();
+                    DataGridViewRow row = Controls(window).OfType<DataGridView>().Single().Rows.Cast<DataGridViewRow>()
+                        .Single(r => ((DaltaNix.AlarmManager.Alarm)r.DataBoundItem).Name == "Hardware Stop");
+                    row.Cells.Cast<DataGridViewCell>().Single(c => c.OwningColumn.DataPropertyName == "StopJob").Value = true;
+                    ((Button)window.AcceptButton).PerformClick();
+                });
+                Menu(mainForm, "alarmManagerToolStripMenuItem").PerformClick();
+
+                Assert.False(alarms.Alarms["Job Aborted"].Active);
+                alarms.Initialize(mainForm, file);
+                Assert.True(alarms.Alarms["Hardware Stop"].StopJob);
+            }
+            finally
+            {
+                alarms.Alarms["Hardware Stop"].StopJob = false;
+                alarms.Save();
+                mainForm.Close();
+                Pump();
+            }
+        }
+
+        [Fact]
+        public void LanguageMenu_SwitchesTheProgramCultureAndSavesTheLanguage()
+        {
+            MainForm mainForm = Start();
+            try
+            {
+                Menu(mainForm, "germanToolStripMenuItem").PerformClick();
+                Pump();
+                Assert.Equal("de", AppCulture.UICulture.Name);
+                Assert.Equal("de", Thread.CurrentThread.CurrentUICulture.Name);
+                Assert.True(Menu(mainForm, "germanToolStripMenuItem").Checked);
+                Assert.False(Menu(mainForm, "englishToolStripMenuItem").Checked);
+                Assert.True(mainForm.LoadConfiguration(false));
+                Assert.Equal("de", mainForm.DaltaNixConfig.Settings.Language);
+            }
+            finally
+            {
+                Menu(mainForm, "englishToolStripMenuItem").PerformClick();
+                mainForm.Close();
+                Pump();
+            }
+            Assert.Equal("en-US", AppCulture.UICulture.Name);
+        }
+
+        [Fact]
+        public void SystemStatusTransformsPage_ListsEveryTransformWithItsValue()
+        {
+            MainForm mainForm = Start();
+            try
+            {
+                BindableTransform.Transforms[1].Value = new Xform_3d_type { Xx = 1, Yy = 1, Zz = 1, Dx = 5 };
+                Menu(mainForm, "transformsToolStripMenuItem").PerformClick();
+                Pump(1500);
+                ListView list = Controls(Application.OpenForms.OfType<DaltaNix.SystemStatus.SystemStatusTransformsWindow>().Single()).OfType<ListView>().Single();
+                Assert.Equal(Globals.MAX_TRANSFORMS, list.Items.Count);
+                ListViewItem second = list.Items[1];
+                Assert.Equal("2 " + BindableTransform.Transforms[1].Name, second.Text);
+                Assert.Equal("Xx=1 Xy=0 Xz=0 Yx=0 Yy=1 Yz=0 Zx=0 Zy=0 Zz=1 Dx=5 Dy=0 Dz=0", second.SubItems[1].Text);
             }
             finally
             {

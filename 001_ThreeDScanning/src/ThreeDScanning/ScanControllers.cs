@@ -735,7 +735,8 @@ namespace ThreeDScanning
 
         private void dgvScanners_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
-            if (e.RowIndex >= 0)
+            // Mono formats cells while it rebinds the grid column by column; these columns may be gone then.
+            if (e.RowIndex >= 0 && dgvScanners.Columns.Contains(InfoColumnIndex) && dgvScanners.Columns.Contains(HostNameColumnIndex))
             {
                 ScannerInfo si = dgvScanners.Rows[e.RowIndex].Cells[InfoColumnIndex].Value as ScannerInfo;
                 if (si != null)

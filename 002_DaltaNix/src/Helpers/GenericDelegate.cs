@@ -17,8 +17,8 @@ namespace DaltaNix.Helpers
     /// Fires events to each subscriber in turn. A subscriber that lives on another thread's
     /// message loop (a control) is called on that thread. SyncFire returns when every subscriber
     /// has run; AsyncFire returns at once and the subscribers run as tasks (or are posted to
-    /// their control's thread); what they throw, or a closed control refusing the call, is not
-    /// seen by the caller.
+    /// their control's thread); what they throw is not seen by the caller. A closed control
+    /// refusing the call is skipped by both.
     /// </summary>
     public static class EventHelper
     {
@@ -39,7 +39,12 @@ namespace DaltaNix.Helpers
                         catch (InvalidOperationException) { }
                     }
                     else
-                        target.Invoke(sink, args);
+                    {
+                        // Mono still reports InvokeRequired for a closed window, whose Invoke then throws; .NET
+                        // would not marshal to it either. Other subscribers still run.
+                        try { target.Invoke(sink, args); }
+                        catch (InvalidOperationException) when ((target as System.Windows.Forms.Control)?.IsHandleCreated == false) { }
+                    }
                 }
                 else if (async)
                 {
