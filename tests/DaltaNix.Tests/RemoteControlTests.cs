@@ -36,7 +36,7 @@ namespace DaltaNix.Tests
             return folder;
         }
 
-        private static int FreePort()
+        internal static int FreePort()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();

@@ -35,15 +35,6 @@ namespace DaltaNix.Tests
             }
         }
 
-        private static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
-
         /// <summary>Writes the command port into the configuration file, then starts the main window as Program does.</summary>
         private static MainForm Start(int port)
         {
@@ -116,7 +107,7 @@ namespace DaltaNix.Tests
         [Fact]
         public void CommandServer_LocksTheScannerAndRunsASavedJobThroughIt()
         {
-            int port = FreePort();
+            int port = RemoteControlTests.FreePort();
             MainForm mainForm = Start(port);
             string scanner = ScanPackLib.ControllerName.ToLower();
             try
@@ -190,7 +181,7 @@ namespace DaltaNix.Tests
             // The fieldbus runs only for a scan controller on the network, not one on this computer.
             string controllerName = ScanPackLib.ControllerName;
             ScanPackLib.ControllerName = "cellcontroller";
-            MainForm mainForm = Start(FreePort());
+            MainForm mainForm = Start(RemoteControlTests.FreePort());
             try
             {
                 mainForm.CreateNewFile();
@@ -230,7 +221,7 @@ namespace DaltaNix.Tests
         [Fact]
         public void EnableInput_InitializesTheScannerAndTheMenuResetsTheFeedbackThatPollingReports()
         {
-            MainForm mainForm = Start(FreePort());
+            MainForm mainForm = Start(RemoteControlTests.FreePort());
             var reported = new List<uint>();
             GenericDelegate<PortIOStatus> onPortF = status => { lock (reported) reported.Add((status.Ready ? 1u : 0) | (status.Active ? 2u : 0) | (status.Error ? 4u : 0)); };
             ScannerPolling.PortFUpdateEvent += onPortF;
@@ -269,7 +260,7 @@ namespace DaltaNix.Tests
         [Fact]
         public void RecoverScanner_WithoutWindowsNetworkManagementSaysSoAndCloses()
         {
-            MainForm mainForm = Start(FreePort());
+            MainForm mainForm = Start(RemoteControlTests.FreePort());
             string message = null;
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += (s, e) =>

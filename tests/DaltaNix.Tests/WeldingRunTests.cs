@@ -125,7 +125,7 @@ namespace DaltaNix.Tests
         [Fact]
         public void EthernetStep_SendsWaitsForTheAnswerAndReplies()
         {
-            int port = FreePort();
+            int port = RemoteControlTests.FreePort();
             TcpServer server = TcpServer.GetInstance();
             server.TextEncoding = Encoding.ASCII;
             server.StartServer("127.0.0.1", port);
@@ -154,7 +154,7 @@ namespace DaltaNix.Tests
         [Fact]
         public void EthernetStep_AbortEndsTheWaitWithoutTheReply()
         {
-            int port = FreePort();
+            int port = RemoteControlTests.FreePort();
             TcpServer server = TcpServer.GetInstance();
             server.TextEncoding = Encoding.ASCII;
             server.StartServer("127.0.0.1", port);
@@ -181,15 +181,6 @@ namespace DaltaNix.Tests
             {
                 server.Close();
             }
-        }
-
-        private static int FreePort()
-        {
-            var listener = new TcpListener(System.Net.IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
         }
 
         private static void WriteTo(TcpClient peer, string text) => peer.GetStream().Write(Encoding.ASCII.GetBytes(text), 0, text.Length);
