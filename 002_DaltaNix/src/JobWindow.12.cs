@@ -294,10 +294,11 @@ namespace DaltaNix
             if (CheckForTrajectory() == TrajectoryTypes.Simulated &&
                 this.JobType == DaltaNix.Helpers.JobType.PointAndShoot)
             {
-                // Load the scan pack execution times
+                // Load the scan pack execution times. A concatenated job keys its list by the
+                // merged id; each group data has its own id back after RestoreAllGroupData.
                 Dictionary<Guid, double> ScanPackExecutionTimes =
                     mainForm.weldingSequence.GroupList.Skip(2)
-                        .ToDictionary(gl => Guid.Parse(gl.Key), gl => gl.Value.ScanPackExecutionTime);
+                        .ToDictionary(gl => Guid.Parse(gl.Value.Id), gl => gl.Value.ScanPackExecutionTime);
                 // Apply the scan pack execution times
                 Srtm.UpdateGroupExecutionTimes(ScanPackExecutionTimes);
             }

@@ -165,6 +165,49 @@ namespace DaltaNix.Tests
             }
         }
 
+        [Fact]
+        public void CommandServer_StopsAndAbortsARunningPointAndShootJob()
+        {
+            int port = RemoteControlTests.FreePort();
+            MainForm mainForm = Start(port);
+            string scanner = ScanPackLib.ControllerName.ToLower();
+            try
+            {
+                mainForm.CreateNewFile();
+                mainForm.SelectedJob.CreateNewGroup();
+                mainForm.SelectedJob.CreateShape(new LineShape());
+                mainForm.SelectedJob.SaveFile(Path.Combine(mainForm.JobsFolder, "pasjob.wjb"));
+                mainForm.SelectedJob.JobIsDirty = false;
+                mainForm.CloseAll();
+
+                Remote(() =>
+                {
+                    using (var client = new Client(port))
+                    {
+                        Assert.Equal("'" + scanner + "' is locked.", client.Ask("ScannerLock " + scanner));
+                        mainForm.scanPack.ClearPortF((uint)PortFSignals.Error);
+                        ScanPackLib.InputEventStatus = 1u << 3;
+                        Assert.Equal("'pasjob' is starting now...", client.Ask("JobStart pasjob"));
+                        // The job raises the ready output (port F bit 0) while it waits for the cell controller's strobe.
+                        for (int i = 0; i < 100 && (Port('F') & 1) == 0; i++)
+                            Thread.Sleep(100);
+                        Assert.Equal("Busy", client.Ask("JobGetStatus"));
+                        Assert.Equal("Job Stopped", client.Ask("JobStop"));
+                        Assert.Equal("Job Aborted", client.Ask("JobAbort"));
+                        Assert.Equal("Idle", client.Ask("JobGetStatus"));
+                        Assert.Equal("'" + scanner + "' is unlocked.", client.Ask("ScannerUnlock"));
+                    }
+                });
+            }
+            finally
+            {
+                ScanPackLib.InputEventStatus = 0;
+                mainForm.CloseAll();
+                mainForm.Close();
+                Pump(() => false, 1);
+            }
+        }
+
         private static uint Port(char port)
         {
             uint value = 0;

@@ -371,8 +371,8 @@ namespace DaltaNix.Helpers
         }
 
         /// <summary>
-        /// Checks the shared tcpClient once a second, not the client it was passed. The thread ends
-        /// on disconnect or when listening stops.
+        /// Checks the client it was passed once a second. The thread ends on disconnect, when the
+        /// client is closed by Close, or when listening stops.
         /// </summary>
         private void PollClient(object obj)
         {
@@ -380,13 +380,19 @@ namespace DaltaNix.Helpers
 
             while(bListenForClients)
             {
-                if (!tcpClient.Client.IsConnected())
+                try
                 {
-                    // RemoteEndPoint is read after the disconnect, so it can throw on a closed
-                    // socket.
-                    if (clientDisconnectedEvent != null)
-                        EventHelper.AsyncFire(clientDisconnectedEvent, tcpClient.Client.RemoteEndPoint.ToString());
+                    Socket socket = client.Client;
+                    if (socket == null || !socket.IsConnected())
+                    {
+                        if (clientDisconnectedEvent != null && socket != null)
+                            EventHelper.AsyncFire(clientDisconnectedEvent, socket.RemoteEndPoint.ToString());
 
+                        break;
+                    }
+                }
+                catch (ObjectDisposedException)
+                {
                     break;
                 }
 

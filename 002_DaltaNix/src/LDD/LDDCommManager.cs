@@ -111,11 +111,9 @@ namespace DaltaNix.LDD
                 {
                     ClientConnected = true;
                     tcpStream = tcpClient.GetStream();
-                    // The listener starts before waitCompleteEvent is created; data that arrives
-                    // first would make it Set a null or previous event.
-                    ThreadPool.QueueUserWorkItem(ListeningThread);
                     waitCompleteEvent = new AutoResetEvent(false);
                     waitCompleteEvent.Reset();
+                    ThreadPool.QueueUserWorkItem(ListeningThread);
                     WriteLDDSync(gpiFileName);
 
                     // Timeout is configured in seconds; e.g. 30 gives a 30000 ms wait.
@@ -175,8 +173,6 @@ namespace DaltaNix.LDD
                                 }
                                 else
                                 {
-                                    waitCompleteEvent.Set();
-                                    stopThread = true;
                                     //some error
                                     if (receiveString.Contains("NAK"))
                                     {
@@ -198,6 +194,8 @@ namespace DaltaNix.LDD
                                     {
                                         errString = "ERR";
                                     }
+                                    stopThread = true;
+                                    waitCompleteEvent.Set();
                                     break;
                                 }
                             }
@@ -216,8 +214,6 @@ namespace DaltaNix.LDD
                                     }
                                     else
                                     {
-                                        waitCompleteEvent.Set();
-                                        stopThread = true;
                                         // Failure codes are appended to any earlier errString,
                                         // e.g. " > nok_checksum".
                                         if (receiveString.Contains("nok_file"))
@@ -230,12 +226,12 @@ namespace DaltaNix.LDD
                                             errString += " > nok_sync";
                                         else if (receiveString.Contains("nok_validation"))
                                             errString += " > nok_validation";
+                                        stopThread = true;
+                                        waitCompleteEvent.Set();
                                     }
                                 }
                                 else
                                 {
-                                    waitCompleteEvent.Set();
-                                    stopThread = true;
                                     if (receiveString.Contains("nok_file"))
                                         errString += " > nok_file";
                                     else if (receiveString.Contains("nok_checksum"))
@@ -246,6 +242,8 @@ namespace DaltaNix.LDD
                                         errString += " > nok_sync";
                                     else if (receiveString.Contains("nok_validation"))
                                         errString += " > nok_validation";
+                                    stopThread = true;
+                                    waitCompleteEvent.Set();
                                 }
                             }
                             // Success signals the waiting caller and ends the loop.

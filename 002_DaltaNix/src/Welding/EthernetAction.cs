@@ -85,12 +85,11 @@ namespace DaltaNix.Welding
 
         public override void AbortOperation()
         {
+            abortFlag = true;
             if (commandReceivedEvent != null)
             {
                 commandReceivedEvent.Set();
             }
-
-            abortFlag = true;
         }
     }
 }
