@@ -62,6 +62,9 @@ namespace DaltaNix.Tests
             return mainForm;
         }
 
+        /// <summary>What the clients of the current station sent and read, shown when the station does not finish.</summary>
+        private static readonly List<string> Transcript = new List<string>();
+
         /// <summary>One client of the command server. The main window handles commands on its own thread, which the test keeps pumping meanwhile.</summary>
         private sealed class Client : IDisposable
         {
@@ -87,6 +90,7 @@ namespace DaltaNix.Tests
                 do
                     lines.Add(line = reader.ReadLine());
                 while (line != null && !line.StartsWith(lastLine));
+                lock (Transcript) Transcript.Add(DateTime.Now.ToString("HH:mm:ss.fff ") + command + " -> " + string.Join("|", lines));
                 return lines;
             }
 
@@ -98,9 +102,10 @@ namespace DaltaNix.Tests
         /// <summary>Runs the outside station's part on a worker while the main window's thread is pumped.</summary>
         private static void Remote(Action script)
         {
+            lock (Transcript) Transcript.Clear();
             Task task = Task.Run(script);
             Pump(() => task.IsCompleted, 120);
-            Assert.True(task.IsCompleted, "The remote station did not finish.");
+            Assert.True(task.IsCompleted, "The remote station did not finish: " + string.Join(" ; ", Transcript));
             task.GetAwaiter().GetResult();
         }
 

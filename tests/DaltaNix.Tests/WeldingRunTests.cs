@@ -31,9 +31,7 @@ namespace DaltaNix.Tests
 
         private static T Find<T>(Form form, string name) where T : Control => (T)form.Controls.Find(name, true).Single();
 
-        // Passes on its own and beside the job window tests; after some main-window tests of the same process it
-        // finds no status (shared process state not yet found), so the whole suite skips it.
-        [Fact(Skip = "Run it alone: --filter FullyQualifiedName~WeldingRunTests.StartMenu")]
+        [Fact]
         public void StartMenu_RunsTheJobThroughTheProcessingWindowToTheScanner()
         {
             // As MainFormTests: the program's own sign-in bypass setting, for the test host's product.
@@ -41,6 +39,9 @@ namespace DaltaNix.Tests
             if (bypassSetHere)
                 Registry.SetValue(BypassKey, "BypassSecurity", 1);
             string status = null, dump = null;
+            var log = new System.Collections.Generic.List<string>();
+            DaltaNix.Helpers.GenericDelegate<string, ThreeDScanning.EventsMsgType> logger = (m, t) => { lock (log) log.Add(t + ": " + m); };
+            MainForm.LogEventMessage += logger;
             // The processing window is modal: it is driven from a timer as the operator would.
             int step = 0;
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
@@ -105,7 +106,8 @@ namespace DaltaNix.Tests
                     using (RegistryKey key = Registry.LocalMachine.OpenSubKey(BypassKey.Substring(19), true))
                         key?.DeleteValue("BypassSecurity", false);
             }
-            Assert.Equal(DaltaNix.Properties.Resources.LastSequenceStatusOK, status);
+            MainForm.LogEventMessage -= logger;
+            Assert.True(status == DaltaNix.Properties.Resources.LastSequenceStatusOK, "Status " + status + "; log: " + string.Join(" | ", log));
             Assert.NotNull(dump);
             // One vector for the line, fifty for the circle.
             Assert.Equal(51, File.ReadAllLines(dump).Count(l => l.StartsWith("vector ")));
