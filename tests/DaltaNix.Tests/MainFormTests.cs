@@ -193,6 +193,9 @@ namespace DaltaNix.Tests
             // The next start would ask to connect the scanner again.
             mainForm.DaltaNixConfig.Settings.LastConnectedScanController = "";
             mainForm.SaveConfiguration();
+            // The pollers stop with the scanner, before the next test of this host starts its main window.
+            mainForm.scanControllersWindow.scanControllers1.Disconnect(ScanPackLib.ControllerName);
+            Pump();
             Assert.True(mainForm.IsDisposed);
             Assert.Null(fault);
         }
