@@ -198,7 +198,8 @@ namespace DaltaNix.Tests
 
                 string expected = string.Format(DaltaNix.Properties.Resources.FieldbusJidFileDoesNotExist, 5, "Housing");
                 Assert.True(WaitFor(() => { lock (errors) return errors.Contains(expected); }), string.Join("; ", errors));
-                Assert.Equal(0xFFu, FieldbusHelper.ShiftAndMaskRight(Port('C'), FieldbusHelper.JidBitRange));
+                // The error is told before the feedback is written.
+                Assert.True(WaitFor(() => FieldbusHelper.ShiftAndMaskRight(Port('C'), FieldbusHelper.JidBitRange) == 0xFFu), "Invalid job id feedback");
                 Assert.True(WaitFor(() => (Port('F') & 0x04) != 0), "Error signal");
             }
             finally

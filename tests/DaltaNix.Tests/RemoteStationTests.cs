@@ -247,7 +247,7 @@ namespace DaltaNix.Tests
                 Pump(() => (Port('F') & 0x01) != 0);
                 Assert.True((Port('F') & 0x01) != 0, "Ready signal");
                 ScanPackLib.SetInputPort('A', command | 1);
-                Pump(() => mainForm.OpenJobs.Any(j => j.JobName == "fieldbusjob"));
+                Pump(() => mainForm.OpenJobs.Any(j => j.JobName == "fieldbusjob") && (Port('C') & ~0xFFu) == command);
 
                 Assert.Equal("fieldbusjob", mainForm.SelectedJob?.JobName);
                 Assert.Equal(command, Port('C') & ~0xFFu);
