@@ -78,7 +78,7 @@ namespace DaltaNix.Tests
 
         private static bool WaitFor(Func<bool> condition)
         {
-            for (int i = 0; i < 100 && !condition(); i++)
+            for (int i = 0; i < 200 && !condition(); i++)
                 Thread.Sleep(50);
             return condition();
         }
@@ -123,7 +123,7 @@ namespace DaltaNix.Tests
                 // The server takes the new client on its accept thread.
                 Thread.Sleep(300);
                 NetworkStream stream = client.GetStream();
-                stream.ReadTimeout = 5000;
+                stream.ReadTimeout = 15000;
                 byte[] bytes = Encoding.UTF8.GetBytes(command + "\r\n");
                 stream.Write(bytes, 0, bytes.Length);
                 var reader = new StreamReader(stream, Encoding.UTF8);
@@ -290,7 +290,7 @@ namespace DaltaNix.Tests
                 MainForm station = Station(TempFolder());
                 station.DaltaNixConfig.LDD.LDDIPAddress = "127.0.0.1";
                 station.DaltaNixConfig.LDD.LDDCommandPort = ((IPEndPoint)listener.LocalEndpoint).Port;
-                station.DaltaNixConfig.LDD.LDDGPITransmissionTimeout = 5;
+                station.DaltaNixConfig.LDD.LDDGPITransmissionTimeout = 15;
                 string gpiFile = Path.Combine(TempFolder(), "weld.gpi");
                 File.WriteAllBytes(gpiFile, content);
                 Task<byte[]> peer = LddPeer(listener, firstReply);

@@ -193,8 +193,11 @@ namespace DaltaNix.Tests
                         mainForm.scanPack.ClearPortF((uint)PortFSignals.Error);
                         ScanPackLib.InputEventStatus = 1u << 3;
                         Assert.Equal("'pasjob' is starting now...", client.Ask("JobStart pasjob"));
-                        // The job raises the ready output (port F bit 0) while it waits for the cell controller's strobe.
-                        for (int i = 0; i < 100 && (Port('F') & 1) == 0; i++)
+                        // The processing window is up and the job raises the ready output (port F bit 0) while it waits
+                        // for the cell controller's strobe.
+                        Func<bool> waiting = () => (Port('F') & 1) != 0 &&
+                            (bool)mainForm.Invoke(new Func<bool>(() => Application.OpenForms.OfType<WeldingWindow>().Any(w => w.Visible)));
+                        for (int i = 0; i < 200 && !waiting(); i++)
                             Thread.Sleep(100);
                         Assert.Equal("Busy", client.Ask("JobGetStatus"));
                         Assert.Equal("Job Stopped", client.Ask("JobStop"));

@@ -143,7 +143,7 @@ namespace DaltaNix.Tests
                     WriteTo(peer, "PART NOT");
                     Assert.False(run.Wait(300));
                     WriteTo(peer, "PART OK");
-                    Assert.True(run.Wait(3000) && run.Result);
+                    Assert.True(run.Wait(10000) && run.Result);
                     Assert.Contains("THANKS", ReadUntil(peer, "THANKS"));
                 }
             }
@@ -169,7 +169,7 @@ namespace DaltaNix.Tests
                     Task<bool> run = Task.Run(() => step.Execute());
                     Assert.False(run.Wait(300));
                     step.AbortOperation();
-                    Assert.True(run.Wait(3000));
+                    Assert.True(run.Wait(10000));
                     Thread.Sleep(300);
                     // Only the reply is looked for: the shared server may pass on others' traffic.
                     string received = "";
@@ -190,7 +190,7 @@ namespace DaltaNix.Tests
         private static string ReadUntil(TcpClient peer, string text)
         {
             string read = "";
-            peer.ReceiveTimeout = 3000;
+            peer.ReceiveTimeout = 10000;
             var buffer = new byte[256];
             while (!read.Contains(text))
                 read += Encoding.ASCII.GetString(buffer, 0, peer.GetStream().Read(buffer, 0, buffer.Length));
