@@ -73,10 +73,15 @@ namespace DaltaNix.Tests
             ToolStripMenuItem start = All(mainForm.MainMenuStrip.Items).Single(i => i.Name == "startWeldingToolStripMenuItem");
             try
             {
-                // The operator connects the controller from the scan controllers window.
+                // The enable input is on; the operator connects the controller from the scan controllers window,
+                // which initializes it and turns the feedback outputs (ready, active, error) off.
+                ScanPackLib.InputEventStatus = 1u << 3;
                 if (!mainForm.scanPack.IsConnected())
                     Assert.True(mainForm.scanControllersWindow.scanControllers1.Connect(ScanPackLib.ControllerName, true));
                 Pump(1000);
+                for (int i = 0; i < 100 && !InitializationControl.Instance.IsReady; i++)
+                    Pump(100);
+                Assert.True(InitializationControl.Instance.IsReady, "ready");
                 Assert.True(start.Enabled);
                 mainForm.CreateNewFile();
                 // Without a robot a new job is point-and-shoot; the operator picks the single run.
@@ -86,8 +91,7 @@ namespace DaltaNix.Tests
                 mainForm.SelectedJob.CreateShape(new CircleShape());
                 mainForm.SelectedJob.SelectJobNode();
 
-                // The enable input is on; an error output left on port F by an earlier run is cleared.
-                ScanPackLib.InputEventStatus = 1u << 3;
+                // An error output left on port F by an earlier run is cleared.
                 mainForm.scanPack.ClearPortF((uint)PortFSignals.Error);
                 start.PerformClick();
                 timer.Stop();
