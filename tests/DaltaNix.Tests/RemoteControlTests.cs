@@ -66,7 +66,7 @@ namespace DaltaNix.Tests
             return new ScanPack { Sdh = sdh };
         }
 
-        private static uint Port(char port)
+        internal static uint Port(char port)
         {
             uint value = 0;
             if (port == 'C')

@@ -195,7 +195,7 @@ namespace DaltaNix.Tests
                         Assert.Equal("'pasjob' is starting now...", client.Ask("JobStart pasjob"));
                         // The processing window is up and the job raises the ready output (port F bit 0) while it waits
                         // for the cell controller's strobe.
-                        Func<bool> waiting = () => (Port('F') & 1) != 0 &&
+                        Func<bool> waiting = () => (RemoteControlTests.Port('F') & 1) != 0 &&
                             (bool)mainForm.Invoke(new Func<bool>(() => Application.OpenForms.OfType<WeldingWindow>().Any(w => w.Visible)));
                         for (int i = 0; i < 200 && !waiting(); i++)
                             Thread.Sleep(100);
@@ -214,16 +214,6 @@ namespace DaltaNix.Tests
                 mainForm.Close();
                 Pump(() => false, 1);
             }
-        }
-
-        private static uint Port(char port)
-        {
-            uint value = 0;
-            if (port == 'C')
-                ScanPackLib.spk_get_port_c(ScanPackLib.ControllerHandle, 0, ref value);
-            else
-                ScanPackLib.spk_get_port_f(ScanPackLib.ControllerHandle, 0, ref value);
-            return value;
         }
 
         [Fact]
@@ -247,14 +237,14 @@ namespace DaltaNix.Tests
                 ScanPackLib.InputEventStatus = 1u << 3;
 
                 Assert.True(mainForm.scanControllersWindow.scanControllers1.Connect("cellcontroller", true));
-                Pump(() => (Port('F') & 0x01) != 0);
-                Assert.True((Port('F') & 0x01) != 0, "Ready signal");
+                Pump(() => (RemoteControlTests.Port('F') & 0x01) != 0);
+                Assert.True((RemoteControlTests.Port('F') & 0x01) != 0, "Ready signal");
                 ScanPackLib.SetInputPort('A', command | 1);
-                Pump(() => mainForm.OpenJobs.Any(j => j.JobName == "fieldbusjob") && (Port('C') & ~0xFFu) == command);
+                Pump(() => mainForm.OpenJobs.Any(j => j.JobName == "fieldbusjob") && (RemoteControlTests.Port('C') & ~0xFFu) == command);
 
                 Assert.Equal("fieldbusjob", mainForm.SelectedJob?.JobName);
-                Assert.Equal(command, Port('C') & ~0xFFu);
-                Assert.Equal(0u, Port('F') & 0x04);
+                Assert.Equal(command, RemoteControlTests.Port('C') & ~0xFFu);
+                Assert.Equal(0u, RemoteControlTests.Port('F') & 0x04);
             }
             finally
             {
@@ -282,20 +272,20 @@ namespace DaltaNix.Tests
                 Assert.True(mainForm.scanControllersWindow.scanControllers1.Connect(ScanPackLib.ControllerName, true));
                 // Enable low: idle, with ready, active and error on; the polling reports them.
                 Pump(() => { lock (reported) return reported.Contains(7u); });
-                Assert.Equal(7u, Port('F') & 7);
+                Assert.Equal(7u, RemoteControlTests.Port('F') & 7);
                 Assert.False(InitializationControl.Instance.IsReady);
 
                 // Enable rising: the scanner is initialized and the station is ready, the feedback off.
                 ScanPackLib.InputEventStatus = 1u << 3;
-                Pump(() => InitializationControl.Instance.IsReady && (Port('F') & 7) == 0);
+                Pump(() => InitializationControl.Instance.IsReady && (RemoteControlTests.Port('F') & 7) == 0);
                 Assert.True(InitializationControl.Instance.IsReady, "ready");
-                Assert.Equal(0u, Port('F') & 7);
+                Assert.Equal(0u, RemoteControlTests.Port('F') & 7);
 
                 // An error left on the controller's output is cleared by Reset Feedback.
                 mainForm.scanPack.SetPortF(4);
                 All(mainForm.MainMenuStrip.Items).Single(item => item.Name == "resetFeedbackToolStripMenuItem").PerformClick();
-                Pump(() => (Port('F') & 4) == 0 && InitializationControl.Instance.IsReady);
-                Assert.Equal(0u, Port('F') & 4);
+                Pump(() => (RemoteControlTests.Port('F') & 4) == 0 && InitializationControl.Instance.IsReady);
+                Assert.Equal(0u, RemoteControlTests.Port('F') & 4);
                 Assert.True(InitializationControl.Instance.IsReady, "ready again");
             }
             finally

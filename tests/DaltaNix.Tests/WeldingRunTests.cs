@@ -131,34 +131,42 @@ namespace DaltaNix.Tests
         [Fact]
         public void EthernetStep_SendsWaitsForTheAnswerAndReplies()
         {
-            int port = RemoteControlTests.FreePort();
-            TcpServer server = TcpServer.GetInstance();
-            server.TextEncoding = Encoding.ASCII;
-            server.StartServer("127.0.0.1", port);
-            try
+            WithPeer(peer =>
             {
-                using (var peer = new TcpClient("127.0.0.1", port))
-                {
-                    Thread.Sleep(300);
-                    var step = new EthernetAction { Command = "READY?", ReceiveString = "PART OK", ReturnCommand = "THANKS" };
-                    Task<bool> run = Task.Run(() => step.Execute());
-                    Assert.Contains("READY?", ReadUntil(peer, "READY?"));
-                    Assert.False(run.Wait(300));
-                    WriteTo(peer, "PART NOT");
-                    Assert.False(run.Wait(300));
-                    WriteTo(peer, "PART OK");
-                    Assert.True(run.Wait(10000) && run.Result);
-                    Assert.Contains("THANKS", ReadUntil(peer, "THANKS"));
-                }
-            }
-            finally
-            {
-                server.Close();
-            }
+                var step = new EthernetAction { Command = "READY?", ReceiveString = "PART OK", ReturnCommand = "THANKS" };
+                Task<bool> run = Task.Run(() => step.Execute());
+                Assert.Contains("READY?", ReadUntil(peer, "READY?"));
+                Assert.False(run.Wait(300));
+                WriteTo(peer, "PART NOT");
+                Assert.False(run.Wait(300));
+                WriteTo(peer, "PART OK");
+                Assert.True(run.Wait(10000) && run.Result);
+                Assert.Contains("THANKS", ReadUntil(peer, "THANKS"));
+            });
         }
 
         [Fact]
         public void EthernetStep_AbortEndsTheWaitWithoutTheReply()
+        {
+            WithPeer(peer =>
+            {
+                var step = new EthernetAction { ReceiveString = "PART OK", ReturnCommand = "THANKS" };
+                Task<bool> run = Task.Run(() => step.Execute());
+                Assert.False(run.Wait(300));
+                step.AbortOperation();
+                Assert.True(run.Wait(10000));
+                Thread.Sleep(300);
+                // Only the reply is looked for: the shared server may pass on others' traffic.
+                string received = "";
+                var buffer = new byte[256];
+                while (peer.Available > 0)
+                    received += Encoding.ASCII.GetString(buffer, 0, peer.GetStream().Read(buffer, 0, buffer.Length));
+                Assert.DoesNotContain("THANKS", received);
+            });
+        }
+
+        /// <summary>The command server started on a free port of this machine, with one connected peer.</summary>
+        private static void WithPeer(Action<TcpClient> script)
         {
             int port = RemoteControlTests.FreePort();
             TcpServer server = TcpServer.GetInstance();
@@ -169,18 +177,7 @@ namespace DaltaNix.Tests
                 using (var peer = new TcpClient("127.0.0.1", port))
                 {
                     Thread.Sleep(300);
-                    var step = new EthernetAction { ReceiveString = "PART OK", ReturnCommand = "THANKS" };
-                    Task<bool> run = Task.Run(() => step.Execute());
-                    Assert.False(run.Wait(300));
-                    step.AbortOperation();
-                    Assert.True(run.Wait(10000));
-                    Thread.Sleep(300);
-                    // Only the reply is looked for: the shared server may pass on others' traffic.
-                    string received = "";
-                    var buffer = new byte[256];
-                    while (peer.Available > 0)
-                        received += Encoding.ASCII.GetString(buffer, 0, peer.GetStream().Read(buffer, 0, buffer.Length));
-                    Assert.DoesNotContain("THANKS", received);
+                    script(peer);
                 }
             }
             finally
