@@ -19,7 +19,7 @@ namespace DaltaNix.Devices.Robot.SimulatedTrajectory.UI
 
         public ExportSimulatedTrajectory(RobotExporter robotExporter)
         {
-            Text = Resources.Export + " " + robotExporter.ROBOT_TYPE;
+            Text = Properties.Resources.Export + " " + robotExporter.ROBOT_TYPE;
             FormBorderStyle = FormBorderStyle.FixedDialog;
             var table = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 2, AutoSize = true };
             AddRow(table, robotExporter.APPROXIMATION, approximation, 0);
