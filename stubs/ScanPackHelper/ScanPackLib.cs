@@ -3,11 +3,16 @@
 // domain can be listed, locked, unlocked and closed, whose files live in a local folder
 // (ControllerFolder), whose ports keep the values written to them, and whose motion, laser, job
 // definition and vector output calls report success. While a vector dump file is open, output
-// calls are written to it as text lines. The transform functions are real math (ScanPackLib.Xform.cs).
+// calls are written to it as text lines. While its sync domain is open it accepts connections on
+// its probe port (127.0.0.1:3333) and closes them when the sync domain closes; it sends no probe
+// data. Its enable input is on, as at a station wired and ready. The transform functions are real
+// math (ScanPackLib.Xform.cs).
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 
 namespace ScanPackHelper
 {
@@ -32,6 +37,11 @@ namespace ScanPackHelper
         private static Laser_params_type laser;
         private static Linesegment_type inView;
         private static StreamWriter vectorDump, pointDump;
+        private static TcpListener probeListener;
+        private static readonly List<TcpClient> probeClients = new List<TcpClient>();
+
+        /// <summary>The controller's probe port ("scanpack-probe").</summary>
+        private const int ProbePort = 3333;
 
         /// <summary>Name under which the controller's sync domain is listed.</summary>
         public static string ControllerName { get; set; } = Environment.MachineName;
@@ -48,8 +58,9 @@ namespace ScanPackHelper
             lock (sync) ports[char.ToUpperInvariant(port)] = value;
         }
 
-        /// <summary>The controller's event inputs as it reports them in its status (for example start in bit 2, enable in bit 3).</summary>
-        public static uint InputEventStatus { get; set; }
+        /// <summary>The controller's event inputs as it reports them in its status (for example start in bit 2, enable in bit 3).
+        /// A station wired and ready has its enable input on.</summary>
+        public static uint InputEventStatus { get; set; } = 1u << 3;
 
         private static bool Valid(uint sdh) => open && sdh == ControllerHandle;
 
@@ -76,7 +87,7 @@ namespace ScanPackHelper
 
         public static uint spk_close()
         {
-            lock (sync) { CloseDumps(); open = false; locked = false; }
+            lock (sync) { CloseDumps(); CloseProbePort(); open = false; locked = false; }
             return Rc(SPK_RC.OK);
         }
 
@@ -95,8 +106,44 @@ namespace ScanPackHelper
             string n = (name ?? "").Trim().TrimEnd('.');
             if (n.EndsWith(".local", StringComparison.OrdinalIgnoreCase)) n = n.Substring(0, n.Length - 6);
             if (!string.Equals(n, ControllerName, StringComparison.OrdinalIgnoreCase)) return Rc(SPK_RC.ERROR);
-            lock (sync) { open = true; sdh = ControllerHandle; }
+            lock (sync) { open = true; sdh = ControllerHandle; OpenProbePort(); }
             return Rc(SPK_RC.OK);
+        }
+
+        /// <summary>Listens on the probe port; when another program holds the port, nothing listens here.</summary>
+        private static void OpenProbePort()
+        {
+            if (probeListener != null) return;
+            var listener = new TcpListener(IPAddress.Loopback, ProbePort);
+            listener.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
+            try { listener.Start(); }
+            catch (SocketException) { return; }
+            probeListener = listener;
+            AcceptProbe(listener);
+        }
+
+        private static void AcceptProbe(TcpListener listener)
+        {
+            listener.BeginAcceptTcpClient(ar =>
+            {
+                TcpClient client;
+                try { client = listener.EndAcceptTcpClient(ar); }
+                catch (Exception) { return; } // the listener was stopped
+                lock (sync)
+                {
+                    if (probeListener != listener) { client.Close(); return; }
+                    probeClients.Add(client);
+                }
+                AcceptProbe(listener);
+            }, null);
+        }
+
+        private static void CloseProbePort()
+        {
+            probeListener?.Stop();
+            probeListener = null;
+            probeClients.ForEach(c => c.Close());
+            probeClients.Clear();
         }
 
         public static uint spk_get_sync_domain_info(uint sdh, ref SyncDomainInformation info)
@@ -130,11 +177,12 @@ namespace ScanPackHelper
 
         public static uint spk_unlock_sync_domain(uint sdh) => Do(sdh, () => locked = false);
 
-        public static uint spk_close_sync_domain(uint sdh) => Do(sdh, () => { CloseDumps(); locked = false; open = false; });
+        public static uint spk_close_sync_domain(uint sdh) => Do(sdh, () => { CloseDumps(); CloseProbePort(); locked = false; open = false; });
 
+        /// <summary>The lock owner as the controller names it: the locking user, or "System Not Locked".</summary>
         public static uint spk_get_lock_owner(uint sdh, ref MessageBag bag, uint length)
         {
-            string owner = locked ? Environment.UserName + "@" + Environment.MachineName : string.Empty;
+            string owner = locked ? Environment.UserName + "@" + Environment.MachineName : "System Not Locked";
             uint rc = Do(sdh);
             if (rc == 0) bag.Message = owner;
             return rc;

@@ -233,6 +233,61 @@ namespace DaltaNix.Tests
         }
 
         [Fact]
+        public void ConnectingAControllerWithoutProbeDefinition_PutsTheDefaultOneOnIt()
+        {
+            string probeDef = Path.Combine(ScanPackLib.ControllerFolder, "home", "ProbeDef.xml");
+            File.Delete(probeDef);
+            MainForm mainForm = Start();
+            try
+            {
+                // The connect backs the probe definition up, finds none, writes the default and touches the probe port.
+                Assert.True(mainForm.scanControllersWindow.scanControllers1.Connect(ScanPackLib.ControllerName, true));
+                Assert.Contains("<ProbeDefaults>", File.ReadAllText(probeDef));
+            }
+            finally
+            {
+                mainForm.scanControllersWindow.scanControllers1.Disconnect(ScanPackLib.ControllerName);
+                mainForm.Close();
+                Pump();
+            }
+        }
+
+        [Fact]
+        public void TimeLineWindow_ShowsTheTimesOfItsDryRunOnTheConnectedController()
+        {
+            MainForm mainForm = Start();
+            try
+            {
+                Assert.True(mainForm.scanControllersWindow.scanControllers1.Connect(ScanPackLib.ControllerName, true));
+                Pump(1000);
+                mainForm.CreateNewFile();
+                JobWindow job = mainForm.SelectedJob;
+                job.JobType = JobType.Default;
+                job.CreateNewGroup();
+                job.CreateShape(new DaltaNix.Shapes.LineShape());
+                var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+                ((ToolStripItem)typeof(JobWindow).GetField("toolStripButtonTimeLine", flags).GetValue(job)).PerformClick();
+                var window = (TimeLine3Window)typeof(JobWindow).GetField("detailedTimeLine3Window", flags).GetValue(job);
+                var table = (unvell.ReoGrid.Worksheet)typeof(TimeLine3Window).GetField("sheetTable", flags).GetValue(window);
+                // The window's dry run welds the job; the table then shows when the weld ran, not an estimate.
+                for (int i = 0; i < 100 && !(table[1, 5] is double end && end > 0); i++)
+                    Pump(100);
+                var line = (DaltaNix.Shapes.WeldShapesBase)job.GetEntityFromTreeNode(job.JobTreeView.Nodes[0].Nodes[0].Nodes[0].Name).EntityData;
+                Assert.True(line.ScanPackEndTime > line.ScanPackStartTime);
+                Assert.Equal(line.ScanPackEndTime - line.ScanPackStartTime, (double)table[1, 4], 6);
+                window.Close();
+            }
+            finally
+            {
+                mainForm.scanControllersWindow.scanControllers1.Disconnect(ScanPackLib.ControllerName);
+                mainForm.SelectedJob.JobIsDirty = false;
+                mainForm.CloseAll();
+                mainForm.Close();
+                Pump();
+            }
+        }
+
+        [Fact]
         public void ScannerMaintenance_BackupCopiesTheScannerFilesIntoANewBackupFolder()
         {
             string name = "MainFormTests_" + Guid.NewGuid().ToString("N") + ".cfg";

@@ -184,7 +184,6 @@ namespace DaltaNix.Tests
             EventHandler<string> onError = (sender, error) => { lock (errors) errors.Add(error); };
             // Job id 5 with the strobe low; the enable input is high, so the station is ready at once.
             ScanPackLib.SetInputPort('A', 5u << FieldbusHelper.JidBitRange.Start);
-            ScanPackLib.InputEventStatus = 1u << 3;
             ExternalControlDriver.Instance.Init(station);
             // Initialization control keeps the first main window it is given; main windows of other tests may have come first.
             typeof(InitializationControl).GetField("mainform", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(InitializationControl.Instance, null);
@@ -207,7 +206,6 @@ namespace DaltaNix.Tests
                 FieldbusProcessController.Instance.ErrorOccurred -= onError;
                 FieldbusHelper.Stop();
                 InitializationControl.Instance.Stop();
-                ScanPackLib.InputEventStatus = 0;
                 ScanPackLib.SetInputPort('A', 0);
                 ScanPackLib.spk_close();
             }

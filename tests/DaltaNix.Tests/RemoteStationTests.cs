@@ -115,6 +115,8 @@ namespace DaltaNix.Tests
             int port = RemoteControlTests.FreePort();
             MainForm mainForm = Start(port);
             string scanner = ScanPackLib.ControllerName.ToLower();
+            // The enable input is off until the job is to start.
+            ScanPackLib.InputEventStatus = 0;
             try
             {
                 mainForm.CreateNewFile();
@@ -163,7 +165,7 @@ namespace DaltaNix.Tests
             }
             finally
             {
-                ScanPackLib.InputEventStatus = 0;
+                ScanPackLib.InputEventStatus = 1u << 3;
                 mainForm.CloseAll();
                 mainForm.Close();
                 Pump(() => false, 1);
@@ -191,7 +193,6 @@ namespace DaltaNix.Tests
                     {
                         Assert.Equal("'" + scanner + "' is locked.", client.Ask("ScannerLock " + scanner));
                         mainForm.scanPack.ClearPortF((uint)PortFSignals.Error);
-                        ScanPackLib.InputEventStatus = 1u << 3;
                         Assert.Equal("'pasjob' is starting now...", client.Ask("JobStart pasjob"));
                         // The processing window is up and the job raises the ready output (port F bit 0) while it waits
                         // for the cell controller's strobe.
@@ -209,7 +210,6 @@ namespace DaltaNix.Tests
             }
             finally
             {
-                ScanPackLib.InputEventStatus = 0;
                 mainForm.CloseAll();
                 mainForm.Close();
                 Pump(() => false, 1);
@@ -234,7 +234,6 @@ namespace DaltaNix.Tests
                 // Job id 7 with the group id that only opens the job; the strobe low, the enable input high.
                 uint command = FieldbusHelper.ShiftAndMaskLeft(7, FieldbusHelper.JidBitRange) | FieldbusHelper.ShiftAndMaskLeft(FieldbusHelper.OpenJobCmd, FieldbusHelper.GidBitRange);
                 ScanPackLib.SetInputPort('A', command);
-                ScanPackLib.InputEventStatus = 1u << 3;
 
                 Assert.True(mainForm.scanControllersWindow.scanControllers1.Connect("cellcontroller", true));
                 Pump(() => (RemoteControlTests.Port('F') & 0x01) != 0);
@@ -251,7 +250,6 @@ namespace DaltaNix.Tests
                 mainForm.DaltaNixConfig.FieldbusControlOptions.EnableFieldbusMode = false;
                 mainForm.scanControllersWindow.scanControllers1.Disconnect("cellcontroller");
                 ScanPackLib.ControllerName = controllerName;
-                ScanPackLib.InputEventStatus = 0;
                 ScanPackLib.SetInputPort('A', 0);
                 mainForm.CloseAll();
                 mainForm.Close();
@@ -292,7 +290,7 @@ namespace DaltaNix.Tests
             {
                 ScannerPolling.PortFUpdateEvent -= onPortF;
                 mainForm.scanControllersWindow.scanControllers1.Disconnect(ScanPackLib.ControllerName);
-                ScanPackLib.InputEventStatus = 0;
+                ScanPackLib.InputEventStatus = 1u << 3;
                 mainForm.Close();
                 Pump(() => false, 1);
             }

@@ -55,6 +55,31 @@ namespace DaltaNix.Tests
         }
 
         [Fact]
+        public void StoredJobsStartThenStop_BothSucceedOnTheUnlockedController()
+        {
+            string name = ScanPackLib.ControllerName;
+            var list = new ScanControllers();
+            // As the main window's stored jobs menu sends them.
+            var processor = new DaltaNix.StoredJobs.ScannerCommandProcessor(new DaltaNix.ScanPack(), list);
+            try
+            {
+                Assert.True(list.Init());
+                var start = processor.Execute(name, DaltaNix.StoredJobs.ScannerCommand.Start);
+                Assert.True(start.Succeeded, start.Message);
+                var stop = processor.Execute(name, DaltaNix.StoredJobs.ScannerCommand.Stop);
+                Assert.True(stop.Succeeded, stop.Message);
+                Assert.False(list.IsDeviceLockedByMe(name));
+            }
+            finally
+            {
+                // Stop ends the controller's output until the next job clears it.
+                ScanPackLib.spk_clear_exit(ScanPackLib.ControllerHandle);
+                list.Close();
+                ScanPackLib.spk_close();
+            }
+        }
+
+        [Fact]
         public void ConnectToAnUnknownControllerFailsWithoutEvent()
         {
             var events = new List<ConnectionStatusChangedArgs>();

@@ -75,7 +75,6 @@ namespace DaltaNix.Tests
             {
                 // The enable input is on; the operator connects the controller from the scan controllers window,
                 // which initializes it and turns the feedback outputs (ready, active, error) off.
-                ScanPackLib.InputEventStatus = 1u << 3;
                 if (!mainForm.scanPack.IsConnected())
                     Assert.True(mainForm.scanControllersWindow.scanControllers1.Connect(ScanPackLib.ControllerName, true));
                 Pump(1000);
@@ -99,7 +98,6 @@ namespace DaltaNix.Tests
             }
             finally
             {
-                ScanPackLib.InputEventStatus = 0;
                 mainForm.scanPack.ClearPortF((uint)PortFSignals.Error);
                 mainForm.scanControllersWindow.scanControllers1.Disconnect(ScanPackLib.ControllerName);
                 mainForm.SelectedJob.JobIsDirty = false;
