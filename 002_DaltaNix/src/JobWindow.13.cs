@@ -399,7 +399,8 @@ namespace DaltaNix
 			printDocument1.OriginAtMargins = true;
 			try
 			{
-				printDialog.ShowDialog();
+				if (printDialog.ShowDialog() == DialogResult.OK)
+					printDocument1.Print();
 			}
 			catch (Exception ex)
 			{
