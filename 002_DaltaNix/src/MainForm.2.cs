@@ -336,12 +336,12 @@ namespace DaltaNix
 		private ToolStripButton FindingFocusForPointsCancelButton = new ToolStripButton("Cancel");
 
 		/// <summary>
-		/// This is the port that DaltaNix Emulator was launched on, so to restore it when we close the scan
+		/// The configured port before a command-line port overrides it, restored so the override is not saved
 		/// </summary>
 		private int originalPortBeforeOverride = -1;
 
 		/// <summary>
-		/// This is the port that DaltaNix Emulator was launched on, so to restore it when we close the scan
+		/// The configured actions port before a command-line port overrides it, restored so the override is not saved
 		/// </summary>
 		private int originalActionPortBeforeOverride = -1;
 
@@ -796,8 +796,8 @@ namespace DaltaNix
             CopiedNodes = new List<NodeDesc>();
 
             //Extract port argument and other arguments from command line.  If it exists, set the port and force to roboguide-only mode.
-            originalPortBeforeOverride = port;
-			originalActionPortBeforeOverride = actionsport;
+            originalPortBeforeOverride = daltaNixConfig.Settings.Port;
+			originalActionPortBeforeOverride = daltaNixConfig.Settings.ActionsPort;
             if (port != -1)
             {
                 daltaNixConfig.Settings.Port = port;

@@ -46,11 +46,11 @@ namespace DaltaNix.Tests
             }
         }
 
-        /// <summary>As Program.Main: the splash, then the main window without arguments, primary instance.</summary>
-        private static MainForm Start()
+        /// <summary>As Program.Main: the splash, then the main window without arguments (or with the ports given), primary instance.</summary>
+        private static MainForm Start(int port = -1, int actionsPort = -1)
         {
             Splasher.Show();
-            var mainForm = new MainForm("", "bypassconnect", false, false, OperationType.NotSet, true, -1, -1, false);
+            var mainForm = new MainForm("", "bypassconnect", false, false, OperationType.NotSet, true, port, actionsPort, false);
             mainForm.Show();
             Pump();
             return mainForm;
@@ -141,6 +141,26 @@ namespace DaltaNix.Tests
                     Assert.Equal(DialogResult.Cancel, options.ShowDialog());
                 }
                 Assert.Equal(saved, mainForm.DaltaNixConfig.Settings.KeyboardOffsetDefault);
+            }
+            finally
+            {
+                mainForm.Close();
+                Pump();
+            }
+        }
+
+        [Fact]
+        public void CommandLinePorts_ServeTheSessionButASettingsSaveKeepsTheConfiguredPorts()
+        {
+            int port = RemoteControlTests.FreePort(), actionsPort = RemoteControlTests.FreePort();
+            MainForm mainForm = Start(port, actionsPort);
+            try
+            {
+                new System.Net.Sockets.TcpClient("127.0.0.1", port).Close();
+                Assert.True(mainForm.SaveConfiguration());
+                Assert.True(mainForm.LoadConfiguration(false));
+                Assert.NotEqual(port, mainForm.DaltaNixConfig.Settings.Port);
+                Assert.NotEqual(actionsPort, mainForm.DaltaNixConfig.Settings.ActionsPort);
             }
             finally
             {
