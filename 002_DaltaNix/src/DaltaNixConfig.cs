@@ -947,16 +947,23 @@ namespace DaltaNix
         /// </summary>
         [Serializable()]
         [DisplayNameLocalized(typeof(Properties.Resources), nameof(Properties.Resources.PLC), false)]
+        [TypeConverter(typeof(JobSettingsTypeConverter))]
         public class PLCSettingsClass
         {
+            private PLCType plcType1, plcType2, plcType3, plcType4, plcType5;
+
+            /// <summary>The PLC that PLCFactory builds for a type; None is no PLC.</summary>
+            private static PLC NewPLC(PLCType type) => type == PLCType.None ? null : (PLC)PLCFactory.GetInstance().Construct(type.ToString());
+
             /// <summary>
             /// PLC slots 1 to 5 each pair a type with a PLC object, and the two are edited side by
-            /// side in the same grid category.
+            /// side in the same grid category. Changing a slot's type gives it a new PLC of that type;
+            /// when read from XML the type comes first, so a saved PLC then replaces the new one.
             /// </summary>
             [TypeConverter(typeof(EnumDataConverter))]
             [CategoryLocalized(typeof(Properties.Resources), nameof(Properties.Resources.PLC1))]
             [DisplayNameLocalized(typeof(Properties.Resources), nameof(Properties.Resources.PLCType1), false)]
-            public PLCType PLCType1 { get; set; }
+            public PLCType PLCType1 { get => plcType1; set { if (value != plcType1) PLC1 = NewPLC(value); plcType1 = value; } }
 
             [CategoryLocalized(typeof(Properties.Resources), nameof(Properties.Resources.PLC1))]
             [DisplayNameLocalized(typeof(Properties.Resources), nameof(Properties.Resources.PLCSettingsLabel), false)]
@@ -965,7 +972,7 @@ namespace DaltaNix
 
             [CategoryLocalized(typeof(Properties.Resources), nameof(Properties.Resources.PLC2))]
             [DisplayNameLocalized(typeof(Properties.Resources), nameof(Properties.Resources.PLCType2), false)]
-            public PLCType PLCType2 { get; set; }
+            public PLCType PLCType2 { get => plcType2; set { if (value != plcType2) PLC2 = NewPLC(value); plcType2 = value; } }
 
             [CategoryLocalized(typeof(Properties.Resources), nameof(Properties.Resources.PLC2))]
             [DisplayNameLocalized(typeof(Properties.Resources), nameof(Properties.Resources.PLCSettingsLabel), false)]
@@ -974,7 +981,7 @@ namespace DaltaNix
 
             [CategoryLocalized(typeof(Properties.Resources), nameof(Properties.Resources.PLC3))]
             [DisplayNameLocalized(typeof(Properties.Resources), nameof(Properties.Resources.PLCType3), false)]
-            public PLCType PLCType3 { get; set; }
+            public PLCType PLCType3 { get => plcType3; set { if (value != plcType3) PLC3 = NewPLC(value); plcType3 = value; } }
 
             [CategoryLocalized(typeof(Properties.Resources), nameof(Properties.Resources.PLC3))]
             [DisplayNameLocalized(typeof(Properties.Resources), nameof(Properties.Resources.PLCSettingsLabel), false)]
@@ -983,7 +990,7 @@ namespace DaltaNix
 
             [CategoryLocalized(typeof(Properties.Resources), nameof(Properties.Resources.PLC4))]
             [DisplayNameLocalized(typeof(Properties.Resources), nameof(Properties.Resources.PLCType4), false)]
-            public PLCType PLCType4 { get; set; }
+            public PLCType PLCType4 { get => plcType4; set { if (value != plcType4) PLC4 = NewPLC(value); plcType4 = value; } }
 
             [CategoryLocalized(typeof(Properties.Resources), nameof(Properties.Resources.PLC4))]
             [DisplayNameLocalized(typeof(Properties.Resources), nameof(Properties.Resources.PLCSettingsLabel), false)]
@@ -992,7 +999,7 @@ namespace DaltaNix
 
             [CategoryLocalized(typeof(Properties.Resources), nameof(Properties.Resources.PLC5))]
             [DisplayNameLocalized(typeof(Properties.Resources), nameof(Properties.Resources.PLCType5), false)]
-            public PLCType PLCType5 { get; set; }
+            public PLCType PLCType5 { get => plcType5; set { if (value != plcType5) PLC5 = NewPLC(value); plcType5 = value; } }
 
             [CategoryLocalized(typeof(Properties.Resources), nameof(Properties.Resources.PLC5))]
             [DisplayNameLocalized(typeof(Properties.Resources), nameof(Properties.Resources.PLCSettingsLabel), false)]

@@ -543,7 +543,7 @@ namespace DaltaNix
         /// There are always five slots, and unconfigured PLCs stay as null entries. Every loop over
         /// PLCs therefore has to skip nulls.
         /// </summary>
-        private void InitializePLC()
+        public void InitializePLC()
         {
             //Setup PLC Config
             PLCs = new List<PLC>();
@@ -559,6 +559,9 @@ namespace DaltaNix
             {
                 if (plc != null)
                 {
+                    // Off first, so a PLC kept through another OK of the options is not registered twice.
+                    plc.Connected -= Plc_Connected;
+                    plc.Disconnected -= Plc_Disconnected;
                     plc.Connected += Plc_Connected;
                     plc.Disconnected += Plc_Disconnected;
                     // The flag means that no PLC is configured, not that none is connected. The
@@ -567,11 +570,8 @@ namespace DaltaNix
                 }
             }
 
-            if (noPLCConnected || !PrimaryInstance)
-            {
-                toolStripDropDownButtonPLC.Visible = false;
-                pLCToolStripMenuItem.Visible = false;
-            }
+            toolStripDropDownButtonPLC.Visible = !(noPLCConnected || !PrimaryInstance);
+            pLCToolStripMenuItem.Visible = !(noPLCConnected || !PrimaryInstance);
         }
 
         /// <summary>

@@ -57,6 +57,7 @@ namespace DaltaNix
             if (DialogResult == DialogResult.OK)
             {
                 mainForm.SaveConfiguration();
+                mainForm.InitializePLC();
                 if (securityConfiguration != null)
                 {
                     DaltaNixSecurity.Configuration = securityConfiguration;

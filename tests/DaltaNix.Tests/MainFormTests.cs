@@ -150,6 +150,38 @@ namespace DaltaNix.Tests
         }
 
         [Fact]
+        public void OptionsWindow_PlcTypeChosenMakesThePlcThatThePlcMenuConnects()
+        {
+            MainForm mainForm = Start();
+            try
+            {
+                using (var options = new OptionsWindow(mainForm))
+                {
+                    options.Shown += (s, e) => { mainForm.DaltaNixConfig.PLCSettings.PLCType1 = DaltaNix.Devices.PLC.PLCType.Siemens; ((Button)options.AcceptButton).PerformClick(); };
+                    options.ShowDialog();
+                }
+                Assert.True(Menu(mainForm, "pLCToolStripMenuItem").Available);
+                // A saved PLC comes back with its own settings, not as a new one of its type.
+                mainForm.DaltaNixConfig.PLCSettings.PLC1.Slot = 3;
+                mainForm.SaveConfiguration();
+                Assert.True(mainForm.LoadConfiguration(false));
+                Assert.Equal(3, mainForm.DaltaNixConfig.PLCSettings.PLC1.Slot);
+
+                string answer = null;
+                WhenShown<OperatorInputDialog>(dialog => { answer = Controls(dialog).Single(c => c.Name == "labelMessage").Text; dialog.Close(); });
+                Menu(mainForm, "connectToolStripMenuItemPLCView").PerformClick();
+                Assert.Equal("No S7 PLC (S71200) answers at 127.0.0.1, rack 0, slot 3.", answer);
+            }
+            finally
+            {
+                // Closing saves the settings, without a PLC for the next start.
+                mainForm.DaltaNixConfig.PLCSettings.PLCType1 = DaltaNix.Devices.PLC.PLCType.None;
+                mainForm.Close();
+                Pump();
+            }
+        }
+
+        [Fact]
         public void CommandLinePorts_ServeTheSessionButASettingsSaveKeepsTheConfiguredPorts()
         {
             int port = RemoteControlTests.FreePort(), actionsPort = RemoteControlTests.FreePort();
