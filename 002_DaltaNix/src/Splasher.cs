@@ -1,12 +1,12 @@
 using System.Drawing;
-using System.Threading;
 using System.Windows.Forms;
 
 namespace DaltaNix
 {
     /// <summary>
-    /// The splash screen shown while the main window is built: a small window on its own thread, so it
-    /// stays drawn while the main thread is busy. Status and Close do nothing when it is not shown.
+    /// The splash screen shown while the main window is built: a small window on the main thread, drawn
+    /// again at each status (a second UI thread keeps background workers' completions from the main
+    /// window under Mono). Status and Close do nothing when it is not shown.
     /// </summary>
     public static class Splasher
     {
@@ -24,30 +24,22 @@ namespace DaltaNix
             if (splashForm != null)
                 return;
 
-            ManualResetEvent shown = new ManualResetEvent(false);
-            Thread thread = new Thread(() =>
+            Form form = new Form
             {
-                Form form = new Form
-                {
-                    FormBorderStyle = FormBorderStyle.None,
-                    StartPosition = FormStartPosition.CenterScreen,
-                    Size = new Size(420, 120),
-                    BackColor = Color.White,
-                    ShowInTaskbar = false,
-                    TopMost = true
-                };
-                Label title = new Label { Text = Application.ProductName, Dock = DockStyle.Top, Height = 70, Font = new Font(FontFamily.GenericSansSerif, 20f), TextAlign = ContentAlignment.MiddleCenter };
-                statusLabel = new Label { Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleCenter };
-                form.Controls.Add(statusLabel);
-                form.Controls.Add(title);
-                form.Shown += (s, e) => shown.Set();
-                splashForm = form;
-                Application.Run(form);
-            })
-            { IsBackground = true, Name = "Splash" };
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            shown.WaitOne(5000);
+                FormBorderStyle = FormBorderStyle.None,
+                StartPosition = FormStartPosition.CenterScreen,
+                Size = new Size(420, 120),
+                BackColor = Color.White,
+                ShowInTaskbar = false,
+                TopMost = true
+            };
+            Label title = new Label { Text = Application.ProductName, Dock = DockStyle.Top, Height = 70, Font = new Font(FontFamily.GenericSansSerif, 20f), TextAlign = ContentAlignment.MiddleCenter };
+            statusLabel = new Label { Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleCenter };
+            form.Controls.Add(statusLabel);
+            form.Controls.Add(title);
+            splashForm = form;
+            form.Show();
+            form.Refresh();
         }
 
         /// <summary>The step of the start-up shown under the product name.</summary>
@@ -56,8 +48,11 @@ namespace DaltaNix
             set
             {
                 Form form = splashForm;
-                if (form != null && form.IsHandleCreated)
-                    form.BeginInvoke((MethodInvoker)(() => statusLabel.Text = value));
+                if (form != null)
+                {
+                    statusLabel.Text = value;
+                    statusLabel.Refresh();
+                }
             }
         }
 
@@ -65,8 +60,8 @@ namespace DaltaNix
         {
             Form form = splashForm;
             splashForm = null;
-            if (form != null && form.IsHandleCreated)
-                form.BeginInvoke((MethodInvoker)form.Close);
+            if (form != null)
+                form.Close();
         }
     }
 }
