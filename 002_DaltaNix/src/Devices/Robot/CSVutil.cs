@@ -214,9 +214,8 @@ namespace DaltaNix.Devices.Robot
         {
             //Write the CSV file
             bool retry = true;
-            // Path.GetDirectoryName(filePath) is created before the dialog, but the whole filePath
-            // is used as the start folder.
-            Directory.CreateDirectory(Path.GetDirectoryName(filePath));
+            // filePath is the trajectories folder; it is created before the dialog starts in it.
+            Directory.CreateDirectory(filePath);
 
             String fileName = CreateFileDateTime() + ".csv";
             SaveFileDialog saveFileDialog1 = new SaveFileDialog();
