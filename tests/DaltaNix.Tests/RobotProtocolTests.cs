@@ -13,11 +13,14 @@ using DaltaNix.Devices.Robot.ABBRobot;
 using DaltaNix.Devices.Robot.FANUC_KAREL;
 using DaltaNix.Devices.Robot.KUKA;
 using DaltaNix.Factories;
+using DaltaNix.Helpers;
+using Microsoft.Win32;
+using ScanPackHelper;
 using Xunit;
 
 namespace DaltaNix.Tests
 {
-    /// <summary>Each robot kind as RobotFactory builds it, talking to a peer on 127.0.0.1.</summary>
+    /// <summary>Each robot kind as RobotFactory builds it, talking to a peer on 127.0.0.1; a KAREL trajectory taken through the main window.</summary>
     public class RobotProtocolTests
     {
         static T MakeRobot<T>(RobotType type, int port) where T : Robot
@@ -157,6 +160,108 @@ namespace DaltaNix.Tests
             Assert.Throws<SocketException>(() => robot.Connect());
             Assert.False(robot.IsConnected);
         }
+
+        /// <summary>Robot > Get Trajectory and Load Trajectory from the main window started as Program.Main starts it.</summary>
+        [Fact]
+        public void GetTrajectory_FromTheMainWindow_WritesTheStreamedRowsAndLoadsThemIntoTheJob()
+        {
+            string bypassKey = @"HKEY_LOCAL_MACHINE\SOFTWARE\ZALMETO\" + Application.ProductName;
+            bool bypassSetHere = !Utils.IsBypassedSecurity();
+            if (bypassSetHere)
+                Registry.SetValue(bypassKey, "BypassSecurity", 1);
+            // Two rows with the start output on, then its falling edge, which ends the recording.
+            string rows = "1000;10;20;30;0;0;90;1%1100;11;20;30;0;0;90;1%1200;12;20;30;0;0;90;0";
+            var requests = new List<string>();
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            KarelPeer(listener, r => r == "5" ? rows : r == "9" ? "7" : "10", requests);
+            // The dialogs are modal: a timer on this thread answers them as the operator would.
+            string load = null;
+            var told = new List<string>();
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                Form files = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().DeclaringType == typeof(CommonDialog));
+                OperatorInputDialog dialog = Application.OpenForms.OfType<OperatorInputDialog>().LastOrDefault();
+                Control Find(string name) => dialog.Controls.Find(name, true).SingleOrDefault();
+                if (files != null)
+                {
+                    // Mono's file dialog: the file name box holds the suggested name (save) or "*.csv" (open).
+                    if (load != null)
+                        Descendants(files).OfType<ComboBox>().Single(c => c.Text == "*.csv").Text = load;
+                    ((Button)files.AcceptButton).PerformClick();
+                }
+                else if (dialog == null)
+                    return;
+                else if (Find("buttonPrepare") == null)
+                {
+                    told.Add(Find("labelMessage").Text);
+                    dialog.Close();
+                }
+                else if (told.Count > 0)
+                    dialog.Close();
+                else if (Find("buttonStart").Visible && Find("buttonStart").Enabled)
+                    ((Button)Find("buttonStart")).PerformClick();
+                else if (Find("buttonPrepare").Enabled)
+                    ((Button)Find("buttonPrepare")).PerformClick();
+            };
+            Splasher.Show();
+            var mainForm = new MainForm("", "bypassconnect", false, false, OperationType.NotSet, true, -1, -1, false);
+            mainForm.Show();
+            Application.DoEvents();
+            string folder = Path.Combine(MainForm.GetAccessibleFolder(), "Trajectories");
+            string[] calibration = { "RobotTransformR2WS", "RobotTransformTCP2WR" };
+            string[] before = Directory.Exists(folder) ? Directory.GetFiles(folder) : new string[0];
+            try
+            {
+                mainForm.DaltaNixConfig.RobotSettings.Robot = RobotType.FANUC_KAREL;
+                mainForm.DaltaNixConfig.RobotSettings.IPAddress = "127.0.0.1";
+                mainForm.DaltaNixConfig.RobotSettings.Port = ((IPEndPoint)listener.LocalEndpoint).Port;
+                mainForm.InitializeRobot();
+                if (!mainForm.scanPack.IsConnected())
+                    Assert.True(mainForm.scanControllersWindow.scanControllers1.Connect(ScanPackLib.ControllerName, true));
+                // The robot is calibrated (identity), as the calibration wizard saves it.
+                foreach (string name in calibration)
+                    mainForm.scanPack.SaveXformToFile(KinematicsHelper.IDENTITY_XFORM, name + ".xml", name);
+                mainForm.CreateNewFile();
+                mainForm.SelectedJob.JobType = JobType.OnTheFly;
+                timer.Start();
+                Menu(mainForm, "getTrajectoryToolStripMenuItem").PerformClick();
+
+                load = Directory.GetFiles(folder).Except(before).SingleOrDefault();
+                Assert.True(load != null, "no trajectory file; told: " + string.Join(" | ", told) + "; requests: " + string.Join(" ", requests));
+                Assert.Equal(new[] { "0,10,20,30,0,0,90,0", "0.1,11,20,30,0,0,90,0" }, File.ReadAllLines(load).Where(l => !l.StartsWith("#")));
+                Menu(mainForm, "loadTrajectoryToolStripMenuItem1").PerformClick();
+                Assert.Equal(new[] { 10.0, 11 }, mainForm.SelectedJob.CurrentTrajectory.Select(p => Math.Round(p.CurrentPose.X, 4)));
+            }
+            finally
+            {
+                timer.Stop();
+                mainForm.DaltaNixConfig.RobotSettings.Robot = RobotType.None;
+                mainForm.InitializeRobot();
+                foreach (string name in calibration)
+                    File.Delete(Path.Combine(mainForm.scanPack.GetScannerDataFolder(), name + ".xml"));
+                mainForm.scanControllersWindow.scanControllers1.Disconnect(ScanPackLib.ControllerName);
+                mainForm.SelectedJob.JobIsDirty = false;
+                mainForm.CloseAll();
+                mainForm.Close();
+                Application.DoEvents();
+                listener.Stop();
+                if (load != null)
+                    File.Delete(load);
+                if (bypassSetHere)
+                    using (RegistryKey key = Registry.LocalMachine.OpenSubKey(bypassKey.Substring(19), true))
+                        key?.DeleteValue("BypassSecurity", false);
+            }
+        }
+
+        static ToolStripMenuItem Menu(MainForm mainForm, string name) => All(mainForm.MainMenuStrip.Items).Single(i => i.Name == name);
+
+        static IEnumerable<ToolStripMenuItem> All(ToolStripItemCollection items) =>
+            items.OfType<ToolStripMenuItem>().SelectMany(i => new[] { i }.Concat(All(i.DropDownItems)));
+
+        static IEnumerable<Control> Descendants(Control control) =>
+            control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
 
         /// <summary>A Motoman state message (header, one group, IO words) with the feedback pose set.</summary>
         static byte[] MotomanState(float x, float y, float z, float rx, float ry, float rz)
