@@ -47,7 +47,7 @@ namespace DaltaNix.Tests
         }
 
         /// <summary>As Program.Main: the splash, then the main window without arguments (or with the ports given), primary instance.</summary>
-        private static MainForm Start(int port = -1, int actionsPort = -1)
+        internal static MainForm Start(int port = -1, int actionsPort = -1)
         {
             Splasher.Show();
             var mainForm = new MainForm("", "bypassconnect", false, false, OperationType.NotSet, true, port, actionsPort, false);
@@ -57,7 +57,7 @@ namespace DaltaNix.Tests
         }
 
         // Mono's Items.Find does not look into drop-down items, so the menus are walked here.
-        private static ToolStripMenuItem Menu(MainForm mainForm, string name) =>
+        internal static ToolStripMenuItem Menu(MainForm mainForm, string name) =>
             All(mainForm.MainMenuStrip.Items).Single(i => i.Name == name);
 
         private static System.Collections.Generic.IEnumerable<ToolStripMenuItem> All(ToolStripItemCollection items) =>
@@ -215,7 +215,7 @@ namespace DaltaNix.Tests
             timer.Start();
         }
 
-        private static System.Collections.Generic.IEnumerable<Control> Controls(Control control) =>
+        internal static System.Collections.Generic.IEnumerable<Control> Controls(Control control) =>
             control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Controls(c)));
 
         [Fact]

@@ -281,7 +281,7 @@ namespace DaltaNix.Tests
 
                 // An error left on the controller's output is cleared by Reset Feedback.
                 mainForm.scanPack.SetPortF(4);
-                All(mainForm.MainMenuStrip.Items).Single(item => item.Name == "resetFeedbackToolStripMenuItem").PerformClick();
+                MainFormTests.Menu(mainForm, "resetFeedbackToolStripMenuItem").PerformClick();
                 Pump(() => (RemoteControlTests.Port('F') & 4) == 0 && InitializationControl.Instance.IsReady);
                 Assert.Equal(0u, RemoteControlTests.Port('F') & 4);
                 Assert.True(InitializationControl.Instance.IsReady, "ready again");
@@ -313,7 +313,7 @@ namespace DaltaNix.Tests
             {
                 timer.Start();
                 // Offered while no scanner is connected; it changes the network card through WMI, which only Windows has.
-                All(mainForm.MainMenuStrip.Items).Single(item => item.Name == "recoverScannerToolStripMenuItem").PerformClick();
+                MainFormTests.Menu(mainForm, "recoverScannerToolStripMenuItem").PerformClick();
                 Assert.Contains("WMI", message);
                 Assert.Empty(Application.OpenForms.OfType<RecoverScanner>());
             }
@@ -324,8 +324,5 @@ namespace DaltaNix.Tests
                 Pump(() => false, 1);
             }
         }
-
-        private static IEnumerable<ToolStripMenuItem> All(ToolStripItemCollection items) =>
-            items.OfType<ToolStripMenuItem>().SelectMany(item => new[] { item }.Concat(All(item.DropDownItems)));
     }
 }

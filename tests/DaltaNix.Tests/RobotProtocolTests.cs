@@ -188,7 +188,7 @@ namespace DaltaNix.Tests
                 {
                     // Mono's file dialog: the file name box holds the suggested name (save) or "*.csv" (open).
                     if (load != null)
-                        Descendants(files).OfType<ComboBox>().Single(c => c.Text == "*.csv").Text = load;
+                        MainFormTests.Controls(files).OfType<ComboBox>().Single(c => c.Text == "*.csv").Text = load;
                     ((Button)files.AcceptButton).PerformClick();
                 }
                 else if (dialog == null)
@@ -205,10 +205,7 @@ namespace DaltaNix.Tests
                 else if (Find("buttonPrepare").Enabled)
                     ((Button)Find("buttonPrepare")).PerformClick();
             };
-            Splasher.Show();
-            var mainForm = new MainForm("", "bypassconnect", false, false, OperationType.NotSet, true, -1, -1, false);
-            mainForm.Show();
-            Application.DoEvents();
+            MainForm mainForm = MainFormTests.Start();
             string folder = Path.Combine(MainForm.GetAccessibleFolder(), "Trajectories");
             string[] calibration = { "RobotTransformR2WS", "RobotTransformTCP2WR" };
             string[] before = Directory.Exists(folder) ? Directory.GetFiles(folder) : new string[0];
@@ -226,12 +223,12 @@ namespace DaltaNix.Tests
                 mainForm.CreateNewFile();
                 mainForm.SelectedJob.JobType = JobType.OnTheFly;
                 timer.Start();
-                Menu(mainForm, "getTrajectoryToolStripMenuItem").PerformClick();
+                MainFormTests.Menu(mainForm, "getTrajectoryToolStripMenuItem").PerformClick();
 
                 load = Directory.GetFiles(folder).Except(before).SingleOrDefault();
                 Assert.True(load != null, "no trajectory file; told: " + string.Join(" | ", told) + "; requests: " + string.Join(" ", requests));
                 Assert.Equal(new[] { "0,10,20,30,0,0,90,0", "0.1,11,20,30,0,0,90,0" }, File.ReadAllLines(load).Where(l => !l.StartsWith("#")));
-                Menu(mainForm, "loadTrajectoryToolStripMenuItem1").PerformClick();
+                MainFormTests.Menu(mainForm, "loadTrajectoryToolStripMenuItem1").PerformClick();
                 Assert.Equal(new[] { 10.0, 11 }, mainForm.SelectedJob.CurrentTrajectory.Select(p => Math.Round(p.CurrentPose.X, 4)));
             }
             finally
@@ -254,14 +251,6 @@ namespace DaltaNix.Tests
                         key?.DeleteValue("BypassSecurity", false);
             }
         }
-
-        static ToolStripMenuItem Menu(MainForm mainForm, string name) => All(mainForm.MainMenuStrip.Items).Single(i => i.Name == name);
-
-        static IEnumerable<ToolStripMenuItem> All(ToolStripItemCollection items) =>
-            items.OfType<ToolStripMenuItem>().SelectMany(i => new[] { i }.Concat(All(i.DropDownItems)));
-
-        static IEnumerable<Control> Descendants(Control control) =>
-            control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
 
         /// <summary>A Motoman state message (header, one group, IO words) with the feedback pose set.</summary>
         static byte[] MotomanState(float x, float y, float z, float rx, float ry, float rz)

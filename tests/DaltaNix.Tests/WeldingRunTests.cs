@@ -70,7 +70,7 @@ namespace DaltaNix.Tests
             var mainForm = new MainForm("", "bypassconnect", false, false, OperationType.Welding, true, -1, -1, false);
             mainForm.Show();
             Pump();
-            ToolStripMenuItem start = All(mainForm.MainMenuStrip.Items).Single(i => i.Name == "startWeldingToolStripMenuItem");
+            ToolStripMenuItem start = MainFormTests.Menu(mainForm, "startWeldingToolStripMenuItem");
             try
             {
                 // The enable input is on; the operator connects the controller from the scan controllers window,
@@ -114,9 +114,6 @@ namespace DaltaNix.Tests
             // One vector for the line, fifty for the circle.
             Assert.Equal(51, File.ReadAllLines(dump).Count(l => l.StartsWith("vector ")));
         }
-
-        private static System.Collections.Generic.IEnumerable<ToolStripMenuItem> All(ToolStripItemCollection items) =>
-            items.OfType<ToolStripMenuItem>().SelectMany(i => new[] { i }.Concat(All(i.DropDownItems)));
 
         private static WeldAction Connected(WeldAction action)
         {
