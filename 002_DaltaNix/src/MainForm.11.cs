@@ -570,8 +570,9 @@ namespace DaltaNix
                 }
             }
 
-            toolStripDropDownButtonPLC.Visible = !(noPLCConnected || !PrimaryInstance);
-            pLCToolStripMenuItem.Visible = !(noPLCConnected || !PrimaryInstance);
+            bool showPLC = !(noPLCConnected || !PrimaryInstance);
+            toolStripDropDownButtonPLC.Visible = showPLC;
+            pLCToolStripMenuItem.Visible = showPLC;
         }
 
         /// <summary>
