@@ -351,6 +351,7 @@ namespace DaltaNix
         /// </summary>
         [Serializable()]
         [DisplayNameLocalized(typeof(Properties.Resources), nameof(Properties.Resources.Robot), false)]
+        [TypeConverter(typeof(JobSettingsTypeConverter))]
         public class RobotSettingsClass : IRobotSettingsClass
         {
 
@@ -537,6 +538,7 @@ namespace DaltaNix
         };
         [Serializable()]
         [DisplayNameLocalized(typeof(Properties.Resources), nameof(Properties.Resources.Camera), false)]
+        [TypeConverter(typeof(JobSettingsTypeConverter))]
         public class CameraSettingsClass
         {
             /// <summary>
@@ -1031,6 +1033,7 @@ namespace DaltaNix
         /// </summary>
         [Serializable()]
         [DisplayNameLocalized(typeof(Properties.Resources), nameof(Properties.Resources.WeldingSurface), false)]
+        [TypeConverter(typeof(JobSettingsTypeConverter))]
         public class WeldingSurfaceClass
         {
             /// <summary>
@@ -1774,6 +1777,7 @@ namespace DaltaNix
         /// </summary>
         [Serializable()]
         [DisplayNameLocalized(typeof(Properties.Resources), nameof(Properties.Resources.ShapesEnabler), false)]
+        [TypeConverter(typeof(JobSettingsTypeConverter))]
         public class ShapesEnablerClass : ICloneable
         {
             // default value is all on.
@@ -1961,6 +1965,7 @@ namespace DaltaNix
 
         [Serializable()]
         [DisplayNameLocalized(typeof(Properties.Resources), nameof(Properties.Resources.FieldbusControlOptions), false)]
+        [TypeConverter(typeof(JobSettingsTypeConverter))]
         public class FieldbusControlOptionsClass : ICloneable
         {
             #region User configurable options
@@ -2051,6 +2056,7 @@ namespace DaltaNix
 
         [Serializable()]
         [DisplayNameLocalized(typeof(Properties.Resources), nameof(Properties.Resources.SettingsAdapterTransform), false)]
+        [TypeConverter(typeof(JobSettingsTypeConverter))]
         public class AdapterTransformClass : ICloneable
         {
             /// <summary>

@@ -182,6 +182,38 @@ namespace DaltaNix.Tests
         }
 
         [Fact]
+        public void OptionsWindow_RobotSectionOpensAndTheIpAddressSetThereIsSaved()
+        {
+            MainForm mainForm = Start();
+            string address = mainForm.DaltaNixConfig.RobotSettings.IPAddress;
+            try
+            {
+                GridItem robot = null;
+                using (var options = new OptionsWindow(mainForm))
+                {
+                    options.Shown += (s, e) =>
+                    {
+                        GridItem root = Controls(options).OfType<PropertyGrid>().First().SelectedGridItem;
+                        while (root.Parent != null) root = root.Parent;
+                        robot = root.GridItems.Cast<GridItem>().SelectMany(c => c.GridItems.Cast<GridItem>()).Single(i => i.PropertyDescriptor?.Name == "RobotSettings");
+                        robot.GridItems.Cast<GridItem>().FirstOrDefault(i => i.PropertyDescriptor?.Name == "IPAddress")?.PropertyDescriptor.SetValue(robot.Value, "127.0.0.2");
+                        ((Button)options.AcceptButton).PerformClick();
+                    };
+                    options.ShowDialog();
+                }
+                Assert.True(robot.Expandable);
+                Assert.True(mainForm.LoadConfiguration(false));
+                Assert.Equal("127.0.0.2", mainForm.DaltaNixConfig.RobotSettings.IPAddress);
+            }
+            finally
+            {
+                mainForm.DaltaNixConfig.RobotSettings.IPAddress = address;
+                mainForm.Close();
+                Pump();
+            }
+        }
+
+        [Fact]
         public void CommandLinePorts_ServeTheSessionButASettingsSaveKeepsTheConfiguredPorts()
         {
             int port = RemoteControlTests.FreePort(), actionsPort = RemoteControlTests.FreePort();
