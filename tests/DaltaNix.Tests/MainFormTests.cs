@@ -201,6 +201,30 @@ namespace DaltaNix.Tests
             }
         }
 
+        [Fact]
+        public void SaveQuestionOnClose_HasNoExtraInfoButton()
+        {
+            MainForm mainForm = Start();
+            try
+            {
+                Menu(mainForm, "newToolStripMenuItem").PerformClick();
+                Menu(mainForm, "Circle").PerformClick();
+                string[] shown = null;
+                WhenShown<OperatorInputDialog>(dialog =>
+                {
+                    shown = Controls(dialog).OfType<Button>().Where(b => b.Visible).Select(b => b.Text).ToArray();
+                    Controls(dialog).OfType<Button>().Single(b => b.Text == "No").PerformClick();
+                });
+                Menu(mainForm, "closeToolStripMenuItem").PerformClick();
+                Assert.Equal(new[] { "Cancel", "Yes", "No" }, shown);
+            }
+            finally
+            {
+                mainForm.Close();
+                Pump();
+            }
+        }
+
         // A modal dialog runs its own message loop; this timer hands the dialog to the action once it shows.
         private static void WhenShown<T>(Action<T> action) where T : Form
         {
