@@ -90,7 +90,8 @@ namespace DaltaNix
             if (jobWindow.jobStore.GetRobotTrajectory() != null)
             {
                 var trajectoryEntries = (List<RobotTrajectoryEntry>)HelperMethods.ByteArrayToObject(jobWindow.jobStore.GetRobotTrajectory(), new Version(jobWindow.jobStore.GetVersionSaved()));
-                TrajectoryEntries = trajectoryEntries;
+                // An empty stored list (Clear Trajectory) is no trajectory.
+                TrajectoryEntries = trajectoryEntries.Count > 0 ? trajectoryEntries : null;
             }
 
             // Must run before UpdateAnalyzeTrajectory. That method reads paneDetailedTimeLine and
@@ -105,7 +106,6 @@ namespace DaltaNix
             //Set timeline axis scales
             if (TrajectoryEntries != null)
             {
-                // Assumes a loaded trajectory has at least one entry.
                 var lastEntryTime = TrajectoryEntries.ElementAt(TrajectoryEntries.Count - 1).Time;
                 paneDetailedTimeLine.XAxis.Scale.Min = 0;
                 paneDetailedTimeLine.XAxis.Scale.Max = lastEntryTime;
