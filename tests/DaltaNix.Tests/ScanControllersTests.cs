@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using ScanPackHelper;
@@ -33,6 +35,12 @@ namespace DaltaNix.Tests
                 form.Show();
                 list.SetSavedJobsPermissions(new SecurityAtCurrentRole(true, true, true, true));
                 list.ConnectionStatusChanged += (s, e) => events.Add(e);
+                var owners = new List<string>();
+                list.ScanControllerInfo += (s, e) => owners.Add(e.GetScanControllerInfo().Owner);
+                var grid = list.Controls.OfType<DataGridView>().Single();
+                // A click on the controller's name, which shows its data.
+                void ClickName() => typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid,
+                    new object[] { new DataGridViewCellEventArgs(grid.Columns["Controller"].Index, grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["Name"].Value == name).Index) });
 
                 Assert.True(list.Init());
                 Pump(() => list.ScannersList.ContainsKey(name));
@@ -45,11 +53,15 @@ namespace DaltaNix.Tests
                 Assert.True(list.IsDeviceLockedByMe(name));
                 // the controller now reports its sync domain locked, and the list follows it
                 Pump(() => list.ScannersList[name] == "ln_connected");
+                ClickName();
+                Assert.Equal(Environment.UserName + "@" + Environment.MachineName, owners.Last());
 
                 Assert.True(list.Disconnect(name));
                 Assert.False(events[1].GetConnected());
                 Assert.Equal(string.Empty, list.ConnectedScannerName);
                 Pump(() => list.ScannersList[name] == "ln_disconnected");
+                ClickName();
+                Assert.Equal("System Not Locked", owners.Last());
                 list.Close();
             }
         }

@@ -828,8 +828,8 @@ namespace ThreeDScanning
 
             // From here on the device is unlocked. A false return from closing the sync domain
             // still leaves DeviceLockedByMe empty.
-            this.DeviceLockedByMe = string.Empty;
             this.ClearPreviousGetScanControllerInfoName(_name);
+            this.DeviceLockedByMe = string.Empty;
 
             if (alsoCloseSyncDomain)
             {
