@@ -178,11 +178,13 @@ namespace DaltaNix.Helpers.UIControls.FieldbusControls
             }
             // The cast makes Contains compare with object Equals against the cell's boxed value.
             // Strings still compare by content.
-            if (((IEnumerable<object>)availableJobs).Contains(dataCell.Value))
+            // The edited value is read: Mono's grid raises CellValidated before it stores the edit in
+            // Value.
+            if (((IEnumerable<object>)availableJobs).Contains(dataCell.EditedFormattedValue))
             {
                 dataGridViewWithHelpBox1.dataGridView.Rows[e.RowIndex].ErrorText = string.Empty;
             }
-            EditJidDictionary(Convert.ToUInt32(dataGridViewWithHelpBox1.dataGridView.Rows[e.RowIndex].Cells[ID_VALUE_INDEX].Value), dataGridViewWithHelpBox1.dataGridView.Rows[e.RowIndex].Cells[JOB_NAME_INDEX].Value?.ToString());
+            EditJidDictionary(Convert.ToUInt32(dataGridViewWithHelpBox1.dataGridView.Rows[e.RowIndex].Cells[ID_VALUE_INDEX].Value), dataGridViewWithHelpBox1.dataGridView.Rows[e.RowIndex].Cells[JOB_NAME_INDEX].EditedFormattedValue?.ToString());
         }
 
         /// <summary>

@@ -387,7 +387,9 @@ namespace DaltaNix.Helpers.UIControls.FieldbusControls
                 uint? statusBit = null;
                 // An empty or blank bit cell does not parse, so it is stored as null, which means
                 // no bit is assigned.
-                if (uint.TryParse(dataGridViewWithHelpBox1.dataGridView.Rows[e.RowIndex].Cells[STATUS_BITS_COLUMN].Value?.ToString(), out var statusBitParsed))
+                // The edited values are read: Mono's grid raises CellValidated before it stores the
+                // edit in Value.
+                if (uint.TryParse(dataGridViewWithHelpBox1.dataGridView.Rows[e.RowIndex].Cells[STATUS_BITS_COLUMN].EditedFormattedValue?.ToString(), out var statusBitParsed))
                 {
                     statusBit = statusBitParsed;
                 }
@@ -406,7 +408,7 @@ namespace DaltaNix.Helpers.UIControls.FieldbusControls
                 {
                     // The index into statusTypeOptions is cast straight to the enum, so the list
                     // order and the enum values must stay in step.
-                    type = (FieldbusStatusTypeEnum)GetErrorTypeIndex(dataGridViewWithHelpBox1.dataGridView.Rows[e.RowIndex].Cells[STATUS_TYPE_COLUMN].Value.ToString());
+                    type = (FieldbusStatusTypeEnum)GetErrorTypeIndex(dataGridViewWithHelpBox1.dataGridView.Rows[e.RowIndex].Cells[STATUS_TYPE_COLUMN].EditedFormattedValue.ToString());
                 }
 
                 FieldbusStatuses.Update(fieldCode, statusBit, type);
