@@ -182,6 +182,50 @@ namespace DaltaNix.Tests
         }
 
         [Fact]
+        public void OptionsWindow_JobIdChosenOnItsPageIsFoundForTheJobAfterTheSettingsAreReadAgain()
+        {
+            MainForm mainForm = Start();
+            string job = "JobIdPage" + Guid.NewGuid().ToString("N");
+            string file = Path.Combine(mainForm.JobsFolder, job + ".wjb");
+            try
+            {
+                mainForm.CreateNewFile();
+                mainForm.SelectedJob.SaveFile(file);
+                mainForm.SelectedJob.JobIsDirty = false;
+                mainForm.CloseAll();
+                using (var options = new OptionsWindow(mainForm))
+                {
+                    // On the job-id page the job is chosen for id 9, the next row selected, and OK pressed.
+                    options.Shown += (s, e) =>
+                    {
+                        var page = Controls(options).OfType<Helpers.UIControls.FieldbusControls.FieldbusJidLookupTable>().Single();
+                        Controls(options).OfType<TabControl>().Single().SelectedTab = (TabPage)page.Parent;
+                        DataGridView grid = Controls(page).OfType<DataGridView>().Single();
+                        grid.CurrentCell = grid.Rows[9].Cells[1];
+                        grid.BeginEdit(true);
+                        ((ComboBox)grid.EditingControl).SelectedItem = job;
+                        grid.CurrentCell = grid.Rows[10].Cells[1];
+                        ((Button)options.AcceptButton).PerformClick();
+                    };
+                    Assert.Equal(DialogResult.OK, options.ShowDialog());
+                }
+                mainForm.DaltaNixConfig.JobIdLookupTable.JidLookup.Clear();
+                Assert.True(mainForm.LoadConfiguration(false));
+                mainForm.LoadJobIdLookupTable();
+                Assert.True(JobIdLookupTableHelper.Instance.GetJID(job, out uint jid));
+                Assert.Equal(9u, jid);
+            }
+            finally
+            {
+                mainForm.DaltaNixConfig.JobIdLookupTable.JidLookup.Remove(9);
+                JobIdLookupTableHelper.Instance.WriteJobLookupTableXml();
+                mainForm.Close();
+                Pump();
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
         public void CommandLinePorts_ServeTheSessionButASettingsSaveKeepsTheConfiguredPorts()
         {
             int port = RemoteControlTests.FreePort(), actionsPort = RemoteControlTests.FreePort();

@@ -324,7 +324,7 @@ namespace DaltaNix.Helpers
         /// <summary>
         /// The port C outputs each interface board brings out (those its status lamps show).
         /// </summary>
-        private static IEnumerable<uint> GetBoardGpoBits(InterfaceBoards board)
+        internal static IEnumerable<uint> GetBoardGpoBits(InterfaceBoards board)
         {
             switch (board)
             {
