@@ -329,10 +329,11 @@ namespace DaltaNix.Tests
                     sender.Send(packet, packet.Length, new IPEndPoint(IPAddress.Loopback, port));
                     Assert.True(started.Wait(5000));
                 }
-                Thread.Sleep(100);
-
+                // The packet is parsed on the robot's formatting thread, after the exchange started.
                 Point3D roll = new Point3D();
                 Point3D position = robot.GetCurrentLocation(ref roll);
+                for (int i = 0; i < 50 && position.X == 0; i++, Thread.Sleep(100))
+                    position = robot.GetCurrentLocation(ref roll);
 
                 Assert.Equal(new[] { 1.0, 2, 3 }, new[] { position.X, position.Y, position.Z });
                 Assert.Equal(new[] { 10.0, 20, 30 }, new[] { roll.X, roll.Y, roll.Z });
