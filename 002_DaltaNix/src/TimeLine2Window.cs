@@ -89,7 +89,7 @@ namespace DaltaNix
             // build up across refreshes.
             if (jobWindow.jobStore.GetRobotTrajectory() != null)
             {
-                var trajectoryEntries = (List<RobotTrajectoryEntry>)HelperMethods.ByteArrayToObject(jobWindow.jobStore.GetRobotTrajectory(), new Version(jobWindow.jobStore.GetVersionSaved()));
+                var trajectoryEntries = (List<RobotTrajectoryEntry>)HelperMethods.ByteArrayToObject(jobWindow.jobStore.GetRobotTrajectory(), new Version(jobWindow.jobStore.GetVersionSaved() ?? System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString()));
                 // An empty stored list (Clear Trajectory) is no trajectory.
                 TrajectoryEntries = trajectoryEntries.Count > 0 ? trajectoryEntries : null;
             }
@@ -158,7 +158,7 @@ namespace DaltaNix
             List<RobotReferenceMark> robotregererencePoints = null;
             if (rrpDataSaved != null)
             {
-                robotregererencePoints = (List<RobotReferenceMark>)HelperMethods.ByteArrayToObject(rrpDataSaved, new Version(jobWindow.jobStore.GetVersionSaved()));
+                robotregererencePoints = (List<RobotReferenceMark>)HelperMethods.ByteArrayToObject(rrpDataSaved, new Version(jobWindow.jobStore.GetVersionSaved() ?? System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString()));
                 RobotReferenceMarks = robotregererencePoints;
             }
         }
