@@ -362,7 +362,7 @@ namespace DaltaNix
                         if (robotTrajectoryPoints.Count > 0)
                         {
                             detailedTimeLineWindow.evrariaGroupBoxSimpleTimeLine.Controls.Remove(lorraRex);
-                            tableLayoutPanelTimeLine.Controls.Add(lorraRex, 1, 0);
+                            tableLayoutPanelTimeLine.Controls.Add(lorraRex, 2, 0);
                             lorraRex.Dock = DockStyle.Fill;
                             lorraRex.Zoomed = false;
                         }
