@@ -41,7 +41,12 @@ namespace DaltaNix
 
             Application.EnableVisualStyles();
             Splasher.Show();
-            Application.Run(new MainForm(jobName, scannerName, autoStart, updateOperationMode, operationMode, primaryInstance, port, actionsPort, allowSelfDestruct));
+            var mainForm = new MainForm(jobName, scannerName, autoStart, updateOperationMode, operationMode, primaryInstance, port, actionsPort, allowSelfDestruct);
+            // Shown, not handed to Application.Run: Mono does not pass Enabled on to the window of the form that
+            // Application.Run runs, so the window that access control disabled before sign-in stayed disabled.
+            mainForm.FormClosed += (sender, e) => Application.ExitThread();
+            mainForm.Show();
+            Application.Run();
         }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using DaltaNix.Helpers;
@@ -82,6 +83,26 @@ namespace DaltaNix.Tests
                 Pump();
             }
             Assert.True(mainForm.IsDisposed);
+        }
+
+        [Fact]
+        public void Start_TheMainWindowTakesTheMouseOnceTheRightsEnableIt()
+        {
+            // Mono routes the mouse by its X window's enabled state (XplatUI), which Enabled does not always reach.
+            MethodInfo windowEnabled = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethod("IsEnabled", BindingFlags.NonPublic | BindingFlags.Static);
+            bool? takesTheMouse = null;
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                MainForm mainForm = Application.OpenForms.OfType<MainForm>().SingleOrDefault();
+                if (mainForm == null || !mainForm.Enabled) return;
+                timer.Dispose();
+                takesTheMouse = (bool)windowEnabled.Invoke(null, new object[] { mainForm.Handle });
+                mainForm.Close();
+            };
+            timer.Start();
+            typeof(MainForm).Assembly.GetType("DaltaNix.Program").GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new[] { "-scanner", "bypassconnect" } });
+            Assert.True(takesTheMouse);
         }
 
         [Fact]
