@@ -63,6 +63,9 @@ namespace DaltaNix
         {
             mainForm.ParkedAtEvent -= MainForm_ParkedAtEvent;
             base.OnFormClosed(e);
+            // The user's close turns park-at off; the main window turns it off before it closes this window itself.
+            if (e.CloseReason == CloseReason.UserClosing && mainForm.bParkAt)
+                mainForm.ParkAtWindowClosed();
         }
     }
 }

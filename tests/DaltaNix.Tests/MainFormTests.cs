@@ -374,7 +374,7 @@ namespace DaltaNix.Tests
         }
 
         [Fact]
-        public void ParkAtButton_ParksTheScannerAtTheTypedPointAndAtTheOriginWhenTurnedOff()
+        public void ParkAtButton_ParksTheScannerAtTheTypedPointAndAtTheOriginWhenTurnedOffOrItsWindowClosed()
         {
             string dump = Path.GetTempFileName();
             MainForm mainForm = Start();
@@ -391,10 +391,13 @@ namespace DaltaNix.Tests
                 ScanPackLib.spk_open_vector_dump_file(ScanPackLib.ControllerHandle, dump);
                 Controls(window).OfType<Button>().Single().PerformClick();
                 parkAt.PerformClick();
+                parkAt.PerformClick();
+                Application.OpenForms.OfType<ParkAtWindow>().Single().Close();
                 ScanPackLib.spk_close_vector_dump_file(ScanPackLib.ControllerHandle);
 
                 Assert.True(window.IsDisposed);
-                Assert.Equal(new[] { "park 1.5 -2 0.25", "park 0 0 0" }, File.ReadAllLines(dump).Where(l => l.StartsWith("park")));
+                Assert.False(((ToolStripButton)parkAt).Checked);
+                Assert.Equal(new[] { "park 1.5 -2 0.25", "park 0 0 0", "park 0 0 0" }, File.ReadAllLines(dump).Where(l => l.StartsWith("park")));
             }
             finally
             {
