@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using DaltaNix.Helpers;
@@ -82,6 +83,26 @@ namespace DaltaNix.Tests
                 Pump();
             }
             Assert.True(mainForm.IsDisposed);
+        }
+
+        [Fact]
+        public void Start_TheMainWindowTakesTheMouseOnceTheRightsEnableIt()
+        {
+            // Mono routes the mouse by its X window's enabled state (XplatUI), which Enabled does not always reach.
+            MethodInfo windowEnabled = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethod("IsEnabled", BindingFlags.NonPublic | BindingFlags.Static);
+            bool? takesTheMouse = null;
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                MainForm mainForm = Application.OpenForms.OfType<MainForm>().SingleOrDefault();
+                if (mainForm == null || !mainForm.Enabled) return;
+                timer.Dispose();
+                takesTheMouse = (bool)windowEnabled.Invoke(null, new object[] { mainForm.Handle });
+                mainForm.Close();
+            };
+            timer.Start();
+            typeof(MainForm).Assembly.GetType("DaltaNix.Program").GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new[] { "-scanner", "bypassconnect" } });
+            Assert.True(takesTheMouse);
         }
 
         [Fact]
@@ -353,7 +374,7 @@ namespace DaltaNix.Tests
         }
 
         [Fact]
-        public void ParkAtButton_ParksTheScannerAtTheTypedPointAndAtTheOriginWhenTurnedOff()
+        public void ParkAtButton_ParksTheScannerAtTheTypedPointAndAtTheOriginWhenTurnedOffOrItsWindowClosed()
         {
             string dump = Path.GetTempFileName();
             MainForm mainForm = Start();
@@ -370,10 +391,13 @@ namespace DaltaNix.Tests
                 ScanPackLib.spk_open_vector_dump_file(ScanPackLib.ControllerHandle, dump);
                 Controls(window).OfType<Button>().Single().PerformClick();
                 parkAt.PerformClick();
+                parkAt.PerformClick();
+                Application.OpenForms.OfType<ParkAtWindow>().Single().Close();
                 ScanPackLib.spk_close_vector_dump_file(ScanPackLib.ControllerHandle);
 
                 Assert.True(window.IsDisposed);
-                Assert.Equal(new[] { "park 1.5 -2 0.25", "park 0 0 0" }, File.ReadAllLines(dump).Where(l => l.StartsWith("park")));
+                Assert.False(((ToolStripButton)parkAt).Checked);
+                Assert.Equal(new[] { "park 1.5 -2 0.25", "park 0 0 0", "park 0 0 0" }, File.ReadAllLines(dump).Where(l => l.StartsWith("park")));
             }
             finally
             {
