@@ -5,11 +5,14 @@
 // definition and vector output calls report success. While a vector dump file is open, output
 // calls are written to it as text lines. While its sync domain is open it accepts connections on
 // its probe port (127.0.0.1:3333) and closes them when the sync domain closes; it sends no probe
-// data. Its enable input is on, as at a station wired and ready. The transform functions are real
-// math (ScanPackLib.Xform.cs).
+// data. Its enable input is on, as at a station wired and ready. Its in-view and its 2D adapter
+// transform (identity until set) keep what is set; initializing it takes the in-view from the
+// coordination parameters file copied to it. The transform functions are real math
+// (ScanPackLib.Xform.cs).
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -36,6 +39,10 @@ namespace ScanPackHelper
         private static Wobble_params_type wobble;
         private static Laser_params_type laser;
         private static Linesegment_type inView;
+        /// <summary>The 2D adapter transform: x and y offset, x and y scale, angle (radians).</summary>
+        private static float[] adapter2D = { 0, 0, 1, 1, 0 };
+        /// <summary>One metre in each of the user units (UserUnits order).</summary>
+        private static readonly float[] MetreInUnits = { 1000, 1000000, 39.37008f, 1, 39370.08f, 100, 3.28084f };
         private static StreamWriter vectorDump, pointDump;
         private static TcpListener probeListener;
         private static readonly List<TcpClient> probeClients = new List<TcpClient>();
@@ -576,9 +583,24 @@ namespace ScanPackHelper
 
         #endregion
 
-        #region Laser, head and stages (plain: report success, leave values at their defaults)
+        #region Laser, head and stages (plain but for InitScanner and the 2D adapter: report success, leave values at their defaults)
 
-        public static uint InitScanner(uint sdh) => Do(sdh);
+        /// <summary>Takes the in-view (in metres) from the coordination parameters file copied to the
+        /// controller's home folder, else to its configuration folder.</summary>
+        public static uint InitScanner(uint sdh) => Do(sdh, () =>
+        {
+            string file = Path.Combine(HomeFolder, "CoordinationParams.xml");
+            if (!File.Exists(file)) file = Path.Combine(ConfigFolder, "CoordinationParams.xml");
+            if (!File.Exists(file)) return;
+            var root = new System.Xml.XmlDocument();
+            root.Load(file);
+            Func<string, float> read = path => float.Parse(root.DocumentElement.SelectSingleNode("InView/" + path).InnerText, CultureInfo.InvariantCulture) * MetreInUnits[units];
+            inView = new Linesegment_type
+            {
+                Start = new Point_3d_type { x = read("Start/x"), y = read("Start/y"), z = read("Start/z") },
+                End = new Point_3d_type { x = read("End/x"), y = read("End/y"), z = read("End/z") }
+            };
+        });
         public static uint TurnOnLaser(uint sdh, LASER_SELECT laser) => Do(sdh, () => Emit("laser_on " + laser));
         public static uint TurnOffLaser(uint sdh) => Do(sdh, () => Emit("laser_off"));
         public static uint SetCalibrationTable(uint sdh, LASER_SELECT laser) => Do(sdh);
@@ -594,8 +616,18 @@ namespace ScanPackHelper
         public static uint GetRotaryConfig(uint sdh, ref Rotary_Config_type config) => Do(sdh);
         public static uint SetRotaryConfig(uint sdh, ref Rotary_Config_type config) => Do(sdh);
         public static uint GetFocusCheckPosition(uint sdh, ref Point_3d_type location) => Do(sdh);
-        public static uint GetAdapter2D(uint sdh, ref float xoff, ref float yoff, ref float xscale, ref float yscale, ref float angle) => Do(sdh);
-        public static uint SetAdapter2D(uint sdh, ref float xoff, ref float yoff, ref float xscale, ref float yscale, ref float angle) => Do(sdh);
+        public static uint GetAdapter2D(uint sdh, ref float xoff, ref float yoff, ref float xscale, ref float yscale, ref float angle)
+        {
+            float[] a = null;
+            uint rc = Do(sdh, () => a = adapter2D);
+            if (rc == 0) { xoff = a[0]; yoff = a[1]; xscale = a[2]; yscale = a[3]; angle = a[4]; }
+            return rc;
+        }
+        public static uint SetAdapter2D(uint sdh, ref float xoff, ref float yoff, ref float xscale, ref float yscale, ref float angle)
+        {
+            var a = new[] { xoff, yoff, xscale, yscale, angle };
+            return Do(sdh, () => adapter2D = a);
+        }
         public static uint ConfigVectorsScan(uint sdh, ref Scan_Vectors_Config_Data data, Laser_Table_Entry[] table, int length, ref Laser_Table_Entry_Bag repaired, uint maxRepaired, ref uint numFixed) => Do(sdh);
         public static uint ConfigPointsScan(uint sdh, ref Scan_Points_Config_Data data) => Do(sdh);
         public static uint ConfigPointsMark(uint sdh, ref Marker_Config data) => Do(sdh);
