@@ -15,7 +15,9 @@ namespace DaltaNix
     /// <summary>
     /// Edits the program settings (the configuration file), the job id table, the fieldbus statuses,
     /// the signal monitor and, for users allowed to, which role each function needs. OK checks the
-    /// editors and saves them all; Cancel reloads the settings from the file.
+    /// editors and saves them all, and passes a changed adapter transform or in-view on to the scanner
+    /// and changed camera settings on to the camera; Cancel reloads the settings from the file. Set
+    /// ZFOV opens its window.
     /// </summary>
     public class OptionsWindow : Form
     {
@@ -24,6 +26,11 @@ namespace DaltaNix
         private readonly FieldbusJidLookupTable jidLookupTable;
         private readonly FieldbusStatusConfiguration fieldbusStatusConfiguration;
         private readonly SignalMonitorConfigEditorControl signalMonitorEditor;
+        // The grid edits the live settings: what OK sends to the scanner or camera is told by these copies.
+        private readonly DaltaNixConfig.AdapterTransformClass adapterTransform;
+        private readonly float[] inView;
+        private readonly double digitalGain, exposureTime;
+        private readonly bool autoCameraGain;
 
         public OptionsWindow(MainForm mainForm)
         {
@@ -33,6 +40,11 @@ namespace DaltaNix
             Text = Properties.Resources.Settings;
             Size = new Size(640, 720);
             StartPosition = FormStartPosition.CenterParent;
+            adapterTransform = (DaltaNixConfig.AdapterTransformClass)config.AdapterTransform.Clone();
+            inView = InView(config);
+            digitalGain = config.CameraSettings.DigitalGain;
+            exposureTime = config.CameraSettings.ExposureTime;
+            autoCameraGain = config.CameraSettings.AutoCameraGain;
 
             PropertyGrid propertyGridSettings = new PropertyGrid
             {
@@ -94,8 +106,10 @@ namespace DaltaNix
 
             Button buttonOk = new Button { Text = "OK", DialogResult = DialogResult.OK };
             Button buttonCancel = new Button { Text = Properties.Resources.Cancel, DialogResult = DialogResult.Cancel };
+            Button buttonSetZFOV = new Button { Text = Properties.Resources.SetZFOV, AutoSize = true };
+            buttonSetZFOV.Click += (s, e) => mainForm.SetZFOVToScanner();
             FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 32, FlowDirection = FlowDirection.RightToLeft };
-            buttons.Controls.AddRange(new Control[] { buttonCancel, buttonOk });
+            buttons.Controls.AddRange(new Control[] { buttonCancel, buttonOk, buttonSetZFOV });
             Controls.Add(tabs);
             Controls.Add(buttons);
             AcceptButton = buttonOk;
@@ -108,6 +122,12 @@ namespace DaltaNix
             editor.Dock = DockStyle.Fill;
             page.Controls.Add(editor);
             tabs.TabPages.Add(page);
+        }
+
+        private static float[] InView(DaltaNixConfig config)
+        {
+            DaltaNixConfig.WeldingSurfaceClass surface = config.WeldingSurface;
+            return new[] { surface.InViewXStart, surface.InViewXEnd, surface.InViewYStart, surface.InViewYEnd, surface.InViewZStart, surface.InViewZEnd };
         }
 
         private List<uint> FieldbusStatusBitsInUse()
@@ -147,7 +167,19 @@ namespace DaltaNix
                 config.SignalMonitor.Ports = signalMonitorEditor.Ports;
                 config.SignalMonitor.Bits = signalMonitorEditor.Bits;
                 config.Settings.MonitorEnable = signalMonitorEditor.MonitorEnable;
+                // A changed setting the camera is initialized with takes a new connection of the camera.
+                bool cameraChanged = autoCameraGain != config.CameraSettings.AutoCameraGain;
+                if (cameraChanged)
+                    mainForm.DisconnectCameraForSettingChange();
+                if (digitalGain != config.CameraSettings.DigitalGain || exposureTime != config.CameraSettings.ExposureTime)
+                    mainForm.UpdateCameraSettings();
                 mainForm.SaveConfiguration();
+                if (!adapterTransform.Equals(config.AdapterTransform))
+                    mainForm.SetAdapterXformToScanner();
+                if (!inView.SequenceEqual(InView(config)))
+                    mainForm.SetInviewSizeToScanner();
+                if (cameraChanged)
+                    _ = mainForm.ReconnectCameraForSettingChangeAsync();
                 mainForm.InitializePLC();
                 if (securityConfiguration != null)
                 {

@@ -214,6 +214,37 @@ namespace DaltaNix.Tests
         }
 
         [Fact]
+        public void OptionsWindow_AdapterRotationSetThereReachesTheScannerAndReadsBackAfterReconnect()
+        {
+            MainForm mainForm = Start();
+            var scanners = mainForm.scanControllersWindow.scanControllers1;
+            try
+            {
+                Assert.True(scanners.Connect(ScanPackLib.ControllerName, true));
+                Pump(1000);
+                Assert.Equal(1, mainForm.DaltaNixConfig.AdapterTransform.Scale.X);
+                using (var options = new OptionsWindow(mainForm))
+                {
+                    options.Shown += (s, e) => { mainForm.DaltaNixConfig.AdapterTransform.Rotation = 12.5f; ((Button)options.AcceptButton).PerformClick(); };
+                    options.ShowDialog();
+                }
+                // The connect reads the adapter transform from the scanner over the saved one.
+                scanners.Disconnect(ScanPackLib.ControllerName);
+                Assert.True(scanners.Connect(ScanPackLib.ControllerName, true));
+                Pump(1000);
+                Assert.Equal(12.5, mainForm.DaltaNixConfig.AdapterTransform.Rotation, 4);
+            }
+            finally
+            {
+                mainForm.DaltaNixConfig.AdapterTransform = new DaltaNixConfig.AdapterTransformClass();
+                mainForm.SetAdapterXformToScanner();
+                scanners.Disconnect(ScanPackLib.ControllerName);
+                mainForm.Close();
+                Pump();
+            }
+        }
+
+        [Fact]
         public void OptionsWindow_JobIdChosenOnItsPageIsFoundForTheJobAfterTheSettingsAreReadAgain()
         {
             MainForm mainForm = Start();
