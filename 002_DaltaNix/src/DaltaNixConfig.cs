@@ -2100,7 +2100,7 @@ namespace DaltaNix
             //Strongly typed equality.
             public bool Equals(AdapterTransformClass val)
             {
-                return val.Offset.X == Offset.X && val.Offset.Y == Offset.Y && val.Scale.X == Scale.X && val.Scale.Y == Scale.Y && val.Rotation == Rotation;
+                return val.Offset == Offset && val.Scale == Scale && val.Rotation == Rotation;
             }
         }
 
