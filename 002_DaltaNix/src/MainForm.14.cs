@@ -154,6 +154,20 @@ namespace DaltaNix
         }
 
         /// <summary>
+        /// With KeyPreview the keys pressed in the main window and its docked windows come here
+        /// first, except a key typed into a text box (a grid's edit box too) or a rename.
+        /// </summary>
+        protected override bool ProcessKeyPreview(ref Message m)
+        {
+            return !RenameFlag && !(FromHandle(m.HWnd) is TextBoxBase) && base.ProcessKeyPreview(ref m);
+        }
+
+        private void MainForm_KeyDown(object sender, KeyEventArgs e)
+        {
+            NotifyKeyPress(e);
+        }
+
+        /// <summary>
         /// Modifiers are tested in this order: Ctrl+Alt, then Alt, then Ctrl, then none. Shift is
         /// ignored except for Ctrl+S and F12. So Ctrl+Shift+C still copies, Shift+Delete still
         /// deletes, and Ctrl+Shift+F12 runs the partial scan.
@@ -418,7 +432,9 @@ namespace DaltaNix
                 switch (e.KeyCode)
                 {
                     case Keys.Delete:
-                        selectedJob.DeleteToolStripMenuItem_Click();
+                        // Handled: the job window's own Delete handlers do not delete again.
+                        SelectedJob?.DeleteToolStripMenuItem_Click();
+                        e.Handled = true;
                         break;
 
                     case Keys.F1:
@@ -426,7 +442,7 @@ namespace DaltaNix
                         break;
 
                     case Keys.F2:
-                        selectedJob.RenameToolStripMenuItem();
+                        SelectedJob?.RenameToolStripMenuItem();
                         break;
 
                     case Keys.F3:

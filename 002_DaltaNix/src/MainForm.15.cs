@@ -2712,6 +2712,7 @@ namespace DaltaNix
             this.Controls.Add(this.statusStrip1);
             this.DaltaNixSecurity1.SetFunctionGroup(this, new Function[1]);
             this.IsMdiContainer = true;
+            this.KeyPreview = true;
             this.MainMenuStrip = this.menuStripDaltaNix;
             this.Name = "MainForm";
             this.FormClosing += new FormClosingEventHandler(this.MainForm_FormClosing);
@@ -2719,6 +2720,7 @@ namespace DaltaNix
             this.Shown += new EventHandler(this.MainForm_Shown);
             this.DragDrop += new DragEventHandler(this.MainForm_DragDrop);
             this.DragEnter += new DragEventHandler(this.MainForm_DragEnter);
+            this.KeyDown += new KeyEventHandler(this.MainForm_KeyDown);
             this.menuStripDaltaNix.ResumeLayout(false);
             this.menuStripDaltaNix.PerformLayout();
             this.toolStripMain.ResumeLayout(false);

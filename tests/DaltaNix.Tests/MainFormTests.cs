@@ -526,6 +526,47 @@ namespace DaltaNix.Tests
             Assert.Equal("en-US", AppCulture.UICulture.Name);
         }
 
+        // A key as the message loop hands it to the focused control: its command keys first, then its window procedure.
+        private static void Press(Control focused, Keys key)
+        {
+            Message m = Message.Create(focused.Handle, 0x100, (IntPtr)key, IntPtr.Zero);
+            if (focused.PreProcessControlMessage(ref m) != PreProcessControlState.MessageProcessed)
+                typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(focused, new object[] { m });
+            Pump();
+        }
+
+        [Fact]
+        public void KeysPressedInTheDockedWindows_ReachTheMainWindowsShortcutsOnceButNotFromATextBox()
+        {
+            MainForm mainForm = Start();
+            try
+            {
+                Menu(mainForm, "newToolStripMenuItem").PerformClick();
+                JobWindow job = mainForm.SelectedJob;
+                bool about = false;
+                WhenShown<AboutBox>(box => { about = true; box.Close(); });
+                Press(job.JobTreeView, Keys.F1);
+                Assert.True(about);
+                Menu(mainForm, "Circle").PerformClick();
+                Func<TreeNodeCollection> shapes = () => job.JobTreeView.Nodes[0].Nodes[0].Nodes;
+                Assert.True(shapes()[0].IsSelected);
+                Press(Controls(mainForm.dataWindow.PropertyGridData).OfType<TextBox>().First(), Keys.Delete);
+                Assert.Single(shapes());
+                Press(job.JobTreeView, Keys.Delete);
+                Assert.Empty(shapes());
+                // Deleted once, so one undo brings the shape back.
+                Menu(mainForm, "undoToolStripMenuItem").PerformClick();
+                Assert.Single(shapes());
+            }
+            finally
+            {
+                mainForm.SelectedJob.JobIsDirty = false;
+                mainForm.CloseAll();
+                mainForm.Close();
+                Pump();
+            }
+        }
+
         [Fact]
         public void SystemStatusTransformsPage_ListsEveryTransformWithItsValue()
         {
