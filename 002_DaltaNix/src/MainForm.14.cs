@@ -164,7 +164,20 @@ namespace DaltaNix
 
         private void MainForm_KeyDown(object sender, KeyEventArgs e)
         {
-            NotifyKeyPress(e);
+            // Ctrl+Alt+letter is the shortcut of a Tools menu item, which acts on it itself while
+            // the user may create shapes.
+            if (!(e.Control && e.Alt))
+                NotifyKeyPress(e);
+        }
+
+        /// <summary>
+        /// A key does what its menu item or button does, and nothing while that item is disabled
+        /// (the user's rights, a secondary instance, the station's state).
+        /// </summary>
+        private void KeyClick(ToolStripItem item, EventHandler click)
+        {
+            if (item.Enabled)
+                click(this, EventArgs.Empty);
         }
 
         /// <summary>
@@ -309,11 +322,11 @@ namespace DaltaNix
                 // Alt+F4 goes to the exit handler. Ctrl+F4 goes to close.
                 if (e.KeyCode == Keys.O)
                 {
-                    optionsToolStripMenuItem_Click(this, EventArgs.Empty);
+                    KeyClick(optionsToolStripMenuItem, optionsToolStripMenuItem_Click);
                 }
                 else if (e.KeyCode == Keys.F4)
                 {
-                    exitToolStripMenuItem_Click(this, EventArgs.Empty);
+                    KeyClick(exitToolStripMenuItem, exitToolStripMenuItem_Click);
                 }
             }
             else if (e.Control)
@@ -327,7 +340,7 @@ namespace DaltaNix
                         break;
 
                     case Keys.C:
-                        copyToolStripMenuItem_Click(this, EventArgs.Empty);
+                        KeyClick(copyToolStripMenuItem, copyToolStripMenuItem_Click);
                         break;
 
                     case Keys.D:
@@ -340,7 +353,7 @@ namespace DaltaNix
                         break;
 
                     case Keys.G:
-                        newPartToolStripMenuItem_Click(this, EventArgs.Empty);
+                        KeyClick(newPartToolStripMenuItem, newPartToolStripMenuItem_Click);
                         break;
 
                     case Keys.H:
@@ -362,15 +375,15 @@ namespace DaltaNix
                         break;
 
                     case Keys.N:
-                        newToolStripMenuItem_Click(this, EventArgs.Empty);
+                        KeyClick(newToolStripMenuItem, newToolStripMenuItem_Click);
                         break;
 
                     case Keys.O:
-                        openToolStripMenuItem_Click(this, EventArgs.Empty);
+                        KeyClick(openToolStripMenuItem, openToolStripMenuItem_Click);
                         break;
 
                     case Keys.P:
-                        printToolStripMenuItem_Click(this, EventArgs.Empty);
+                        KeyClick(printToolStripMenuItem, printToolStripMenuItem_Click);
                         break;
 
                     case Keys.Q:
@@ -383,11 +396,11 @@ namespace DaltaNix
                         // Ctrl+Shift+S is Save As. Ctrl+S alone is Save.
                         if (e.Shift)
                         {
-                            toolStripButtonSaveAs_Click(this, EventArgs.Empty);
+                            KeyClick(toolStripButtonSaveAs, toolStripButtonSaveAs_Click);
                         }
                         else
                         {
-                            saveToolStripMenuItem_Click(this, EventArgs.Empty);
+                            KeyClick(saveToolStripMenuItem, saveToolStripMenuItem_Click);
                         }
                         break;
 
@@ -398,7 +411,7 @@ namespace DaltaNix
                         break;
 
                     case Keys.V:
-                        PasteToolStripMenuItem_Click(this, EventArgs.Empty);
+                        KeyClick(PasteToolStripMenuItem, PasteToolStripMenuItem_Click);
                         break;
 
                     case Keys.W:
@@ -411,19 +424,19 @@ namespace DaltaNix
                         break;
 
                     case Keys.Z:
-                        undoToolStripMenuItem_Click(this, EventArgs.Empty);
+                        KeyClick(undoToolStripMenuItem, undoToolStripMenuItem_Click);
                         break;
 
                     case Keys.F4:
-                        closeToolStripMenuItem_Click(this, EventArgs.Empty);
+                        KeyClick(closeToolStripMenuItem, closeToolStripMenuItem_Click);
                         break;
 
                     case Keys.F10:
-                        captureAFrameToolStripMenuItem_Click(this, EventArgs.Empty);
+                        KeyClick(captureAFrameToolStripMenuItem, captureAFrameToolStripMenuItem_Click);
                         break;
 
                     case Keys.F12:
-                        scanPartialToolStripMenuItem1_Click(this, EventArgs.Empty);
+                        KeyClick(scanPartialToolStripMenuItem1, scanPartialToolStripMenuItem1_Click);
                         break;
                 }
             }
@@ -438,7 +451,7 @@ namespace DaltaNix
                         break;
 
                     case Keys.F1:
-                        aboutToolStripMenuItem_Click(this, EventArgs.Empty);
+                        KeyClick(aboutToolStripMenuItem, aboutToolStripMenuItem_Click);
                         break;
 
                     case Keys.F2:
@@ -452,15 +465,15 @@ namespace DaltaNix
                         break;
 
                     case Keys.F5:
-                        startWeldingToolStripMenuItem_Click(this, EventArgs.Empty);
+                        KeyClick(startWeldingToolStripMenuItem, startWeldingToolStripMenuItem_Click);
                         break;
                     
                     case Keys.F6:
-                        toggleGuideLaserToolStripMenuItem_Click(this, EventArgs.Empty);
+                        KeyClick(toggleGuideLaserToolStripMenuItem, toggleGuideLaserToolStripMenuItem_Click);
                         break;
                     
                     case Keys.F7:
-                        toggleFocusGuideLaserToolStripMenuItem_Click(this, EventArgs.Empty);
+                        KeyClick(toggleFocusGuideLaserToolStripMenuItem, toggleFocusGuideLaserToolStripMenuItem_Click);
                         break;
 
                     case Keys.F8:
@@ -473,7 +486,7 @@ namespace DaltaNix
                         break;
 
                     case Keys.F11:
-                        startToolStripMenuItem1_Click(this, EventArgs.Empty);
+                        KeyClick(startToolStripMenuItem1, startToolStripMenuItem1_Click);
                         break;
 
                     case Keys.F12:
@@ -481,11 +494,11 @@ namespace DaltaNix
                         // Ctrl branch sends Ctrl+F12 to the partial scan.
                         if (e.Shift)
                         {
-                            scanPartialZoomToolStripMenuItem_Click(this, EventArgs.Empty);
+                            KeyClick(scanPartialZoomToolStripMenuItem, scanPartialZoomToolStripMenuItem_Click);
                         }
                         else
                         {
-                            scanToolStripMenuItem_Click(this, EventArgs.Empty);
+                            KeyClick(scanToolStripMenuItem, scanToolStripMenuItem_Click);
                         }
                         break;
                 }
