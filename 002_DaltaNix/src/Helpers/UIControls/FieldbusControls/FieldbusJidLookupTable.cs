@@ -104,8 +104,6 @@ namespace DaltaNix.Helpers.UIControls.FieldbusControls
         {
             dataGridViewWithHelpBox1.dataGridView.CellValidated += DataGridView_CellValidated;
             dataGridViewWithHelpBox1.dataGridView.DataError += DataGridView_DataError;
-            dataGridViewWithHelpBox1.dataGridView.EditingControlShowing += DataGridView_EditingControlShowing;
-            dataGridViewWithHelpBox1.dataGridView.KeyDown += DataGridView_KeyDown;
             // These handlers are detached again when the control is disposed.
             Disposed += FieldbusJidLookupTable_Disposed;
             dataGridViewWithHelpBox1.AdjustReadOnlyStyle(isReadOnly);
@@ -117,8 +115,6 @@ namespace DaltaNix.Helpers.UIControls.FieldbusControls
         {
             dataGridViewWithHelpBox1.dataGridView.CellValidated -= DataGridView_CellValidated;
             dataGridViewWithHelpBox1.dataGridView.DataError -= DataGridView_DataError;
-            dataGridViewWithHelpBox1.dataGridView.EditingControlShowing -= DataGridView_EditingControlShowing;
-            dataGridViewWithHelpBox1.dataGridView.KeyDown -= DataGridView_KeyDown;
             Disposed -= FieldbusJidLookupTable_Disposed;
         }
 
@@ -189,28 +185,6 @@ namespace DaltaNix.Helpers.UIControls.FieldbusControls
                 dataGridViewWithHelpBox1.dataGridView.Rows[e.RowIndex].ErrorText = string.Empty;
             }
             EditJidDictionary(Convert.ToUInt32(dataGridViewWithHelpBox1.dataGridView.Rows[e.RowIndex].Cells[ID_VALUE_INDEX].Value), dataGridViewWithHelpBox1.dataGridView.Rows[e.RowIndex].Cells[JOB_NAME_INDEX].EditedFormattedValue?.ToString());
-        }
-
-        /// <summary>
-        /// The editor starts from the row's own name. Mono's combo box editor shows the name last
-        /// chosen in any row (the rows share one list), and leaving a row only passed through would
-        /// otherwise write that name into it.
-        /// </summary>
-        private void DataGridView_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
-        {
-            ((ComboBox)e.Control).SelectedItem = dataGridViewWithHelpBox1.dataGridView.CurrentCell.Value;
-        }
-
-        /// <summary>
-        /// Mono's grid hands the keys it moves on with to the editor as well, which steps to another
-        /// name first: the editor is set back to the cell's own before the grid leaves the cell.
-        /// </summary>
-        private void DataGridView_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (dataGridViewWithHelpBox1.dataGridView.EditingControl is ComboBox comboBox && (e.KeyCode == Keys.Up || e.KeyCode == Keys.Down || (e.KeyCode >= Keys.PageUp && e.KeyCode <= Keys.Home)))
-            {
-                comboBox.SelectedItem = dataGridViewWithHelpBox1.dataGridView.CurrentCell.Value;
-            }
         }
 
         /// <summary>

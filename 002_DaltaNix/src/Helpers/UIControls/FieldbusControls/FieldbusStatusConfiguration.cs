@@ -364,8 +364,6 @@ namespace DaltaNix.Helpers.UIControls.FieldbusControls
             // These handlers are removed again in FieldbusStatusConfiguration_Disposed.
             dataGridViewWithHelpBox1.dataGridView.DataError += DataGridView_DataError;
             dataGridViewWithHelpBox1.dataGridView.CellValidated += DataGridView_CellValidated;
-            dataGridViewWithHelpBox1.dataGridView.EditingControlShowing += DataGridView_EditingControlShowing;
-            dataGridViewWithHelpBox1.dataGridView.KeyDown += DataGridView_KeyDown;
             Disposed += FieldbusStatusConfiguration_Disposed;
 
             dataGridViewWithHelpBox1.AdjustReadOnlyStyle(isReadOnly);
@@ -417,34 +415,10 @@ namespace DaltaNix.Helpers.UIControls.FieldbusControls
             }
         }
 
-        /// <summary>
-        /// The editor starts from the cell's own bit or type. Mono's combo box editor of a type
-        /// cell shows the entry last selected in the row's type list (at first its first entry),
-        /// and leaving a status only passed through would otherwise write that type into it.
-        /// </summary>
-        private void DataGridView_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
-        {
-            ((ComboBox)e.Control).SelectedItem = dataGridViewWithHelpBox1.dataGridView.CurrentCell.Value;
-        }
-
-        /// <summary>
-        /// Mono's grid hands the keys it moves on with to the editor as well, which steps to another
-        /// entry first: the editor is set back to the cell's own before the grid leaves the cell.
-        /// </summary>
-        private void DataGridView_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (dataGridViewWithHelpBox1.dataGridView.EditingControl is ComboBox comboBox && (e.KeyCode == Keys.Up || e.KeyCode == Keys.Down || (e.KeyCode >= Keys.PageUp && e.KeyCode <= Keys.Home)))
-            {
-                comboBox.SelectedItem = dataGridViewWithHelpBox1.dataGridView.CurrentCell.Value;
-            }
-        }
-
         private void FieldbusStatusConfiguration_Disposed(object sender, EventArgs e)
         {
             dataGridViewWithHelpBox1.dataGridView.DataError -= DataGridView_DataError;
             dataGridViewWithHelpBox1.dataGridView.CellValidated -= DataGridView_CellValidated;
-            dataGridViewWithHelpBox1.dataGridView.EditingControlShowing -= DataGridView_EditingControlShowing;
-            dataGridViewWithHelpBox1.dataGridView.KeyDown -= DataGridView_KeyDown;
             // The handler also removes itself, so nothing keeps it attached after disposal.
             Disposed -= FieldbusStatusConfiguration_Disposed;
         }

@@ -25,6 +25,8 @@ namespace DaltaNix.Helpers.UIControls.FieldbusControls.OperationallyEnableableDa
         {
             InitializeComponent();
             dataGridView.CellValueChanged += DataGridView_CellValueChanged;
+            dataGridView.EditingControlShowing += DataGridView_EditingControlShowing;
+            dataGridView.KeyDown += DataGridView_KeyDown;
             dataGridView.Disposed += DataGridView_Disposed;
             // Captured before any greying so that re-enabling restores the original colour.
             originalForeColor = ForeColor;
@@ -36,7 +38,30 @@ namespace DaltaNix.Helpers.UIControls.FieldbusControls.OperationallyEnableableDa
         private void DataGridView_Disposed(object sender, EventArgs e)
         {
             dataGridView.CellValueChanged -= DataGridView_CellValueChanged;
+            dataGridView.EditingControlShowing -= DataGridView_EditingControlShowing;
+            dataGridView.KeyDown -= DataGridView_KeyDown;
             dataGridView.Disposed -= DataGridView_Disposed;
+        }
+
+        /// <summary>
+        /// A combo box editor starts from its cell's own value. Mono's editor shows the entry last
+        /// selected in its list (rows that share a list show the one last chosen in any of them),
+        /// and leaving a row only passed through would otherwise write that entry into it.
+        /// </summary>
+        private void DataGridView_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
+        {
+            if (e.Control is ComboBox comboBox)
+                comboBox.SelectedItem = dataGridView.CurrentCell.Value;
+        }
+
+        /// <summary>
+        /// Mono's grid hands the keys it moves on with to the combo box editor as well, which steps
+        /// to another entry first: the editor is set back to the cell's own before the grid leaves the cell.
+        /// </summary>
+        private void DataGridView_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (dataGridView.EditingControl is ComboBox comboBox && (e.KeyCode == Keys.Up || e.KeyCode == Keys.Down || (e.KeyCode >= Keys.PageUp && e.KeyCode <= Keys.Home)))
+                comboBox.SelectedItem = dataGridView.CurrentCell.Value;
         }
 
         private void DataGridView_CellValueChanged(object sender, DataGridViewCellEventArgs e)
