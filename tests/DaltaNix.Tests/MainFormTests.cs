@@ -266,7 +266,7 @@ namespace DaltaNix.Tests
         }
 
         [Fact]
-        public void OptionsWindow_JobIdChosenOnItsPageIsFoundForTheJobAfterTheSettingsAreReadAgain()
+        public void OptionsWindow_JobIdChosenOnItsPageIsFoundAfterTheSettingsAreReadAgainAndRowsOnlyPassedThroughStayEmpty()
         {
             MainForm mainForm = Start();
             string job = "JobIdPage" + Guid.NewGuid().ToString("N");
@@ -279,7 +279,7 @@ namespace DaltaNix.Tests
                 mainForm.CloseAll();
                 using (var options = new OptionsWindow(mainForm))
                 {
-                    // On the job-id page the job is chosen for id 9, the next row selected, and OK pressed.
+                    // On the job-id page the job is chosen for id 9, rows 10, 11 and 0 only passed through, and OK pressed.
                     options.Shown += (s, e) =>
                     {
                         var page = Controls(options).OfType<Helpers.UIControls.FieldbusControls.FieldbusJidLookupTable>().Single();
@@ -288,7 +288,8 @@ namespace DaltaNix.Tests
                         grid.CurrentCell = grid.Rows[9].Cells[1];
                         grid.BeginEdit(true);
                         ((ComboBox)grid.EditingControl).SelectedItem = job;
-                        grid.CurrentCell = grid.Rows[10].Cells[1];
+                        foreach (int row in new[] { 10, 11, 0 })
+                            grid.CurrentCell = grid.Rows[row].Cells[1];
                         ((Button)options.AcceptButton).PerformClick();
                     };
                     Assert.Equal(DialogResult.OK, options.ShowDialog());
@@ -298,52 +299,11 @@ namespace DaltaNix.Tests
                 mainForm.LoadJobIdLookupTable();
                 Assert.True(JobIdLookupTableHelper.Instance.GetJID(job, out uint jid));
                 Assert.Equal(9u, jid);
+                Assert.Equal(new[] { 9u }, JobIdLookupTableHelper.ReadJobLookupTableXml(out _).Where(p => p.Value == job).Select(p => p.Key));
             }
             finally
             {
                 mainForm.DaltaNixConfig.JobIdLookupTable.JidLookup.Remove(9);
-                JobIdLookupTableHelper.Instance.WriteJobLookupTableXml();
-                mainForm.Close();
-                Pump();
-                File.Delete(file);
-            }
-        }
-
-        [Fact]
-        public void OptionsWindow_JobIdRowsOnlyPassedThroughAfterAChoiceAreNotWritten()
-        {
-            MainForm mainForm = Start();
-            string job = "JobIdPassed" + Guid.NewGuid().ToString("N");
-            string file = Path.Combine(mainForm.JobsFolder, job + ".wjb");
-            try
-            {
-                mainForm.CreateNewFile();
-                mainForm.SelectedJob.SaveFile(file);
-                mainForm.SelectedJob.JobIsDirty = false;
-                mainForm.CloseAll();
-                using (var options = new OptionsWindow(mainForm))
-                {
-                    // The job is chosen for id 3, rows 4, 5 and 0 are only passed through, and OK pressed.
-                    options.Shown += (s, e) =>
-                    {
-                        var page = Controls(options).OfType<Helpers.UIControls.FieldbusControls.FieldbusJidLookupTable>().Single();
-                        Controls(options).OfType<TabControl>().Single().SelectedTab = (TabPage)page.Parent;
-                        DataGridView grid = Controls(page).OfType<DataGridView>().Single();
-                        grid.CurrentCell = grid.Rows[3].Cells[1];
-                        grid.BeginEdit(true);
-                        ((ComboBox)grid.EditingControl).SelectedItem = job;
-                        foreach (int row in new[] { 4, 5, 0 })
-                            grid.CurrentCell = grid.Rows[row].Cells[1];
-                        ((Button)options.AcceptButton).PerformClick();
-                    };
-                    Assert.Equal(DialogResult.OK, options.ShowDialog());
-                }
-                Assert.Equal(new[] { 3u }, JobIdLookupTableHelper.ReadJobLookupTableXml(out _).Where(p => p.Value == job).Select(p => p.Key));
-            }
-            finally
-            {
-                foreach (uint id in mainForm.DaltaNixConfig.JobIdLookupTable.JidLookup.Where(p => p.Value == job).Select(p => p.Key).ToList())
-                    mainForm.DaltaNixConfig.JobIdLookupTable.JidLookup.Remove(id);
                 JobIdLookupTableHelper.Instance.WriteJobLookupTableXml();
                 mainForm.Close();
                 Pump();
