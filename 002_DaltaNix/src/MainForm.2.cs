@@ -695,6 +695,7 @@ namespace DaltaNix
 			// The logger is set up only after configuration loads, because it takes its level from
 			// the settings. Messages produced earlier cannot go through this logger.
 			DaltaNix.Helpers.Log.Logger.Initialize(Application.ProductName, daltaNixConfig.Settings.LogLevel, loggingFolder);
+			System.IO.Directory.CreateDirectory(loggingFolder);
 
 			JobsFolder = System.IO.Path.Combine(GetAccessibleFolder(), @"Jobs");
 			System.IO.Directory.CreateDirectory(JobsFolder);

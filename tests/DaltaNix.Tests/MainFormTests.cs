@@ -407,6 +407,29 @@ namespace DaltaNix.Tests
         }
 
         [Fact]
+        public void LogsPaneSave_WritesTheLogFileOnADataFolderWithoutLogsFolderAndTheProgramGoesOn()
+        {
+            string logs = Path.Combine(MainForm.GetAccessibleFolder(), "Logs");
+            if (Directory.Exists(logs))
+                Directory.Delete(logs, true);
+            MainForm mainForm = Start();
+            try
+            {
+                RichTextBox pane = Controls(mainForm.logsWindow).OfType<RichTextBox>().Single();
+                pane.ContextMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "Save").PerformClick();
+                Pump();
+                string file = Directory.GetFiles(logs, "LogsWindow_*.log").Single();
+                Assert.Contains(file, pane.Text);
+                Assert.False(mainForm.IsDisposed);
+            }
+            finally
+            {
+                mainForm.Close();
+                Pump();
+            }
+        }
+
+        [Fact]
         public void ParkAtButton_ParksTheScannerAtTheTypedPointAndAtTheOriginWhenTurnedOffOrItsWindowClosed()
         {
             string dump = Path.GetTempFileName();
