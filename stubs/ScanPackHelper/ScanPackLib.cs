@@ -39,8 +39,6 @@ namespace ScanPackHelper
         private static Wobble_params_type wobble;
         private static Laser_params_type laser;
         private static Linesegment_type inView;
-        /// <summary>The 2D adapter transform: x and y offset, x and y scale, angle (radians).</summary>
-        private static float[] adapter2D = { 0, 0, 1, 1, 0 };
         /// <summary>One metre in each of the user units (UserUnits order).</summary>
         private static readonly float[] MetreInUnits = { 1000, 1000000, 39.37008f, 1, 39370.08f, 100, 3.28084f };
         private static StreamWriter vectorDump, pointDump;
@@ -58,6 +56,8 @@ namespace ScanPackHelper
 
         private static string HomeFolder => Path.Combine(ControllerFolder, "home");
         private static string ConfigFolder => Path.Combine(ControllerFolder, "config");
+        /// <summary>The file that keeps the 2D adapter transform: x and y offset, x and y scale, angle (radians).</summary>
+        private static string Adapter2DFile => Path.Combine(ConfigFolder, "Adapter2D.txt");
 
         /// <summary>An input the controller receives from outside (for example a fieldbus word on port A).</summary>
         public static void SetInputPort(char port, uint value)
@@ -619,14 +619,14 @@ namespace ScanPackHelper
         public static uint GetAdapter2D(uint sdh, ref float xoff, ref float yoff, ref float xscale, ref float yscale, ref float angle)
         {
             float[] a = null;
-            uint rc = Do(sdh, () => a = adapter2D);
+            uint rc = Do(sdh, () => a = File.Exists(Adapter2DFile) ? Array.ConvertAll(File.ReadAllText(Adapter2DFile).Split(' '), s => float.Parse(s, CultureInfo.InvariantCulture)) : new float[] { 0, 0, 1, 1, 0 });
             if (rc == 0) { xoff = a[0]; yoff = a[1]; xscale = a[2]; yscale = a[3]; angle = a[4]; }
             return rc;
         }
         public static uint SetAdapter2D(uint sdh, ref float xoff, ref float yoff, ref float xscale, ref float yscale, ref float angle)
         {
             var a = new[] { xoff, yoff, xscale, yscale, angle };
-            return Do(sdh, () => adapter2D = a);
+            return Do(sdh, () => { Directory.CreateDirectory(ConfigFolder); File.WriteAllText(Adapter2DFile, string.Join(" ", Array.ConvertAll(a, f => f.ToString("R", CultureInfo.InvariantCulture)))); });
         }
         public static uint ConfigVectorsScan(uint sdh, ref Scan_Vectors_Config_Data data, Laser_Table_Entry[] table, int length, ref Laser_Table_Entry_Bag repaired, uint maxRepaired, ref uint numFixed) => Do(sdh);
         public static uint ConfigPointsScan(uint sdh, ref Scan_Points_Config_Data data) => Do(sdh);
