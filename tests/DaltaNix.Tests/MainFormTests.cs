@@ -279,17 +279,19 @@ namespace DaltaNix.Tests
                 mainForm.CloseAll();
                 using (var options = new OptionsWindow(mainForm))
                 {
-                    // On the job-id page the job is chosen for id 9, rows 10, 11 and 0 only passed through, and OK pressed.
+                    // On the job-id page the job is picked in the list for id 9 (as Mono's list does on a click), Down
+                    // pressed after the choice and twice more (rows 10, 11 and 12 only passed through), and OK pressed.
                     options.Shown += (s, e) =>
                     {
                         var page = Controls(options).OfType<Helpers.UIControls.FieldbusControls.FieldbusJidLookupTable>().Single();
                         Controls(options).OfType<TabControl>().Single().SelectedTab = (TabPage)page.Parent;
                         DataGridView grid = Controls(page).OfType<DataGridView>().Single();
                         grid.CurrentCell = grid.Rows[9].Cells[1];
-                        grid.BeginEdit(true);
-                        ((ComboBox)grid.EditingControl).SelectedItem = job;
-                        foreach (int row in new[] { 10, 11, 0 })
-                            grid.CurrentCell = grid.Rows[row].Cells[1];
+                        var editor = (ComboBox)grid.EditingControl;
+                        editor.SelectedItem = job;
+                        typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(editor, new object[] { EventArgs.Empty });
+                        for (int i = 0; i < 3; i++)
+                            Press(grid, Keys.Down);
                         ((Button)options.AcceptButton).PerformClick();
                     };
                     Assert.Equal(DialogResult.OK, options.ShowDialog());

@@ -21,6 +21,9 @@ namespace DaltaNix.Helpers.UIControls.FieldbusControls.OperationallyEnableableDa
 
         private Color originalForeColor;
 
+        /// <summary>The value of the open combo box editor: its cell's, or the entry the user picked.</summary>
+        private object editorValue;
+
         public OperationallyEnableableDataGridViewWithHelpBox()
         {
             InitializeComponent();
@@ -46,22 +49,26 @@ namespace DaltaNix.Helpers.UIControls.FieldbusControls.OperationallyEnableableDa
         /// <summary>
         /// A combo box editor starts from its cell's own value. Mono's editor shows the entry last
         /// selected in its list (rows that share a list show the one last chosen in any of them),
-        /// and leaving a row only passed through would otherwise write that entry into it.
+        /// and leaving a row only passed through would otherwise write that entry into it. An entry the
+        /// user picks in the list is the editor's value from then on.
         /// </summary>
         private void DataGridView_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
             if (e.Control is ComboBox comboBox)
-                comboBox.SelectedItem = dataGridView.CurrentCell.Value;
+            {
+                comboBox.SelectedItem = editorValue = dataGridView.CurrentCell.Value;
+                comboBox.SelectionChangeCommitted += (s, a) => editorValue = comboBox.SelectedItem;
+            }
         }
 
         /// <summary>
         /// Mono's grid hands the keys it moves on with to the combo box editor as well, which steps
-        /// to another entry first: the editor is set back to the cell's own before the grid leaves the cell.
+        /// to another entry first: the editor is set back to its value before the grid leaves the cell.
         /// </summary>
         private void DataGridView_KeyDown(object sender, KeyEventArgs e)
         {
             if (dataGridView.EditingControl is ComboBox comboBox && (e.KeyCode == Keys.Up || e.KeyCode == Keys.Down || (e.KeyCode >= Keys.PageUp && e.KeyCode <= Keys.Home)))
-                comboBox.SelectedItem = dataGridView.CurrentCell.Value;
+                comboBox.SelectedItem = editorValue;
         }
 
         private void DataGridView_CellValueChanged(object sender, DataGridViewCellEventArgs e)
