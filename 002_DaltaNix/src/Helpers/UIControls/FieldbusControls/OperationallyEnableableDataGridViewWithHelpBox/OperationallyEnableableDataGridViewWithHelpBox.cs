@@ -57,8 +57,15 @@ namespace DaltaNix.Helpers.UIControls.FieldbusControls.OperationallyEnableableDa
             if (e.Control is ComboBox comboBox)
             {
                 comboBox.SelectedItem = editorValue = dataGridView.CurrentCell.Value;
-                comboBox.SelectionChangeCommitted += (s, a) => editorValue = comboBox.SelectedItem;
+                // The grid may hand the same editor to the next edit: it is subscribed once.
+                comboBox.SelectionChangeCommitted -= ComboBox_SelectionChangeCommitted;
+                comboBox.SelectionChangeCommitted += ComboBox_SelectionChangeCommitted;
             }
+        }
+
+        private void ComboBox_SelectionChangeCommitted(object sender, EventArgs e)
+        {
+            editorValue = ((ComboBox)sender).SelectedItem;
         }
 
         /// <summary>
