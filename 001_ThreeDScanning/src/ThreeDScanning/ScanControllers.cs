@@ -1222,7 +1222,7 @@ namespace ThreeDScanning
                         this.versionNumberCurrentConnected != null)
                     {
                         firmwareVersion = this.ConstructFirmwareVersionString(this.versionNumberCurrentConnected.UserDisplayInGridAsCurrentVersion, this.versionNumberUpgradableTo,
-                            (this.versionNumberCurrentConnected.Truncated < this.versionNumberUpgradableTo.Truncated));
+                            (this.versionNumberUpgradableTo != null && this.versionNumberCurrentConnected.Truncated < this.versionNumberUpgradableTo.Truncated));
                     }
                     else if (controllerVersionInfo != null)
                     {
@@ -1480,7 +1480,7 @@ namespace ThreeDScanning
                                     {
                                         this.ReconnectingAfterConnectionLost = true;
                                         // Consume a worker thread from the thread pool rather than creating our own ad-hoc thread.
-                                        ThreadPool.QueueUserWorkItem(new WaitCallback(Connect), new ConnectStateObject(this.scannerNameSelected, false));
+                                        ThreadPool.QueueUserWorkItem(new WaitCallback(Connect), new ConnectStateObject(name, false));
                                     }
                                 }
                                 else // row exists so we need to update status only
@@ -1524,7 +1524,7 @@ namespace ThreeDScanning
                             { /// clearing the table, we are locked on a scan controller, but it is not at the most recent Bonjour lookup.  This device is considered disconnected.
                                 /// we have to clear this ourselves, because the background monitor clears it if we are selected, and remain selected, which we might not.
                                 /// the monitor does not make the demarcation of work in this code, so we break it out.
-                                if (drNotConnected[HostNameColumnIndex].ToString() == this.scannerNameSelected)
+                                if (this.IsDeviceLockedByMe(drNotConnected[HostNameColumnIndex].ToString()))
                                 {/// the device is not found, somebody is locked on a device that disappeared.
                                     FireConnectionStatusChanged(this, new ConnectionStatusChangedArgs());
                                     this.DeviceWasLockedByMe = this.DeviceLockedByMe;
