@@ -334,8 +334,11 @@ namespace DaltaNix.Devices.Camera
                 {
                     if (PixelSize.Height > 0)
                     {
-                        g.Transform = ImageHelper.PixelToDrawTransform(width, height);
-                        g.DrawImage(bitmap, 0, 0);
+                        using (Bitmap source = new Bitmap(bitmap))
+                        {
+                            g.Transform = ImageHelper.PixelToDrawTransform(width, height);
+                            g.DrawImage(source, 0, 0);
+                        }
                     }
                 }
             }
@@ -483,6 +486,7 @@ namespace DaltaNix.Devices.Camera
                         g.DrawEllipse(CirclePen, bitmap.Width / 2 + CircleCenter.X - CircleRadius, bitmap.Height / 2 + CircleCenter.Y - CircleRadius, CircleRadius * 2, CircleRadius * 2);
                         System.Diagnostics.Trace.WriteLine("DrawCircleOnUI: " + CircleCenter.X.ToString() + ", " + CircleCenter.Y.ToString() + ", " + CircleRadius.ToString());
                     }
+                    ui.Display.Refresh();
 
                 })
             );
@@ -511,6 +515,7 @@ namespace DaltaNix.Devices.Camera
                         g.DrawEllipse(RingPen, bitmap.Width / 2 + RingCenter.X - RingOuterRadius, bitmap.Height / 2 + RingCenter.Y - RingOuterRadius, RingOuterRadius * 2, RingOuterRadius * 2);
                         System.Diagnostics.Trace.WriteLine("DrawRingOnUI: " + RingCenter.X.ToString() + ", " + RingCenter.Y.ToString() + ", " + RingInnerRadius.ToString() + ", " + RingOuterRadius.ToString());
                     }
+                    ui.Display.Refresh();
                 })
             );
         }
@@ -539,6 +544,7 @@ namespace DaltaNix.Devices.Camera
                         g.DrawLine(LinePen, LinePoint1, LinePoint2);
                         System.Diagnostics.Trace.WriteLine("DrawLineOnUI: " + LinePoint1.X.ToString() + ", " + LinePoint1.Y.ToString() + ", " + LinePoint2.X.ToString() + ", " + LinePoint2.Y.ToString());
                     }
+                    ui.Display.Refresh();
 
                 })
             );
@@ -561,6 +567,7 @@ namespace DaltaNix.Devices.Camera
                         }
                         System.Diagnostics.Trace.WriteLine("DrawPolygonOnUI");
                     }
+                    ui.Display.Refresh();
                 })
             );
         }
@@ -588,6 +595,7 @@ namespace DaltaNix.Devices.Camera
                         g.DrawRectangle(RectPen, RectPoint1.X, RectPoint1.Y, RectPoint2.X - RectPoint1.X, RectPoint2.Y - RectPoint1.Y);
                         System.Diagnostics.Trace.WriteLine("DrawRectOnUI: " + RectPoint1.X.ToString() + ", " + RectPoint1.Y.ToString() + ", " + RectPoint2.X.ToString() + ", " + RectPoint2.Y.ToString());
                     }
+                    ui.Display.Refresh();
 
                 })
             );
