@@ -244,6 +244,8 @@ namespace DaltaNix.Devices.Camera
             }
             catch (Exception ex)
             {
+                textBoxDigitalGain.TextChanged += textBoxDigitalGain_TextChanged;
+                trackBarDigitalGain.Scroll += trackBarDigitalGain_Scroll;
                 OperatorInputDialog.ShowExceptionMessage(ex);
             }
         }
@@ -286,6 +288,8 @@ namespace DaltaNix.Devices.Camera
             }
             catch (Exception ex)
             {
+                textBoxExposureTime.TextChanged += textBoxExposuretime_TextChanged;
+                trackBarExposureTime.Scroll += trackBarExposureTime_Scroll;
                 OperatorInputDialog.ShowExceptionMessage(ex);
             }
         }
@@ -367,6 +371,11 @@ namespace DaltaNix.Devices.Camera
             // box, a 20-wide FOV and X = 300, deltaX is 100 and XOffset is 5.
             float deltaX = PictureBoxMousePosition.X - display2.Width / 2;
             float deltaY = display2.Height / 2 - PictureBoxMousePosition.Y;
+
+            if (Camera == null)
+            {
+                return;
+            }
 
             Camera.XOffset = DaltaNixConfig.CameraSettings.CameraFOVWidth * deltaX / display2.Width;
             Camera.YOffset = DaltaNixConfig.CameraSettings.CameraFOVHeight * deltaY / display2.Height;
