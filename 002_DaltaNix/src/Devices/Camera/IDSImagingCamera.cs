@@ -69,9 +69,15 @@ namespace DaltaNix.Devices.Camera
 
                 m_Camera = new uEye.Camera();
                 // MACAddress must parse as a decimal integer. It is OR-ed with UseDeviceID so that
-                // Init treats the number as a device ID. A parse failure is not a PvException, so
-                // it is not caught here.
-                statusRet = m_Camera.Init(int.Parse(daltaNixConfig.CameraSettings.MACAddress) | (int)uEye.Defines.DeviceEnumeration.UseDeviceID);
+                // Init treats the number as a device ID. A value that does not parse makes
+                // Connect return false.
+                int deviceId;
+                if (!int.TryParse(daltaNixConfig.CameraSettings.MACAddress, out deviceId))
+                {
+                    Trace.WriteLine("Initializing the camera failed");
+                    return ret;
+                }
+                statusRet = m_Camera.Init(deviceId | (int)uEye.Defines.DeviceEnumeration.UseDeviceID);
                 if (statusRet != uEye.Defines.Status.Success)
                 {
                     Trace.WriteLine("Initializing the camera failed");
@@ -120,8 +126,8 @@ namespace DaltaNix.Devices.Camera
                     // 999. The 0.0005 pushes values that sit just below a whole step up to it.
                     int iinc = Convert.ToInt32(((curexpo - exposure.Minimum) / exposure.Increment) + 0.0005);
                     int imax = Convert.ToInt32(((exposure.Maximum - exposure.Minimum) / exposure.Increment) + 0.0005);
-                    // A configured ExposureTime below imax is raised to imax.
-                    if (imax > daltaNixConfig.CameraSettings.ExposureTime)
+                    // A configured ExposureTime above imax is lowered to imax.
+                    if (daltaNixConfig.CameraSettings.ExposureTime > imax)
                         daltaNixConfig.CameraSettings.ExposureTime = imax;
                     ui.ExposureTimeMin = 0;
                     ui.ExposureTimeMax = imax;
