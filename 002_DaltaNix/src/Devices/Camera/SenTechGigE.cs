@@ -381,7 +381,7 @@ namespace DaltaNix.Devices.Camera
 
             while (true)
             {                
-                if (camera.mIsStopping)
+                if (camera.mIsStopping || camera.mThread != Thread.CurrentThread)
                 {
                     return;
                 }
@@ -497,7 +497,11 @@ namespace DaltaNix.Devices.Camera
             // tried again.
             ui.FPS = 0;
             Trace.WriteLine("lResult -" + lResult.CodeString);
-            this.RetryConnection(this.isLive);
+            this.RetryConnection(singleFrame);
+            if (!singleFrame)
+            {
+                return false;
+            }
 
             // retryCount is checked before it is incremented, so from 0 there are three retries,
             // four attempts in all. Callers reset it to 0 before each read.
