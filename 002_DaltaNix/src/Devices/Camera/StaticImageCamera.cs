@@ -240,16 +240,17 @@ namespace DaltaNix.Devices.Camera
             {
                 lock (this.LastCapturedFrame)
                 {
-                    this.LastCapturedFrame = new Bitmap(daltaNixConfig.CameraSettings.MACAddress);
-
-                    // Redrawing into a 24bpp bitmap gives every frame the same pixel format
-                    // whatever the file holds; Graphics.FromImage cannot draw on indexed formats.
-                    Bitmap renderFrame = new Bitmap(this.LastCapturedFrame.Width, this.LastCapturedFrame.Height, PixelFormat.Format24bppRgb);
-                    using (Graphics graphics = Graphics.FromImage(renderFrame))
+                    using (Bitmap fileFrame = new Bitmap(daltaNixConfig.CameraSettings.MACAddress))
                     {
-                        graphics.DrawImage(this.LastCapturedFrame, new Rectangle(0, 0, renderFrame.Width, renderFrame.Height));
+                        // Redrawing into a 24bpp bitmap gives every frame the same pixel format
+                        // whatever the file holds; Graphics.FromImage cannot draw on indexed formats.
+                        Bitmap renderFrame = new Bitmap(fileFrame.Width, fileFrame.Height, PixelFormat.Format24bppRgb);
+                        using (Graphics graphics = Graphics.FromImage(renderFrame))
+                        {
+                            graphics.DrawImage(fileFrame, new Rectangle(0, 0, renderFrame.Width, renderFrame.Height));
+                        }
+                        this.LastCapturedFrame = renderFrame;
                     }
-                    this.LastCapturedFrame = renderFrame;
 
                     if (ui.Created && !ui.IsDisposed)
                     {
