@@ -356,7 +356,7 @@ namespace DaltaNix.Devices.Robot.ABBRobot
             {
                 // Receive is called only when a datagram is waiting, so it does not block and the
                 // loop can see keepGoingRead go false.
-                if (this.udpServer.Available > 0)
+                if (this.udpServer != null && this.udpServer.Available > 0)
                 {
                     byte[] inputBuffer = this.udpServer.Receive(ref this.remoteEP);
                     if (inputBuffer != null)
@@ -454,9 +454,9 @@ namespace DaltaNix.Devices.Robot.ABBRobot
             this.keepGoingRead = false;
             this.keepGoingFormat = false;
 
-            // Waits only while both threads are alive, polling every 10 ms, and then closes the
+            // Waits while either thread is alive, polling every 10 ms, and then closes the
             // UDP socket.
-            while (this.readThread.IsAlive && this.formatThread.IsAlive)
+            while (this.readThread.IsAlive || this.formatThread.IsAlive)
             {
                 Thread.Sleep(10);
             }
