@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using System.IO;
+using System.Globalization;
 
 using DaltaNix.Factories;
 using System.Runtime.CompilerServices;
@@ -132,21 +133,21 @@ namespace DaltaNix.Devices.Robot
                 current = robot.TimeAdjustment(allData[i].time, allData[i].pose);
 
                 String timeStamp = "";
-                // Numbers use the current culture's format, so a comma decimal separator would
+                // Numbers use the invariant culture's format, so the decimal separator does not
                 // clash with the CSV delimiter.
-                timeStamp = current.ToString();
+                timeStamp = current.ToString(CultureInfo.InvariantCulture);
                 timeStamp += ",";
-                timeStamp += allData[i].pose.X.ToString();
+                timeStamp += allData[i].pose.X.ToString(CultureInfo.InvariantCulture);
                 timeStamp += ",";
-                timeStamp += allData[i].pose.Y.ToString();
+                timeStamp += allData[i].pose.Y.ToString(CultureInfo.InvariantCulture);
                 timeStamp += ",";
-                timeStamp += allData[i].pose.Z.ToString();
+                timeStamp += allData[i].pose.Z.ToString(CultureInfo.InvariantCulture);
                 timeStamp += ",";
-                timeStamp += allData[i].pose.RX.ToString();
+                timeStamp += allData[i].pose.RX.ToString(CultureInfo.InvariantCulture);
                 timeStamp += ",";
-                timeStamp += allData[i].pose.RY.ToString();
+                timeStamp += allData[i].pose.RY.ToString(CultureInfo.InvariantCulture);
                 timeStamp += ",";
-                timeStamp += allData[i].pose.RZ.ToString();
+                timeStamp += allData[i].pose.RZ.ToString(CultureInfo.InvariantCulture);
                 timeStamp += ",";
 
                 // Flags are packed into a 32-character binary string, with the last flag as the
@@ -242,6 +243,11 @@ namespace DaltaNix.Devices.Robot
                         retry = false;
                     }
                     catch (IOException e)
+                    {
+                        ProblemReporter.ReportException(e, false);
+                        retry = true;
+                    }
+                    catch (UnauthorizedAccessException e)
                     {
                         ProblemReporter.ReportException(e, false);
                         retry = true;
