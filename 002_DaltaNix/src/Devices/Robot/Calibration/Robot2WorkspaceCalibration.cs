@@ -63,16 +63,19 @@ namespace DaltaNix.Devices.Robot.Calibration
             // This must come before polarity flips and normalization.
             xVector -= originVector;
             yVector -= originVector;
-            zVector -= originVector;
+            if (zVector != null)
+            {
+                zVector -= originVector;
+            }
             AdjustAllVectorsToPositive(directionPolarity);
             xVector = xVector.Normalize();
             yVector = yVector.Normalize();
-            zVector = zVector.Normalize();
+            zVector = zVector?.Normalize();
             if (orthogonal)
             {
                 xVector = xVector.MakeOrthogonal();
                 yVector = yVector.MakeOrthogonal();
-                zVector = zVector.MakeOrthogonal();
+                zVector = zVector?.MakeOrthogonal();
             }
             // Handedness is tested against the taught z before z is replaced. The warning does not
             // stop the transform from being built.
@@ -110,7 +113,7 @@ namespace DaltaNix.Devices.Robot.Calibration
         /// </summary>
         private bool LeftHandCoordinateSystemCheck()
         {
-            return !Vector3D.Cross(xVector, yVector).Equals(zVector);
+            return zVector != null && !Vector3D.Cross(xVector, yVector).Equals(zVector);
         }
 
         private void AdjustAllVectorsToPositive(DirectionPolarity[] directionPolarity)
@@ -125,7 +128,7 @@ namespace DaltaNix.Devices.Robot.Calibration
                 yVector = yVector.Negate();
             }
 
-            if (directionPolarity[Convert.ToInt32(Vector.z)] == DirectionPolarity.negative)
+            if (zVector != null && directionPolarity[Convert.ToInt32(Vector.z)] == DirectionPolarity.negative)
             {
                 zVector = zVector.Negate();
             }
