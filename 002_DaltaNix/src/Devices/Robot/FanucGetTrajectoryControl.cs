@@ -355,7 +355,14 @@ namespace DaltaNix.Devices.Robot
             // so that a long post-process does not leave it forced on.
             ResetEnable();
             robot.PrepareForRecording();
-            CSVutil.PostProcess(allData, robot, filePath);
+            if (e.Error == null)
+            {
+                CSVutil.PostProcess(allData, robot, filePath);
+            }
+            else
+            {
+                OperatorInputDialog.ShowExceptionMessage(e.Error);
+            }
             buttonStart.Enabled = false;
             buttonAbort.Visible = false;
             buttonStart.Visible = false;
