@@ -390,11 +390,11 @@ namespace DaltaNix.Devices.Robot
         public override List<csvReadData> GetTrajectoryData()
         {
             List<csvReadData> trajectoryDataCopy = new List<csvReadData>();
-            // Returns the live list, not a copy, so callers see samples the recording thread adds
-            // afterwards.
+            // Returns a copy taken under the lock, so samples the recording thread adds afterwards
+            // do not appear in it.
             lock (this.trajectoryData)
             {
-                trajectoryDataCopy = this.trajectoryData;
+                trajectoryDataCopy = new List<csvReadData>(this.trajectoryData);
             }
             return trajectoryDataCopy;
         }
@@ -406,8 +406,8 @@ namespace DaltaNix.Devices.Robot
             csvReadData stepData = new csvReadData();
             List<bool> lastFlags = new List<bool>();
 
-            // Polls as fast as Refresh returns; a failed refresh marks the robot disconnected and
-            // ends the thread without clearing Recording.
+            // Polls as fast as Refresh returns; a failed refresh marks the robot disconnected,
+            // clears Recording and ends the thread.
             while (this.keepRecording)
             {
                 stepData = new csvReadData();
@@ -419,6 +419,8 @@ namespace DaltaNix.Devices.Robot
                 catch
                 {
                     this.IsConnected = false;
+                    this.keepRecording = false;
+                    this.Recording = false;
                     return;
                 }
                 foreach (var flag in this.flagSignals)
