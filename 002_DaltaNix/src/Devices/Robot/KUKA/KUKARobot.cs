@@ -2,6 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -702,12 +703,25 @@ namespace DaltaNix.Devices.Robot.KUKA
                     byte[] tempDataUnformatted;
                     if (unformattedData.TryDequeue(out tempDataUnformatted))
                     {
-                        CSVutil.csvReadData csvFormattedData;
+                        CSVutil.csvReadData csvFormattedData = new CSVutil.csvReadData();
 
 
                         // A packet that fails to parse is dropped and currentStatus is left
                         // unchanged.
-                        if (ByteArrayToCsvReadData(tempDataUnformatted, out csvFormattedData))
+                        bool parsed;
+                        try
+                        {
+                            parsed = ByteArrayToCsvReadData(tempDataUnformatted, out csvFormattedData);
+                        }
+                        catch (FormatException)
+                        {
+                            parsed = false;
+                        }
+                        catch (OverflowException)
+                        {
+                            parsed = false;
+                        }
+                        if (parsed)
                         {
                             lock (currentStatusLock)
                                 currentStatus = csvFormattedData.pose;
@@ -803,22 +817,22 @@ namespace DaltaNix.Devices.Robot.KUKA
                     switch (i)
                     {
                         case 0:
-                            output.pose.X = Convert.ToDouble(RobotState[0].Attributes[i].Value);
+                            output.pose.X = Convert.ToDouble(RobotState[0].Attributes[i].Value, CultureInfo.InvariantCulture);
                             break;
                         case 1:
-                            output.pose.Y = Convert.ToDouble(RobotState[0].Attributes[i].Value);
+                            output.pose.Y = Convert.ToDouble(RobotState[0].Attributes[i].Value, CultureInfo.InvariantCulture);
                             break;
                         case 2:
-                            output.pose.Z = Convert.ToDouble(RobotState[0].Attributes[i].Value);
+                            output.pose.Z = Convert.ToDouble(RobotState[0].Attributes[i].Value, CultureInfo.InvariantCulture);
                             break;
                         case 3:
-                            output.pose.RZ = Convert.ToDouble(RobotState[0].Attributes[i].Value);
+                            output.pose.RZ = Convert.ToDouble(RobotState[0].Attributes[i].Value, CultureInfo.InvariantCulture);
                             break;
                         case 4:
-                            output.pose.RY = Convert.ToDouble(RobotState[0].Attributes[i].Value);
+                            output.pose.RY = Convert.ToDouble(RobotState[0].Attributes[i].Value, CultureInfo.InvariantCulture);
                             break;
                         case 5:
-                            output.pose.RX = Convert.ToDouble(RobotState[0].Attributes[i].Value);
+                            output.pose.RX = Convert.ToDouble(RobotState[0].Attributes[i].Value, CultureInfo.InvariantCulture);
                             break;
                     }
                 }
@@ -908,7 +922,7 @@ namespace DaltaNix.Devices.Robot.KUKA
             {
                 while (!queue.IsEmpty)
                 {
-                    while (!queue.TryDequeue(out obj))
+                    while (!queue.TryDequeue(out obj) && !queue.IsEmpty)
                     {
                         Thread.Sleep(10);
                     }
