@@ -449,6 +449,8 @@ namespace DaltaNix.Devices.Robot.Motoman
             for (int i = 0; i < 6; i++)
             {
                 // Each IO word is 2 bytes, read from wherever the last parsed group ended.
+                if ((m_offset + 2) > recvSize)
+                    return false;
                 m_ioValues[i] = MotomanMessage.ByteArrayToUInt16(recvBytes, m_offset, inverseByte);
                 m_offset += 2;
             }
