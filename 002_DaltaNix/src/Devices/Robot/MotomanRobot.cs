@@ -283,6 +283,10 @@ namespace DaltaNix.Devices.Robot
                 string returnData = Encoding.ASCII.GetString(receive);
                 while (!msgComplete)
                 {
+                    if (!UDPAvailableTimeout())
+                    {
+                        throw new InvalidOperationException(Resources.UDPNotAvailable);
+                    }
                     if (UdpClient.Available > 0)
                     {
                         receive = UdpClient.Receive(ref e);
@@ -305,6 +309,7 @@ namespace DaltaNix.Devices.Robot
                                 else
                                 {
                                     msg = null;
+                                    break;
                                 }
                             }
                         }
@@ -314,7 +319,7 @@ namespace DaltaNix.Devices.Robot
             }
             catch (Exception e)
             {
-                throw new Exception(e.Message.ToString());
+                ProblemReporter.ReportException(e, false);
             }
         }
 
@@ -367,6 +372,10 @@ namespace DaltaNix.Devices.Robot
         public override void EndRecordTrajectory()
         {
             StopPublishing();
+            if (recordTrajectoryThread != null && recordTrajectoryThread.IsAlive && recordTrajectoryThread != Thread.CurrentThread)
+            {
+                recordTrajectoryThread.Join();
+            }
             FlushUDPBuffer();
         }
 
@@ -488,7 +497,7 @@ namespace DaltaNix.Devices.Robot
                     timer.Stop();
 
                     // Check digital output and signal when it is turned on
-                    if (!threadStateEnd && timer.ElapsedMilliseconds < RECORD_PROCESS_TIMEOUT)
+                    if (!threadStateEnd && timer.ElapsedMilliseconds < RECORD_PROCESS_TIMEOUT && msgList.Count > 0)
                     {
                         if (!startEventTriggered)
                         {
