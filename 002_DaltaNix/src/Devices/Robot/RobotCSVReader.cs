@@ -116,12 +116,17 @@ namespace DaltaNix.Devices.Robot
 
             List<RobotTrajectoryEntry> trajectory = new List<RobotTrajectoryEntry>();
 
+            for (int i = 0; i < 3; i++)
+            {
+                accelData[i] = new AccelData { time = accelDefaultValue, x = accelDefaultValue, y = accelDefaultValue, z = accelDefaultValue };
+            }
+
             while (!reader.EndOfStream)
             {
                 var line = reader.ReadLine();
 
                 //skip comment line
-                if (line[0].Equals(csvData.comment))
+                if (line.Length == 0 || line[0].Equals(csvData.comment))
                 {
                     continue;
                 }
@@ -168,7 +173,7 @@ namespace DaltaNix.Devices.Robot
                             break;
                         }
                     }
-                    if(Math.Abs(accelData[2].time - aEntry.Time) < precision)
+                    if(accelData[2].time != accelDefaultValue && Math.Abs(accelData[2].time - aEntry.Time) >= precision)
                     {
                         accelData[0] = accelData[1]; accelData[1] = accelData[2]; accelData[2] = new AccelData
                         {
@@ -183,9 +188,9 @@ namespace DaltaNix.Devices.Robot
                     // - 1) / 2 = 0.5.
                     if (accelData[2].time != accelDefaultValue)
                     {
-                        aboveLimit.x = ((((accelData[2].x - accelData[1].x)/(accelData[2].time - accelData[1].time)) - ((accelData[1].x - accelData[0].x)/(accelData[1].time - accelData[0].time)))/(accelData[2].time - accelData[0].time)) < accelLimit;
-                        aboveLimit.y = ((((accelData[2].y - accelData[1].y)/(accelData[2].time - accelData[1].time)) - ((accelData[1].y - accelData[0].y)/(accelData[1].time - accelData[0].time)))/(accelData[2].time - accelData[0].time)) < accelLimit;
-                        aboveLimit.z = ((((accelData[2].z - accelData[1].z)/(accelData[2].time - accelData[1].time)) - ((accelData[1].z - accelData[0].z)/(accelData[1].time - accelData[0].time)))/(accelData[2].time - accelData[0].time)) < accelLimit;
+                        aboveLimit.x = Math.Abs((((accelData[2].x - accelData[1].x)/(accelData[2].time - accelData[1].time)) - ((accelData[1].x - accelData[0].x)/(accelData[1].time - accelData[0].time)))/(accelData[2].time - accelData[0].time)) > accelLimit;
+                        aboveLimit.y = Math.Abs((((accelData[2].y - accelData[1].y)/(accelData[2].time - accelData[1].time)) - ((accelData[1].y - accelData[0].y)/(accelData[1].time - accelData[0].time)))/(accelData[2].time - accelData[0].time)) > accelLimit;
+                        aboveLimit.z = Math.Abs((((accelData[2].z - accelData[1].z)/(accelData[2].time - accelData[1].time)) - ((accelData[1].z - accelData[0].z)/(accelData[1].time - accelData[0].time)))/(accelData[2].time - accelData[0].time)) > accelLimit;
                     }
                 }
 
