@@ -120,7 +120,11 @@ namespace DaltaNix.Devices.Robot
 
         private void backgroundWorkerGetTrajectory_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+                abortPressed = true;
             FinishRecording();        
+            if (e.Error != null)
+                OperatorInputDialog.ShowExceptionMessage(e.Error);
         }
     }
 }
