@@ -635,14 +635,15 @@ namespace DaltaNix.Devices.Robot.SimulatedTrajectory.Backend.DriverClasses {
         private void UpdateTravelTimeInGroupDataCalculation() {
             bool jobNeedsToBeDirty = false;
             jobWindowObj.UndoQueuActive = false;
+            List<int> programmedPoints = Enumerable.Range(0, _interpolatedTrajectory.Count).Where(i => _interpolatedTrajectory[i].InterpolatedPointType == InterpolatedPointEnum.USER_PROGRAMMED).ToList();
             for (int idx = 0; idx < SimulatedRobotTrajectory.Count; idx++) {
                 if (SimulatedRobotTrajectory[idx].GroupGuid == SimulatedRobotTrajectoryEntry.NO_GROUP_GUID) {
                     continue;
                 }
-                // The cumulative time takes the first idx+1 values from the dictionary, which
-                // assumes its enumeration order follows the insertion order from
-                // UpdateInterpolatedTravelTimes.
-                jobNeedsToBeDirty |= UpdateTravelTimeInGroupData(SimulatedRobotTrajectory[idx].GroupGuid, _interpolatedTravelTimes.Values.Take(idx + 1).Sum());
+                // The cumulative time is the time from the first programmed point to this one,
+                // which covers every segment before it, grouped or not.
+                double cumulativeGroupTravelTime = _interpolatedTrajectory[programmedPoints[idx]].TrajectoryEntry.Time - _interpolatedTrajectory[programmedPoints[0]].TrajectoryEntry.Time;
+                jobNeedsToBeDirty |= UpdateTravelTimeInGroupData(SimulatedRobotTrajectory[idx].GroupGuid, cumulativeGroupTravelTime);
             }
             jobWindowObj.UndoQueuActive = true;
             if (jobNeedsToBeDirty) {
