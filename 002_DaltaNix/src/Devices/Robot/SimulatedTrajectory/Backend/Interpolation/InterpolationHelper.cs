@@ -105,6 +105,10 @@ namespace DaltaNix.Devices.Robot.SimulatedTrajectory.Backend.Interpolation
             // ms, rounded up. For example, 10 units at 50 units/s takes 0.2 s, which gives 50
             // steps. It is used only as a capacity hint, so an estimate that is off does not
             // change the result.
+            if (HelperMethods.DoublesEqual(endingPoint.Velocity, 0.0))
+            {
+                return 0;
+            }
             return (int)System.Math.Ceiling(KinematicsHelper.LinearDistanceBetweenPoses(startingPoint.Pose, endingPoint.Pose) / endingPoint.Velocity / INTERPOLATION_INTERVAL_S);
         }
 
