@@ -39,7 +39,7 @@ namespace DaltaNix.Devices.Robot.SimulatedTrajectory.UI
             Selectable = true;
             // Set after Color so the setter also applies the unselected size.
             Selected = false;
-            EntityData = string.Empty;
+            EntityData = GenerateEntityData();
         }
 
         private static devDept.Geometry.Point3D ConvertRobotTrajectoryEntryToPoint3D(RobotTrajectoryEntry rte)
