@@ -2,6 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -276,6 +277,13 @@ namespace DaltaNix.Devices.Robot.TCPRobot
             // method.
             if (base.Connect())
             {
+                if (this.server != null)
+                {
+                    this.keepReading = false;
+                    this.readFromServer?.Join();
+                    this.processRawData?.Join();
+                    this.server.Close();
+                }
                 this.server = new TcpClient();
                 this.server.Connect(IPAddress.Parse(DaltaNixConfig.RobotSettings.IPAddress), DaltaNixConfig.RobotSettings.Port);
 
@@ -538,25 +546,25 @@ namespace DaltaNix.Devices.Robot.TCPRobot
                             data.time = ParseRawTime(stringArr[i]);
                             break;
                         case 1: //PoseX
-                            // double.Parse and int.Parse use the current culture and throw
-                            // FormatException on bad text. The TimeoutException filters used by
-                            // callers do not catch that.
-                            data.pose.X = double.Parse(stringArr[i]);
+                            // double.Parse uses the invariant culture and int.Parse the current
+                            // culture; both throw FormatException on bad text. The
+                            // TimeoutException filters used by callers do not catch that.
+                            data.pose.X = double.Parse(stringArr[i], CultureInfo.InvariantCulture);
                             break;
                         case 2: //PoseY
-                            data.pose.Y = double.Parse(stringArr[i]);
+                            data.pose.Y = double.Parse(stringArr[i], CultureInfo.InvariantCulture);
                             break;
                         case 3: //PoseZ
-                            data.pose.Z = double.Parse(stringArr[i]);
+                            data.pose.Z = double.Parse(stringArr[i], CultureInfo.InvariantCulture);
                             break;
                         case 4: //PoseRx
-                            data.pose.RX = double.Parse(stringArr[i]);
+                            data.pose.RX = double.Parse(stringArr[i], CultureInfo.InvariantCulture);
                             break;
                         case 5: //PoseRy
-                            data.pose.RY = double.Parse(stringArr[i]);
+                            data.pose.RY = double.Parse(stringArr[i], CultureInfo.InvariantCulture);
                             break;
                         case 6: //PoseRz
-                            data.pose.RZ = double.Parse(stringArr[i]);
+                            data.pose.RZ = double.Parse(stringArr[i], CultureInfo.InvariantCulture);
                             break;
                         case 7: //start flag
                             // A start or flag value counts as true only when it is exactly 1; any
@@ -747,6 +755,7 @@ namespace DaltaNix.Devices.Robot.TCPRobot
                         Thread.Sleep(1);
                     }
                     catch (Exception e) when (e.InnerException is TimeoutException) { }
+                    catch (FormatException) { }
                 }
             }
 
