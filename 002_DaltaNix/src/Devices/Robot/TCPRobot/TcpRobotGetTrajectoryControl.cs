@@ -126,7 +126,8 @@ namespace DaltaNix.Devices.Robot.TCPRobot
             this.aborted = true;
             this.robot.EndRecordTrajectory();
             this.buttonStart.Visible = this.buttonStart.Enabled = this.buttonAbort.Visible = this.buttonAbort.Enabled = false;
-            this.buttonPrepare.Enabled = this.buttonPrepare.Visible = true;
+            this.buttonPrepare.Visible = true;
+            this.buttonPrepare.Enabled = !this.backgroundWorkerGetTrajectory.IsBusy;
 
             this.blurringLabelStatus.Text = Resources.Idle;
         }
@@ -166,8 +167,15 @@ namespace DaltaNix.Devices.Robot.TCPRobot
                 this.robot.EndRecordTrajectory();
             }
 
-            this.allData = this.robot.GetTrajectoryData();
-            CSVutil.PostProcess(this.allData, robot, this.filePath);
+            if (e.Error != null)
+            {
+                OperatorInputDialog.ShowExceptionMessage(e.Error);
+            }
+            else
+            {
+                this.allData = this.robot.GetTrajectoryData();
+                CSVutil.PostProcess(this.allData, robot, this.filePath);
+            }
 
             this.buttonStart.Visible = this.buttonStart.Enabled = this.buttonAbort.Visible = this.buttonAbort.Enabled = false;
             this.buttonPrepare.Enabled = this.buttonPrepare.Visible = true;
