@@ -360,7 +360,7 @@ namespace DaltaNix.ExternalControl.Fieldbus.FieldbusControl
 		{
 			// Commands are read only while the scanner is connected, no welding runs and the error
 			// signal reads clear with ECode0.
-			while (FbOptions.EnableFieldbusMode && keepGoing)
+			while (keepGoing && FbOptions?.EnableFieldbusMode == true)
 			{
 				if (ScConnected && !Globals.WeldingInProgress)
 				{
@@ -375,7 +375,14 @@ namespace DaltaNix.ExternalControl.Fieldbus.FieldbusControl
 
 						if (ok)
 						{
-							ProcessCommand();
+							try
+							{
+								ProcessCommand();
+							}
+							catch (InvalidOperationException)
+							{
+								// needNewCmd is already set, so the next pass reads values again.
+							}
 						}
 					}
 				}
