@@ -572,12 +572,12 @@ namespace DaltaNix.ExternalControl
 
                     bool codeExists = HelperMethods.XmlChildExists(node.ChildNodes, FB_STATUSES_CONFIG_CODE_TAG);
                     bool typeExists = HelperMethods.XmlChildExists(node.ChildNodes, FB_STATUSES_CONFIG_TYPE_TAG);
-                    // These checks index into Type and AvailableOptions before it is known whether
-                    // they exist. A node missing either one throws a NullReferenceException
-                    // instead of producing the warning below.
-                    bool availableOptionsExists = HelperMethods.XmlChildExists(node[FB_STATUSES_CONFIG_TYPE_TAG].ChildNodes, FB_STATUSES_CONFIG_AVILABLE_OPTIONS_TAG);
-                    bool optionExists = HelperMethods.XmlChildExists(node[FB_STATUSES_CONFIG_TYPE_TAG][FB_STATUSES_CONFIG_AVILABLE_OPTIONS_TAG].ChildNodes, FB_STATUSES_CONFIG_OPTION_TAG);
-                    bool defaultOptionExists = HelperMethods.XmlChildExists(node[FB_STATUSES_CONFIG_TYPE_TAG].ChildNodes, FB_STATUSES_CONFIG_DEFAULT_OPTION_TAG);
+                    // These checks index into Type and AvailableOptions only once the enclosing
+                    // element is known to exist, so a node missing either one produces the
+                    // warning below.
+                    bool availableOptionsExists = typeExists && HelperMethods.XmlChildExists(node[FB_STATUSES_CONFIG_TYPE_TAG].ChildNodes, FB_STATUSES_CONFIG_AVILABLE_OPTIONS_TAG);
+                    bool optionExists = availableOptionsExists && HelperMethods.XmlChildExists(node[FB_STATUSES_CONFIG_TYPE_TAG][FB_STATUSES_CONFIG_AVILABLE_OPTIONS_TAG].ChildNodes, FB_STATUSES_CONFIG_OPTION_TAG);
+                    bool defaultOptionExists = typeExists && HelperMethods.XmlChildExists(node[FB_STATUSES_CONFIG_TYPE_TAG].ChildNodes, FB_STATUSES_CONFIG_DEFAULT_OPTION_TAG);
 
                     // Each incomplete entry gets its own dialog and is then skipped. One file with
                     // several bad entries shows several dialogs in a row.
