@@ -205,8 +205,8 @@ namespace DaltaNix.Factories
             {
                 ParameterInfo[] constructorParam = constructor.GetParameters();
 
-                // A null params array, or a null element in it, throws NullReferenceException here
-                // or in the type check below, not CannotConstructException.
+                // A null params array throws NullReferenceException here, not
+                // CannotConstructException.
                 if (constructorParam.GetLength(0) == parameters.GetLength(0))
                 {
                     parametersmatch = true;
@@ -217,7 +217,9 @@ namespace DaltaNix.Factories
 
                         // Types are checked for assignability only, so an int argument does not
                         // match a long parameter and no conversion is attempted.
-                        if (parameterType.IsAssignableFrom(parameters[i].GetType()))
+                        if (parameters[i] == null
+                            ? (!parameterType.IsValueType || Nullable.GetUnderlyingType(parameterType) != null)
+                            : parameterType.IsAssignableFrom(parameters[i].GetType()))
                         {
                             parametersmatch = true;
                         }
