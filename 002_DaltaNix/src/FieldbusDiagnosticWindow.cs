@@ -34,8 +34,8 @@ namespace DaltaNix
             activeLed.On = Convert.ToBoolean(portSValue & 2);
             errorLed.On = Convert.ToBoolean(portSValue & 4);
 
-            // The port S layout is decoded only for definition 1. Any other id throws from inside
-            // the polling event, after the three LEDs above have already been updated.
+            // The port S layout is decoded only for definition 1. Any other id shows a not supported
+            // message in the status code label, after the three LEDs above have already been updated.
             if (definitionId == 1)
             {
                 scannerStatusValueLabel.Text = portSValue.ToString();
@@ -65,7 +65,7 @@ namespace DaltaNix
             }
             else
             {
-                throw new Exception(string.Format("DefinitionId {0} is not supported.", definitionId));
+                statusCodeValueLabel.Text = string.Format("DefinitionId {0} is not supported.", definitionId);
             }
         } //end ScannerPolling_PortSUpdateEvent
 
