@@ -21,12 +21,12 @@ namespace DaltaNix.Helpers
         /// </summary>
         internal BitMaskShift(RangeInclusive rangeInclusive)
         {
-            // Example: start 4 and length 3 give mask 0b111 << 4 = 0x70. A length of 32 shifts by
-            // 32, which C# masks to 0, so the mask ends up 0.
+            // Example: start 4 and length 3 give mask 0b111 << 4 = 0x70. A length of 32 gives a
+            // mask with all bits set.
             Shift = rangeInclusive.Start;
 
             // Create Mask from size, and then move it to start of range
-            Mask = ((uint)1 << (int)rangeInclusive.Length) - 1;
+            Mask = (int)rangeInclusive.Length >= 32 ? uint.MaxValue : ((uint)1 << (int)rangeInclusive.Length) - 1;
             Mask <<= Shift;
         }
 
