@@ -75,10 +75,10 @@ namespace DaltaNix.Helpers
             double sum = 0.0;
             for (int i = 0; i < sourceCloud.Count; i++)
             {
-                // This is the Euclidean distance per point, not its square, so the result is the
-                // square root of the mean distance. For distances 3 and 4 it gives sqrt(3.5),
-                // about 1.87, whereas the RMS would be sqrt(12.5), about 3.54.
-                interimSum = Math.Sqrt((matrix * leftVectorList[i] - rightVectorList[i]).PointwisePower(2).Sum());
+                // This is the squared Euclidean distance per point, so the result is the square
+                // root of the mean squared distance. For distances 3 and 4 it gives sqrt(12.5),
+                // about 3.54.
+                interimSum = (matrix * leftVectorList[i] - rightVectorList[i]).PointwisePower(2).Sum();
                 sum += interimSum;
                 dFactory.Dense(3);
                 dFactory.Dense(3);
@@ -334,9 +334,9 @@ namespace DaltaNix.Helpers
             // Beta is the angle between x and the X-Z plane
             // Gamma is the rotation about x
             double alpha = Math.Atan2(xPoint.Y - originY, xPoint.X - originX);
-            // Dividing by sin(alpha) is undefined when alpha is 0 or pi, that is when xPoint lies
-            // on the same Y as the origin.
-            double beta = Math.Atan2(originZ - xPoint.Z, (xPoint.Y - originY) / Math.Sin(alpha));
+            // The second argument is the length of the x-y projection, which stays defined when
+            // xPoint lies on the same Y as the origin.
+            double beta = Math.Atan2(originZ - xPoint.Z, Math.Sqrt(Math.Pow(xPoint.X - originX, 2) + Math.Pow(xPoint.Y - originY, 2)));
             double gamma;
 
             double betaTerm = Math.Pow(Math.Cos(beta), 2) + Math.Sin(alpha) * Math.Sin(beta);
@@ -357,14 +357,14 @@ namespace DaltaNix.Helpers
             double cosc = Math.Cos(gamma);
             double sinc = Math.Sin(gamma);
 
-            result.Xx = (float)(cosc * cosb);
+            result.Xx = (float)(cosa * cosb);
             result.Xy = (float)(sina * cosb);
             result.Xz = (float)(-1 * sinb);
             result.Yx = (float)(cosa * sinb * sinc - sina * cosc);
             result.Yy = (float)(sina * sinb * sinc + cosa * cosc);
             result.Yz = (float)(cosb * sinc);
-            result.Zx = (float)(cosa * sinb * cosc + sinb * sinc);
-            result.Zy = (float)(sina * sinb * cosc - cosb * sinc);
+            result.Zx = (float)(cosa * sinb * cosc + sina * sinc);
+            result.Zy = (float)(sina * sinb * cosc - cosa * sinc);
             result.Zz = (float)(cosb * cosc);
             // The translation is the origin point itself.
             result.Dx = (float)originX;
