@@ -526,6 +526,10 @@ namespace DaltaNix.Helpers
 
             // Returns the name of value.
             string str = Enum.GetName(this.UnderlyingType, value);
+            if (str == null)
+            {
+                return value.ToString();
+            }
 
             // Returns the enum value attribute.
             DescriptionAttribute attr = (DescriptionAttribute)Attribute.GetCustomAttribute(
