@@ -309,6 +309,8 @@ namespace DaltaNix.Helpers
 
         private void comboBoxHardwareSensor_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (comboBoxHardwareSensor.SelectedIndex < 0)
+                return;
             foreach (int index in listBox.SelectedIndices)
             {
                 AlignmentPoints[index].HardwareSensor = (HardwareSensors)comboBoxHardwareSensor.SelectedIndex;
@@ -320,6 +322,8 @@ namespace DaltaNix.Helpers
 
         private void radioButtonExecuteYes_CheckedChanged(object sender, EventArgs e)
         {
+            if (!radioButtonExecuteYes.Checked)
+                return;
             foreach (int index in listBox.SelectedIndices)
             {
                 AlignmentPoints[index].Execute = radioButtonExecuteYes.Checked;
@@ -329,6 +333,8 @@ namespace DaltaNix.Helpers
 
         private void radioButtonExecuteNo_CheckedChanged(object sender, EventArgs e)
         {
+            if (!radioButtonExecuteNo.Checked)
+                return;
             foreach (int index in listBox.SelectedIndices)
             {
                 AlignmentPoints[index].Execute = !radioButtonExecuteNo.Checked;
@@ -492,14 +498,14 @@ namespace DaltaNix.Helpers
                     float metric = 0;
                     // Removes overlays left by an earlier test before drawing new ones.
                     mainForm.SelectedJob.ClearVisionOverlayObjects();
-                    res = mainForm.ExecuteVisionDetection(p1, ref offsetX, ref offsetY, ref angle, ref relativeAngle, ref relativeX, ref relativeY, ref metric);
+                    res = mainForm.ExecuteVisionDetection(p1, ref offsetX, ref offsetY, ref relativeX, ref relativeY, ref angle, ref relativeAngle, ref metric);
                     // One precision is used for every value displayed below.
                     int precision = Point3DTypeCenterTruncatingConverter.DeterminePrecision();
                     vuMeterMetric.LevelFloat = metric;
                     labelMetric.Text = Point3DTypeCenterTruncatingConverter.RoundCenter(metric, precision).ToString();
-                    labelResultRotation.Text = Point3DTypeCenterTruncatingConverter.RoundCenter(offsetX, precision).ToString();
-                    labelResultX.Text = Point3DTypeCenterTruncatingConverter.RoundCenter(offsetY, precision).ToString();
-                    labelResultY.Text = Point3DTypeCenterTruncatingConverter.RoundCenter(angle, precision).ToString();
+                    labelResultRotation.Text = Point3DTypeCenterTruncatingConverter.RoundCenter(angle, precision).ToString();
+                    labelResultX.Text = Point3DTypeCenterTruncatingConverter.RoundCenter(offsetX, precision).ToString();
+                    labelResultY.Text = Point3DTypeCenterTruncatingConverter.RoundCenter(offsetY, precision).ToString();
 
                     break;
                 case HardwareSensors.LDD:
@@ -514,6 +520,8 @@ namespace DaltaNix.Helpers
 
         private void comboBoxActionOnFailure_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (comboBoxActionOnFailure.SelectedIndex < 0)
+                return;
             foreach (int index in listBox.SelectedIndices)
             {
                 AlignmentPoints[index].ActionOnFailure = (AlignmentObjectActionOnFailure)comboBoxActionOnFailure.SelectedIndex;
