@@ -365,8 +365,11 @@ namespace DaltaNix.Helpers
                 //if this instance of the tcp server is still meant to
                 //be listening then start another thread to listen even
                 //if this thread encountered exceptions.
+                while (blisteningThreadPaused && bListenForClients)
+                    Thread.Sleep(100);
+
                 if (bListenForClients)
-                    ListenForClients();
+                    new Thread(ListenForClients) { IsBackground = true }.Start();
             }
         }
 
