@@ -177,15 +177,18 @@ namespace DaltaNix.Helpers.TextToVectors
       {
         try
         {
-          // Any failure in shape generation or sorting is swallowed; PolyLine then keeps its
-          // earlier value and Success is still returned.
+          // Any failure in shape generation or sorting leaves PolyLine with its earlier value
+          // and Failure is returned.
           polylineGenerator.GenerateShape(polygonList, true);
           PolylineSortComparer comparer = new PolylineSortComparer();
           List<PointF[]> polyLineList = polylineGenerator.PolyLine;
           polyLineList.Sort(comparer);
           PolyLine = polyLineList;
         }
-        catch (Exception ){}
+        catch (Exception )
+        {
+          returnValue = Gen2ReturnValue.Failure;
+        }
       }
 
       return returnValue;
