@@ -12,10 +12,10 @@ namespace DaltaNix.Helpers.TimelineOverhead
 		private readonly HashSet<uint> _seenGroupIds = new HashSet<uint>();
 		private uint _prevJobId;
 		/// <summary>
-		/// double.MinValue means flow.active has never been positive. In that case the idle check
-		/// holds at the first ShouldStop call.
+		/// Starts at 0 (session start) while flow.active has never been positive. In that case the
+		/// idle time is measured from session start.
 		/// </summary>
-		private double _lastActiveTimestampUs = double.MinValue;
+		private double _lastActiveTimestampUs = 0;
 
 		public CaptureStopCondition(IEnumerable<uint> expectedGroupIds)
 		{
