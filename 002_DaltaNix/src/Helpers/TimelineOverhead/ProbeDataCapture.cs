@@ -493,7 +493,11 @@ namespace DaltaNix.Helpers.TimelineOverhead
 				{
 					long index = (long)i * channelsPerRow + c;
 					// A missing word is read as raw 0 and still gets scale and bias applied.
-					double value = ApplyScaleBias(index < rawData.Length ? rawData[index] : 0u, channels[c]);
+					uint raw = index < rawData.Length ? rawData[index] : 0u;
+					// A signed 16-bit word is sign-extended to 32 bits before conversion.
+					if (header.WordBytes != 4 && channels[c].StoreType == StoreTypeSigned)
+						raw = unchecked((uint)(short)(ushort)raw);
+					double value = ApplyScaleBias(raw, channels[c]);
 					// A null name from a zero-size header becomes empty and matches no field.
 					AssignSampleField(ref sample, channels[c].SourceName ?? string.Empty, value);
 				}
