@@ -226,6 +226,7 @@ namespace DaltaNix.Helpers.UIControls.FieldbusControls
                         field.StatusType =
                             FieldbusStatus.FieldbusStatusTypeFromLocalizedString(
                                 ((DataGridViewComboBoxCell) dataRow.Cells[STATUS_TYPE_COLUMN]).Items[0].ToString());
+                        dataRow.Cells[STATUS_TYPE_COLUMN].Value = FieldbusStatus.ToTypeLocalizedString(field.StatusType);
                     }
                 }
 
