@@ -155,6 +155,10 @@ namespace DaltaNix.Helpers.UIControls.FieldbusControls.OperationallyEnableableDa
                             BackColor = ReadOnlyColor
                         };
                     }
+                    else
+                    {
+                        dataGridView.Rows[rowCount].Cells[columnCount].Style.BackColor = Color.Empty;
+                    }
                 }
             }
         }
