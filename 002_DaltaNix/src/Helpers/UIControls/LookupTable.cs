@@ -63,14 +63,18 @@ namespace DaltaNix.Helpers.UIControls
             // trial whose result is not kept. For example, with T as int, a key of "12a" fails.
             if (dataGridView1.Columns.Count == 2)
             {
+				// A row is checked only once both of its cells hold text.
+				if (string.IsNullOrEmpty(Convert.ToString(dataGridView1[0, e.RowIndex].Value)) || string.IsNullOrEmpty(Convert.ToString(dataGridView1[1, e.RowIndex].Value)))
+				{
+					return;
+				}
 				try
 				{
 					T key = (T)Convert.ChangeType(dataGridView1[0, e.RowIndex].Value.ToString(), typeof(T));
 					R value = (R)Convert.ChangeType(dataGridView1[1, e.RowIndex].Value.ToString(), typeof(R));
 				}
-				catch (FormatException ex)
+				catch (Exception ex) when (ex is FormatException || ex is OverflowException || ex is InvalidCastException)
 				{
-					dataGridView1[e.ColumnIndex, e.RowIndex].Value = 3; 
 					dataGridView1.Rows[e.RowIndex].ErrorText = "Invalid ID value.";
 				}
 			}
@@ -124,8 +128,47 @@ namespace DaltaNix.Helpers.UIControls
 
         private void daltaNixButton1_Click(object sender, EventArgs e)
         {
-			dataGridView1.Rows[5].ErrorText = "Statuses {5, 20} are assigned to the same Status Bit.";
-			dataGridView1.Rows[12].ErrorText = "Statuses {5, 20} are assigned to the same Status Bit.";
+			if (!dataGridView1.Columns.Contains("Status Bit"))
+			{
+				return;
+			}
+			var rowsByBit = new Dictionary<string, List<DataGridViewRow>>();
+			foreach (DataGridViewRow row in dataGridView1.Rows)
+			{
+				if (row.IsNewRow)
+				{
+					continue;
+				}
+				row.ErrorText = string.Empty;
+				string bit = Convert.ToString(row.Cells["Status Bit"].Value);
+				if (string.IsNullOrEmpty(bit) || bit == "None")
+				{
+					continue;
+				}
+				if (!rowsByBit.TryGetValue(bit, out List<DataGridViewRow> bitRows))
+				{
+					bitRows = new List<DataGridViewRow>();
+					rowsByBit[bit] = bitRows;
+				}
+				bitRows.Add(row);
+			}
+			foreach (List<DataGridViewRow> bitRows in rowsByBit.Values)
+			{
+				if (bitRows.Count < 2)
+				{
+					continue;
+				}
+				var keys = new List<string>();
+				foreach (DataGridViewRow row in bitRows)
+				{
+					keys.Add(Convert.ToString(row.Cells[0].Value));
+				}
+				string message = "Statuses {" + string.Join(", ", keys) + "} are assigned to the same Status Bit.";
+				foreach (DataGridViewRow row in bitRows)
+				{
+					row.ErrorText = message;
+				}
+			}
 		}
     }
 }
