@@ -70,7 +70,7 @@ namespace DaltaNix.Helpers.UIControls
                 // target 2, the midpoint of the first. A later matching shape overwrites an
                 // earlier one. With no match, or a value exactly at a start or end, the position
                 // stays Point3D.Origin.
-                if (shapeLineSegments != null && shapeLineSegments.Count > 0) shapeStartTimes.Keys.ToList().ForEach(k => { if ((shapeStartTimes[k] < _value) && (_value < shapeEndTimes[k])) { double m = _value - shapeStartTimes[k]; double n = shapeEndTimes[k] - shapeStartTimes[k]; double t = m / n; double len = shapeLineSegments[k].Sum(s => s.Length) * t; double c = 0;
+                if (shapeLineSegments != null && shapeLineSegments.Count > 0) shapeStartTimes.Keys.ToList().ForEach(k => { if (shapeLineSegments.ContainsKey(k) && (shapeStartTimes[k] < _value) && (_value < shapeEndTimes[k])) { double m = _value - shapeStartTimes[k]; double n = shapeEndTimes[k] - shapeStartTimes[k]; double t = m / n; double len = shapeLineSegments[k].Sum(s => s.Length) * t; double c = 0;
                             foreach (LineSegment l2 in shapeLineSegments[k]) { if ((c + l2.Length) > len) { double tl = (len - c) / l2.Length;double xl = l2.End.X - l2.Start.X;double yl = l2.End.Y - l2.Start.Y;double zl = l2.End.Z - l2.Start.Z; ((Point2D)currentPos).X = l2.Start.X + xl * tl; ((Point2D)currentPos).Y = l2.Start.Y + yl * tl; currentPos.Z = l2.Start.Z + zl * tl; break; }c += l2.Length;} } });
                 // The second argument is the ShapeStartTime property, not the start of the shape
                 // matched above.
