@@ -90,12 +90,12 @@ namespace DaltaNix.Helpers.UIControls
         internal static int SnapTo32(int value, int maxPx)
         {
             // Rounds to the nearest multiple of 32, then clamps to [128, maxPx]. Example: 1000
-            // becomes 992 (31.25 rounds to 31), 50 becomes 128. The max clamp comes last-but-one,
-            // so a maxPx that is not a multiple of 32 can be returned unchanged, and a maxPx below
+            // becomes 992 (31.25 rounds to 31), 50 becomes 128. The max clamp uses maxPx rounded
+            // down to a multiple of 32, so the result stays a multiple of 32, and a maxPx below
             // 128 still yields 128.
             int snapped = (int)Math.Round(value / 32.0) * 32;
             // The lower bound 128 wins over maxPx because Max is applied outside Min.
-            return Math.Max(128, Math.Min(snapped, maxPx));
+            return Math.Max(128, Math.Min(snapped, maxPx / 32 * 32));
         }
 
         private void UpdateDisplayTransform()
@@ -628,8 +628,8 @@ namespace DaltaNix.Helpers.UIControls
             int h = _overlayControl.CropHeightPx;
             string error = null;
 
-            // Re-checks the size limits and multiple of 32 before accepting. A sensor maximum that
-            // is not a multiple of 32 can fail here even when reached by clamping.
+            // Re-checks the size limits and multiple of 32 before accepting. Clamping stops at the
+            // largest multiple of 32 within the sensor maximum, so a clamped size passes here.
             if (w < 128 || w > _maxWidthPx)
                 error = string.Format("Width must be between 128 and {0} px.", _maxWidthPx);
             else if (h < 128 || h > _maxHeightPx)
