@@ -115,7 +115,7 @@ namespace DaltaNix.Helpers.UIControls
                     SignalMonitorJobData.Signals[i].ProbeName = signalDefault.ProbeName;
                     SignalMonitorJobData.Signals[i].DisplayName = signalDefault.DisplayName;
                     // Parses with the current culture; text that is not a number throws
-                    // FormatException out of the OK click.
+                    // FormatException, which the OK click catches to keep the dialog open.
                     SignalMonitorJobData.Signals[i].AmplitudeTolerance = float.Parse(ampltudeTolerances[i].Text);
                     // ErrorOrWarning is true for Error and false for Warning.
                     SignalMonitorJobData.Signals[i].ErrorOrWarning = errors[i].Checked;
@@ -183,7 +183,15 @@ namespace DaltaNix.Helpers.UIControls
 
         private void buttonOK_Click(object sender, EventArgs e)
         {
-            ToSignalMonitor();
+            try
+            {
+                ToSignalMonitor();
+            }
+            catch (FormatException)
+            {
+                DialogResult = DialogResult.None;
+                return;
+            }
 
             // ToSignalMonitor runs first so the warning follows the saved data. The dialog closes
             // through the button's DialogResult.OK.
@@ -360,7 +368,7 @@ namespace DaltaNix.Helpers.UIControls
             SMModified |= signalMonitorLimitsVisualizer.TrainingIsModified;
             // Cancel is disabled after training changed, and the log line says why it can no
             // longer be cancelled.
-            buttonCancel.Enabled = !signalMonitorLimitsVisualizer.TrainingIsModified;
+            buttonCancel.Enabled = buttonCancel.Enabled && !signalMonitorLimitsVisualizer.TrainingIsModified;
 
             if (signalMonitorLimitsVisualizer.TrainingIsModified)
                 listBoxLogs.Items.Add(Properties.Resources.LimitFilesHaveChangedCantCancel);
