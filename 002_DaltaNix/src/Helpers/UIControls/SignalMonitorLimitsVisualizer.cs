@@ -751,7 +751,11 @@ namespace DaltaNix.Helpers.UIControls
         {
             // The Cancel button carries DialogResult.Cancel, so the dialog closes after this
             // handler runs.
-            SignalConfig = (SignalConfig)SignalConfigOld.Clone();
+            SignalConfig.AmplitudeTolerance = SignalConfigOld.AmplitudeTolerance;
+            SignalConfig.DisplayName = SignalConfigOld.DisplayName;
+            SignalConfig.Editable = SignalConfigOld.Editable;
+            SignalConfig.Enable = SignalConfigOld.Enable;
+            SignalConfig.Unit = SignalConfigOld.Unit;
 
             // revert changes, if any LimitFile existed appended with .tmp:
             try
@@ -861,6 +865,9 @@ namespace DaltaNix.Helpers.UIControls
         {
             // The handler is detached so that closing does not trigger a reload through the combo.
             comboBoxSignalGroup.SelectedIndexChanged -= comboBoxSignalGroup_SelectedIndexChanged;
+
+            if (DialogResult != DialogResult.OK)
+                buttonCancel_Click(this, EventArgs.Empty);
 
             GC.Collect();
             GC.WaitForPendingFinalizers();
