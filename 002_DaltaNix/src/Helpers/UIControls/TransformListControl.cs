@@ -12,6 +12,7 @@ namespace DaltaNix.Helpers.UIControls
         private FlowLayoutPanel flowLayoutPanel;
         private List<BindableTransform> transforms;
         private Dictionary<BindableTransform, ExpandablePanel> transformPanels;
+        private readonly List<Action> transformHandlerRemovers = new List<Action>();
 
         public TransformListControl()
         {
@@ -38,10 +39,12 @@ namespace DaltaNix.Helpers.UIControls
         /// </summary>
         internal void SetTransforms(List<BindableTransform> transformList)
         {
+            foreach (var removeHandlers in transformHandlerRemovers)
+                removeHandlers();
+            transformHandlerRemovers.Clear();
             transforms.Clear();
             transformPanels.Clear();
-            // Clearing removes the old panels from the layout but does not dispose them or detach
-            // the handlers added below.
+            // Clearing removes the old panels from the layout but does not dispose them.
             flowLayoutPanel.Controls.Clear();
 
             transforms.AddRange(transformList);
@@ -52,10 +55,11 @@ namespace DaltaNix.Helpers.UIControls
                 transformPanels.Add(transform, panel);
                 flowLayoutPanel.Controls.Add(panel);
 
-                // Each call adds handlers again, so calling this twice with the same transform
-                // makes each change refresh the panel more than once.
-                transform.NameChanged += (s, e) => { UpdateTransformPanel(transform); };
-                transform.PropertyChanged += (s, e) => { UpdateTransformPanel(transform); };
+                // The handlers added here are removed again at the start of the next call.
+                void OnTransformChanged(object s, EventArgs e) { UpdateTransformPanel(transform); }
+                transform.NameChanged += OnTransformChanged;
+                transform.PropertyChanged += OnTransformChanged;
+                transformHandlerRemovers.Add(() => { transform.NameChanged -= OnTransformChanged; transform.PropertyChanged -= OnTransformChanged; });
             }
         }
 
