@@ -17,11 +17,24 @@ namespace DaltaNix.Helpers.UITypeEditors
         public static event EVRARIACollectionEditorFormClosedEventHandler EVRARIACollectionEditorFormClosed;
         private ITypeDescriptorContext _context;
 
+        public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value)
+        {
+            // Captured here because the closed event has no context of its own; it holds the
+            // context of the property whose dialog is open.
+            ITypeDescriptorContext previous = _context;
+            _context = context; // This is so that we can send this context back to the event handler
+            try
+            {
+                return base.EditValue(context, provider, value);
+            }
+            finally
+            {
+                _context = previous;
+            }
+        }
+
         public override System.Drawing.Design.UITypeEditorEditStyle GetEditStyle(ITypeDescriptorContext context)
         {
-            // Captured here because the closed event has no context of its own; it holds whichever
-            // context last asked for the edit style.
-            _context = context; // This is so that we can send this context back to the event handler
 
             // Returning None hides the edit button while the grid shows several objects.
             if (Utils.IsPropertyGridInMultiView(context))
