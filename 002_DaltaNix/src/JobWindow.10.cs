@@ -556,6 +556,7 @@ namespace DaltaNix
                 if (!ValidateGroupDataGroupId(groupData.GroupId, groupData.Id, out string renamedGroupId))
                 {
                     groupData.GroupId = (int)oldValue;
+                    UndoQueuActive = true;
                     return;
                 }
             }
@@ -566,7 +567,7 @@ namespace DaltaNix
             string groupDataId = groupData.Id;
             jobStore.SetGroupData(Guid.Parse(groupDataId), Helpers.HelperMethods.ObjectToByteArray(groupData));
 
-            UndoQueuActive = false;
+            UndoQueuActive = true;
 
             JobIsDirty = true;
         }
