@@ -500,7 +500,7 @@ namespace DaltaNix
         public void DisplayTrajectory(bool displayRecordedTrajectory)
         {
             lorraRex.ClearTimeLine();
-            ClearRobotTrajectory(false, true);
+            ClearRobotTrajectoryPointsInViewport();
 
             DisplayTrajectoryBasedOnJobType();
 
