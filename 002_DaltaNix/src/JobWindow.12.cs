@@ -423,9 +423,9 @@ namespace DaltaNix
                 // Determine if we're processing the whole job (to allow StopOutput GoToGroup support)
                 List<TreeNode> theNodes = this.JobTreeView.SelectedNodes;
                 // Full-job execution is detected by the first selected node being the job root,
-                // and this drives the group jump support during output. An empty selection would
-                // throw here.
-                mainForm.weldingSequence.FullJobExecution = theNodes[0] == this.JobTreeView.Nodes[0];
+                // and this drives the group jump support during output. An empty selection is
+                // treated as not full-job execution.
+                mainForm.weldingSequence.FullJobExecution = theNodes.Count > 0 && theNodes[0] == this.JobTreeView.Nodes[0];
                 
                 mainForm.UpdateStatusBarStatus(DaltaNix.Properties.Resources.GeneratingVectorsStarted);
                 // Pumping messages lets the status text paint before the welding list is rebuilt,
@@ -461,12 +461,14 @@ namespace DaltaNix
                 //===============================================================================
                 mainForm.scanPack.ClearRobotTrajectory();
                 // The scan pack's robot trajectory is refilled from the recorded path in recorded
-                // order. This loop runs before the existence check below, so it needs
-                // recordedRobotTrajectory and its list to be non-null.
-                foreach (var trajectory in recordedRobotTrajectory.Trajectory)
+                // order. The loop is skipped when no recorded trajectory exists.
+                if (RecordedRobotTrajectoryExists())
                 {
-                    Xform_3d_type xform = trajectory.Transform;
-                    mainForm.scanPack.AddRobotTrajectoryPoint(ref xform, trajectory.Time, trajectory.Flags);
+                    foreach (var trajectory in recordedRobotTrajectory.Trajectory)
+                    {
+                        Xform_3d_type xform = trajectory.Transform;
+                        mainForm.scanPack.AddRobotTrajectoryPoint(ref xform, trajectory.Time, trajectory.Flags);
+                    }
                 }
 
                 //If we have a trajectory, start the thread that updates the UI during welding.
