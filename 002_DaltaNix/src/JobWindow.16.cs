@@ -718,9 +718,9 @@ namespace DaltaNix
                 return;
             }
 
-            // When the delay node is already the first child of the first processing group,
-            // nothing is removed or rebuilt.
-            if (OtfTriggerDelayCorrectPositionInTree())
+            // When the delay node is already the first child of the first processing group and
+            // holds the current delay, nothing is removed or rebuilt.
+            if (OtfTriggerDelayCorrectPositionInTree() && OtfTriggerDelayValueMatches())
             {
                 return;
             }
@@ -732,6 +732,13 @@ namespace DaltaNix
             {
                 AddOtfOffsetDelayAction();
             }
+        }
+
+        private bool OtfTriggerDelayValueMatches()
+        {
+            TreeNode triggerDelayNode = GetTriggerDelayNode();
+            ActionControl action = triggerDelayNode == null ? null : GetEntityFromTreeNode(triggerDelayNode.Name, "")?.EntityData as ActionControl;
+            return action != null && action.Action is DelayAction && ((DelayAction)action.Action).Delay == (float)this.OtfTriggerDelay;
         }
 
         private bool OtfTriggerDelayCorrectPositionInTree()
