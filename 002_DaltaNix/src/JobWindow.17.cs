@@ -175,15 +175,15 @@ namespace DaltaNix
         /// <returns>True if the specified TreeNode is a weld node and exists, false otherwise.</returns>
         bool WeldNodeExistsInJobTreeView(TreeNode targetNode)
         {
-            // This guard allows only group node types through, so a node whose Tag is a weld node
+            // This guard allows only weld node types through, so a node whose Tag is any other
             // type returns false here.
-            if (!((NodeType)targetNode.Tag).IsGroupNode()) return false;
+            if ((NodeType)targetNode.Tag != NodeType.WeldNode) return false;
 
             if (JobTreeView == null) return false;
             if (JobTreeView.Nodes == null) return false;
             if (JobTreeView.Nodes.Count <= 0) return false;
 
-            // Weld nodes are looked for exactly two levels below the tree roots, and only by Name;
+            // Weld nodes are looked for one or two levels below the tree roots, and only by Name;
             // nodes nested deeper are not found.
             foreach (TreeNode nodeGroupNode in JobTreeView.Nodes)
             {
@@ -192,6 +192,10 @@ namespace DaltaNix
                     foreach (TreeNode startStopNode in nodeGroupNode.Nodes)
                     {
                         if (startStopNode.Name.Equals(targetNode.Name)) return true;
+                        foreach (TreeNode weldNode in startStopNode.Nodes)
+                        {
+                            if (weldNode.Name.Equals(targetNode.Name)) return true;
+                        }
                     }
                 }
             }
@@ -213,10 +217,14 @@ namespace DaltaNix
             if (JobTreeView.Nodes == null) return false;
             if (JobTreeView.Nodes.Count <= 0) return false;
 
-            // Only the root level of the tree is searched, and the match is by Name alone.
+            // The root level of the tree and the level below it are searched, and the match is by Name alone.
             foreach (TreeNode nodeGroupNode in JobTreeView.Nodes)
             {
                 if (nodeGroupNode.Name.Equals(targetNode.Name)) return true;
+                foreach (TreeNode childGroupNode in nodeGroupNode.Nodes)
+                {
+                    if (childGroupNode.Name.Equals(targetNode.Name)) return true;
+                }
             }
 
             return false;
@@ -272,7 +280,7 @@ namespace DaltaNix
             // An action can be stored as a whole group named after the action, or as a node inside
             // a group. The first match of each kind is deleted, and the loop stops once both have
             // been found.
-            foreach (TreeNode group in JobTreeView.Nodes[0].Nodes)
+            foreach (TreeNode group in JobTreeView.Nodes[0].Nodes.Cast<TreeNode>().ToList())
             {
                 if (!isDeletedOTF)
                 {
