@@ -214,9 +214,9 @@ namespace DaltaNix
                 if ((NodeType)node.Tag == NodeType.WeldNode)
                 {
                     Entity entity = GetEntityFromTreeNode(node.Name, "");
-                    // GetEntityFromTreeNode may return null for a weld node, and this line then
-                    // throws a null reference.
-                    if (entity.EntityData is WeldShapesBase)
+                    // GetEntityFromTreeNode may return null for a weld node; such nodes are
+                    // skipped.
+                    if (entity != null && entity.EntityData is WeldShapesBase)
                     {
                         WeldShapesBase shape = (WeldShapesBase)entity.EntityData;
                         // The last flags are true here, unlike the camera region handler, so each
