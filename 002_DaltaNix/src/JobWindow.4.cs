@@ -93,12 +93,13 @@ namespace DaltaNix
 
         public void MoveEntity(string id, Vector3D v, Vector3D rv)
         {
-            // The centre is worked out before the translation, so the rotations turn about the old
-            // centre and not the moved one.
+            // The centre is worked out before the translation and then moved with the shape, so
+            // the rotations turn about the moved centre.
             Entity entity = GetEntityFromID(id);
             Point3D center = viewportLayout.CalcWeldCenter(entity);
 
             entity.Translate(v);
+            center = center + v;
 
             // The rotations are applied one after another in X, Y, Z order about fixed world axes.
             // The input is in degrees.
