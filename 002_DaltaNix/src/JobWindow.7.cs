@@ -108,15 +108,20 @@ namespace DaltaNix
         {
             // Updates from the simulated trajectory are ignored while groups and points are
             // balanced and re-linked, so the points added here do not feed back into the group
-            // data mid-import. The flag is cleared on the normal path only; an exception from the
-            // association step leaves it set.
+            // data mid-import. The flag is cleared even when a step throws.
             int flagId = this.ignoreSrtmTrajectoryUpdates.SetFlag();
-            // Balancing must run before association, because association throws when the group
-            // count and the point count differ.
-            SimulatedTrajectoryJobImportChange changeMade = BalanceGroupsAndSimulatedPoints();
-            AssociateGroupsWithUnassociatedSimulatedPoints();
-            this.ignoreSrtmTrajectoryUpdates.ClearFlag(flagId);
-            return changeMade;
+            try
+            {
+                // Balancing must run before association, because association throws when the group
+                // count and the point count differ.
+                SimulatedTrajectoryJobImportChange changeMade = BalanceGroupsAndSimulatedPoints();
+                AssociateGroupsWithUnassociatedSimulatedPoints();
+                return changeMade;
+            }
+            finally
+            {
+                this.ignoreSrtmTrajectoryUpdates.ClearFlag(flagId);
+            }
         }
 
         private void AssociateGroupsWithUnassociatedSimulatedPoints()
@@ -680,16 +685,22 @@ namespace DaltaNix
 
                 SimulatedRobotTrajectoryEntry newPoint;
 
-                // An index at or past the end appends. In that case the point goes in at the
-                // current last trajectory index instead of the tree index.
+                // An index at or past the end appends. In that case -1 is passed so the point
+                // is appended to the trajectory as well.
                 if (treeLocation >= JobTreeView.Nodes[0].Nodes.Count)
                 {
                     JobTreeView.Nodes[0].Nodes.Add(oNewNode);
-                    newPoint = Srtm.PointInsert(Srtm.SimulatedRobotTrajectory.Count - 1, result, groupName);
+                    newPoint = Srtm.PointInsert(-1, result, groupName);
                 }
                 else
                 {
                     JobTreeView.Nodes[0].Nodes.Insert(treeLocation, oNewNode);
+                    // Database reordering happens after database addition, so correct it if necessary
+                    Guid guidNewNodeGroup = Guid.Parse(oNewNode.Name);
+                    if (oNewNode.PrevNode != null)
+                        jobStore.InsertGroupBelow(guidNewNodeGroup, Guid.Parse(oNewNode.PrevNode.Name));
+                    else if (oNewNode.NextNode != null)
+                        jobStore.InsertGroupAbove(guidNewNodeGroup, Guid.Parse(oNewNode.NextNode.Name));
                     newPoint = Srtm.PointInsert(treeLocation, result, groupName);
                 }
 
