@@ -357,7 +357,7 @@ namespace DaltaNix
                     yStart += mc.RowDistance;
                 }
 
-                UndoQueuActive = false;
+                UndoQueuActive = true;
             }
         }
 
