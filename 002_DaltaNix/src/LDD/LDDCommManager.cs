@@ -146,6 +146,8 @@ namespace DaltaNix.LDD
         /// </summary>
         private void ListeningThread(object o)
         {
+            try
+            {
             while (!stopThread)
             {
                 if (tcpStream.CanRead)
@@ -168,7 +170,7 @@ namespace DaltaNix.LDD
                                 {
                                     // ACK is stripped but the rest of the buffer is kept, so ACK
                                     // and the sync result may arrive in the same chunk.
-                                    receiveString = receiveString.Replace("ACK", "");
+                                    receiveString = receiveString.Substring(receiveString.IndexOf(Delimiter) + Delimiter.Length);
                                     firstResponseDone = true;
                                 }
                                 else
@@ -200,7 +202,7 @@ namespace DaltaNix.LDD
                                 }
                             }
 
-                            else if (firstResponseDone && !secondResponseDone)
+                            if (firstResponseDone && !secondResponseDone && receiveString.Contains(Delimiter))
                             {
                                 // ok_sync is a substring of nok_sync (ok_file of nok_file), so the
                                 // nok check below is what tells success from failure.
@@ -255,6 +257,15 @@ namespace DaltaNix.LDD
                         }
                     }
                 }
+            }
+            }
+            catch (System.IO.IOException)
+            {
+                stopThread = true;
+            }
+            catch (ObjectDisposedException)
+            {
+                stopThread = true;
             }
         }
 
