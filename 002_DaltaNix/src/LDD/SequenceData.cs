@@ -51,13 +51,13 @@ namespace DaltaNix.LDD
         }
 
         /// <summary>
-        /// A sequence is matched on group GUID and name, but the stored group GUID is the MD5 of
-        /// the given one; a raw GUID never equals its MD5 unless it hashes to itself, so repeated
-        /// calls keep adding new sequences.
+        /// A sequence is matched on group GUID and name; the stored group GUID is the MD5 of
+        /// the given one, so the given GUID is hashed before comparing.
         /// </summary>
         public void StartNewSequence(string sequenceName, int sequenceID, string sequenceGroupGUID, string sequenceGUID, string jobGUID)
         {
-            Sequence s = Sequences.FirstOrDefault(seq => (seq.SequenceGroupGUID == sequenceGroupGUID) && (seq.SequenceName == sequenceName));
+            string hashedGroupGUID = HelperMethods.GenerateMD5(sequenceGroupGUID);
+            Sequence s = Sequences.FirstOrDefault(seq => (seq.SequenceGroupGUID == hashedGroupGUID) && (seq.SequenceName == sequenceName));
             if (s == null)
             {
                 s = new Sequence();
@@ -144,14 +144,14 @@ namespace DaltaNix.LDD
                 writer.WriteElementString("Model", ScannerProperties.Model);
                 writer.WriteWhitespace("\n");
 
-                // Floats use the current culture, so the decimal separator may be a comma.
-                writer.WriteElementString("FocalLength-mm", ScannerProperties.FocalLength_mm.ToString());
+                // Floats use the invariant culture, so the decimal separator is always a point.
+                writer.WriteElementString("FocalLength-mm", ScannerProperties.FocalLength_mm.ToString(CultureInfo.InvariantCulture));
                 writer.WriteWhitespace("\n");
 
-                writer.WriteElementString("XFOV-mm", ScannerProperties.XFOV_mm.ToString());
+                writer.WriteElementString("XFOV-mm", ScannerProperties.XFOV_mm.ToString(CultureInfo.InvariantCulture));
                 writer.WriteWhitespace("\n");
 
-                writer.WriteElementString("YFOV-mm", ScannerProperties.YFOV_mm.ToString());
+                writer.WriteElementString("YFOV-mm", ScannerProperties.YFOV_mm.ToString(CultureInfo.InvariantCulture));
                 writer.WriteWhitespace("\n");
 
                 writer.WriteEndElement();
@@ -300,9 +300,9 @@ namespace DaltaNix.LDD
                 file.WriteLine("");
 
                 // Record count = file bytes / 4 / DWORDs per record; with a header the header
-                // DWORD is also counted, and trailing partial records are ignored. A record size
+                // DWORD is excluded, and trailing partial records are ignored. A record size
                 // of 0 in the header throws division by zero.
-                for( int i=0; i < fi.Length/sizeof(UInt32)/(long)(UInt64)recordSizeDwords; i++ )
+                for( int i=0; i < (fi.Length - ((recordHeader & 0xFF) == 0xFF ? sizeof(UInt32) : 0))/sizeof(UInt32)/(long)(UInt64)recordSizeDwords; i++ )
                 {
                     UInt32 recordSequenceId;
 
