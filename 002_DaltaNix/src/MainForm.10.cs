@@ -197,7 +197,8 @@ namespace DaltaNix
         List<Entity> entities = new List<Entity>();
         entities.Add(line);
 
-        // The entities list is never added to the viewport, so the refresh shows no new shape.
+        // The entities are added to the viewport before the refresh shows the new shape.
+        selectedJob.viewportLayout.Entities.AddRange(entities);
         selectedJob.viewportLayout.Invalidate();
       });
 
@@ -229,6 +230,7 @@ namespace DaltaNix
 
         List<Entity> entities = new List<Entity>();
         entities.Add(crs);
+        selectedJob.viewportLayout.Entities.AddRange(entities);
 
         selectedJob.viewportLayout.Invalidate();
       });
@@ -290,6 +292,7 @@ namespace DaltaNix
         entities.Add(line2);
         entities.Add(line3);
         entities.Add(line4);
+        selectedJob.viewportLayout.Entities.AddRange(entities);
 
         selectedJob.viewportLayout.Invalidate();
       });
