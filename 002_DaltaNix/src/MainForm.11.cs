@@ -107,9 +107,14 @@ namespace DaltaNix
             // offset cancels out.
             float[] distDiff1 = FindDistanceBetweenGuideFocus(ref errorMessages);
             if (distDiff1 == null) {
+                ScannerParkAt(new Point3D(0, 0, 0));
+                scanPack.TurnOffLaser();
                 OperatorInputDialog.ShowOperatorInputDialog(MessageBoxButtons.OK, MessageBoxIcon.Error, errorMessages);
                 UpdateStatusBarStatus(Resources.Idle);
-                SetupCameraForBeamHelper(false);
+                Invoke((MethodInvoker)delegate ()
+                {
+                    SetupCameraForBeamHelper(false);
+                });
                 return;
             }
             Trace.WriteLine("First Results: "+distDiff1[0]+", "+distDiff1[1]);
@@ -126,9 +131,13 @@ namespace DaltaNix
             ScannerParkAt(new Point3D(0, 0, 0));
             if (distDiff1 == null)
             {
+                scanPack.TurnOffLaser();
                 OperatorInputDialog.ShowOperatorInputDialog(MessageBoxButtons.OK, MessageBoxIcon.Error, errorMessages);
                 UpdateStatusBarStatus(Resources.Idle);
-                SetupCameraForBeamHelper(false);
+                Invoke((MethodInvoker)delegate ()
+                {
+                    SetupCameraForBeamHelper(false);
+                });
                 return;
             }
             distX2 = distDiff1[0];
@@ -179,7 +188,7 @@ namespace DaltaNix
             }
             
             //Nothing more to do. We weren't able to get the robot Values.
-            if (robotLocation == null && robotLocationRoll == null) return;
+            if (robotLocation == null || robotLocationRoll == null) return;
 
             //Let's construct a RobotPose
             RobotPose inputPose = new RobotPose();
