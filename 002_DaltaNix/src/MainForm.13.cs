@@ -78,6 +78,8 @@ namespace DaltaNix
         {
             LogMsg(logMessage);
             AbortLDDRecording();
+            DaltaNix.ExternalControl.SystemStateManager.GetInstance().ClearActivity(SystemActivities.GeneratingGPIs);
+            this.UpdateStatusBarStatus(Properties.Resources.Idle);
             // A null name means that file was not created yet in this step, so it is skipped.
             // Directory.Exists returns false for null, so passing no directory skips the delete.
             if (xmlFileName != null)
@@ -247,8 +249,8 @@ namespace DaltaNix
                         }
 
 
-                        // The generating-GPIs activity and the idle status are restored only on
-                        // this path. Abort paths clear state through AbortLDDRecording instead.
+                        // The generating-GPIs activity and the idle status are restored here on
+                        // success. Save aborts restore them in AbortDuringSavingCleanUp.
                         DaltaNix.ExternalControl.SystemStateManager.GetInstance().ClearActivity(SystemActivities.GeneratingGPIs);
                         this.UpdateStatusBarStatus(Properties.Resources.Idle);
                     }
