@@ -109,6 +109,7 @@ namespace DaltaNix
                     tcpServer.TcpServerDataReceivedEvent -= TcpServer_DataReceivedEvent;
                     tcpServer.ClientConnectedEvent -= TcpServer_ClientConnectedEvent;
                     tcpServer.ClientDisconnectedEvent -= TcpServer_ClientDisconnectedEvent;
+                    cmdPortInUse = IPGlobalProperties.GetIPGlobalProperties().GetActiveTcpListeners().Any(l => l.Address.ToString() == daltaNixConfig.Settings.IPAddress && l.Port == daltaNixConfig.Settings.Port);
                 }
                 // When the command port is already in use, the old server has already been closed
                 // above. No command server is left running in that case.
@@ -152,6 +153,7 @@ namespace DaltaNix
                     tcpServerActions.ClientConnectedEvent -= TcpServerActions_ClientConnectedEvent;
                     tcpServerActions.ClientDisconnectedEvent -= TcpServerActions_ClientDisconnectedEvent;
                     tcpServerActions.TcpServerDataReceivedEvent -= TcpServer_DataReceivedEvent;
+                    actPortInUse = IPGlobalProperties.GetIPGlobalProperties().GetActiveTcpListeners().Any(l => l.Address.ToString() == daltaNixConfig.Settings.IPAddress && l.Port == daltaNixConfig.Settings.ActionsPort);
                 }
                 // An actions port of -1 disables the actions server. The old instance is still
                 // closed above.
