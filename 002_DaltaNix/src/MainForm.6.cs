@@ -258,7 +258,7 @@ namespace DaltaNix
                     // through the catch below.
                     while (!SelectedJob.abortAlignmentObjectsTest)
                     {
-                        DoAlignmentObjectsTest();
+                        this.Invoke((MethodInvoker)DoAlignmentObjectsTest);
 
                         // Wait until the current AO test finishes (or user presses Stop)
                         while (SelectedJob.alignmentObjectsTestInProgress && !SelectedJob.abortAlignmentObjectsTest)
@@ -710,10 +710,10 @@ namespace DaltaNix
 
         private void toolStripButtonGridSnap_Click(object sender, EventArgs e)
         {
-            // The job receives the button's state before it is toggled, so the two hold opposite
-            // values afterwards.
+            // The job receives the state the button is about to take, so the two hold the same
+            // value afterwards.
             if (SelectedJob != null)
-                SelectedJob.viewportLayout.gridSnapEnabled = toolStripButtonGridSnap.Checked;
+                SelectedJob.viewportLayout.gridSnapEnabled = !toolStripButtonGridSnap.Checked;
 
             toolStripButtonGridSnap.Checked = !toolStripButtonGridSnap.Checked;
         }
