@@ -56,8 +56,8 @@ namespace DaltaNix
                     return retVal;
                 }
 
-                SelectedJob.TheSignalMonitor = signalMonitorController;
-                SelectedJob.TheSignalMonitor.TheMonitoringMode = signalMonitorMode;
+                openJob.TheSignalMonitor = signalMonitorController;
+                openJob.TheSignalMonitor.TheMonitoringMode = signalMonitorMode;
                 // Monitoring mode needs trained signal monitor data. Without it, the fieldbus is
                 // told the processing objects are not trained and the job does not start.
                 if (signalMonitorMode == SignalMonitorController.MonitoringMode.Monitoring && openJob.SignalMonitorData == null)
