@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
@@ -166,7 +167,7 @@ namespace DaltaNix
 
         /// <summary>
         /// The scanner reports the rotation in radians and the config keeps it in degrees. The
-        /// config is overwritten even when rc shows a failure, so the -1 starting values may be
+        /// config is overwritten only when rc shows success, so the -1 starting values are never
         /// stored.
         /// </summary>
         public void GetAdapterXform()
@@ -179,12 +180,15 @@ namespace DaltaNix
             float angle = -1;
             rc = scanPack.GetAdapter2D(ref xOffset, ref yOffset, ref xScale, ref yScale, ref angle);
 
-            daltaNixConfig.AdapterTransform = new DaltaNixConfig.AdapterTransformClass()
+            if (rc == 0)
             {
-                Offset = new Point2D(xOffset, yOffset),
-                Scale = new Point2D(xScale, yScale),
-                Rotation = (float)Helpers.HelperMethods.RadiansToDegrees(angle),
-            };
+                daltaNixConfig.AdapterTransform = new DaltaNixConfig.AdapterTransformClass()
+                {
+                    Offset = new Point2D(xOffset, yOffset),
+                    Scale = new Point2D(xScale, yScale),
+                    Rotation = (float)Helpers.HelperMethods.RadiansToDegrees(angle),
+                };
+            }
 
             if (rc != 0)
             {
@@ -248,7 +252,7 @@ namespace DaltaNix
         }
         /// <summary>
         /// Returns false when there is no scanner data folder or no coordination file; no new file
-        /// is created. The values are written with current-culture ToString.
+        /// is created. The values are written with invariant-culture ToString.
         /// </summary>
         public bool SetInViewSizeInFile(float xStart, float xEnd, float yStart, float yEnd, float zStart, float zEnd)
         {
@@ -261,12 +265,12 @@ namespace DaltaNix
                 {
                     xmlDocument.Load(xmlFilePath);
                     XmlElement root = xmlDocument.DocumentElement;
-                    root.SelectSingleNode("InView/Start/x").InnerText = xStart.ToString();
-                    root.SelectSingleNode("InView/Start/y").InnerText = yStart.ToString();
-                    root.SelectSingleNode("InView/Start/z").InnerText = zStart.ToString();
-                    root.SelectSingleNode("InView/End/x").InnerText = xEnd.ToString();
-                    root.SelectSingleNode("InView/End/y").InnerText = yEnd.ToString();
-                    root.SelectSingleNode("InView/End/z").InnerText = zEnd.ToString();
+                    root.SelectSingleNode("InView/Start/x").InnerText = xStart.ToString(CultureInfo.InvariantCulture);
+                    root.SelectSingleNode("InView/Start/y").InnerText = yStart.ToString(CultureInfo.InvariantCulture);
+                    root.SelectSingleNode("InView/Start/z").InnerText = zStart.ToString(CultureInfo.InvariantCulture);
+                    root.SelectSingleNode("InView/End/x").InnerText = xEnd.ToString(CultureInfo.InvariantCulture);
+                    root.SelectSingleNode("InView/End/y").InnerText = yEnd.ToString(CultureInfo.InvariantCulture);
+                    root.SelectSingleNode("InView/End/z").InnerText = zEnd.ToString(CultureInfo.InvariantCulture);
 
                     xmlDocument.Save(xmlFilePath);
                     return true;
