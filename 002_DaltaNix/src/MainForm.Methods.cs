@@ -657,7 +657,7 @@ foreach (JobWindow jobw in OpenJobs)
 if (jobw.JobName == fileName)
 {
 job = jobw;
-selectedJob.Select();
+job.Select();
 SelectedJob = job;
 return true;
 }
