@@ -199,7 +199,16 @@ namespace DaltaNix
                 FlushAndStopAllAODatabases();
                 bool reportSpawned;
                 Process bruProcess;
-                dynamic problemReport = GetProblemReport(null, out reportSpawned, out bruProcess);
+                dynamic problemReport;
+                try
+                {
+                    problemReport = GetProblemReport(null, out reportSpawned, out bruProcess);
+                }
+                catch
+                {
+                    RestartAllAODatabaseWriters();
+                    throw;
+                }
                 RestartAllAODatabaseWritersAfterProcess(bruProcess);
                 if (problemReport != null)
                 {
@@ -271,7 +280,15 @@ namespace DaltaNix
                         FlushAndStopAllAODatabases();
                         bool reportSpawned;
                         Process bruProcess;
-                        problemReport = GetProblemReport(ex, out reportSpawned, out bruProcess);
+                        try
+                        {
+                            problemReport = GetProblemReport(ex, out reportSpawned, out bruProcess);
+                        }
+                        catch
+                        {
+                            RestartAllAODatabaseWriters();
+                            throw;
+                        }
                         RestartAllAODatabaseWritersAfterProcess(bruProcess);
                         if (problemReport != null)
                         {
