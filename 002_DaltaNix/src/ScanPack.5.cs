@@ -317,8 +317,8 @@ namespace DaltaNix
                             AddPulseTableEntry(pp);
                         }
 
-                        // A continuous entry of WeldTime / N is added for every step after the
-                        // branch above, so each step adds two entries to the table.
+                        // A continuous entry of WeldTime / N is built for every step after the
+                        // branch above; only the branch entry is added to the table.
                         pulse = new Pulse_laser_entry_type
                         {
                             Dwell = 0,
@@ -327,8 +327,6 @@ namespace DaltaNix
                             PowerAlt = GetPointRingPower(weldData, shape, i, ld),
                             Count = 1
                         };
-
-                        AddPulseTableEntry(pulse);
                     }
                 }
             }
@@ -342,9 +340,18 @@ namespace DaltaNix
 
             rc = SetPointsPulseShaping(weldingData, usePulseShaping);
 
-            // The rc from ConfigPointWeld and SetPointsPulseShaping is overwritten here, so only a
-            // failure from OutputPoints marks the shape as failed.
-            rc = OutputPoints(weldPoints, shape);
+            if (rc != 0)
+            {
+                shape.Failed = true;
+                Logger.TraceError(this, "ExecuteWeld", Logger.EventID.ActionFailed, "SetPointsPulseShaping Failed, " + ScanPackFailedMessage(rc));
+                retVal = false;
+            }
+            else
+            {
+                // The rc from ConfigPointWeld is overwritten here, so a failure from it does not
+                // mark the shape as failed.
+                rc = OutputPoints(weldPoints, shape);
+            }
 
             if (WeldShapesBase.JobType != JobType.OnTheFly)
             {
@@ -355,7 +362,7 @@ namespace DaltaNix
                 UpdateRobotStartEndTimes(shape, rc);
             }
 
-            if (rc != 0)
+            if (rc != 0 && retVal)
             {
                 // Mark the welding task failed and log the error
                 shape.Failed = true;
