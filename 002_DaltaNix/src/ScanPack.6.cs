@@ -521,12 +521,16 @@ namespace DaltaNix
             // Text that cannot be parsed leaves X or Y at 0.
             float.TryParse(textBoxX.Text, out x);
             float.TryParse(textBoxY.Text, out y);
+            float fontSize;
+            // Text that cannot be parsed keeps the current font size.
+            if (!float.TryParse(textBoxFontSize.Text, out fontSize))
+                fontSize = hFonts.FontSize;
             // Replaces hFonts with a new object instead of editing it, so a reference taken
             // earlier from HFonts does not see the change.
             hFonts = new HersheyFonts
             {
                 FontFamily = comboBoxFonts.Text,
-                FontSize = float.Parse(textBoxFontSize.Text),
+                FontSize = fontSize,
                 FontString = textBoxtext.Text,
                 X = x,
                 Y = y
