@@ -622,12 +622,12 @@ namespace DaltaNix
                 {
                     case OperatingMode.Vectors:
 
-                        bReturn = ProcessWeldingVectors(weldingData, shape);
+                        bReturn = ProcessWeldingVectors(weldingData, shape) && bReturn;
                         break;
 
                     case OperatingMode.Points:
 
-                        bReturn = ProcessWeldingPoints(weldingData, shape);
+                        bReturn = ProcessWeldingPoints(weldingData, shape) && bReturn;
                         break;
 
                     case OperatingMode.VectorsClean:
@@ -636,7 +636,7 @@ namespace DaltaNix
                         break;
 
                     case OperatingMode.PointsMark:
-                        bReturn = ProcessMarkingPoints(weldingData, shape);
+                        bReturn = ProcessMarkingPoints(weldingData, shape) && bReturn;
                         break;
 
                     case OperatingMode.VectorsMark:
@@ -644,7 +644,7 @@ namespace DaltaNix
                         break;
 
                     case OperatingMode.PointsClean:
-                        bReturn = ProcessCleaningPoints(weldingData, shape);
+                        bReturn = ProcessCleaningPoints(weldingData, shape) && bReturn;
                         break;
                 }
 
