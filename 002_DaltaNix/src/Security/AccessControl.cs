@@ -415,12 +415,12 @@ namespace DaltaNix.Security
 
             //Adding New User to User Group
             DirectoryEntry grp;
-            grp = AD.Children.Find(groupName, "Group");
-            if (grp == null)
+            if (!CheckIfGroupIsPresent(groupName))
             {
                 //There is no Group.  If Group is created after creating a user, there will be an exception involved
                 CreateUserGroup(groupName);
             }
+            grp = AD.Children.Find(groupName, "Group");
 
             if (grp != null) { grp.Invoke("Add", new object[] { NewUser.Path.ToString() }); }
         }
