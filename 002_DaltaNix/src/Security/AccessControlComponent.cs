@@ -141,8 +141,8 @@ namespace DaltaNix.Security
                 {
                     // Update
                     m_Config = value;
-                    NotifyUserChanged();
                 }
+                NotifyUserChanged();
             }
         }
 
@@ -199,12 +199,14 @@ namespace DaltaNix.Security
         /// <summary>Updates whole page</summary>
         public static void NotifyUserChanged()
         {
+            List<DaltaNixSecurity> instances;
             lock (m_Instances)
             {
-                foreach (DaltaNixSecurity security in m_Instances)
-                {
-                    security.UpdateComponents();
-                }
+                instances = new List<DaltaNixSecurity>(m_Instances);
+            }
+            foreach (DaltaNixSecurity security in instances)
+            {
+                security.UpdateComponents();
             }
         } // end notify-user-changed
         #endregion
