@@ -751,9 +751,9 @@ namespace DaltaNix.Shapes
 		{
 			List<Line> lines = new List<Line>();
 
-			// Code128 and QR are forced square here; DataMatrix overrides Height again below from
-			// the symbol ratio, so only Code39 keeps a user-set Height.
-			if (BarcodeType == MCmdGalvoMarkBarcode.Gen2BarcodeType.Code128 || BarcodeType == MCmdGalvoMarkBarcode.Gen2BarcodeType.QRCode)
+			// QR is forced square here; DataMatrix overrides Height again below from
+			// the symbol ratio, so the linear types keep a user-set Height.
+			if (BarcodeType == MCmdGalvoMarkBarcode.Gen2BarcodeType.QRCode)
 				Height = Width;
 
 			BarcodePropertiesGS1DataMatrix gs1Params = null;
@@ -764,7 +764,7 @@ namespace DaltaNix.Shapes
 					gs1Params = FetchGS1Params(GS1BarcodeFormat, IsGS1Format, IsCalculateGTINCheckDigit, IsEnableFormatSelection);
 
 					//Adjust dimensions with current format
-					double ratio = IsEnableFormatSelection ? ((double) gs1Params.BarcodeSymbolRows / (double) gs1Params.BarcodeSymbolColumns) : (double) 1;
+					double ratio = (IsEnableFormatSelection && gs1Params.BarcodeSymbolColumns != 0) ? ((double) gs1Params.BarcodeSymbolRows / (double) gs1Params.BarcodeSymbolColumns) : (double) 1;
 					Height = Width * ratio;
 					// With format selection off the column count is 0, so this division yields
 					// infinity rather than throwing; the generated vector or point list recomputes
