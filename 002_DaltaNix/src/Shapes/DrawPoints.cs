@@ -475,7 +475,7 @@ namespace DaltaNix.Shapes
         {
             // Only entities in Points are removed; lines and any other entities stay in the
             // viewport.
-            Points.ForEach(l => viewportLayout.Entities.Remove(l));
+            Points?.ForEach(l => viewportLayout.Entities.Remove(l));
 
             UpdatePoints(true);
         }
@@ -848,6 +848,8 @@ namespace DaltaNix.Shapes
                     break;
             }
 
+            AddUndoAction(HelperMethods.Clone(this.Points) as List<Point>);
+
             foreach (DataGridViewRow row in dataGridViewPoints.SelectedRows)
             {
                 // Row index equals the index in Points, which UpdatePoints keeps true.
@@ -857,7 +859,7 @@ namespace DaltaNix.Shapes
             }
 
 
-            UpdatePoints(true);
+            UpdatePoints(false);
 
             // The moved points are the same objects that UpdatePoints put back into Points, so
             // re-selecting them and their rows by EntityData restores the selection.
