@@ -878,7 +878,7 @@ namespace DaltaNix.Shapes
                     new Point3D(selectedLine.EndPoint.X + 10, selectedLine.EndPoint.Y + 10, selectedLine.EndPoint.Z));
                 newLine.Color = selectedEintiyColor;
                 newLine.ColorMethod = colorMethodType.byEntity;
-                viewportLayout.Entities.Insert(dataGridViewLines.SelectedRows[0].Index + 3, newLine);
+                viewportLayout.Entities.Insert(viewportLayout.Entities.IndexOf(selectedLine) + 1, newLine);
                 UpdateLines();
             }
             catch (Exception ex)
@@ -1059,8 +1059,9 @@ namespace DaltaNix.Shapes
                     firstPart.ColorMethod = colorMethodType.byEntity;
                     secondPart.ColorMethod = colorMethodType.byEntity;
 
-                    viewportLayout.Entities.Insert(selectedRow.Index + 1, firstPart);
-                    viewportLayout.Entities.Insert(selectedRow.Index + 2, secondPart);
+                    var lineIndex = viewportLayout.Entities.IndexOf(line);
+                    viewportLayout.Entities.Insert(lineIndex + 1, firstPart);
+                    viewportLayout.Entities.Insert(lineIndex + 2, secondPart);
                     viewportLayout.Entities.Remove(line);
                 }
 
@@ -1379,8 +1380,7 @@ namespace DaltaNix.Shapes
         /// <summary>
         /// The first row's start cells are green and the last row's end cells are salmon. Inside
         /// the loop, an end that does not equal the next line's start is marked salmon on row i and
-        /// green on row i+1. After a mismatch the next pair is skipped. With 5 lines, i runs over 1
-        /// and 2 only.
+        /// green on row i+1. Every consecutive pair is checked. With 5 lines, i runs over 0 to 3.
         /// </summary>
         private void UpdateDataGridCellColors()
         {
@@ -1403,7 +1403,7 @@ namespace DaltaNix.Shapes
             dataGridViewLines.Rows[Lines.Count - 1].Cells[ColumnEndY].Style.BackColor = Color.Salmon;
             dataGridViewLines.Rows[Lines.Count - 1].Cells[ColumnEndZ].Style.BackColor = Color.Salmon;
 
-            for (int i = 1; i < Lines.Count - 2; i++)
+            for (int i = 0; i < Lines.Count - 1; i++)
             {
                 if (Lines[i].EndPoint != Lines[i + 1].StartPoint)
                 {
@@ -1419,7 +1419,6 @@ namespace DaltaNix.Shapes
                     dataGridViewLines.Rows[i + 1].Cells[ColumnStartX].Style.BackColor = Color.LightGreen;
                     dataGridViewLines.Rows[i + 1].Cells[ColumnStartY].Style.BackColor = Color.LightGreen;
                     dataGridViewLines.Rows[i + 1].Cells[ColumnStartZ].Style.BackColor = Color.LightGreen;
-                    i++;
                 }
             }
         }
@@ -1460,7 +1459,15 @@ namespace DaltaNix.Shapes
                 timerNudge.Stop();
             }
 
-            NudgeShapes(timerAction);
+            try
+            {
+                NudgeShapes(timerAction);
+            }
+            catch (Exception ex)
+            {
+                timerNudge.Stop();
+                ProblemReporter.ReportException(ex, false);
+            }
         }
 
         private void buttonUp_MouseDown(object sender, MouseEventArgs e)
