@@ -136,8 +136,9 @@ namespace DaltaNix.Shapes.STLAlignment
       }
       else
       {
-        // The part keeps the identity poses set by ClearPoses on this path; only the cancel path
-        // in RunAlignmentProcess restores the original poses.
+        // The part's original poses are restored on this path, as on the cancel path in
+        // RunAlignmentProcess.
+        ResetPoses(originalObjectPose, originalGlobalPose);
         OperatorInputDialog.ShowOperatorInputDialog(System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand,
           String.Format(Resources.InsufficientPointsConfigured, pointCloud?.Count ?? 0, MINIMUM_NUMBER_OF_POINT_SETS));
       }
