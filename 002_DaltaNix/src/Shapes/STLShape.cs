@@ -240,9 +240,14 @@ namespace DaltaNix.Shapes
 		public override object Clone()
 		{
 			var stlShapeCopy = (STLShape)base.Clone();
-			// The clone shares the cache file path, not a stream. Disposing either copy deletes
-			// the file the other still points to.
+			// The clone gets its own copy of the cache file, so disposing either copy leaves
+			// the other one's file in place.
 			stlShapeCopy.tempCacheFileName = tempCacheFileName;
+			if (!string.IsNullOrEmpty(tempCacheFileName))
+			{
+				stlShapeCopy.tempCacheFileName = Path.GetTempFileName();
+				File.Copy(tempCacheFileName, stlShapeCopy.tempCacheFileName, true);
+			}
 
 			return stlShapeCopy;
 		}
@@ -367,11 +372,10 @@ namespace DaltaNix.Shapes
 			AdjustDimension();
 			ReadSTL();
 
-			// Values above 100 are cut to 100, and negative values are set to 1. A value of 0
-			// passes through unchanged and gives a fully transparent mesh.
+			// Values above 100 are cut to 100, and values below 1 are set to 1.
 			if (Transparency > 100)
 				Transparency = 100;
-			if (Transparency < 0)
+			if (Transparency < 1)
 				Transparency = 1;
 
 			readSTLEntities.ToList().ForEach(bre =>
@@ -456,32 +460,41 @@ namespace DaltaNix.Shapes
 			// Only the first entity is used, and it is assumed to be a Mesh. An empty list or any
 			// other entity type throws here.
 			var mesh = ((Mesh)readSTLEntities[0]);
-			var insertionPoint = blockReference.InsertionPoint;
+			var transformation = blockReference.Transformation;
 
 			for (int i = 0; i < points.Count; i++)
 			{
+				bool found = false;
+				double topZ = 0;
 				foreach (IndexTriangle it in mesh.Triangles)
 				{
 					List<Point2D> pointList = new List<Point2D>();
-					var v = mesh.Vertices[it.V1];
-					pointList.Add(new Point2D(v.X + insertionPoint.X, v.Y + insertionPoint.Y));
+					var v1 = transformation * mesh.Vertices[it.V1];
+					pointList.Add(new Point2D(v1.X, v1.Y));
 
-					v = mesh.Vertices[it.V2];
-					pointList.Add(new Point2D(v.X + insertionPoint.X, v.Y + insertionPoint.Y));
+					var v2 = transformation * mesh.Vertices[it.V2];
+					pointList.Add(new Point2D(v2.X, v2.Y));
 
-					v = mesh.Vertices[it.V3];
-					pointList.Add(new Point2D(v.X + insertionPoint.X, v.Y + insertionPoint.Y));
+					var v3 = transformation * mesh.Vertices[it.V3];
+					pointList.Add(new Point2D(v3.X, v3.Y));
 
-					// The test is done in XY only, with triangles offset by the block insertion
-					// point. Every triangle that contains the point overwrites Z, so the last
-					// match in triangle order wins, and Z is that triangle's highest vertex. A
-					// point outside every triangle keeps its Z.
+					// The test is done in XY only, with triangles placed by the block
+					// transformation. Among the triangles that contain the point, the highest
+					// vertex Z is kept. A point outside every triangle keeps its Z.
 					if (Utility.PointInPolygon(new Point2D(points[i].X, points[i].Y), pointList))
 					{
 						//Z Component
-						points[i].Z = Math.Max(Math.Max(mesh.Vertices[it.V1].Z, mesh.Vertices[it.V2].Z), 
-							mesh.Vertices[it.V3].Z) + insertionPoint.Z;
+						var z = Math.Max(Math.Max(v1.Z, v2.Z), v3.Z);
+						if (!found || z > topZ)
+						{
+							topZ = z;
+							found = true;
+						}
 					}
+				}
+				if (found)
+				{
+					points[i].Z = topZ;
 				}
 			}
 		}
@@ -541,10 +554,10 @@ namespace DaltaNix.Shapes
 		/// <param name="end">End point of the plane.</param>
 		public List<Entity> CreateMultiShapeFromSTL(Point start, Point end)
 		{
-			// The plane normal runs from start to end, so the cut plane passes through start and
-			// is perpendicular to that segment. If start equals end, the normal is zero.
+			// The plane normal is horizontal and perpendicular to the segment, so the cut plane is
+			// vertical and contains both points. If start equals end, the normal is zero.
 			Vector3D v1 = new Vector3D(new Point(start.X, start.Y, start.Z), new Point(end.X, end.Y, end.Z));
-			Plane p1 = new Plane(start, v1);
+			Plane p1 = new Plane(start, Vector3D.Cross(v1, Vector3D.AxisZ));
 
 			ReadSTL();
 
