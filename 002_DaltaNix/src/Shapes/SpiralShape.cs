@@ -196,13 +196,14 @@ namespace DaltaNix.Shapes
         }
 
         /// <summary>
-        /// ZStep and ExclusionRadius are not converted here, only Width and Length.
+        /// ZStep is not converted here, only Width, Length and ExclusionRadius.
         /// </summary>
         public override void ConvertDimension(UserUnits OldUnit, UserUnits Unit)
         {
             base.ConvertDimension(OldUnit, Unit);
             Width = (float)DimensionConverter.ConvertDimension(OldUnit, Width, Unit);
             Length = (float)DimensionConverter.ConvertDimension(OldUnit, Length, Unit);
+            ExclusionRadius = (float)DimensionConverter.ConvertDimension(OldUnit, ExclusionRadius, Unit);
         }
 
         /// <summary>
