@@ -1708,7 +1708,7 @@ namespace DaltaNix.Shapes
 
             unsorted.ForEach(l =>
             {
-                l.Tag = EnergyOffset.ElementAt(index);
+                l.Tag = index;
                 tempunsorted.Add(l);
                 index++;
             });
@@ -1744,22 +1744,21 @@ namespace DaltaNix.Shapes
                 Point3D p3 = new Point3D(newLineSegments.ElementAt(i + 1).End.X, newLineSegments.ElementAt(i + 1).End.Y, newLineSegments.ElementAt(i + 1).End.Z);
                 sortedLineSegments.Add(p1.DistanceTo(p2) > p1.DistanceTo(p3) ? (newLineSegments.ElementAt(i)).Reverse() : (newLineSegments.ElementAt(i)));
             }
-            sortedLineSegments.Add(newLineSegments.ElementAt(i));
+            if (i < newLineSegments.Count())
+                sortedLineSegments.Add(newLineSegments.ElementAt(i));
             List<int> newEnergyOffset = new List<int>();
+            List<int> newRingEnergyOffset = new List<int>();
             sortedLineSegments.ForEach(ls =>
             {
+                int k = (int)ls.Tag;
+                ls.Tag = EnergyOffset.ElementAtOrDefault(k);
                 newEnergyOffset.Add((int)ls.Tag);
+                newRingEnergyOffset.Add(RingEnergyOffset?.ElementAtOrDefault(k) ?? 0);
             });
             EnergyOffsetVectorOptimized = newEnergyOffset;
-            // The ring list is built from the same Tag values, so it mirrors the main energy
-            // offsets, not RingEnergyOffset.
+            // The ring list follows the same order, taken from RingEnergyOffset.
             if (Globals.EnableAMB)
             {
-                List<int> newRingEnergyOffset = new List<int>();
-                sortedLineSegments.ForEach(ls =>
-                {
-                    newRingEnergyOffset.Add((int)ls.Tag);
-                });
                 RingEnergyOffsetVectorOptimized = newRingEnergyOffset;
             }
 
@@ -1963,9 +1962,9 @@ namespace DaltaNix.Shapes
                 orig_lines.Add(v);
             });
 
-            // The plane normal comes from the first three line starts, so at least three lines are
-            // needed or indexing throws.
-            Vector3D normalToPlane = new Vector3D(lines[0].StartPoint, lines[1].StartPoint, lines[2].StartPoint);
+            // The plane normal comes from the first three line starts; with fewer lines the Z
+            // axis is used.
+            Vector3D normalToPlane = lines.Count >= 3 ? new Vector3D(lines[0].StartPoint, lines[1].StartPoint, lines[2].StartPoint) : Vector3D.AxisZ;
             Vector normal = new Vector(new Point((float)normalToPlane.X, (float)normalToPlane.Y, (float)normalToPlane.Z), new Point(0, 0, 0));
 
             FillDirection ipgfilltype = eFillType2FillDirection(FillOptions.FillType);
