@@ -1,6 +1,7 @@
 using DaltaNix.Welding;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -45,9 +46,9 @@ namespace DaltaNix
                 // SamplePeriod unchanged instead of failing startup.
                 try
                 {
-                    // float.Parse uses the current culture, so a decimal separator that does not
-                    // match it lands in the catch and is ignored.
-                    SignalMonitorController.SamplePeriod = float.Parse(doc.Elements("SignalMonitorDefaults").ElementAt(0).Attribute("SamplePeriod").Value);
+                    // float.Parse uses the invariant culture, so a decimal separator other than a
+                    // dot lands in the catch and is ignored.
+                    SignalMonitorController.SamplePeriod = float.Parse(doc.Elements("SignalMonitorDefaults").ElementAt(0).Attribute("SamplePeriod").Value, NumberStyles.Float, CultureInfo.InvariantCulture);
                 }
                 catch
                 {
