@@ -782,7 +782,7 @@ namespace DaltaNix.StoredJobs
             Application.DoEvents();
 
             // Delete the files
-            foreach (JobDefDataEntry entry in dataEntries.Values)
+            foreach (JobDefDataEntry entry in dataEntries.Values.ToList())
             {
                 if (deleteJobName == entry.JobName)
                 {
