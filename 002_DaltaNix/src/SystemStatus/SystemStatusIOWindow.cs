@@ -519,9 +519,9 @@ namespace DaltaNix.SystemStatus
 
 		public void UpdateInterfaceBoard(InterfaceBoards iBoard)
 		{
-			// A repeated board value returns before the heartbeat configuration is re-read. A
-			// heartbeat setting therefore takes effect only with the next change of board.
-			if (iBoard == interfaceBoard)
+			// Once initialized, a repeated board value returns before the heartbeat configuration is
+			// re-read. A heartbeat setting therefore takes effect only with the next change of board.
+			if (isInitialized && iBoard == interfaceBoard)
 			{
 				return;
 			}
