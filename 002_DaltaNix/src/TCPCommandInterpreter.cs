@@ -126,8 +126,9 @@ namespace DaltaNix
             receiveString += data;
             if (receiveString.Contains(Delimiter))
             {
-                string s = receiveString;
-                receiveString = "";
+                int lastDelimiterEnd = receiveString.LastIndexOf(Delimiter) + Delimiter.Length;
+                string s = receiveString.Substring(0, lastDelimiterEnd);
+                receiveString = receiveString.Substring(lastDelimiterEnd);
                 if (mainForm.DaltaNixConfig.Settings.CasePreservingTCPIPComm)
                 {
                     ParseCommand(s, remoteEndPoint);
