@@ -185,9 +185,9 @@ namespace DaltaNix
             }
             else
             {
-                // Without a TimeLineControl there is no cursor, so animation and the in-view
-                // toggles are removed from the legend.
-                panelLegend.Controls.Remove(evrariaGroupBoxAnimate);
+                // Without a TimeLineControl there is no cursor, so animation is removed from the
+                // toggle panel and the in-view toggles from the legend.
+                flowLayoutPanel1.Controls.Remove(evrariaGroupBoxAnimate);
                 panelLegend.Controls.Remove(labelInPartialView);
                 panelLegend.Controls.Remove(labelFullInView);
             }
@@ -423,24 +423,27 @@ namespace DaltaNix
         }
 
         /// <summary>
-        /// Zooming the detailed timeline applies the same zoom to the acceleration chart, so both
+        /// Zooming the detailed timeline copies its time range to the acceleration chart, so both
         /// share the same time range.
         /// </summary>
         private void zgDetailedTimeLine_ZoomEvent(ZedGraphControl sender, ZoomState oldState, ZoomState newState)
         {
-            newState.ApplyState(zgAnalyzeTrajectory.GraphPane);
+            zgAnalyzeTrajectory.GraphPane.XAxis.Scale.Min = zgDetailedTimeLine.GraphPane.XAxis.Scale.Min;
+            zgAnalyzeTrajectory.GraphPane.XAxis.Scale.Max = zgDetailedTimeLine.GraphPane.XAxis.Scale.Max;
             zgAnalyzeTrajectory.Refresh();
         }
 
         private void zgAnalyzeTrajectory_ZoomEvent(ZedGraphControl sender, ZoomState oldState, ZoomState newState)
         {
-            newState.ApplyState(zgDetailedTimeLine.GraphPane);
+            zgDetailedTimeLine.GraphPane.XAxis.Scale.Min = zgAnalyzeTrajectory.GraphPane.XAxis.Scale.Min;
+            zgDetailedTimeLine.GraphPane.XAxis.Scale.Max = zgAnalyzeTrajectory.GraphPane.XAxis.Scale.Max;
             zgDetailedTimeLine.Refresh();
         }
 
         private void zgDetailedTimeLine_ScrollDoneEvent(ZedGraphControl sender, ScrollBar scrollBar, ZoomState oldState, ZoomState newState)
         {
-            newState.ApplyState(zgAnalyzeTrajectory.GraphPane);
+            zgAnalyzeTrajectory.GraphPane.XAxis.Scale.Min = zgDetailedTimeLine.GraphPane.XAxis.Scale.Min;
+            zgAnalyzeTrajectory.GraphPane.XAxis.Scale.Max = zgDetailedTimeLine.GraphPane.XAxis.Scale.Max;
             zgAnalyzeTrajectory.Refresh();
         }
 
@@ -848,13 +851,8 @@ namespace DaltaNix
                     }
                     else
                     {
-                        // The marker is overwritten with 0 in the shared shape object, so later
-                        // passes over the same Info see 0 for estimated and failed shapes.
-                        if (timeLineShape.Time == -999999)
-                        {
-                            timeLineShape.Time = 0;
-                        }
-
+                        // The marker counts as 0 here and stays in the shared shape object, so
+                        // later passes over the same Info still see it.
                         if (timeLineShape.Failed)
                         {
                             shapeTimeColor = Color.Red;
@@ -865,7 +863,7 @@ namespace DaltaNix
                         }
 
                         // Calculated (estimates) time is stored in seconds
-                        timelinetime = timeLineShape.Time;
+                        timelinetime = timeLineShape.Time == -999999 ? 0 : timeLineShape.Time;
                         // Example: running time 4.0 and Time 2.5 give a bar from 4.0 to 6.5. The
                         // group end also moves to 6.5.
                         groupTimeX = counterX + timelinetime;
@@ -1128,9 +1126,8 @@ namespace DaltaNix
                         shapeListX.Add(counterX, 0);
                     }
 
-                    // UpdateContent runs the detailed pass first, and it rewrites -999999 to 0 on
-                    // estimated and failed shapes. So in this pass the marker can remain only on
-                    // measured shapes.
+                    // -999999 marks a shape whose time restarts the next group, as in the detailed
+                    // pass.
                     if (timeLineShape.Time == -999999)
                     {
                         resetGroupTimeX = true;
@@ -1148,11 +1145,6 @@ namespace DaltaNix
                     }
                     else
                     {
-                        if (timeLineShape.Time == -999999)
-                        {
-                            timeLineShape.Time = 0;
-                        }
-
                         if (timeLineShape.Failed)
                         {
                             shapeTimeColor = Color.Red;
@@ -1163,7 +1155,7 @@ namespace DaltaNix
                         }
 
                         // Calculated (estimates) time is stored in seconds
-                        timelinetime = timeLineShape.Time;
+                        timelinetime = timeLineShape.Time == -999999 ? 0 : timeLineShape.Time;
                         groupTimeX = counterX + timelinetime;
                         counterX += timelinetime;
                     }
