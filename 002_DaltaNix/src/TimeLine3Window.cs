@@ -1998,7 +1998,7 @@ namespace DaltaNix
                         TimeLineControl.Value = previousTimeTotal;
                         TimeLineControl.Refresh();
                         sheet.SelectRows(1 + (shapeIndex - 1) * 2, 1);
-                        sheetTable.SelectRows(1 + (shapeIndex - 1) * 2, 1);
+                        sheetTable.SelectRows(shapeIndex, 1);
                         return;
                     }
                     previousTimeTotal = timeTotal;
