@@ -97,7 +97,7 @@ namespace DaltaNix
             Helpers.WeldingData weldingData = (Helpers.WeldingData)treeViewWeldParameters.SelectedNode.Tag;
             // Label is null when the edit is cancelled or the text is left unchanged. The set is
             // renamed and its dictionary key moved only when a new label arrives.
-            if (e.Label != null)
+            if (e.Label != null && weldingData != null)
             {
                 string oldName = weldingData.WeldName;
                 weldingData.WeldName = e.Label;
@@ -169,7 +169,9 @@ namespace DaltaNix
         {
             // Nothing happens until a set has been copied. Only Points and Vectors are taken over,
             // and the target keeps its name.
-            if (m_mainForm.copiedWeldingData == null)
+            if (m_mainForm.copiedWeldingData == null
+                || propertyGridWeldParameteres.SelectedObject == null
+                || treeViewWeldParameters.SelectedNode?.Tag == null)
             {
                 return;
             }
