@@ -52,7 +52,7 @@ namespace DaltaNix.Welding.Actions
 			// The destination is read and written in the same statement, so choosing the same
 			// register for source and destination doubles its text, e.g. "ab" becomes "abab".
 			MainForm.Variables[DestinationRegisterRegVar].Value =
-				MainForm.Variables[SourceRegisterRegVar].Value + MainForm.Variables[DestinationRegisterRegVar].Value;
+				MainForm.Variables[DestinationRegisterRegVar].Value + MainForm.Variables[SourceRegisterRegVar].Value;
 			return true;
 		}
 
