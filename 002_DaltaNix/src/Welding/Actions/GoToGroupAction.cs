@@ -277,8 +277,9 @@ namespace DaltaNix.Welding.Actions
 
 	#region Fieldbus Method
 	/// <summary>
-	/// No Serializable attribute, unlike the other methods.
+	/// Takes the target group from the fieldbus GID.
 	/// </summary>
+	[Serializable]
 	public class GoToGroupFieldbus : GoToGroupMethod
 	{
 		#region Properties
