@@ -640,6 +640,11 @@ namespace DaltaNix.Welding.Actions
             }
             
 
+            // A new event is created for each run, so an earlier abort or Set does not release
+            // this wait.
+            waitCompleteEvent = new AutoResetEvent(false);
+            waitCompleteEvent.Reset();
+
             if (tcpClient.Connected)
             {
                 tcpStream = tcpClient.GetStream();
@@ -653,10 +658,6 @@ namespace DaltaNix.Welding.Actions
             if (!string.IsNullOrEmpty(Command))
                 Write(Utils.ParseCRLF(Command));
 
-            // A new event is created for each run, so an earlier abort or Set does not release
-            // this wait.
-            waitCompleteEvent = new AutoResetEvent(false);
-            waitCompleteEvent.Reset();
             // Execute blocks here until the listening thread sees the delimiter and sets the
             // event, or until AbortOperation sets it. No timeout is given, so a server that never
             // sends the delimiter keeps this call waiting until an abort arrives.
@@ -680,10 +681,11 @@ namespace DaltaNix.Welding.Actions
                 }
             }
 
+            stopThread = true;
+
             if (tcpClient.Connected)
                 tcpClient.Close();
 
-            stopThread = true;
             return retVal;
         }
 
@@ -694,6 +696,8 @@ namespace DaltaNix.Welding.Actions
         /// </summary>
         void ListeningThread(object o)
         {
+            try
+            {
             while (!stopThread)
             {
                 if (tcpStream.DataAvailable)
@@ -717,7 +721,7 @@ namespace DaltaNix.Welding.Actions
                             firstResponseDone = true;
                         }
                         else
-                            return;
+                            continue;
                     }
                     else
                         firstResponseDone = true;
@@ -752,6 +756,11 @@ namespace DaltaNix.Welding.Actions
                     }
                 }
 
+            }
+            }
+            catch (Exception) when (stopThread)
+            {
+                // The stream was closed by Execute after the run ended.
             }
         }
 
