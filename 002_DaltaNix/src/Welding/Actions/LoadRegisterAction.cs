@@ -407,7 +407,7 @@ namespace DaltaNix.Welding.Actions
             // Migrates the private Command from older files when the public value is absent or
             // still holds the "Prompt" default. Returns true if anything was copied.
             if ((CommandPublic == null && Command != null)
-                   || (CommandPublic.Equals(promptDefault) && Command != null))
+                   || (promptDefault.Equals(CommandPublic) && Command != null))
             {
                 CommandPublic = Command;
                 chk = true;
@@ -415,7 +415,7 @@ namespace DaltaNix.Welding.Actions
 
             // Same migration for the delimiter, keyed on the "End" default.
             if ((DelimiterPublic == null && Delimiter != null)
-                 || (DelimiterPublic.Equals(endDelimiterDefault) && Delimiter != null))
+                 || (endDelimiterDefault.Equals(DelimiterPublic) && Delimiter != null))
             {
                 DelimiterPublic = Delimiter;
                 chk = true;
@@ -438,6 +438,8 @@ namespace DaltaNix.Welding.Actions
             // Both buffers are discarded after opening so stale bytes from an earlier exchange do
             // not become part of this reply.
             serialPort.Open();
+            try
+            {
             serialPort.DiscardOutBuffer();
             serialPort.DiscardInBuffer();
             // Received text is gathered on the serial port's event thread and read here by
@@ -488,13 +490,17 @@ namespace DaltaNix.Welding.Actions
                     EventHelper.SyncFire(serialPortDataSentEvent, ReturnCommand);
             }
 
+            }
+            finally
+            {
             serialPort.Close();
             // The handler is detached after closing, so no more text is appended to buffer once
             // the step ends.
             serialPort.DataReceived -= SerialPort_DataReceived;
+            }
 
             //SerialPort Update
-            FieldbusStatusController.Instance.SetStatusState(FieldbusStatusCodes.SerialError, isNoErrorOccured);
+            FieldbusStatusController.Instance.SetStatusState(FieldbusStatusCodes.SerialError, !isNoErrorOccured);
 
             return isNoErrorOccured;
         }
@@ -666,6 +672,8 @@ namespace DaltaNix.Welding.Actions
 
             // The server used for actions is preferred when one is available. Otherwise the shared
             // server is used.
+            waitCompleteEvent = new AutoResetEvent(false);
+            waitCompleteEvent.Reset();
             tcpServer = TcpServer.ActionsInstanceAvailable ? TcpServer.GetInstanceActions() : TcpServer.GetInstance();
             tcpServer.TcpServerDataReceivedEvent += TcpServer_DataReceivedEvent;
 
@@ -678,8 +686,6 @@ namespace DaltaNix.Welding.Actions
             
             // Blocks with no timeout. Only a complete delimited reply or AbortOperation sets this
             // event.
-            waitCompleteEvent = new AutoResetEvent(false);
-            waitCompleteEvent.Reset();
             waitCompleteEvent.WaitOne();
 
             // A reply with trailing data reports a TCP/IP error and skips the return command.
@@ -711,11 +717,12 @@ namespace DaltaNix.Welding.Actions
         {
             receiveString += u;
 
-            // This is recomputed on every received chunk. With no FirstResponse configured, the
+            // Once the first response has been seen it stays seen for the rest of the run. With no
+            // FirstResponse configured, the
             // reply is taken at once. Otherwise the accumulated text must contain FirstResponse
             // followed by the delimiter, and that pair is removed before the value delimiter is
             // looked for.
-            firstResponseDone = string.IsNullOrEmpty(FirstResponse);
+            firstResponseDone = firstResponseDone || string.IsNullOrEmpty(FirstResponse);
             if (!firstResponseDone)
             {
                 if (receiveString.Contains(FirstResponse + Utils.ParseCRLF(DelimiterPublic)))
