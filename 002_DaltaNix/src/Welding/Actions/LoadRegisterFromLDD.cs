@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing.Design;
+using System.IO;
 using System.Linq;
 using System.Net.Sockets;
 using System.Text;
@@ -154,6 +155,10 @@ namespace DaltaNix.Welding.Actions
                 throw;
             }
 
+            //Reset Wait Event Handle
+            // The event is created before the listener is queued, so an early END always finds it.
+            waitCompleteEvent = new AutoResetEvent(false);
+
             //Is the Client Connected?
             if (tcpClient.Connected)
             {
@@ -164,24 +169,19 @@ namespace DaltaNix.Welding.Actions
                 ThreadPool.QueueUserWorkItem(ListeningThread, new[] { this });
             }
 
-            //Reset Wait Event Handle
-            waitCompleteEvent = new AutoResetEvent(false);
-            // The event is created after the listener is queued. If END arrived before this line,
-            // the listener would find no event, or an old one, to set.
-            waitCompleteEvent.Reset();
 
             //Wait For Job to Complete. Thread Sets Event Handle to Unblock Thread
             waitCompleteEvent.WaitOne();
 
+            // Close Our Thread
+            stopThread = true;
             // Close Our TCP Client for Next Job
             if (tcpClient.Connected)
             {
-                // Stopping the listener after the close means its next Read can fail on the closed
-                // stream rather than finish the loop.
+                // The listener is stopped before the close; a Read already under way on the closed
+                // stream is caught in the listener.
                 tcpClient.Close();
             }
-            // Close Our Thread
-            stopThread = true;
 
             //Return Result
             return result;
@@ -196,7 +196,15 @@ namespace DaltaNix.Welding.Actions
             //Convert Object to Load Register from LDD Object
             LoadRegisterFromLDD localLoadRegisterFromLDD = (LoadRegisterFromLDD)((object[])o)[0];
 
+            //Text of a Line Not Yet Completed by CRLF, Kept for the Next Read
+            string pendingText = "";
+
+            //Socket Used to Detect a Connection Closed by the Device
+            Socket clientSocket = tcpClient.Client;
+
             //Check for End of Packet Char
+            try
+            {
             while (!stopThread)
             {
                 //Initialize Byte List
@@ -248,8 +256,13 @@ namespace DaltaNix.Welding.Actions
                     //Take Partial of All Data on Stream Minus Zero Padded Bytes
                     Array.Copy(totalbits.ToArray(), 0, combinedArray, 0, totalReadBytes);
 
+                    //Prepend Any Partial Line From the Previous Read and Hold Back an Unfinished Last Line
+                    string receivedText = pendingText + Encoding.ASCII.GetString(combinedArray, 0, totalReadBytes);
+                    int lineEnd = receivedText.LastIndexOf('\n') + 1;
+                    pendingText = receivedText.Substring(lineEnd);
+
                     //Loop Through Byte Array Split on \r\n - Convert from Base64 to Byte Array for Each Index
-                    foreach (string line in Encoding.ASCII.GetString(combinedArray, 0, totalReadBytes).Split("\r\n".ToCharArray()))
+                    foreach (string line in receivedText.Substring(0, lineEnd).Split("\r\n".ToCharArray()))
                     {
                         // The data is split on the characters '\r' and '\n' separately, so each
                         // CRLF produces an empty entry, which is skipped here.
@@ -359,8 +372,6 @@ namespace DaltaNix.Welding.Actions
                         //Parse Data Type and Compare Results
                         if (plainText.Contains("END"))
                         {
-                            // Unblock Wait
-                            waitCompleteEvent.Set();
                             // Stop Thread
                             stopThread = true;
 
@@ -381,10 +392,13 @@ namespace DaltaNix.Welding.Actions
 
                             //Set Register Values in Job
                             MainForm.Variables[localLoadRegisterFromLDD.HeightRegVar].Value = height.ToString();
-                            // These registers are written on the pool thread while Execute may
-                            // already have returned.
+                            // These registers are written on the pool thread before Execute is
+                            // released.
                             MainForm.Variables[localLoadRegisterFromLDD.RotationXRegVar].Value = rotationX.ToString();
                             MainForm.Variables[localLoadRegisterFromLDD.RotationYRegVar].Value = rotationY.ToString();
+
+                            // Unblock Wait
+                            waitCompleteEvent.Set();
                         }
                     }
 
@@ -394,6 +408,26 @@ namespace DaltaNix.Welding.Actions
                     // the single calculation.
                     stringList.Clear();
                 }
+                else if (clientSocket.Poll(0, SelectMode.SelectRead) && !tcpStream.DataAvailable)
+                {
+                    //Device Closed the Connection Without END, so Release the Wait
+                    stopThread = true;
+                    waitCompleteEvent.Set();
+                }
+                else
+                {
+                    //Wait Briefly for Data Rather Than Polling Continuously
+                    Thread.Sleep(1);
+                }
+            }
+            }
+            catch (ObjectDisposedException)
+            {
+                //The Stream Was Closed While the Listener Was Using It
+            }
+            catch (IOException)
+            {
+                //The Stream Was Closed While the Listener Was Using It
             }
 
             //Close TCP Stream
