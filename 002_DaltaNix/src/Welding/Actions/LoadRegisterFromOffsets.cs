@@ -121,13 +121,13 @@ namespace DaltaNix.Welding.Actions
             Int16_1_DestinationRegister = RegisterVariables.Variable_2;
             Int32_0_DestinationRegister = RegisterVariables.Variable_1;
 
-            Int8_0_DestinationRegisterRegVar = 1;
-            Int8_1_DestinationRegisterRegVar = 2;
-            Int8_2_DestinationRegisterRegVar = 3;
-            Int8_3_DestinationRegisterRegVar = 4;
-            Int16_0_DestinationRegisterRegVar = 1;
-            Int16_1_DestinationRegisterRegVar = 2;
-            Int32_0_DestinationRegisterRegVar = 1;
+            Int8_0_DestinationRegisterRegVar = 0;
+            Int8_1_DestinationRegisterRegVar = 1;
+            Int8_2_DestinationRegisterRegVar = 2;
+            Int8_3_DestinationRegisterRegVar = 3;
+            Int16_0_DestinationRegisterRegVar = 0;
+            Int16_1_DestinationRegisterRegVar = 1;
+            Int32_0_DestinationRegisterRegVar = 0;
         }
 
         #endregion Initialization
