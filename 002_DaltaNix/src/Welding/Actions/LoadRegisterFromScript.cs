@@ -69,6 +69,8 @@ namespace DaltaNix.Welding.Actions
 
             //Indeterminate Boolean Variable for Try.Parse
             bool initialValueTryParse;
+            // Set once any flagged register fails to parse, so a later valid one cannot clear it
+            bool anyInvalidRegister = false;
             //Check ontrol Flags For Parameters with Unusual  Register Status
 
             List<bool> registerStatus = ProcessRegisterStatuses(this.Script);
@@ -100,9 +102,10 @@ namespace DaltaNix.Welding.Actions
                         {
                             // Only registers the script names outside comments and strings raise
                             // or clear the invalid-data status, so an unused register holding text
-                            // never flags an error. Each flagged register overwrites the status,
-                            // so the last one checked decides its final state.
-                            ExternalControl.Fieldbus.FieldbusStatus.FieldbusStatusController.Instance.SetStatusState(ExternalControl.Fieldbus.FieldbusStatus.FieldbusStatusCodes.InvalidDataInDaltaNixRegister, !initialValueTryParse);
+                            // never flags an error. The status stays raised once any flagged
+                            // register has failed to parse.
+                            anyInvalidRegister |= !initialValueTryParse;
+                            ExternalControl.Fieldbus.FieldbusStatus.FieldbusStatusController.Instance.SetStatusState(ExternalControl.Fieldbus.FieldbusStatus.FieldbusStatusCodes.InvalidDataInDaltaNixRegister, anyInvalidRegister);
                             if (!initialValueTryParse)
                             {
                                 // The log names the register with its zero-based index, so the
@@ -130,7 +133,8 @@ namespace DaltaNix.Welding.Actions
                         // -- Control Flags To Check See If Register Holds A Value Other Than [-]inf
                         if (registerStatus[i])
                         {
-                            ExternalControl.Fieldbus.FieldbusStatus.FieldbusStatusController.Instance.SetStatusState(ExternalControl.Fieldbus.FieldbusStatus.FieldbusStatusCodes.InvalidDataInDaltaNixRegister, !initialValueTryParse);
+                            anyInvalidRegister |= !initialValueTryParse;
+                            ExternalControl.Fieldbus.FieldbusStatus.FieldbusStatusController.Instance.SetStatusState(ExternalControl.Fieldbus.FieldbusStatus.FieldbusStatusCodes.InvalidDataInDaltaNixRegister, anyInvalidRegister);
                             if (!initialValueTryParse)
                             {
                                 LoadRegisterAction.OnLogEvent(null, new ThreeDScanning.LogEventArgs(string.Format(Resources.InvalidRegisterValue, "Register_" + i), ThreeDScanning.EventsMsgType.Error));
