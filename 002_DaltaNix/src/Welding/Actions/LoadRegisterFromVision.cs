@@ -175,8 +175,8 @@ namespace DaltaNix.Welding.Actions
             LocationXRegister = RegisterVariables.Variable_5;
             LocationYRegister = RegisterVariables.Variable_6;
             LocationZRegister = RegisterVariables.Variable_7;
-            // This overwrites the 125 set above, so a new action starts with a threshold of 0.5.
-            Threshold = 0.5F;           // Only required for Hole type
+            // A new action starts with a threshold of 125, the lowest value of the allowed range.
+            Threshold = 125;            // Only required for Hole type
             ExpectedRadius = 0.0F;      // Only required for Hole type
             ExpectedAngle = 0.0F;       // Only required for Seam type
             ExpectedWidth = 5;          // Only required for Box type and Strip type
@@ -213,7 +213,7 @@ namespace DaltaNix.Welding.Actions
                 double x_loc = 0.0;
                 bool coordLoader_X = double.TryParse(MainForm.Variables[LocationXRegisterRegVar].Value, out x_loc);
                 // Each axis sets the same fieldbus flag, so each call replaces the one before. The
-                // flag keeps the Z axis result.
+                // last call sets the flag from all three axes.
                 FieldbusStatusController.Instance.SetStatusState(FieldbusStatusCodes.InvalidDataInDaltaNixRegister, !coordLoader_X);
                 if (coordLoader_X == false)
                 {
@@ -230,7 +230,7 @@ namespace DaltaNix.Welding.Actions
 
                 double z_loc = 0.0;
                 bool coordLoader_Z = double.TryParse(MainForm.Variables[LocationZRegisterRegVar].Value, out z_loc);
-                FieldbusStatusController.Instance.SetStatusState(FieldbusStatusCodes.InvalidDataInDaltaNixRegister, !coordLoader_Z);
+                FieldbusStatusController.Instance.SetStatusState(FieldbusStatusCodes.InvalidDataInDaltaNixRegister, !(coordLoader_X && coordLoader_Y && coordLoader_Z));
                 if (coordLoader_Z == false)
                 {
                     LoadRegisterAction.OnLogEvent(null, new LogEventArgs(string.Format(Resources.InvalidRegisterValue, MainForm.Variables[LocationZRegisterRegVar].Name), EventsMsgType.ErrorNoPopup));
@@ -262,12 +262,12 @@ namespace DaltaNix.Welding.Actions
                 Brightness.ExposureTime,
                 Brightness.DigitalGain
             };
-            // The subscription is already in place when this fires, so a synchronous completion is
-            // still handled.
-            EventHelper.SyncFire(EVRARIAEvents.loadRegisterFromVisionEvent, loadRegistertestArray);
             // Wait for mainform complete event.
             waitCompleteEvent = new AutoResetEvent(false);
             waitCompleteEvent.Reset();
+            // The subscription is already in place when this fires, so a synchronous completion is
+            // still handled.
+            EventHelper.SyncFire(EVRARIAEvents.loadRegisterFromVisionEvent, loadRegistertestArray);
             // Blocks until the completion handler or AbortOperation sets the event.
             waitCompleteEvent.WaitOne();
 
