@@ -308,20 +308,19 @@ namespace DaltaNix.Welding.Actions
 					_Values.Add(S7.Net.Conversion.ConvertToShort(UInt16.Parse(val)));
 					break;
 				case VarType.DWord:
-					// DWord, Int and DInt all parse as unsigned 32-bit, so a negative text such as
+					// DWord parses as unsigned 32-bit, so a negative text such as
 					// "-5" throws rather than being written.
 					_Values.Add(Conversion.ConvertToInt(UInt32.Parse(val)));
 					break;
 				case VarType.Int:
-					_Values.Add(Conversion.ConvertToInt(UInt32.Parse(val)));
+					_Values.Add(Int16.Parse(val));
 					break;
 				case VarType.DInt:
-					_Values.Add(Conversion.ConvertToInt(UInt32.Parse(val)));
+					_Values.Add(Int32.Parse(val));
 					break;
 				case VarType.Real:
-					// Real parses an integer and reinterprets its bit pattern. It does not convert
-					// decimal text, so "1.5" throws.
-					_Values.Add(Conversion.ConvertToFloat(UInt32.Parse(val)));
+					// Real parses the text as a decimal number in the current culture.
+					_Values.Add(Single.Parse(val));
 					break;
 				case VarType.String:
 					_Values.Add(StringToBytes(val));
@@ -333,7 +332,7 @@ namespace DaltaNix.Welding.Actions
 					_Values.Add(StringToBytes(val));
 					break;
 				case VarType.Timer:
-					_Values.Add(StringToBytes(val));
+					_Values.Add(S7.Net.Conversion.ConvertToShort(UInt16.Parse(val)));
 					break;
 				// An unlisted VariableType adds no value, so Write receives only the three address
 				// entries.
