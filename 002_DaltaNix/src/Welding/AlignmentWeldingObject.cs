@@ -82,6 +82,7 @@ namespace DaltaNix.Welding
             Globals.visionDetectionParkatOld = new Point3D(-99.99, -98.98, -97.97);
             WeldingObjectUI.Active = true;
             var result = true;
+            abortFlag = false;
 
             shape.ScanPackStartTime = 0.0;
             var measTime = new HiResTimer();
@@ -157,9 +158,10 @@ namespace DaltaNix.Welding
 
                     bool keepTrying = true;
                     bool abort = false;
-                    // Retry has no attempt limit and loops for as long as the point fails. Every
-                    // attempt, failed ones included, appends an entry to alignmentResults.
-                    while (keepTrying)
+                    // Retry has no attempt limit and loops for as long as the point fails and the
+                    // job is not aborted. Every attempt, failed ones included, appends an entry to
+                    // alignmentResults.
+                    while (keepTrying && !abortFlag)
                     {
                         if (PerformPointAlignment(alignmentShape, shapeParent.Alignment.AlignmentPoints[i]) == true)
                         {
@@ -186,6 +188,11 @@ namespace DaltaNix.Welding
                     {
                         AbortOperation();
                     } // Else :- theres no alignment needed. We can either continue irrispective of success or faliure
+                    if (abortFlag)
+                    {
+                        result = false;
+                        break;
+                    }
                 }
             }
             else if (shape is LinesAlignmentShape)
@@ -202,6 +209,12 @@ namespace DaltaNix.Welding
             if(foundLDD && tcpClient.Connected)
             {
                 this.tcpClient.Close();
+            }
+
+            if (!result)
+            {
+                alignmentResults.Clear();
+                return result;
             }
 
             List<Xform_3d_type> measOrientation = new List<Xform_3d_type>();
@@ -250,7 +263,7 @@ namespace DaltaNix.Welding
 
             //will show us the original angle before scanpack manipulates it.
             string tempMeasData = string.Format("{0} X={1} Y={2} Z={3} R={4}, Time={5}", 
-                AlignmentObject.parentPointsAlignmentShape.WeldingData.WeldName,
+                AlignmentObject.parentPointsAlignmentShape?.WeldingData.WeldName ?? Name,
                 meas_xform.Dx,
                 meas_xform.Dy,
                 meas_xform.Dz,
@@ -430,11 +443,11 @@ namespace DaltaNix.Welding
             //Pass the settings here to get the vision to process and we should receive a async callback when processing is completed.
             var p = new List<object>();
             p.Add(visionDetectionParams);
+            waitCompleteEvent = new AutoResetEvent(false);
+            waitCompleteEvent.Reset();
             EventHelper.SyncFire(EVRARIAEvents.loadRegisterFromVisionEvent, p);
 
             //wait for the result to be returned from event
-            waitCompleteEvent = new AutoResetEvent(false);
-            waitCompleteEvent.Reset();
             waitCompleteEvent.WaitOne();
             MainForm.LoadRegisterFromVisionCompletedEvent -= new GenericDelegate<bool, float, float, float, float>(MainForm_LoadRegisterFromVisionCompletedEvent);
             return actionResult;
@@ -493,14 +506,14 @@ namespace DaltaNix.Welding
         private bool PerformLDDAlignment()
         {
             stopThread = false;
+            waitCompleteEvent = new AutoResetEvent(false);
+            waitCompleteEvent.Reset();
             if (tcpClient.Connected)
             {
                 actionResult = false;
                 tcpStream = tcpClient.GetStream();
                 ThreadPool.QueueUserWorkItem(new WaitCallback(ListeningThread), new object[] { this });
             }
-            waitCompleteEvent = new AutoResetEvent(false);
-            waitCompleteEvent.Reset();
             waitCompleteEvent.WaitOne();            
             // Ends the listener loop once the wait has been released, including after an abort.
             stopThread = true;
@@ -621,7 +634,6 @@ namespace DaltaNix.Welding
                         //Measurement complete
                         if (header.Contains("END"))
                         {
-                            waitCompleteEvent.Set();
                             stopThread = true;
 
                             //Default values
@@ -644,15 +656,17 @@ namespace DaltaNix.Welding
                             rotationY = measuredRotationY;
 
                             actionResult = true;
+                            waitCompleteEvent.Set();
                         }
                     }
                     bufs.Clear();
                     headers.Clear();
                 }
             }
-            // The listener closes the shared client on exit. This is why Execute checks Connected
-            // before closing.
-            tcpClient.Close();
+            // The listener closes the shared client only when the job is aborted. This is why
+            // Execute checks Connected before closing.
+            if (abortFlag)
+                tcpClient.Close();
         }
 
         /// <summary>
