@@ -76,8 +76,8 @@ namespace DaltaNix.Welding
         private void TcpServer_DataReceivedEvent(object t, string u, string s)
         {
             // If ReceiveString is empty, Contains("") is true and any incoming message ends the
-            // wait. If it is null, Contains throws.
-            if (u.Contains(ReceiveString))
+            // wait. A null ReceiveString is treated as empty.
+            if (u.Contains(ReceiveString ?? string.Empty))
             {
                 commandReceivedEvent.Set();
             }
