@@ -462,9 +462,9 @@ namespace DaltaNix.Welding
                     rc = scanPack.ClearStage(axesMask);
                     break;
 
-                // No result is captured, so a failed shutdown does not fail the step.
+                // A failed shutdown fails the step through the shared error check.
                 case ScanPackActionMethods.LaserShutdown:
-                    scanPack.ShutdownLaser();
+                    rc = scanPack.ShutdownLaser();
                     break;
 
                 case ScanPackActionMethods.SetProbeTrigger:
@@ -498,16 +498,16 @@ namespace DaltaNix.Welding
                     }
                     else
                     {
-                        // Each coordinate stays at 0 if its variable does not parse, and the park
-                        // still goes ahead to that coordinate. A bad value is only logged and
-                        // flagged on the fieldbus.
+                        // If any variable does not parse, the bad value is logged and flagged on
+                        // the fieldbus and the step fails without parking.
                         double xRegisterValue = 0;
                         // double.TryParse uses the current culture, so the decimal separator must
                         // match the machine's locale.
                         var ok = double.TryParse(MainForm.Variables[p.ParkAtXRegisterRegVar].Value,
                             out xRegisterValue);
-                        // Each axis writes this status again, so only the Z result remains
-                        // afterwards; an X or Y parse failure is cleared if Z parses.
+                        var allOk = ok;
+                        // Each axis writes this status again from the combined result, so a
+                        // failure on any axis remains flagged afterwards.
                         FieldbusStatusController.Instance.SetStatusState(
                             FieldbusStatusCodes.InvalidDataInDaltaNixRegister, !ok);
                         if (!ok)
@@ -520,8 +520,9 @@ namespace DaltaNix.Welding
 
                         double yRegisterValue = 0;
                         ok = double.TryParse(MainForm.Variables[p.ParkAtYRegisterRegVar].Value, out yRegisterValue);
+                        allOk &= ok;
                         FieldbusStatusController.Instance.SetStatusState(
-                            FieldbusStatusCodes.InvalidDataInDaltaNixRegister, !ok);
+                            FieldbusStatusCodes.InvalidDataInDaltaNixRegister, !allOk);
                         if (!ok)
                         {
                             // Log error
@@ -532,8 +533,9 @@ namespace DaltaNix.Welding
 
                         double zRegisterValue = 0;
                         ok = double.TryParse(MainForm.Variables[p.ParkAtZRegisterRegVar].Value, out zRegisterValue);
+                        allOk &= ok;
                         FieldbusStatusController.Instance.SetStatusState(
-                            FieldbusStatusCodes.InvalidDataInDaltaNixRegister, !ok);
+                            FieldbusStatusCodes.InvalidDataInDaltaNixRegister, !allOk);
                         if (!ok)
                         {
                             // Log error
@@ -541,6 +543,9 @@ namespace DaltaNix.Welding
                                 p.ParkAtZRegisterRegVar);
                             LoadRegisterAction.OnLogEvent(null, new LogEventArgs(message, EventsMsgType.Error));
                         }
+
+                        if (!allOk)
+                            return false;
 
                         rc = scanPack.ParkAt(new Point3D(xRegisterValue, yRegisterValue, zRegisterValue), false)
                             ? SPK_RC.OK
@@ -550,8 +555,8 @@ namespace DaltaNix.Welding
                     break;
             }
 
-            // Only a controller failure fails the step; register-range and variable-parse problems
-            // are logged but still return true.
+            // A controller failure fails the step; register-range problems are logged but still
+            // return true, while a variable-parse problem fails the step before parking.
             if (rc != SPK_RC.OK)
             {
                 FireWeldActionErrorMessage(scanPack.ScanPackFailedMessage(rc));
