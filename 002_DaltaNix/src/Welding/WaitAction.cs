@@ -188,6 +188,10 @@ namespace DaltaNix.Welding
             // release this wait.
             commandReceivedEvent = new AutoResetEvent(false);
             commandReceivedEvent.Reset();
+            if (!keepThreadGoing)
+            {
+                commandReceivedEvent.Set();
+            }
             Thread t = new Thread(new ParameterizedThreadStart(Poll))
             {
                 IsBackground = true,
@@ -258,6 +262,10 @@ namespace DaltaNix.Welding
             ScanPack.Wait(0);
             waitForStrobeEvent = new AutoResetEvent(false);
             waitForStrobeEvent.Reset();
+            if (!keepThreadGoing)
+            {
+                waitForStrobeEvent.Set();
+            }
             Thread t = new Thread(new ParameterizedThreadStart(WaitingForStrobe))
             {
                 IsBackground = true,
