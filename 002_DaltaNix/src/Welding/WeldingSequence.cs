@@ -1151,11 +1151,10 @@ namespace DaltaNix.Welding
             // The reply is read on a pool thread while this thread blocks; the reader ends on a
             // newline or an abort. A peer that closes without a newline keeps the reader spinning
             // until an abort.
+            // Reset runs before queueing, so a reply completing very fast is not cleared.
+            tcpWaitCompleteEvent.Reset();
             ThreadPool.QueueUserWorkItem(new WaitCallback(ListeningThread), stream);
 
-            // Reset runs after queueing, so a reply completing very fast could be cleared and
-            // leave WaitOne blocked.
-            tcpWaitCompleteEvent.Reset();
             tcpWaitCompleteEvent.WaitOne();
             return tcpReadData;
         }
