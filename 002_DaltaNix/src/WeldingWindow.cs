@@ -302,9 +302,9 @@ namespace DaltaNix
 
             lddGroupBox.Visible = Globals.LDDEnable;
 
-            lddTeachStart.Visible = m_mainForm.lddTeachStatus;
-            lddTeachAbort.Visible = !m_mainForm.lddTeachStatus;
-            lddTeachStop.Visible = !m_mainForm.lddTeachStatus;
+            lddTeachStart.Visible = !m_mainForm.lddTeachStatus;
+            lddTeachAbort.Visible = m_mainForm.lddTeachStatus;
+            lddTeachStop.Visible = m_mainForm.lddTeachStatus;
         }
 
         public void UpdateLDDTeachGroupVisability ()
