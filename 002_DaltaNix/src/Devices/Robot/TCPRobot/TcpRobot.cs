@@ -331,11 +331,11 @@ namespace DaltaNix.Devices.Robot.TCPRobot
             }
             if (this.server != null)
             {
-                // Clearing keepReading ends both reader loops. The wait below continues only while
-                // both threads are still alive, polling every 100 ms, and then the socket is
+                // Clearing keepReading ends both reader loops. The wait below continues while
+                // either thread is still alive, polling every 100 ms, and then the socket is
                 // closed.
                 this.keepReading = false;
-                while (this.readFromServer != null && this.readFromServer.IsAlive && this.processRawData != null && this.processRawData.IsAlive)
+                while ((this.readFromServer != null && this.readFromServer.IsAlive) || (this.processRawData != null && this.processRawData.IsAlive))
                 {
                     Thread.Sleep(100);
                 }
