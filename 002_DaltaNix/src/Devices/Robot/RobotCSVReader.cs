@@ -1,6 +1,7 @@
 namespace DaltaNix.Devices.Robot
 {
     using System;
+    using System.Globalization;
     using System.IO;
     using System.Collections.Generic;
     using DaltaNix.Factories;
@@ -110,8 +111,8 @@ namespace DaltaNix.Devices.Robot
         /// </returns>
         public static List<RobotTrajectoryEntry> ReadCSV(string file_name, RobotType type)
         {
-            // Each non-comment row becomes one entry. Numbers are parsed with the current culture,
-            // and a parse failure throws out of this method.
+            // Each non-comment row becomes one entry. Numbers are parsed with the invariant
+            // culture, and a parse failure throws out of this method.
             var reader = new StreamReader(File.OpenRead(file_name));
 
             List<RobotTrajectoryEntry> trajectory = new List<RobotTrajectoryEntry>();
@@ -138,12 +139,12 @@ namespace DaltaNix.Devices.Robot
                 RobotTrajectoryEntry aEntry;
 
                 RobotPose aPose = new RobotPose();
-                aPose.X = Double.Parse(values[csvData.pose_x]);
-                aPose.Y = Double.Parse(values[csvData.pose_y]);
-                aPose.Z = Double.Parse(values[csvData.pose_z]);
-                aPose.RX = Double.Parse(values[csvData.pose_rx]);
-                aPose.RY = Double.Parse(values[csvData.pose_ry]);
-                aPose.RZ = Double.Parse(values[csvData.pose_rz]);
+                aPose.X = Double.Parse(values[csvData.pose_x], CultureInfo.InvariantCulture);
+                aPose.Y = Double.Parse(values[csvData.pose_y], CultureInfo.InvariantCulture);
+                aPose.Z = Double.Parse(values[csvData.pose_z], CultureInfo.InvariantCulture);
+                aPose.RX = Double.Parse(values[csvData.pose_rx], CultureInfo.InvariantCulture);
+                aPose.RY = Double.Parse(values[csvData.pose_ry], CultureInfo.InvariantCulture);
+                aPose.RZ = Double.Parse(values[csvData.pose_rz], CultureInfo.InvariantCulture);
                 try
                 {
                     // A failed pose-to-transform conversion shows a message and returns an empty
@@ -155,7 +156,7 @@ namespace DaltaNix.Devices.Robot
                     OperatorInputDialog.ShowExceptionMessage(e);
                     return new List<RobotTrajectoryEntry>();
                 }
-                aEntry.Time = double.Parse(values[csvData.time]);
+                aEntry.Time = double.Parse(values[csvData.time], CultureInfo.InvariantCulture);
                 // The flags column is one unsigned integer, not separate columns.
                 aEntry.Flags = uint.Parse(values[csvData.flags]);
                 AxisAccel aboveLimit = new AxisAccel() {x = false, y = false, z = false };
