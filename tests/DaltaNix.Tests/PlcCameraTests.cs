@@ -67,5 +67,15 @@ namespace DaltaNix.Tests
             Assert.False(ids.IsConnected || gige.IsConnected);
             Assert.Null(CameraFactory.GetInstance().Construct("None"));
         }
+
+        [Fact]
+        public void IdsCamera_WithNoDeviceIdSet_AnswersNotConnected()
+        {
+            var ids = (IDSImagingCamera)CameraFactory.GetInstance().Construct("IDS_Imaging");
+            ids.DaltaNixConfig = CameraConfig("");
+
+            Assert.False(ids.Connect());
+            Assert.False(ids.IsConnected);
+        }
     }
 }
