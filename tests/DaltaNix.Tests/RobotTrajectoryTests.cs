@@ -66,6 +66,24 @@ namespace DaltaNix.Tests
         }
 
         [Fact]
+        public void RobotCsv_UnderAGermanUiCulture_ReadsDotDecimals()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                List<RobotTrajectoryEntry> entries = ReadCsv("#recorded\n0.5,12.5,20,30,0,0,90,1\n");
+
+                Assert.Equal(0.5, entries[0].Time);
+                Assert.Equal(12.5, entries[0].CurrentPose.X, 4);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
         public void AnalyzeTrajectory_DropsASampleWithoutTimeStep()
         {
             var entries = ReadCsv("#recorded\n0,0,0,0,0,0,0,0\n0.1,1,0,0,0,0,0,0\n0.1,2,0,0,0,0,0,0\n0.2,3,0,0,0,0,0,0\n");
