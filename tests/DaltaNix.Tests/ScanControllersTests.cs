@@ -67,6 +67,36 @@ namespace DaltaNix.Tests
         }
 
         [Fact]
+        public void ClickOnTheConnectedControllerName_WithNoUpgradeKnown_ShowsItsVersion()
+        {
+            string name = ScanPackLib.ControllerName;
+            using (var form = new Form())
+            {
+                var list = new ScanControllers { Dock = DockStyle.Fill };
+                form.Controls.Add(list);
+                form.Show();
+                var versions = new List<string>();
+                list.ScanControllerInfo += (s, e) => versions.Add(e.GetScanControllerInfo().FirmwareVersion);
+                var grid = list.Controls.OfType<DataGridView>().Single();
+                try
+                {
+                    Assert.True(list.Init());
+                    Pump(() => list.ScannersList.ContainsKey(name));
+                    list.InformUpgradableVersionNumber(new FirmwareUpdateUtilities.CanonicalVersionNumber("2.1.0"), null, name);
+
+                    typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid,
+                        new object[] { new DataGridViewCellEventArgs(grid.Columns["Controller"].Index, grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["Name"].Value == name).Index) });
+
+                    Assert.Equal("2.1.0", versions.Single());
+                }
+                finally
+                {
+                    list.Close();
+                }
+            }
+        }
+
+        [Fact]
         public void StoredJobsStartThenStop_BothSucceedOnTheUnlockedController()
         {
             string name = ScanPackLib.ControllerName;
