@@ -99,8 +99,15 @@ namespace DaltaNix.Devices.Robot.FANUC_KAREL
             if (!aborted)
             {
                 robot.EndRecordTrajectory();
-                allData = robot.GetTrajectoryData();
-                CSVutil.PostProcess(allData, robot, filePath);
+                if (e.Error == null)
+                {
+                    allData = robot.GetTrajectoryData();
+                    CSVutil.PostProcess(allData, robot, filePath);
+                }
+                else
+                {
+                    OperatorInputDialog.ShowExceptionMessage(e.Error);
+                }
                 buttonAbort.Visible = buttonAbort.Enabled = buttonStart.Enabled = buttonStart.Visible = false;
                 buttonPrepare.Enabled = buttonPrepare.Visible = true;
                 blurringLabelStatus.Text = Resources.Idle;
