@@ -84,6 +84,14 @@ namespace DaltaNix.Tests
         }
 
         [Fact]
+        public void RobotCsv_WithABlankLine_LoadsTheOtherRows()
+        {
+            var entries = ReadCsv("#recorded\n0,10,20,30,0,0,90,1\n\n0.5,11,20,30,0,0,90,3\n");
+
+            Assert.Equal(new[] { 0, 0.5 }, entries.Select(e => e.Time));
+        }
+
+        [Fact]
         public void AnalyzeTrajectory_DropsASampleWithoutTimeStep()
         {
             var entries = ReadCsv("#recorded\n0,0,0,0,0,0,0,0\n0.1,1,0,0,0,0,0,0\n0.1,2,0,0,0,0,0,0\n0.2,3,0,0,0,0,0,0\n");
