@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -343,6 +344,35 @@ namespace DaltaNix.Tests
                 robot.Disconnect();
             }
             Assert.False(robot.IsConnected);
+        }
+
+        [Fact]
+        public void Kuka_OnAStationWithCommaDecimals_ReadsTheRsiPoseWithItsDots()
+        {
+            CultureInfo stationCulture = CultureInfo.DefaultThreadCurrentCulture;
+            CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("de-DE");
+            int port = FreeUdpPort();
+            var robot = MakeRobot<KUKARobot>(RobotType.KUKA, port);
+            try
+            {
+                Assert.True(robot.Connect());
+                using (var sender = new UdpClient())
+                {
+                    byte[] packet = Encoding.ASCII.GetBytes("<Rob><RIst X=\"1.5\" Y=\"2.25\" Z=\"3\" A=\"30\" B=\"20\" C=\"10\"/><START>1</START><IPOC>123</IPOC></Rob>");
+                    sender.Send(packet, packet.Length, new IPEndPoint(IPAddress.Loopback, port));
+                }
+                Point3D roll = new Point3D();
+                Point3D position = robot.GetCurrentLocation(ref roll);
+                for (int i = 0; i < 50 && position.X == 0; i++, Thread.Sleep(100))
+                    position = robot.GetCurrentLocation(ref roll);
+
+                Assert.Equal(new[] { 1.5, 2.25, 3 }, new[] { position.X, position.Y, position.Z });
+            }
+            finally
+            {
+                robot.Disconnect();
+                CultureInfo.DefaultThreadCurrentCulture = stationCulture;
+            }
         }
 
         [Fact]
