@@ -48,7 +48,7 @@ namespace DaltaNix.ExternalControl.Fieldbus
         /// <summary>Takes the bits of the range out of value, e.g. range 16-24 of 0x00A50000 gives 0xA5.</summary>
         public static uint ShiftAndMaskRight(uint value, RangeInclusive range)
         {
-            return (value >> (int)range.Start) & ((1u << (int)range.Length) - 1);
+            return (value >> (int)range.Start) & (range.Length >= 32 ? uint.MaxValue : (1u << (int)range.Length) - 1);
         }
 
         /// <summary>Puts value into the bits of the range, e.g. 3 into range 4-7 gives 0x30.</summary>
