@@ -39,5 +39,15 @@ namespace DaltaNix.Tests
             Assert.Equal(Color.Purple.ToArgb(), sheet.GetCellStyles(2, 1).BackColor.ToArgb());
             Assert.NotEqual(Color.Purple.ToArgb(), sheet.GetCellStyles(2, 2).BackColor.ToArgb());
         }
+
+        [Fact]
+        public void CaptureStopCondition_BeforeTheBeamStarts_KeepsCapturingUntilTheIdleTimeout()
+        {
+            var stop = new CaptureStopCondition(new uint[] { 1 });
+            stop.Update(new ProbeDataSample { TimestampUs = 1000 });
+
+            Assert.False(stop.ShouldStop(1000));
+            Assert.True(stop.ShouldStop(5_000_000));
+        }
     }
 }
