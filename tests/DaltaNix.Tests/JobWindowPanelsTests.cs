@@ -129,6 +129,21 @@ namespace DaltaNix.Tests
         }
 
         [Fact]
+        public void TimeLinePanel_CursorOverAWeldReportedWithoutSegments_KeepsTheOrigin()
+        {
+            var timeLine = new LorraRex { MaximumValue = 10 };
+            timeLine.AddTimeLineObject("a", "a", 1, 2, 1, 2, false, new List<ScanPackHelper.LineSegment> { new ScanPackHelper.LineSegment(0, 0, 0, 4, 0, 0) });
+            timeLine.AddTimeLineObject("b", "b", 3, 4, 3, 4, false, null);
+            Point3D position = null;
+            timeLine.ValueChangedEvent += (v, start, p) => position = p;
+
+            timeLine.Value = 3.5;
+            Assert.Equal(0, position.X, 6);
+            timeLine.Value = 1.5;
+            Assert.Equal(2, position.X, 6);
+        }
+
+        [Fact]
         public void TimeLineAnimation_StepsTheRobotTimeLineAndTheWindowFollows()
         {
             JobWindow job = NewJobWithGroup();
