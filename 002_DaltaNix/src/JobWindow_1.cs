@@ -249,7 +249,7 @@ namespace DaltaNix
 				List<TreeNode> selNodes = JobTreeView.SelectedNodes;
 				// The run counts as full job execution only when the first selected node is the
 				// root job node.
-				mainForm.weldingSequence.FullJobExecution = JobTreeView.SelectedNodes[0] == JobTreeView.Nodes[0];
+				mainForm.weldingSequence.FullJobExecution = JobTreeView.SelectedNodes.Count > 0 && JobTreeView.SelectedNodes[0] == JobTreeView.Nodes[0];
 				_isTimeLineRun = dryRun || injectOverheadActions;
 				mainForm.UpdateStatusBarStatus(DaltaNix.Properties.Resources.GeneratingVectorsStarted);
 				// Lets the status bar repaint before the slow list generation.
