@@ -319,6 +319,12 @@ namespace DaltaNix.Tests
             Assert.Equal("NAK", error);
         }
 
+        [Fact]
+        public void LddAnswerArrivingWithTheAcknowledgementIsTaken()
+        {
+            Assert.True(SendToLdd("ACK\r\nok_sync", new byte[] { 1, 2, 3 }, out string error, out _), error);
+        }
+
         #endregion
     }
 }
