@@ -624,10 +624,10 @@ namespace DaltaNix
                     Point3D robot_location = new Point3D();
                     Point3D robot_orientationQuat = new Point3D();
                     GetRobotLocation(ref robot_location, ref robot_orientationQuat);
-                    // Both have to be null before the pose counts as unavailable. If the robot
+                    // Either one being null makes the pose unavailable. If the robot
                     // path is skipped, whatever Work2World transform the scanner already holds is
                     // used.
-                    if (robot_location == null && robot_orientationQuat == null)
+                    if (robot_location == null || robot_orientationQuat == null)
                     {
                         unableToGetWorkSpacePoint = true;
                     }
