@@ -670,5 +670,37 @@ namespace DaltaNix.Tests
                 Pump();
             }
         }
+
+        [Fact]
+        public void RemoteStart_GivesTheSignalMonitorToTheNamedJobNotTheSelectedOne()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "MainFormTests_" + Guid.NewGuid().ToString("N") + ".wjb");
+            MainForm mainForm = Start();
+            try
+            {
+                mainForm.CreateNewFile();
+                mainForm.SelectedJob.CreateNewGroup();
+                mainForm.SelectedJob.SaveFile(file);
+                mainForm.SelectedJob.JobIsDirty = false;
+                mainForm.CloseAll();
+                Assert.True(mainForm.OpenFile(file));
+                JobWindow named = mainForm.SelectedJob;
+                mainForm.CreateNewFile();
+                Assert.NotSame(named, mainForm.SelectedJob);
+
+                // Monitoring without trained data: the start is refused once the job has the monitor.
+                Assert.False(mainForm.StartJobViaRemoteAPI(Path.GetFileName(file), false, false, null, false, SignalMonitorController.MonitoringMode.Monitoring, false, null));
+                Assert.Same(mainForm.signalMonitorController, named.TheSignalMonitor);
+            }
+            finally
+            {
+                DaltaNix.ExternalControl.Fieldbus.FieldbusStatus.FieldbusStatusController.Instance.SetStatusState(DaltaNix.ExternalControl.Fieldbus.FieldbusStatus.FieldbusStatusCodes.SelectedProcessingObjectsNotTrained, false);
+                mainForm.OpenJobs.ForEach(j => j.JobIsDirty = false);
+                mainForm.CloseAll();
+                mainForm.Close();
+                Pump();
+                File.Delete(file);
+            }
+        }
     }
 }
