@@ -130,6 +130,21 @@ namespace DaltaNix.Tests
             Assert.Equal(21, Span(strokes, p => p.Y), 3);
         }
 
+        [Fact]
+        public void HersheyText_DialogOkWithTheFontSizeClearedKeepsTheSize()
+        {
+            HersheyTextShape text = Add(new HersheyTextShape());
+            float size = text.HFonts.FontSize;
+            using (SelectHersheyTextProperty dialog = text.GetSelectHersheyTextProperty())
+            {
+                dialog.Show();
+                dialog.Controls.Find("textBoxFontSize", true).Single().Text = "";
+                ((Button)dialog.Controls.Find("buttonOK", true).Single()).PerformClick();
+
+                Assert.Equal(size, dialog.HFonts.FontSize);
+            }
+        }
+
         /// <summary>Length of the horizontal vectors at the heights picked.</summary>
         private static double Across(IEnumerable<LineSegment> v, Func<double, bool> atHeight) =>
             v.Where(s => s.Start.Y == s.End.Y && atHeight(s.Start.Y)).Sum(s => Math.Abs(s.End.X - s.Start.X));
