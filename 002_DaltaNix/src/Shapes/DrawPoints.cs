@@ -493,7 +493,7 @@ namespace DaltaNix.Shapes
             newPoint.ColorMethod = colorMethodType.byEntity;
             // The position in Entities decides the new point's row, since UpdatePoints lists
             // points in entity order.
-            viewportLayout.Entities.Insert(dataGridViewPoints.SelectedRows[0].Index + 3, newPoint);
+            viewportLayout.Entities.Insert(viewportLayout.Entities.IndexOf(cselectedPoint) + 1, newPoint);
 
             UpdatePoints(true);
         }
