@@ -1583,6 +1583,8 @@ namespace DaltaNix.Shapes
                     break;
             }
 
+            AddUndoAction(Lines.Clone() as List<Line>);
+
             foreach (DataGridViewRow selectedRow in dataGridViewLines.SelectedRows)
             {
                 var line = Lines[selectedRow.Index];
@@ -1590,9 +1592,9 @@ namespace DaltaNix.Shapes
                 drawedLineList.Add(line);
             }
 
-            // UpdateLines() pushes an undo entry on every tick and clears the selection. The moved
-            // lines are selected again below so the next tick still finds them.
-            UpdateLines();
+            // An undo entry is pushed on every tick before the move, and the rebuild clears the
+            // selection. The moved lines are selected again below so the next tick still finds them.
+            UpdateLines(false);
             foreach (var l in drawedLineList)
             {
                 l.Selected = true;
