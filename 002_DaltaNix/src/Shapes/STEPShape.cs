@@ -163,7 +163,7 @@ namespace DaltaNix.Shapes
                 }
             });
 
-            // Transparency is brought into range before use. Note that a negative value becomes 1,
+            // Transparency is brought into range before use. Note that a value below 1 becomes 1,
             // not 0. The value is scaled to alpha as Transparency * 255 / 100, so 50 gives 127 and
             // 100 gives 255.
             if (this.Transparency > 100)
@@ -171,7 +171,7 @@ namespace DaltaNix.Shapes
                 this.Transparency = 100;
             }
 
-            if (this.Transparency < 0)
+            if (this.Transparency < 1)
             {
                 this.Transparency = 1;
             }
