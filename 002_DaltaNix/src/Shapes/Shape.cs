@@ -119,13 +119,13 @@ namespace DaltaNix.Shapes
             AdjustDimension();
             ReadAutodesk readAutodesk = new ReadAutodesk(Stream, string.Empty, false, true);
             // Transparency is clamped to the range 1 to 100 before it becomes an alpha value; a
-            // negative value is raised to 1, not 0.
+            // value below 1 is raised to 1, not 0.
             if (Transparency > 100)
             {
                 Transparency = 100;
             }
 
-            if (Transparency < 0)
+            if (Transparency < 1)
             {
                 Transparency = 1;
             }
