@@ -46,5 +46,21 @@ namespace DaltaNix.Tests
             Assert.Equal(3, points[0].Z, 6);   // inside the triangle: its highest vertex
             Assert.Equal(-5, points[1].Z, 6);  // outside: unchanged
         }
+
+        [Fact]
+        public void StlShape_ProjectsAPointOntoTheTopOfTwoFacetsAboveIt()
+        {
+            var stl = new StringBuilder("solid t\n");
+            foreach (int z in new[] { 5, 1 })
+                stl.Append($" facet normal 0 0 1\n  outer loop\n   vertex 0 0 {z}\n   vertex 10 0 {z}\n   vertex 0 10 {z}\n  endloop\n endfacet\n");
+            stl.Append("endsolid t\n");
+            var shape = new STLShape { Stream = new MemoryStream(Encoding.ASCII.GetBytes(stl.ToString())) };
+            shape.ToBlockReference("stl", new CADScanning.CADScanning(), Color.Red, Color.Red);
+
+            var points = new List<Point3D> { new Point3D(1, 1, 0) };
+            shape.ProjectPointsToSTL(ref points);
+
+            Assert.Equal(5, points[0].Z, 6);
+        }
     }
 }
