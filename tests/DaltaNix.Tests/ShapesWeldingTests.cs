@@ -36,6 +36,17 @@ namespace DaltaNix.Tests
         }
 
         [Fact]
+        public void OptimisedLineKeepsItsSingleVector()
+        {
+            var line = new LineShape { Length = 10, GroupData = new GroupData(1), VectorOptimization = true };
+            var viewport = new CADScanning.CADScanning();
+            line.ToBlockReference("line", viewport, System.Drawing.Color.Red, System.Drawing.Color.Red);
+
+            LineSegment vector = Assert.Single(line.ToLineSegments(viewport));
+            Assert.Equal(10, Math.Abs(vector.End.X - vector.Start.X), 6);
+        }
+
+        [Fact]
         public void CirclePointsLieOnTheRadiusAndCloseTheRevolution()
         {
             var points = new CircleShape { Radius = 5 }.Draw();
