@@ -158,6 +158,42 @@ namespace DaltaNix.Tests
         }
 
         [Fact]
+        public void CommandSplitAcrossTwoPacketsIsAnsweredWhole()
+        {
+            ExternalControlDriver.Instance.Init(Server.Value.Station);
+            TcpServer.GetInstance().TcpServerDataReceivedEvent += Server.Value.Handler;
+            using (var client = new TcpClient())
+            try
+            {
+                client.Connect(IPAddress.Loopback, Server.Value.Port);
+                Thread.Sleep(300);
+                NetworkStream stream = client.GetStream();
+                stream.ReadTimeout = 15000;
+                foreach (string part in new[] { "SystemGetVersion\r\nJobLi", "st\r\n" })
+                {
+                    byte[] bytes = Encoding.UTF8.GetBytes(part);
+                    stream.Write(bytes, 0, bytes.Length);
+                    Thread.Sleep(300);
+                }
+                var reader = new StreamReader(stream, Encoding.UTF8);
+                var lines = new List<string>();
+                string line;
+                do
+                {
+                    line = reader.ReadLine();
+                    lines.Add(line);
+                }
+                while (line != null && !line.StartsWith("End Of Job List"));
+                Assert.Contains("Housing", lines);
+                Assert.DoesNotContain("Error: Command not found.", lines);
+            }
+            finally
+            {
+                TcpServer.GetInstance().TcpServerDataReceivedEvent -= Server.Value.Handler;
+            }
+        }
+
+        [Fact]
         public void UnknownCommandIsAnsweredWithAnError()
         {
             Assert.Equal("Error: Command not found.", Ask("JobTeleport Housing", "Error").Last());
