@@ -174,6 +174,18 @@ namespace DaltaNix.Tests
         }
 
         [Fact]
+        public void LinearBarcode_KeepsTheHeightSetForIt()
+        {
+            BarcodeShape barcode = Add(new BarcodeShape());
+            Edit(barcode, barcode, "BarcodeType", DaltaNix.Helpers.TextToVectors.MCmdGalvoMarkBarcode.Gen2BarcodeType.Code128);
+            Edit(barcode, barcode, "Width", 21.0);
+            Edit(barcode, barcode, "Height", 5.0);
+
+            Assert.Equal(5, barcode.Height, 6);
+            Assert.Equal(5, Span(Vectors(barcode), p => p.Y), 3);
+        }
+
+        [Fact]
         public void PointShapes_SpotsAtTheirPitch()
         {
             PointShape point = Add(new PointShape());
