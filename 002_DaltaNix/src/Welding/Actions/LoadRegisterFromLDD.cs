@@ -108,9 +108,9 @@ namespace DaltaNix.Welding.Actions
             Height = RegisterVariables.Variable_2;
             RotationX = RegisterVariables.Variable_3;
             RotationY = RegisterVariables.Variable_4;
-            HeightRegVar = 2;
-            RotationXRegVar = 3;
-            RotationYRegVar = 4;
+            HeightRegVar = 1;
+            RotationXRegVar = 2;
+            RotationYRegVar = 3;
             Offset = 6000;
             Length = 0.2f;
             Angle = 0;
