@@ -346,14 +346,14 @@ namespace DaltaNix.Welding
         {
             UsingVariables = false;
             ParkAt = Point3D.Origin;
-            // The enum defaults and the index defaults 1, 2 and 3 are set to match, but Execute
+            // The enum defaults and the index defaults 0, 1 and 2 are set to match, but Execute
             // reads only the indices.
             ParkAtXRegister = Helpers.RegisterVariables.Variable_1;
             ParkAtYRegister = Helpers.RegisterVariables.Variable_2;
             ParkAtZRegister = Helpers.RegisterVariables.Variable_3;
-            ParkAtXRegisterRegVar = 1;
-            ParkAtYRegisterRegVar = 2;
-            ParkAtZRegisterRegVar = 3;
+            ParkAtXRegisterRegVar = 0;
+            ParkAtYRegisterRegVar = 1;
+            ParkAtZRegisterRegVar = 2;
         }
 
         /// <summary>
