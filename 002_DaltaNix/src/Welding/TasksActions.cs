@@ -378,6 +378,7 @@ namespace DaltaNix.Welding
                 // separator depends on it. On failure TryParse leaves 0 in the value and an error
                 // is logged.
                 bool state = Double.TryParse(MainForm.Variables[ParkAtXRegisterRegVar].Value, out parkAtXRegisterValue);
+                bool allOk = state;
 
                 ExternalControl.Fieldbus.FieldbusStatus.FieldbusStatusController.Instance.SetStatusState(ExternalControl.Fieldbus.FieldbusStatus.FieldbusStatusCodes.InvalidDataInDaltaNixRegister, !state);
                 if (!state)
@@ -387,8 +388,9 @@ namespace DaltaNix.Welding
 
                 double parkAtYRegisterValue = 0;
                 state = Double.TryParse(MainForm.Variables[ParkAtYRegisterRegVar].Value, out parkAtYRegisterValue);
+                allOk &= state;
 
-                ExternalControl.Fieldbus.FieldbusStatus.FieldbusStatusController.Instance.SetStatusState(ExternalControl.Fieldbus.FieldbusStatus.FieldbusStatusCodes.InvalidDataInDaltaNixRegister, !state);
+                ExternalControl.Fieldbus.FieldbusStatus.FieldbusStatusController.Instance.SetStatusState(ExternalControl.Fieldbus.FieldbusStatus.FieldbusStatusCodes.InvalidDataInDaltaNixRegister, !allOk);
                 if (!state)
                 {
                     Actions.LoadRegisterAction.OnLogEvent(null, new ThreeDScanning.LogEventArgs(String.Format(Properties.Resources.InvalidRegisterValue, ParkAtYRegisterRegVar), ThreeDScanning.EventsMsgType.Error));
@@ -396,12 +398,16 @@ namespace DaltaNix.Welding
 
                 double parkAtZRegisterValue = 0;
                 state = Double.TryParse(MainForm.Variables[ParkAtZRegisterRegVar].Value, out parkAtZRegisterValue);
+                allOk &= state;
 
-                ExternalControl.Fieldbus.FieldbusStatus.FieldbusStatusController.Instance.SetStatusState(ExternalControl.Fieldbus.FieldbusStatus.FieldbusStatusCodes.InvalidDataInDaltaNixRegister, !state);
+                ExternalControl.Fieldbus.FieldbusStatus.FieldbusStatusController.Instance.SetStatusState(ExternalControl.Fieldbus.FieldbusStatus.FieldbusStatusCodes.InvalidDataInDaltaNixRegister, !allOk);
                 if (!state)
                 {
                     Actions.LoadRegisterAction.OnLogEvent(null, new ThreeDScanning.LogEventArgs(String.Format(Properties.Resources.InvalidRegisterValue, ParkAtZRegisterRegVar), ThreeDScanning.EventsMsgType.Error));
                 }
+
+                if (!allOk)
+                    return false;
 
                 resultCode = (scanPack.ParkAt(new Point3D(parkAtXRegisterValue, parkAtYRegisterValue, parkAtZRegisterValue)) ? ScanPackHelper.SPK_RC.OK : ScanPackHelper.SPK_RC.ERROR);
             }
