@@ -93,6 +93,7 @@ namespace DaltaNix.Welding
 
 
             Boolean returnValue = true;
+            abortFlag = false;
             shape.ScanPackStartTime = 0.0;
             HiResTimer stopwatch =  new HiResTimer();
             stopwatch.Reset();
@@ -174,7 +175,7 @@ namespace DaltaNix.Welding
                     // Retry repeats the same point until it succeeds or the point's
                     // ActionOnFailure changes. Continue leaves this point without a usable
                     // measurement.
-                    while (op)
+                    while (op && !abortFlag)
                     {
                         if (PerformPointAlignment(
                                                   pointShape,
@@ -203,8 +204,13 @@ namespace DaltaNix.Welding
                     if (shouldAbort)
                     {
                         // AbortOperation sets the ScanPack abort flag and releases any pending
-                        // wait. The loop itself goes on to the next point.
+                        // wait.
                         AbortOperation();
+                    }
+                    if (abortFlag)
+                    {
+                        returnValue = false;
+                        break;
                     }
                 }
             }
@@ -221,6 +227,12 @@ namespace DaltaNix.Welding
                 {
                     tcpClient.Close();
                 }
+
+            if (!returnValue)
+            {
+                alignmentResults.Clear();
+                return returnValue;
+            }
 
             List<ScanPackHelper.Xform_3d_type>  measOrientation = new List<ScanPackHelper.Xform_3d_type>();    // orientation of measurements
             List<ScanPackHelper.Point_3d_type> measPosWeight = new List<ScanPackHelper.Point_3d_type>();       // position weights
@@ -263,7 +275,7 @@ namespace DaltaNix.Welding
             stopwatch.Stop();
             // rx is in radians and is logged in degrees. For example, 0.0175 rad is logged as
             // about 1.0.
-            string message = string.Format("{0} X={1} Y={2} Z={3} R={4}, Time={5}", AlignmentObject.parentPointsAlignmentShape.WeldingData.WeldName, xf_weighted.Dx, xf_weighted.Dy, xf_weighted.Dz, rx * 180 / Math.PI, stopwatch.Duration);
+            string message = string.Format("{0} X={1} Y={2} Z={3} R={4}, Time={5}", AlignmentObject.parentPointsAlignmentShape?.WeldingData.WeldName ?? Name, xf_weighted.Dx, xf_weighted.Dy, xf_weighted.Dz, rx * 180 / Math.PI, stopwatch.Duration);
             Helpers.Log.Logger.TraceInformation(this, "AlignmentObject", message);
 
             measOrientation.Clear();
@@ -433,10 +445,10 @@ namespace DaltaNix.Welding
             visionParams.Location = pointAlignmentObject.Point;
             visionParams.PointsAlignmentShape = AlignmentObject.parentPointsAlignmentShape;
             List<object> arg = new List<object>() { visionParams };
-            EventHelper.SyncFire<List<object>>(EVRARIAEvents.loadRegisterFromVisionEvent, arg);
-
             waitCompleteEvent = new AutoResetEvent(false);
             waitCompleteEvent.Reset();
+            EventHelper.SyncFire<List<object>>(EVRARIAEvents.loadRegisterFromVisionEvent, arg);
+
             // This wait has no timeout. Only the completion handler or AbortOperation releases it.
             waitCompleteEvent.WaitOne();
 
@@ -497,6 +509,8 @@ namespace DaltaNix.Welding
         {
             // verify the offset height and return
             stopThread = false;
+            waitCompleteEvent = new AutoResetEvent(false);
+            waitCompleteEvent.Reset();
             // If the sensor is not connected, no listener is queued. The wait below then ends only
             // through AbortOperation.
             if (tcpClient.Connected)
@@ -505,8 +519,6 @@ namespace DaltaNix.Welding
                 tcpStream = tcpClient.GetStream();
                 ThreadPool.QueueUserWorkItem(ListeningThread, new object[] { this });
             }
-            waitCompleteEvent = new AutoResetEvent(false);
-            waitCompleteEvent.Reset();
             waitCompleteEvent.WaitOne();
             // Stops the listener if it is still running after an abort.
             stopThread = true;
@@ -635,9 +647,10 @@ namespace DaltaNix.Welding
                     receivedMessageArray.Clear();
                 }
             }
-            // The listener closes the connection when it stops. Later LDD points in the same run
-            // therefore find the client disconnected.
-            tcpClient.Close();
+            // The listener closes the connection only when the job is aborted, so later LDD points
+            // in the same run still find the client connected.
+            if (abortFlag)
+                tcpClient.Close();
         }
 
 
