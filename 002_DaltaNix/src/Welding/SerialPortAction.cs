@@ -56,6 +56,8 @@ namespace DaltaNix.Welding
             // Open throws if the port is missing or already in use, and that exception leaves
             // Execute.
             serialPort.Open();
+            try
+            {
             serialPort.DiscardOutBuffer();
             serialPort.DiscardInBuffer();
             // Stale data in both buffers is discarded before the handler is attached, so only
@@ -87,7 +89,11 @@ namespace DaltaNix.Welding
                 serialPort.Write(ReturnCommand);
             }
 
+            }
+            finally
+            {
             serialPort.Close();
+            }
 
             return true;
         }
