@@ -154,6 +154,15 @@ namespace DaltaNix.Tests
         }
 
         [Fact]
+        public void ConcatenateAppendsTheSourceAfterTheDestination()
+        {
+            var action = new ConcatenateRegisterAction { SourceRegisterRegVar = 1, DestinationRegisterRegVar = 0 };
+            Registers("AB", "12");
+            Assert.True(action.Execute());
+            Assert.Equal("AB12", MainForm.Variables[0].Value);
+        }
+
+        [Fact]
         public void ScriptStepWritesTheRegistersItChanges()
         {
             var action = new LoadRegisterAction { LoadRegisterUsingType = LoadRegisterFromTypes.Script };
