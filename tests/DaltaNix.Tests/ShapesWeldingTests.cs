@@ -163,6 +163,19 @@ namespace DaltaNix.Tests
         }
 
         [Fact]
+        public void OffsetStepWritesTheWordToTheVariableItNames()
+        {
+            var action = new LoadRegisterAction { LoadRegisterUsingType = LoadRegisterFromTypes.Offset };
+            uint sdh = 0;
+            ScanPackLib.spk_get_sync_domain(ScanPackLib.ControllerName, ref sdh);
+            action.SetScanPack(new ScanPack { Sdh = sdh });
+            Registers("old", "keep");
+            Assert.True(action.Execute());
+            Assert.NotEqual("old", MainForm.Variables[0].Value);
+            Assert.Equal("keep", MainForm.Variables[1].Value);
+        }
+
+        [Fact]
         public void ScriptStepWritesTheRegistersItChanges()
         {
             var action = new LoadRegisterAction { LoadRegisterUsingType = LoadRegisterFromTypes.Script };
