@@ -160,6 +160,21 @@ namespace DaltaNix.Tests
             });
         }
 
+        [Fact]
+        public void EthernetStep_WithNoReceiveStringEndsOnAnyMessage()
+        {
+            WithPeer(peer =>
+            {
+                var step = new EthernetAction();
+                Task<bool> run = Task.Run(() => step.Execute());
+                Thread.Sleep(300);
+                WriteTo(peer, "PART OK");
+                bool ended = run.Wait(10000);
+                step.AbortOperation();
+                Assert.True(ended);
+            });
+        }
+
         /// <summary>The command server started on a free port of this machine, with one connected peer.</summary>
         private static void WithPeer(Action<TcpClient> script)
         {
