@@ -479,7 +479,7 @@ namespace DaltaNix
                     // alive.
                     getRobotTimeThread = new System.Threading.Thread(() =>
                     {
-                        lorraRex.Value = recordedRobotTrajectory.Trajectory.ElementAt(0).Time;
+                        timeLineStrip.Value = recordedRobotTrajectory.Trajectory.ElementAt(0).Time;
                         GetRobotTimeThreadProc(null);
                     });
                     stopGetRobotTimeThread = false;

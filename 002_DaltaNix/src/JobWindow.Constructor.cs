@@ -267,9 +267,9 @@ namespace DaltaNix {
             this.mainForm.scanPack.TimeLineActionUpdateEvent += this.ScanPack_TimeLineActionUpdateEvent;
             this.mainForm.scanPack.TimeLineShapeUpdateEvent += this.ScanPack_TimeLineShapeUpdateEvent;
 
-            this.lorraRexBeamTracker.ValueChangedEvent += this.LorraRexBeamTracker_ValueChangedEvent;
-            this.lorraRex.ValueChangedEvent += this.LorraRex_ValueChangedEvent;
-            this.lorraRex.TimelinClearedEvent += this.LorraRex_TimelinClearedEvent;
+            this.timeLineStripBeamTracker.ValueChangedEvent += this.TimeLineStripBeamTracker_ValueChangedEvent;
+            this.timeLineStrip.ValueChangedEvent += this.TimeLineStrip_ValueChangedEvent;
+            this.timeLineStrip.TimelinClearedEvent += this.TimeLineStrip_TimelinClearedEvent;
 
             WeldShapesBase.WeldShapeAlignmentPointSelected += WeldShapesBase_WeldShapeAlignmentPointSelected;
             WeldShapesBase.WeldShapePointSelectionClear += WeldShapesBase_WeldShapeAlignmentPointSelectionClear;
@@ -494,14 +494,14 @@ namespace DaltaNix {
             // errored and adds no bar.
             this.Invoke(new MethodInvoker(() => {
                 if (ws.ScanPackStartTime == ws.ScanPackEndTime) {
-                    lorraRex.SetError(true);
+                    timeLineStrip.SetError(true);
                     return;
                 }
                 if (ws.ScanPackStartTime == -1 && ws.ScanPackEndTime == -1) {
-                    lorraRex.SetError(true);
+                    timeLineStrip.SetError(true);
                     return;
                 }
-                lorraRex.AddTimeLineObject(ws.Name, ws.Id, ws.ScanPackStartTime, ws.ScanPackEndTime, ws.ScanPackStartTime, ws.ScanPackEndTime, e.GetFailed(), null);
+                timeLineStrip.AddTimeLineObject(ws.Name, ws.Id, ws.ScanPackStartTime, ws.ScanPackEndTime, ws.ScanPackStartTime, ws.ScanPackEndTime, e.GetFailed(), null);
             }));
         }
 
@@ -519,7 +519,7 @@ namespace DaltaNix {
                         // An action is skipped only when both times are -1. A start of -1 with a
                         // real end still gets added.
                         if (awo.Action.ScanPackStartTime != -1 || awo.Action.ScanPackEndTime != -1) {
-                            lorraRex.AddActionObject(awo.Name, awo.WeldShape.Id, awo.Action.ScanPackStartTime, awo.Action.ScanPackEndTime);
+                            timeLineStrip.AddActionObject(awo.Name, awo.WeldShape.Id, awo.Action.ScanPackStartTime, awo.Action.ScanPackEndTime);
                         }
                     }
                 }

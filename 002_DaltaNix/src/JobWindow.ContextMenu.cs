@@ -540,17 +540,17 @@ namespace DaltaNix
             }
         }
 
-        private void LorraRex_TimelinClearedEvent()
+        private void TimeLineStrip_TimelinClearedEvent()
         {
             // A simulated trajectory keeps its timeline position when the timeline is cleared. Any
             // other trajectory type is reset to the start.
             if (CheckForTrajectory() != TrajectoryTypes.Simulated)
             {
-                lorraRex.Value = 0;
+                timeLineStrip.Value = 0;
             }
         }
 
-        private void LorraRex_ValueChangedEvent(double timeLineValue, double startTime, Point3D point)
+        private void TimeLineStrip_ValueChangedEvent(double timeLineValue, double startTime, Point3D point)
         {
             // Both a null list and an empty one leave the selection and the beam tracker
             // unchanged.
@@ -577,7 +577,7 @@ namespace DaltaNix
             }
         }
 
-        private void LorraRexBeamTracker_ValueChangedEvent(double timeLineValue, double startTime, Point3D point)
+        private void TimeLineStripBeamTracker_ValueChangedEvent(double timeLineValue, double startTime, Point3D point)
         {
             double overallTravelLength = 0, previousOverallTravelLength = 0;
             double passwindow = 0;
@@ -644,9 +644,9 @@ namespace DaltaNix
         private void buttonZoomTimeLine_Click(object sender, EventArgs e)
         {
             // While the timeline is zoomed, no second detached timeline window is opened.
-            if (!lorraRex.Zoomed)
+            if (!timeLineStrip.Zoomed)
             {
-                TimeLineWindow timelineWin = new TimeLineWindow(this.tableLayoutPanelTimeLine, this.lorraRex);
+                TimeLineWindow timelineWin = new TimeLineWindow(this.tableLayoutPanelTimeLine, this.timeLineStrip);
                 timelineWin.Show(this);
             }
         }
@@ -666,7 +666,7 @@ namespace DaltaNix
             // the increment. Only a real button click resets the step to 1% of the timeline
             // maximum.
             if(sender != null)
-                timeLinIncrement = lorraRex.MaximumValue / 100;
+                timeLinIncrement = timeLineStrip.MaximumValue / 100;
             // Every call flips the timer, so this acts as both play and stop. The button image and
             // the detached timeline window are then synced to the new state.
             timerAnimate.Enabled = !timerAnimate.Enabled;
@@ -688,16 +688,16 @@ namespace DaltaNix
         {
             // Wraps to zero instead of clamping, so the animation loops. Example: maximum 10,
             // increment 0.1, value 9.95 gives a next value of 0.
-            if (lorraRex.Value + timeLinIncrement > lorraRex.MaximumValue)
+            if (timeLineStrip.Value + timeLinIncrement > timeLineStrip.MaximumValue)
             {
-                lorraRex.Value = 0;
+                timeLineStrip.Value = 0;
             }
             else
             {
-                lorraRex.Value += timeLinIncrement;
+                timeLineStrip.Value += timeLinIncrement;
             }
 
-            lorraRex.Refresh();
+            timeLineStrip.Refresh();
         }
 
         public void UpdateCanvasSize()

@@ -166,9 +166,9 @@ namespace DaltaNix
             mainForm.scanPack.TimeLineActionUpdateEvent -= ScanPack_TimeLineActionUpdateEvent;
             mainForm.scanPack.TimeLineShapeUpdateEvent -= ScanPack_TimeLineShapeUpdateEvent;
 
-            lorraRexBeamTracker.ValueChangedEvent -= LorraRexBeamTracker_ValueChangedEvent;
-            lorraRex.ValueChangedEvent -= LorraRex_ValueChangedEvent;
-            lorraRex.TimelinClearedEvent -= LorraRex_TimelinClearedEvent;
+            timeLineStripBeamTracker.ValueChangedEvent -= TimeLineStripBeamTracker_ValueChangedEvent;
+            timeLineStrip.ValueChangedEvent -= TimeLineStrip_ValueChangedEvent;
+            timeLineStrip.TimelinClearedEvent -= TimeLineStrip_TimelinClearedEvent;
 
             WeldShapesBase.WeldShapeAlignmentPointSelected -= WeldShapesBase_WeldShapeAlignmentPointSelected;
             WeldShapesBase.WeldShapePointSelectionClear -= WeldShapesBase_WeldShapeAlignmentPointSelectionClear;
@@ -211,9 +211,9 @@ namespace DaltaNix
             m_groupData.Clear();
             m_groupData = null;
 
-            lorraRex.Cleanup();
-            lorraRex.Dispose();
-            lorraRexBeamTracker.Cleanup();
+            timeLineStrip.Cleanup();
+            timeLineStrip.Dispose();
+            timeLineStripBeamTracker.Cleanup();
 
             selectedShapeLineSegments.Clear();
             selectedShapeLineSegments = null;

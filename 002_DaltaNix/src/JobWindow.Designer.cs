@@ -95,9 +95,9 @@ namespace DaltaNix
             projectMultiShapeToSTLToolStripMenuItem = new Helpers.UIControls.OperationallyEnableable.ToolStripMenuItemOperationallyEnableable();
             toolStripButtonProjectMultishapeToSTL = new Helpers.UIControls.OperationallyEnableable.ToolStripButtonOperationallyEnableable();
             tvJob = new Helpers.UIControls.MultiSelectTreeview();
-            lorraRexBeamTracker = new Helpers.UIControls.LorraRex();
+            timeLineStripBeamTracker = new Helpers.UIControls.TimeLineStrip();
             blurringLabelRobottime = new Helpers.UIControls.BlurringLabel();
-            lorraRex = new Helpers.UIControls.LorraRex();
+            timeLineStrip = new Helpers.UIControls.TimeLineStrip();
             DaltaNixSecurity1 = new Security.DaltaNixSecurity(components);
             ((System.ComponentModel.ISupportInitialize)(splitContainerJobWindow)).BeginInit();
             splitContainerJobWindow.Panel1.SuspendLayout();
@@ -141,7 +141,7 @@ namespace DaltaNix
             resources.ApplyResources(tableLayoutPanelLeftPane, "tableLayoutPanelLeftPane");
             tableLayoutPanelLeftPane.Controls.Add(tvJob, 0, 1);
             tableLayoutPanelLeftPane.Controls.Add(toolStrip1, 0, 0);
-            tableLayoutPanelLeftPane.Controls.Add(lorraRexBeamTracker, 0, 2);
+            tableLayoutPanelLeftPane.Controls.Add(timeLineStripBeamTracker, 0, 2);
             DaltaNixSecurity1.SetFunctionGroup(tableLayoutPanelLeftPane, new Security.Function[] {
             default(Security.Function)});
             tableLayoutPanelLeftPane.Name = "tableLayoutPanelLeftPane";
@@ -628,7 +628,7 @@ namespace DaltaNix
             resources.ApplyResources(tableLayoutPanelTimeLine, "tableLayoutPanelTimeLine");
             tableLayoutPanelTimeLine.Controls.Add(buttonAnimate, 0, 0);
             tableLayoutPanelTimeLine.Controls.Add(blurringLabelRobottime, 3, 0);
-            tableLayoutPanelTimeLine.Controls.Add(lorraRex, 2, 0);
+            tableLayoutPanelTimeLine.Controls.Add(timeLineStrip, 2, 0);
             tableLayoutPanelTimeLine.Controls.Add(buttonZoomTimeLine, 0, 0);
             DaltaNixSecurity1.SetFunctionGroup(tableLayoutPanelTimeLine, new Security.Function[] {
             default(Security.Function)});
@@ -778,23 +778,23 @@ namespace DaltaNix
             tvJob.DoubleClick += new System.EventHandler(tvJob_DoubleClick);
             tvJob.KeyDown += new System.Windows.Forms.KeyEventHandler(tvJob_KeyDown);
             // 
-            // lorraRexBeamTracker
+            // timeLineStripBeamTracker
             // 
-            lorraRexBeamTracker.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(192)))));
-            lorraRexBeamTracker.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            DaltaNixSecurity1.SetCanEnable(lorraRexBeamTracker, true);
-            resources.ApplyResources(lorraRexBeamTracker, "lorraRexBeamTracker");
-            lorraRexBeamTracker.DrawLabels = false;
-            DaltaNixSecurity1.SetFunctionGroup(lorraRexBeamTracker, new Security.Function[] {
+            timeLineStripBeamTracker.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(192)))));
+            timeLineStripBeamTracker.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            DaltaNixSecurity1.SetCanEnable(timeLineStripBeamTracker, true);
+            resources.ApplyResources(timeLineStripBeamTracker, "timeLineStripBeamTracker");
+            timeLineStripBeamTracker.DrawLabels = false;
+            DaltaNixSecurity1.SetFunctionGroup(timeLineStripBeamTracker, new Security.Function[] {
             default(Security.Function)});
-            lorraRexBeamTracker.Label = "";
-            lorraRexBeamTracker.MaximumValue = 1D;
-            lorraRexBeamTracker.MinimumValue = 0D;
-            lorraRexBeamTracker.Name = "lorraRexBeamTracker";
-            lorraRexBeamTracker.ShapeEndTime = 0D;
-            lorraRexBeamTracker.ShapeStartTime = 0D;
-            lorraRexBeamTracker.Value = 0D;
-            lorraRexBeamTracker.Zoomed = false;
+            timeLineStripBeamTracker.Label = "";
+            timeLineStripBeamTracker.MaximumValue = 1D;
+            timeLineStripBeamTracker.MinimumValue = 0D;
+            timeLineStripBeamTracker.Name = "timeLineStripBeamTracker";
+            timeLineStripBeamTracker.ShapeEndTime = 0D;
+            timeLineStripBeamTracker.ShapeStartTime = 0D;
+            timeLineStripBeamTracker.Value = 0D;
+            timeLineStripBeamTracker.Zoomed = false;
             // 
             // blurringLabelRobottime
             // 
@@ -810,23 +810,23 @@ namespace DaltaNix
             blurringLabelRobottime.Name = "blurringLabelRobottime";
             blurringLabelRobottime.Timeout = 1000;
             // 
-            // lorraRex
+            // timeLineStrip
             // 
-            lorraRex.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(192)))));
-            lorraRex.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            DaltaNixSecurity1.SetCanEnable(lorraRex, true);
-            resources.ApplyResources(lorraRex, "lorraRex");
-            lorraRex.DrawLabels = false;
-            DaltaNixSecurity1.SetFunctionGroup(lorraRex, new Security.Function[] {
+            timeLineStrip.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(192)))));
+            timeLineStrip.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            DaltaNixSecurity1.SetCanEnable(timeLineStrip, true);
+            resources.ApplyResources(timeLineStrip, "timeLineStrip");
+            timeLineStrip.DrawLabels = false;
+            DaltaNixSecurity1.SetFunctionGroup(timeLineStrip, new Security.Function[] {
             default(Security.Function)});
-            lorraRex.Label = "";
-            lorraRex.MaximumValue = 1D;
-            lorraRex.MinimumValue = 0D;
-            lorraRex.Name = "lorraRex";
-            lorraRex.ShapeEndTime = 0D;
-            lorraRex.ShapeStartTime = 0D;
-            lorraRex.Value = 0D;
-            lorraRex.Zoomed = false;
+            timeLineStrip.Label = "";
+            timeLineStrip.MaximumValue = 1D;
+            timeLineStrip.MinimumValue = 0D;
+            timeLineStrip.Name = "timeLineStrip";
+            timeLineStrip.ShapeEndTime = 0D;
+            timeLineStrip.ShapeStartTime = 0D;
+            timeLineStrip.Value = 0D;
+            timeLineStrip.Zoomed = false;
             // 
             // JobWindow
             // 
@@ -891,7 +891,7 @@ namespace DaltaNix
         private System.Windows.Forms.ToolStripButton toolStripButtonShowScannerGraphic;
         private CADScanning.CADScanning viewportLayout1;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanelRightPane;
-        private Helpers.UIControls.LorraRex lorraRex;
+        private Helpers.UIControls.TimeLineStrip timeLineStrip;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanelTimeLine;
         private System.Windows.Forms.Button buttonAnimate;
         private Helpers.UIControls.OperationallyEnableable.ToolStripButtonOperationallyEnableable toolStripButtonProjectMultishapeToSTL;
@@ -919,6 +919,6 @@ namespace DaltaNix
         private System.Windows.Forms.ToolStripMenuItem editAlignmentPointsToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem editAlignmentObjectToolStripMenuItem;
         private Security.DaltaNixSecurity DaltaNixSecurity1;
-        private Helpers.UIControls.LorraRex lorraRexBeamTracker;
+        private Helpers.UIControls.TimeLineStrip timeLineStripBeamTracker;
     }
 }

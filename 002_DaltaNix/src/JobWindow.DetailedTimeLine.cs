@@ -361,10 +361,10 @@ namespace DaltaNix
                     {
                         if (robotTrajectoryPoints.Count > 0)
                         {
-                            detailedTimeLineWindow.evrariaGroupBoxSimpleTimeLine.Controls.Remove(lorraRex);
-                            tableLayoutPanelTimeLine.Controls.Add(lorraRex, 2, 0);
-                            lorraRex.Dock = DockStyle.Fill;
-                            lorraRex.Zoomed = false;
+                            detailedTimeLineWindow.evrariaGroupBoxSimpleTimeLine.Controls.Remove(timeLineStrip);
+                            tableLayoutPanelTimeLine.Controls.Add(timeLineStrip, 2, 0);
+                            timeLineStrip.Dock = DockStyle.Fill;
+                            timeLineStrip.Zoomed = false;
                         }
                     };
 
@@ -374,11 +374,11 @@ namespace DaltaNix
 
                     if (robotTrajectoryPoints.Count > 0)
                     {
-                        tableLayoutPanelTimeLine.Controls.Remove(lorraRex);
-                        lorraRex.Dock = DockStyle.None;
-                        detailedTimeLineWindow.evrariaGroupBoxSimpleTimeLine.Controls.Add(lorraRex);
-                        detailedTimeLineWindow.TimeLineControl = lorraRex;
-                        lorraRex.Zoomed = true;
+                        tableLayoutPanelTimeLine.Controls.Remove(timeLineStrip);
+                        timeLineStrip.Dock = DockStyle.None;
+                        detailedTimeLineWindow.evrariaGroupBoxSimpleTimeLine.Controls.Add(timeLineStrip);
+                        detailedTimeLineWindow.TimeLineControl = timeLineStrip;
+                        timeLineStrip.Zoomed = true;
                     }
                     // Shown (raised inside Show under Mono) needs the timeline set above.
                     detailedTimeLineWindow.Show(mainForm);
@@ -397,11 +397,11 @@ namespace DaltaNix
                     // its step from it and follows its value (Mono raises Shown inside Show).
                     if (robotTrajectoryPoints.Count > 0)
                     {
-                        detailedTimeLine3Window.TimeLineControl = lorraRex;
+                        detailedTimeLine3Window.TimeLineControl = timeLineStrip;
                     }
                     else
                     {
-                        detailedTimeLine3Window.TimeLineControlBeamTracker = lorraRexBeamTracker;
+                        detailedTimeLine3Window.TimeLineControlBeamTracker = timeLineStripBeamTracker;
                     }
                     detailedTimeLine3Window.Show(mainForm);
                 }

@@ -218,7 +218,7 @@ namespace DaltaNix
 				{
 					timerAnimate.Enabled = false;
 					buttonAnimate.Image = DaltaNix.Resources.CameraStart;
-					lorraRex.Value = 0.0;
+					timeLineStrip.Value = 0.0;
 				}
 				Globals.WeldingInProgress = true;
 				if (useGroupIndex)
@@ -383,7 +383,7 @@ namespace DaltaNix
 					getRobotTimeThread = new Thread(delegate ()
 					{
 						// The timeline starts at the time of the first trajectory entry.
-						lorraRex.Value = CurrentTrajectory.ElementAt(0).Time;
+						timeLineStrip.Value = CurrentTrajectory.ElementAt(0).Time;
 						GetRobotTimeThreadProc(null);
 					});
 					stopGetRobotTimeThread = false;
@@ -459,12 +459,12 @@ namespace DaltaNix
 								{
 									OperatingMode operatingMode = OperatingMode.Unknown;
 									List<ScanPackHelper.LineSegment> weldLineSegments = GetWeldLineSegments(Guid.Parse(wo.WeldShape.Id), out operatingMode);
-									lorraRex.AddTimeLineObject(wo.Name, wo.WeldShape.Id, wo.WeldShape.ScanPackStartTime, wo.WeldShape.ScanPackEndTime, wo.WeldShape.ScanPackStartTime, wo.WeldShape.ScanPackEndTime, wo.WeldShape.Failed, weldLineSegments);
-									lorraRex.SetError(wo.WeldShape.Failed);
+									timeLineStrip.AddTimeLineObject(wo.Name, wo.WeldShape.Id, wo.WeldShape.ScanPackStartTime, wo.WeldShape.ScanPackEndTime, wo.WeldShape.ScanPackStartTime, wo.WeldShape.ScanPackEndTime, wo.WeldShape.Failed, weldLineSegments);
+									timeLineStrip.SetError(wo.WeldShape.Failed);
 								}
 								else
 								{
-									lorraRex.SetError(true);
+									timeLineStrip.SetError(true);
 								}
 							}
 							else if (wo is ActionWeldingObject)
@@ -474,7 +474,7 @@ namespace DaltaNix
 								// are put on the timeline.
 								if ((actionControl = wo.WeldShape as ActionControl) != null && ((actionControl.Action is WaitAction || actionControl.Action is DelayAction) && (actionControl.Action.ScanPackStartTime != actionControl.Action.ScanPackEndTime) && ((actionControl.Action.ScanPackStartTime != -1.0) || (actionControl.Action.ScanPackEndTime != -1.0)) && !string.IsNullOrEmpty(wo.WeldShape.Id)))
 								{
-									lorraRex.AddActionObject(wo.Name, wo.WeldShape.Id, actionControl.Action.ScanPackStartTime, actionControl.Action.ScanPackEndTime);
+									timeLineStrip.AddActionObject(wo.Name, wo.WeldShape.Id, actionControl.Action.ScanPackStartTime, actionControl.Action.ScanPackEndTime);
 								}
 							}
 						});

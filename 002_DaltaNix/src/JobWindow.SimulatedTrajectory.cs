@@ -227,22 +227,22 @@ namespace DaltaNix
             if (shape.WeldLength > 0)
             {
                 ShowBeamTrackerPanel(true);
-                lorraRexBeamTracker.ClearTimeLine();
-                lorraRexBeamTracker.BackColor = Color.Bisque;
-                lorraRexBeamTracker.Label = tvJob.SelectedNode.Text;
-                lorraRexBeamTracker.MaximumValue = shape.WeldLength;
-                lorraRexBeamTracker.ShapeStartTime = shape.ScanPackStartTime;
-                lorraRexBeamTracker.ShapeEndTime = shape.ScanPackEndTime;
+                timeLineStripBeamTracker.ClearTimeLine();
+                timeLineStripBeamTracker.BackColor = Color.Bisque;
+                timeLineStripBeamTracker.Label = tvJob.SelectedNode.Text;
+                timeLineStripBeamTracker.MaximumValue = shape.WeldLength;
+                timeLineStripBeamTracker.ShapeStartTime = shape.ScanPackStartTime;
+                timeLineStripBeamTracker.ShapeEndTime = shape.ScanPackEndTime;
                 // Each segment is drawn as a span from the running total to the running total plus
                 // its length. For example, lengths 2, 3 and 5 give spans 0–2, 2–5 and 5–10, and
                 // the last end equals the weld length.
                 float cuml = 0.0f;
                 foreach (var item in selectedShapeLineSegments)
                 {
-                    lorraRexBeamTracker.AddActionObject(String.Empty, cuml.ToString(), cuml, cuml + item.Length);
+                    timeLineStripBeamTracker.AddActionObject(String.Empty, cuml.ToString(), cuml, cuml + item.Length);
                     cuml = cuml + item.Length;
                 }
-                lorraRexBeamTracker.Refresh();
+                timeLineStripBeamTracker.Refresh();
             }
         }
 

@@ -487,9 +487,9 @@ namespace DaltaNix
 
         private void ResetTrajectoryInformation()
         {
-            if (lorraRex != null)
+            if (timeLineStrip != null)
             {
-                lorraRex.ClearTimeLine();
+                timeLineStrip.ClearTimeLine();
             }
         }
 
@@ -499,7 +499,7 @@ namespace DaltaNix
         /// <param name="displayRecordedTrajectory">if true, it will load the recorded robot trajectory into the environment, otherwise the simulated one will be loaded</param>
         public void DisplayTrajectory(bool displayRecordedTrajectory)
         {
-            lorraRex.ClearTimeLine();
+            timeLineStrip.ClearTimeLine();
             ClearRobotTrajectoryPointsInViewport();
 
             DisplayTrajectoryBasedOnJobType();
@@ -583,11 +583,11 @@ namespace DaltaNix
 
                 flaggedPoints.ForEach(e =>
                 {
-                    lorraRex.AddFlagObject(e.Time);
+                    timeLineStrip.AddFlagObject(e.Time);
                 });
 
-                lorraRex.MinimumValue = robotTrajectoryTimes.First();
-                lorraRex.MaximumValue = robotTrajectoryTimes.Last();
+                timeLineStrip.MinimumValue = robotTrajectoryTimes.First();
+                timeLineStrip.MaximumValue = robotTrajectoryTimes.Last();
 
                 SelectTrajectoryPoint(0); //set to start point of trajectory
             }
@@ -627,13 +627,13 @@ namespace DaltaNix
 
             if (Srtm.InterpolatedTrajectory.Count > 0)
             {
-                lorraRex.MinimumValue = Srtm.InterpolatedTrajectory.First().TrajectoryEntry.Time;
-                lorraRex.MaximumValue = Srtm.InterpolatedTrajectory.Last().TrajectoryEntry.Time;
+                timeLineStrip.MinimumValue = Srtm.InterpolatedTrajectory.First().TrajectoryEntry.Time;
+                timeLineStrip.MaximumValue = Srtm.InterpolatedTrajectory.Last().TrajectoryEntry.Time;
             }
             else
             {
-                lorraRex.MinimumValue = 0;
-                lorraRex.MaximumValue = 0;
+                timeLineStrip.MinimumValue = 0;
+                timeLineStrip.MaximumValue = 0;
             }
 
             UpdateViewportForSimulatedTrajectory();

@@ -379,7 +379,7 @@ namespace DaltaNix
                 {
                     // Setting the timeline value can raise the control's change handling, which is
                     // why the flag above is reset beforehand.
-                    lorraRex.Value = CurrentTrajectory[firstIndexWithGivenGroupId].Time;
+                    timeLineStrip.Value = CurrentTrajectory[firstIndexWithGivenGroupId].Time;
 
                     if (!scanningSurfaceUpdated)
                     {

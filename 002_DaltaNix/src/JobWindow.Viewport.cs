@@ -188,14 +188,14 @@ namespace DaltaNix
             //Time changes triad and triad changes time to high resolution
             //When timeline changes so does triad, so set time to 0 and then change triad
 
-            double tmpTime = lorraRex.Value;
+            double tmpTime = timeLineStrip.Value;
             // The timeline and the triad drive each other, so time is set to zero before the triad
             // changes and then restored. Changing the triad at a non-zero time would read the
             // triad at the wrong moment.
-            lorraRex.Value = 0;
+            timeLineStrip.Value = 0;
             viewportLayout.ShowTriad = t;
             viewportLayout.InitialSetUp(true, false);
-            lorraRex.Value = tmpTime;
+            timeLineStrip.Value = tmpTime;
         }
         private void MainForm_WorldViewChangedEvent(bool t)
         {

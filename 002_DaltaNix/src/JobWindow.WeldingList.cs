@@ -458,7 +458,7 @@ namespace DaltaNix
 			{
 				// Hiding the beam tracker resets its timeline and drops the cached segments of the
 				// selected shape.
-				lorraRexBeamTracker.Value = 0;
+				timeLineStripBeamTracker.Value = 0;
 				tableLayoutPanelLeftPane.RowStyles[2].SizeType = SizeType.Absolute;
 				tableLayoutPanelLeftPane.RowStyles[2].Height = 0;
 				selectedShapeLineSegments.Clear();
@@ -524,7 +524,7 @@ namespace DaltaNix
 			{
 				double robotTime = 0;
 				mainForm.scanPack.GetRobotTime(ref robotTime);
-				lorraRex.Value = robotTime;
+				timeLineStrip.Value = robotTime;
 				Thread.Sleep(100);
 			}
 		}

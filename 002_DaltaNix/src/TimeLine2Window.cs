@@ -32,7 +32,7 @@ namespace DaltaNix
         private LineItem trajectoryPointCurveAT;
         public List<RobotReferenceMark> RobotReferenceMarks { get; set; }
         private List<LineItem> robotReferenceMarkLines = new List<LineItem>();
-        public LorraRex TimeLineControl { get; set; }
+        public TimeLineStrip TimeLineControl { get; set; }
         /// <summary>
         /// Set when marks are added, deleted or cleared. OK asks to save only when it is set.
         /// </summary>

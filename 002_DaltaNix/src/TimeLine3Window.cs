@@ -154,8 +154,8 @@ namespace DaltaNix
         public List<RobotTrajectoryEntry> TrajectoryEntries { get; set; }
         public TimeLineInfo timeLineInfo { get; set; }
 
-        public LorraRex TimeLineControl { get; set; }
-        public LorraRex TimeLineControlBeamTracker { get; set; }
+        public TimeLineStrip TimeLineControl { get; set; }
+        public TimeLineStrip TimeLineControlBeamTracker { get; set; }
 
         public TimeLine3Window(MainForm mainform, JobWindow job, bool animationEnabled)
         {

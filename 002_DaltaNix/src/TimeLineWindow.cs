@@ -7,30 +7,30 @@ namespace DaltaNix
     public partial class TimeLineWindow : Form
     {
         private TableLayoutPanel tableLayoutPanel;
-        private LorraRex lorraRex;
+        private TimeLineStrip timeLineStrip;
 
-        public TimeLineWindow(TableLayoutPanel tableLayoutPanelTimeLine, LorraRex lorraRex1)
+        public TimeLineWindow(TableLayoutPanel tableLayoutPanelTimeLine, TimeLineStrip timeLine)
         {
             InitializeComponent();
             tableLayoutPanel = tableLayoutPanelTimeLine;
-            lorraRex = lorraRex1;
+            timeLineStrip = timeLine;
         }
 
         private void TimeLineWindow_Shown(object sender, EventArgs e)
         {
             // A control can have only one parent, so the timeline is taken out of the main layout
             // before this window hosts it.
-            this.tableLayoutPanel.Controls.Remove(lorraRex);
-            this.Controls.Add(lorraRex);
-            lorraRex.Zoomed = true;
+            this.tableLayoutPanel.Controls.Remove(timeLineStrip);
+            this.Controls.Add(timeLineStrip);
+            timeLineStrip.Zoomed = true;
         }
 
         private void TimeLineWindow_FormClosing(object sender, FormClosingEventArgs e)
         {
-            this.Controls.Remove(lorraRex);
+            this.Controls.Remove(timeLineStrip);
             // Puts the timeline back at column 1, row 0 of the layout it was taken from.
-            tableLayoutPanel.Controls.Add(lorraRex, 1, 0);
-            lorraRex.Zoomed = false;
+            tableLayoutPanel.Controls.Add(timeLineStrip, 1, 0);
+            timeLineStrip.Zoomed = false;
         }
     }
 }

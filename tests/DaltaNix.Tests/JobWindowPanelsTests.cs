@@ -107,7 +107,7 @@ namespace DaltaNix.Tests
         {
             JobWindow job = JobWithWelds(1);
             WeldShapesBase line = Shape(job, Welds(job)[0]);
-            LorraRex timeLine = Field<LorraRex>(job, "lorraRex");
+            TimeLineStrip timeLine = Field<TimeLineStrip>(job, "timeLineStrip");
             line.ScanPackStartTime = 1;
             line.ScanPackEndTime = 1.5;
 
@@ -131,7 +131,7 @@ namespace DaltaNix.Tests
         [Fact]
         public void TimeLinePanel_CursorOverAWeldReportedWithoutSegments_KeepsTheOrigin()
         {
-            var timeLine = new LorraRex { MaximumValue = 10 };
+            var timeLine = new TimeLineStrip { MaximumValue = 10 };
             timeLine.AddTimeLineObject("a", "a", 1, 2, 1, 2, false, new List<ScanPackHelper.LineSegment> { new ScanPackHelper.LineSegment(0, 0, 0, 4, 0, 0) });
             timeLine.AddTimeLineObject("b", "b", 3, 4, 3, 4, false, null);
             Point3D position = null;
@@ -151,7 +151,7 @@ namespace DaltaNix.Tests
             job.CreateNewGroup();
             job.Srtm.PointDirectEdit(1, new PoseObj { X = 500, Z = 100 });
             job.DisplayTrajectory(false);
-            LorraRex timeLine = Field<LorraRex>(job, "lorraRex");
+            TimeLineStrip timeLine = Field<TimeLineStrip>(job, "timeLineStrip");
             Click(job, "toolStripButtonTimeLine");
             var window = Field<TimeLine3Window>(job, "detailedTimeLine3Window");
 

@@ -15,7 +15,7 @@ namespace DaltaNix.Helpers.UIControls
     /// Horizontal strip mapping MinimumValue..MaximumValue across the client width. It shows action
     /// bars, flag lines and shape bars, plus a red cursor at Value that the user drags.
     /// </summary>
-    public class LorraRex : System.Windows.Forms.UserControl
+    public class TimeLineStrip : System.Windows.Forms.UserControl
     {
         private bool MouseIsDown = false;
         private Dictionary<string, TimeLineObject> TimeLineObjects = new Dictionary<string, TimeLineObject>();
@@ -81,7 +81,7 @@ namespace DaltaNix.Helpers.UIControls
         public event GenericDelegate<double, double, Point3D> ValueChangedEvent { add { valueChangedEvent += value; } remove { valueChangedEvent -= value; } }
         public event GenericDelegate TimelinClearedEvent { add { timelinClearedEvent += value; } remove { timelinClearedEvent -= value; } }
 
-        public LorraRex()
+        public TimeLineStrip()
         {
             MinimumValue = 0;
             MaximumValue = 1;
@@ -283,20 +283,20 @@ namespace DaltaNix.Helpers.UIControls
             tipValue.Show(this.Value.ToString("0.00"), this, tipPos.X, tipPos.Y, 3000);
         }
 
-        private void LorraRex_MouseDown(object sender, MouseEventArgs e)
+        private void TimeLineStrip_MouseDown(object sender, MouseEventArgs e)
         {
             MouseIsDown = true;
             SetValue(XtoValue(e.X));
         }
 
-        private void LorraRex_MouseUp(object sender, MouseEventArgs e)
+        private void TimeLineStrip_MouseUp(object sender, MouseEventArgs e)
         {
             MouseIsDown = false;
             // Hides the tooltip as soon as dragging ends rather than at its 3-second timeout.
             tipValue.Hide(this);
         }
 
-        private void LorraRex_MouseMove(object sender, MouseEventArgs e)
+        private void TimeLineStrip_MouseMove(object sender, MouseEventArgs e)
         {
             if (!MouseIsDown)
                 return;
@@ -304,7 +304,7 @@ namespace DaltaNix.Helpers.UIControls
             SetValue(XtoValue(e.X));
         }
 
-        private void LorraRex_Paint(object sender, PaintEventArgs e)
+        private void TimeLineStrip_Paint(object sender, PaintEventArgs e)
         {
             // Paint order sets the layering: actions, then flags, then shapes, then the cursor
             // line and the overall label on top. Bars fill the middle half of the height, starting
@@ -393,7 +393,7 @@ namespace DaltaNix.Helpers.UIControls
 
         }
 
-        private void LorraRex_SizeChanged(object sender, EventArgs e)
+        private void TimeLineStrip_SizeChanged(object sender, EventArgs e)
         {
             // Every x position scales with ClientSize.Width, so a resize needs a full repaint.
             this.Refresh();
@@ -415,12 +415,12 @@ namespace DaltaNix.Helpers.UIControls
             this.AutoScaleDimensions = new SizeF(6F, 13F);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = Color.White;
-            this.Name = "LorraRex";
-            this.SizeChanged += new EventHandler(this.LorraRex_SizeChanged);
-            this.Paint += new PaintEventHandler(this.LorraRex_Paint);
-            this.MouseDown += new MouseEventHandler(this.LorraRex_MouseDown);
-            this.MouseMove += new MouseEventHandler(this.LorraRex_MouseMove);
-            this.MouseUp += new MouseEventHandler(this.LorraRex_MouseUp);
+            this.Name = "TimeLineStrip";
+            this.SizeChanged += new EventHandler(this.TimeLineStrip_SizeChanged);
+            this.Paint += new PaintEventHandler(this.TimeLineStrip_Paint);
+            this.MouseDown += new MouseEventHandler(this.TimeLineStrip_MouseDown);
+            this.MouseMove += new MouseEventHandler(this.TimeLineStrip_MouseMove);
+            this.MouseUp += new MouseEventHandler(this.TimeLineStrip_MouseUp);
             this.ResumeLayout(false);
         }
     }
