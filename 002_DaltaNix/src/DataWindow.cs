@@ -882,7 +882,7 @@ namespace DaltaNix
         if (obj is WeldShapesBase)
         {
           if (i == 0)
-            array = (WeldShapesBase[])new WeldShapesBase[num];
+            array = new WeldShapesBase[num];
           else if (i != 0 && !flag)
             return null;
           array[i] = (WeldShapesBase)obj;
@@ -891,7 +891,7 @@ namespace DaltaNix
         else if (obj is GroupData)
         {
           if (i == 0)
-            array = (GroupData[])new GroupData[num];
+            array = new GroupData[num];
           else if (i != 0 && flag)
             return null;
           array[i] = (GroupData)obj;

@@ -44,7 +44,7 @@ namespace DaltaNix
             MultiShape selectedShape = m_weldObjects[JobTreeView.SelectedNode.Name].EntityData as MultiShape;
 
             // The sort runs on a copy of the lines and assigns the result back afterwards.
-            List<Line> linesSorted = selectedShape.Lines.Clone() as List<Line>;
+            List<Line> linesSorted = selectedShape.Lines.Clone();
 
             WeldShapesBase.SortAndWeldLines(ref linesSorted, entityColor, SortType.Fastest2Opt, false, 0, true);
 
@@ -135,7 +135,7 @@ namespace DaltaNix
             }
             viewPort.WeldingSurface = mainForm.DaltaNixConfig.WeldingSurface;
             // The dialog edits a copy. The shape's lines change only when the dialog returns OK.
-            viewPort.Lines = selectedShape.Lines.Clone() as List<Line>;
+            viewPort.Lines = selectedShape.Lines.Clone();
             viewPort.Unit = JobUnit;
             viewPort.JobViewPortLayout = viewportLayout;
             viewPort.CreatingMode = false;

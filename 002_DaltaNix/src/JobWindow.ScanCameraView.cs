@@ -142,8 +142,8 @@ namespace DaltaNix
             cameraScanPositions.Clear();
             mainForm.scanPack.TurnOffLaser();
             mainForm.scanPack.SetCalibrationTable(ScanPackLib.LASER_SELECT.LASER_ALL_OFF);
-            fovWidth = (float)mainForm.DaltaNixConfig.CameraSettings.CameraFOVWidth;
-            fovHeight = (float)mainForm.DaltaNixConfig.CameraSettings.CameraFOVHeight;
+            fovWidth = mainForm.DaltaNixConfig.CameraSettings.CameraFOVWidth;
+            fovHeight = mainForm.DaltaNixConfig.CameraSettings.CameraFOVHeight;
             UpdateimageSize();
             await ExecuteStitchedScanCameraViewWorkAsync();
             GC.Collect();

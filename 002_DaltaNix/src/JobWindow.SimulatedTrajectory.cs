@@ -199,7 +199,7 @@ namespace DaltaNix
                 {
                     foreach (TreeNode node in ((TreeNode)weldNode).Nodes)
                     {
-                        Entity entity = (Entity)GetEntityFromTreeNode(node.Name, "");
+                        Entity entity = GetEntityFromTreeNode(node.Name, "");
                         if ((entity.EntityData is WeldShapesBase) && !(entity.EntityData is STLShape ||
                             entity.EntityData is STEPShape))
                         {
@@ -252,7 +252,7 @@ namespace DaltaNix
         public void GetSelectedWeldLength()
         {
             if ((NodeType)JobTreeView.SelectedNode.Tag != NodeType.WeldNode) return;
-            WeldShapesBase weldShape = (WeldShapesBase)((Entity)GetEntityFromTreeNode(JobTreeView.SelectedNode.Name, "")).EntityData;
+            WeldShapesBase weldShape = (WeldShapesBase)GetEntityFromTreeNode(JobTreeView.SelectedNode.Name, "").EntityData;
             if (weldShape is ActionControl) return;
             // Need to update the weld length if viewportlayout for shapes is different when we update the unit from preferences
             weldShape.ToLineSegments(viewportLayout);

@@ -407,7 +407,7 @@ namespace DaltaNix
                     {
                         if (orignalGroupGuid.Equals(selectedNodes[i].Parent.Name) == false)  // if we moved to a different node, do all this work.
                         {
-                            ChangeWeldShapesBaseGroup(selectedNodes[i].Name, (string)selectedNodes[i].Parent.Name);
+                            ChangeWeldShapesBaseGroup(selectedNodes[i].Name, selectedNodes[i].Parent.Name);
                         }
                     }
                 }

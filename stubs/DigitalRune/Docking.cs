@@ -176,7 +176,7 @@ namespace DigitalRune.Windows.Docking
         /// </summary>
         private void AddToWindowList(DockableForm form, TabPage page)
         {
-            ToolStripMenuItem list = (FindForm()?.MainMenuStrip)?.MdiWindowListItem as ToolStripMenuItem;
+            ToolStripMenuItem list = (FindForm()?.MainMenuStrip)?.MdiWindowListItem;
             if (list == null) return;
             int number = list.DropDownItems.OfType<ToolStripItem>().Count(i => i.Tag is DockableForm) + 1;
             var item = new ToolStripMenuItem("&" + number + " " + form.Text) { Tag = form };

@@ -38,7 +38,7 @@ namespace DaltaNix.Helpers
                 BitConverter.GetBytes((uint)time).CopyTo(inOptionValues, sizeOfUint);
                 BitConverter.GetBytes((uint)interval).CopyTo(inOptionValues, sizeOfUint * 2);
 
-                optionOutValue = BitConverter.GetBytes((int)0);
+                optionOutValue = BitConverter.GetBytes(0);
                 socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.KeepAlive, true);
                 socket.IOControl(IOControlCode.KeepAliveValues, inOptionValues, optionOutValue);
             }

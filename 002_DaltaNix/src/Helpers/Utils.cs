@@ -366,7 +366,7 @@ namespace DaltaNix.Helpers
             // The sort removes items from its input list, so it is given a clone to keep the
             // caller's list intact.
             List<devDept.Eyeshot.Entities.Point> tmpPointsList =
-                SortByDistance((List<devDept.Eyeshot.Entities.Point>)PointsList.Clone());
+                SortByDistance(PointsList.Clone());
 
             dMinDist = 999999999.0;
 
@@ -444,7 +444,7 @@ namespace DaltaNix.Helpers
         {
             double dMinDist = 999999999.0;
 
-            List<Point3D> tmpPointsList = SortByDistance((List<Point3D>)PointsList.Clone());
+            List<Point3D> tmpPointsList = SortByDistance(PointsList.Clone());
 
             dMinDist = 999999999.0;
 

@@ -203,7 +203,7 @@ namespace DaltaNix.Shapes
                 // found by the old point, because the updated line has already moved away from it.
                 var lineCopy = (Line)updatedLine.Clone();
 
-                AddUndoAction(Lines.Clone() as List<Line>);
+                AddUndoAction(Lines.Clone());
 
                 // Only the six coordinate columns reach the switch, since No. is read-only and
                 // Entity is hidden.
@@ -416,7 +416,7 @@ namespace DaltaNix.Shapes
                     moveFromOriginal = moveFrom;
 
                     if (Lines != null)
-                        AddUndoAction(Lines.Clone() as List<Line>);
+                        AddUndoAction(Lines.Clone());
                 }
                 else
                 {
@@ -723,8 +723,8 @@ namespace DaltaNix.Shapes
         {
             try
             {
-                if (Lines != null) AddUndoAction(Lines.Clone() as List<Line>);
-                var unsortedLines = Lines.Clone() as List<Line>;
+                if (Lines != null) AddUndoAction(Lines.Clone());
+                var unsortedLines = Lines.Clone();
                 DaltaNixButtonClear_Click(null, null);
 
                 // Combo index 0 sorts by X; any other index sorts by Y.
@@ -753,7 +753,7 @@ namespace DaltaNix.Shapes
                     return;
                 }
 
-                if (Lines != null) AddUndoAction(Lines.Clone() as List<Line>);
+                if (Lines != null) AddUndoAction(Lines.Clone());
                 var firstLine = (Line)dataGridViewLines.SelectedRows[1].Cells[ColumnEntity].Value;
                 var secondLine = (Line)dataGridViewLines.SelectedRows[0].Cells[ColumnEntity].Value;
 
@@ -785,8 +785,8 @@ namespace DaltaNix.Shapes
         {
             try
             {
-                if (Lines != null) AddUndoAction(Lines.Clone() as List<Line>);
-                var unsortedLines = Lines.Clone() as List<Line>;
+                if (Lines != null) AddUndoAction(Lines.Clone());
+                var unsortedLines = Lines.Clone();
 
                 float gapTolerance = 0;
                 // If the text is not a number in the current culture, TryParse leaves gapTolerance
@@ -817,7 +817,7 @@ namespace DaltaNix.Shapes
                     return;
                 }
 
-                if (Lines != null) AddUndoAction(Lines.Clone() as List<Line>);
+                if (Lines != null) AddUndoAction(Lines.Clone());
                 var tempLine = (Line)dataGridViewLines.SelectedRows[1].Cells[ColumnEntity].Value;
                 var line = (Line)dataGridViewLines.SelectedRows[0].Cells[ColumnEntity].Value;
 
@@ -984,7 +984,7 @@ namespace DaltaNix.Shapes
                     return;
                 }
 
-                if (Lines != null) AddUndoAction(Lines.Clone() as List<Line>);
+                if (Lines != null) AddUndoAction(Lines.Clone());
 
                 foreach (DataGridViewRow selectedRow in dataGridViewLines.SelectedRows)
                 {
@@ -1013,7 +1013,7 @@ namespace DaltaNix.Shapes
                     return;
                 }
 
-                if (Lines != null) AddUndoAction(Lines.Clone() as List<Line>);
+                if (Lines != null) AddUndoAction(Lines.Clone());
 
                 foreach (DataGridViewRow selectedRow in dataGridViewLines.SelectedRows)
                 {
@@ -1084,8 +1084,8 @@ namespace DaltaNix.Shapes
             {
                 if (dataGridViewLines.SelectedRows.Count <= 1) return;
 
-                var firstLine = (Line)Lines[dataGridViewLines.SelectedRows[0].Index];
-                var lastLine = (Line)Lines[dataGridViewLines.SelectedRows[dataGridViewLines.SelectedRows.Count - 1].Index];
+                var firstLine = Lines[dataGridViewLines.SelectedRows[0].Index];
+                var lastLine = Lines[dataGridViewLines.SelectedRows[dataGridViewLines.SelectedRows.Count - 1].Index];
 
                 var combined = new Line(new Point3D(lastLine.StartPoint.X, lastLine.StartPoint.Y, lastLine.StartPoint.Z),
                     new Point3D(firstLine.EndPoint.X, firstLine.EndPoint.Y, firstLine.EndPoint.Z));
@@ -1247,7 +1247,7 @@ namespace DaltaNix.Shapes
         private void UpdateLines(bool addUndoAction = true)
         {
             if (addUndoAction && Lines != null)
-                AddUndoAction(Lines.Clone() as List<Line>);
+                AddUndoAction(Lines.Clone());
 
             weldLinestable.Clear(); // clear the data table
             UnSelectAllEntities();
@@ -1260,7 +1260,7 @@ namespace DaltaNix.Shapes
             viewportLayout.Entities.Where(e => e.Selectable && e is Line).ToList().ForEach(
                 entity =>
                 {
-                    var line = (Line)(entity as Line);
+                    var line = entity as Line;
                     Lines.Add(line);
                     entity.EntityData = index;
 
@@ -1583,7 +1583,7 @@ namespace DaltaNix.Shapes
                     break;
             }
 
-            AddUndoAction(Lines.Clone() as List<Line>);
+            AddUndoAction(Lines.Clone());
 
             foreach (DataGridViewRow selectedRow in dataGridViewLines.SelectedRows)
             {

@@ -121,7 +121,7 @@ namespace DaltaNix.Shapes
 			List<Line> lines = new List<Line>(); 
 			// The text may produce no segments and return null, which gives an empty list rather
 			// than a failure.
-			LineSegment[] HLines = ((HersheyFonts)HFonts).Ascii2ToHersheyFonts();
+			LineSegment[] HLines = HFonts.Ascii2ToHersheyFonts();
 			if (HLines != null)
 				HLines.ToList().ForEach(ls => lines.Add(new Line(new Segment3D(new Point(ls.Start.X, ls.Start.Y), new Point(ls.End.X, ls.End.Y)))));
 
@@ -151,7 +151,7 @@ namespace DaltaNix.Shapes
 			
 			base.ConvertDimension(OldUnit, Unit);
 
-			HersheyFonts hf = ((HersheyFonts)HFonts);
+			HersheyFonts hf = HFonts;
 			// Size and offsets are converted like lengths, so text keeps its physical size across
 			// a unit change.
 			hf.FontSize = (float) DimensionConverter.ConvertDimension(OldUnit, hf.FontSize, Unit);
@@ -161,7 +161,7 @@ namespace DaltaNix.Shapes
 
 		public override void Resize(float magnitude)
 		{
-			((HersheyFonts) HFonts).FontSize *= magnitude;
+			HFonts.FontSize *= magnitude;
 		}
 
 		public SelectHersheyTextProperty GetSelectHersheyTextProperty()
@@ -169,8 +169,8 @@ namespace DaltaNix.Shapes
 			// A new selector is built on every call, and it shares the live HersheyFonts instance.
 			// Edits made through it change this shape directly.
 			selectHersheyTextProperty = new SelectHersheyTextProperty();
-			selectHersheyTextProperty.FontFamily = ((HersheyFonts)HFonts).HersheyFontFamilyName;
-			selectHersheyTextProperty.HFonts = (HersheyFonts)HFonts;
+			selectHersheyTextProperty.FontFamily = HFonts.HersheyFontFamilyName;
+			selectHersheyTextProperty.HFonts = HFonts;
 			return selectHersheyTextProperty;
 		}
 	}

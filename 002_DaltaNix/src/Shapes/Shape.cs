@@ -539,7 +539,7 @@ namespace DaltaNix.Shapes
         public override List<Line> DrawLines()
         {
             DaltaNix.Helpers.TextToVectors.VectorGen.TextProperties textProps =
-                (DaltaNix.Helpers.TextToVectors.VectorGen.TextProperties) TextProperties;
+                TextProperties;
             // Fill is forced off here, so the generated polygons give outlines only.
             textProps.FillShapes = false;
             // Fill angle is kept within -90 to 90 degrees.
@@ -553,7 +553,7 @@ namespace DaltaNix.Shapes
 
             List<Line> pl = new List<Line>();
             List<System.Drawing.PointF[]> lpl = DaltaNix.Helpers.TextToVectors.VectorGen.GeneratePolygons(
-                (DaltaNix.Helpers.TextToVectors.VectorGen.TextProperties) TextProperties);
+                TextProperties);
             int contF;
             int contP;
             for (contF = 0; contF < lpl.Count; contF++)
@@ -586,7 +586,7 @@ namespace DaltaNix.Shapes
         {
             base.ConvertDimension(OldUnit, Unit);
             DaltaNix.Helpers.TextToVectors.VectorGen.TextProperties tp =
-                (DaltaNix.Helpers.TextToVectors.VectorGen.TextProperties) TextProperties;
+                TextProperties;
             // Only size, pitch and position convert with the unit; font data and angles stay
             // unitless.
             tp.Width = (float) DimensionConverter.ConvertDimension(OldUnit, tp.Width, Unit);
@@ -599,7 +599,7 @@ namespace DaltaNix.Shapes
         public override void Resize(float magnitude)
         {
             DaltaNix.Helpers.TextToVectors.VectorGen.TextProperties tp =
-                (DaltaNix.Helpers.TextToVectors.VectorGen.TextProperties) TextProperties;
+                TextProperties;
             tp.Width = tp.Width * magnitude;
             tp.Height = tp.Height * magnitude;
         }
@@ -615,7 +615,7 @@ namespace DaltaNix.Shapes
                 selectTextProperty = new SelectTextProperty();
             }
 
-            selectTextProperty.TextProperties = (DaltaNix.Helpers.TextToVectors.VectorGen.TextProperties) TextProperties;
+            selectTextProperty.TextProperties = TextProperties;
             return selectTextProperty;
         }
     }

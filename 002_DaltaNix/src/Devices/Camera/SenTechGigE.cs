@@ -317,7 +317,7 @@ namespace DaltaNix.Devices.Camera
                 }
                 else
                 {
-                    return (double)this.digitalGain;
+                    return this.digitalGain;
                 }
             }
             set
@@ -352,7 +352,7 @@ namespace DaltaNix.Devices.Camera
                 }
                 else
                 {
-                    return (double)this.exposureTime;
+                    return this.exposureTime;
                 }
             }
             set

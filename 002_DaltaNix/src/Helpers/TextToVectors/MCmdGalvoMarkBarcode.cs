@@ -568,7 +568,7 @@ namespace DaltaNix.Helpers.TextToVectors
         ZXing.BarcodeFormat barcodeFormat = ZXing.BarcodeFormat.DATA_MATRIX;
         Dictionary<ZXing.EncodeHintType, object> hint = new Dictionary<ZXing.EncodeHintType, object>();
 
-        switch ((Gen2BarcodeType)BarcodeType)
+        switch (BarcodeType)
         {
           case Gen2BarcodeType.QRCode:
             barcodeFormat = ZXing.BarcodeFormat.QR_CODE;
@@ -590,8 +590,8 @@ namespace DaltaNix.Helpers.TextToVectors
         ZXing.Common.BitMatrix bits = new ZXing.MultiFormatWriter().encode(inputTextWithVariableValues, barcodeFormat, moduleSize, moduleSize, hint);
 
         // get the x axis and y axis boundaries of the object
-        int xMax = (int)(bits.Width);
-        int yMax = (int)(bits.Height);
+        int xMax = bits.Width;
+        int yMax = bits.Height;
 
         // prepare boolean arrays of (x,y) [Rows,Columns]
         polyLineList.Clear();

@@ -315,7 +315,7 @@ namespace DaltaNix.Welding.Actions
                             Byte[] CountBytes = new Byte[4];
 
                             //Grab Bytes 0-4 to Get Bytecount Number
-                            Array.Copy(item2, 0, CountBytes, (int)0, 4);
+                            Array.Copy(item2, 0, CountBytes, 0, 4);
 
                             //Reverse Bytecount
                             Array.Reverse(CountBytes, 0, 4);
