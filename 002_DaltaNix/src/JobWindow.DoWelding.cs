@@ -547,8 +547,7 @@ namespace DaltaNix
 				}
 				CleanUp();
 				Globals.WeldingInProgress = false;
-				bool result = true;
-				return result;
+				return true;
 			}
 			finally
 			{

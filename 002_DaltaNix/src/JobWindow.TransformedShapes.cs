@@ -55,9 +55,7 @@ namespace DaltaNix
 
        public double ConvertDimension(double value)
        {
-           var result =
-               DimensionConverter.ConvertDimension(UserUnits.Inches, value, JobUnit);
-           return result;
+           return DimensionConverter.ConvertDimension(UserUnits.Inches, value, JobUnit);
        }
 
         public bool ValidateGroupDataGroupId(int gid, out string duplicateGroups)

@@ -669,9 +669,7 @@ namespace DaltaNix
         private bool NodeIsGroupNode(TreeNode node)
         {
             NodeType nType = (NodeType)node.Tag;
-            bool isGroup = NodeTypeIsGroup(nType);
-
-            return isGroup;
+            return NodeTypeIsGroup(nType);
         }
 
         private bool NodeTypeIsGroup(NodeType nodeType)

@@ -293,8 +293,7 @@ namespace DaltaNix.Helpers
                     filteredProperties.Add(pdc[i]);
             }
             // An empty list is valid and gives a node with no children.
-            PropertyDescriptorCollection p = new PropertyDescriptorCollection(filteredProperties.ToArray());
-            return p;
+            return new PropertyDescriptorCollection(filteredProperties.ToArray());
         }
 
     }

@@ -249,8 +249,7 @@ namespace DaltaNix.Helpers
             Control ctlTmp = context.GetService(typeof(System.Windows.Forms.Design.IWindowsFormsEditorService)) as Control;
             if (null == ctlTmp)
                 return null;
-            PropertyGrid grid = ctlTmp.Parent as PropertyGrid;
-            return grid;
+            return ctlTmp.Parent as PropertyGrid;
         }
 
         public static bool IsPropertyGridInMultiView(ITypeDescriptorContext context)
@@ -539,8 +538,7 @@ namespace DaltaNix.Helpers
             {
                 // The new Font belongs to the caller, who must dispose it; the preferred font is
                 // returned only when the scale is not positive.
-                Font NewFont = new Font(PreferedFont.FontFamily, ScaleFontSize);
-                return NewFont;
+                return new Font(PreferedFont.FontFamily, ScaleFontSize);
             }
             else
                 return PreferedFont;

@@ -68,8 +68,7 @@ namespace DaltaNix.Shapes.STLAlignment
 
     private Transformation GetTransformation()
     {
-      Transformation stlCoordinateSystem = (selectedSTL).GetXform();
-      return stlCoordinateSystem;
+      return selectedSTL.GetXform();
     }
 
     private void ResetPoses(WeldShapePose originalObjectPose, WeldShapePose originalGlobalPose)
