@@ -669,7 +669,7 @@ namespace DaltaNix
 
             if (selNode != null)
             {
-                if ((int)(NodeType)selNode.Tag == 0)
+                if ((NodeType)selNode.Tag == NodeType.JobNode)
                 {
                     ret = false;
                 }

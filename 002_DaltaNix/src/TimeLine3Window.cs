@@ -560,8 +560,8 @@ namespace DaltaNix
                     // ++iterator is read before (iterator - 1), so the n-th shape gets row 2n − 1.
                     // The third shape uses rows 5 and 6.
                     iShapeRow = ++iterator + (iterator - 1);
-                    sheet.MergeRange(iShapeRow, 1, 2, 1);
-                    sheet[iShapeRow, 1] = timeLineShape.Name;
+                    sheet.MergeRange(iShapeRow, Objects_Col, 2, 1);
+                    sheet[iShapeRow, Objects_Col] = timeLineShape.Name;
 
                     if (timeLineShape.Failed)
                         sheet.SetRangeStyles(iShapeRow, 1, 2, 1, GetRGRangeStyle(System.Drawing.Color.Black, System.Drawing.Color.Red));
@@ -902,9 +902,9 @@ namespace DaltaNix
                         // shapes. Delay and alignment rows leave them empty.
                         if (!isDelayOrAlign)
                         {
-                            sheetTable[iShapeRow, 2] = timeLineShape.Shape.Delay;
-                            sheetTable[iShapeRow, 6] = wd.Vectors.Vectors.WeldLaserPower;
-                            sheetTable[iShapeRow, 7] = wd.Vectors.Vectors.WeldVelocity;
+                            sheetTable[iShapeRow, Delay_Col] = timeLineShape.Shape.Delay;
+                            sheetTable[iShapeRow, LaserPower_Col] = wd.Vectors.Vectors.WeldLaserPower;
+                            sheetTable[iShapeRow, WeldVelocity_Col] = wd.Vectors.Vectors.WeldVelocity;
                         }
                     }
                     else if  (timeLineShape.Name != null && timeLineShape.Name.EndsWith(OverheadShapeSuffix))
@@ -1673,19 +1673,19 @@ namespace DaltaNix
                             // model unchanged, and suppresses the dry run.
                             if (float.TryParse(e.NewData.ToString(), out val))   // validate entry is floating-point
                             {
-                                if (e.Cell.Column == 2)
+                                if (e.Cell.Column == Delay_Col)
                                 {
                                     s.Shape.Delay = Convert.ToSingle(e.NewData);
                                     // Edited shapes are collected here. AutoDryRun pushes them to
                                     // the job with UpdateWeldShape before the run.
                                     autDryDrunShapesList.Add(s.Shape);
                                 }
-                                else if (e.Cell.Column == 6)
+                                else if (e.Cell.Column == LaserPower_Col)
                                 {
                                     s.Shape.WeldingData.Vectors.Vectors.WeldLaserPower = Convert.ToSingle(e.NewData);
                                     autDryDrunShapesList.Add(s.Shape);
                                 }
-                                else if (e.Cell.Column == 7)
+                                else if (e.Cell.Column == WeldVelocity_Col)
                                 {
                                     s.Shape.WeldingData.Vectors.Vectors.WeldVelocity = Convert.ToSingle(e.NewData);
                                     autDryDrunShapesList.Add(s.Shape);
@@ -1713,7 +1713,7 @@ namespace DaltaNix
         {
             // Only Delay (2), LaserPower (6) and WeldVelocity (7) can be edited, never the header
             // row, and only while no measurement is running.
-            if (currentState != MeasurementState.Idle || (e.Cell.Column != 2 && e.Cell.Column != 6 && e.Cell.Column != 7) || e.Cell.Row == 0)
+            if (currentState != MeasurementState.Idle || (e.Cell.Column != Delay_Col && e.Cell.Column != LaserPower_Col && e.Cell.Column != WeldVelocity_Col) || e.Cell.Row == 0)
             {
                 e.IsCancelled = true;
                 return;

@@ -206,7 +206,7 @@ namespace DaltaNix.LDD
                             err = LDDTeachResourceMonitoring.CheckAvailableResources();
                             // Returning here disposes the writer mid-document, leaving a truncated
                             // XML file behind.
-                            if ((UInt32)err > 0) return err;
+                            if (err != LDDTeachResourceMonitoring.LDDTeachErrorCode.None) return err;
                         }
 
                         writer.WriteStartElement("Weld");
@@ -322,7 +322,7 @@ namespace DaltaNix.LDD
                     if (i % 100000 == 0)
                     {
                         err = LDDTeachResourceMonitoring.CheckAvailableResources();
-                        if ((UInt32)err != 0) return err;
+                        if (err != LDDTeachResourceMonitoring.LDDTeachErrorCode.None) return err;
                     }
 
                     UInt32 recordWeldId = reader.ReadUInt32();
