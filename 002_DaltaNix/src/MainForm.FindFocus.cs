@@ -172,7 +172,7 @@ namespace DaltaNix
         /// </summary>
         public void GetAdapterXform()
         {
-            ScanPackHelper.SPK_RC rc = 0;
+            ScanPackHelper.SPK_RC rc = ScanPackHelper.SPK_RC.OK;
             float xOffset = -1;
             float yOffset = -1;
             float xScale = -1;
@@ -180,7 +180,7 @@ namespace DaltaNix
             float angle = -1;
             rc = scanPack.GetAdapter2D(ref xOffset, ref yOffset, ref xScale, ref yScale, ref angle);
 
-            if (rc == 0)
+            if (rc == ScanPackHelper.SPK_RC.OK)
             {
                 daltaNixConfig.AdapterTransform = new DaltaNixConfig.AdapterTransformClass()
                 {
@@ -190,7 +190,7 @@ namespace DaltaNix
                 };
             }
 
-            if (rc != 0)
+            if (rc != ScanPackHelper.SPK_RC.OK)
             {
                 LogMsg(scanPack.ScanPackFailedMessage(rc), ThreeDScanning.EventsMsgType.Error);
             }
@@ -198,7 +198,7 @@ namespace DaltaNix
 
         public void SetAdapterXformToScanner()
         {
-            ScanPackHelper.SPK_RC rc = 0;
+            ScanPackHelper.SPK_RC rc = ScanPackHelper.SPK_RC.OK;
             float xOffset = (float)daltaNixConfig.AdapterTransform.Offset.X;
             float yOffset = (float)daltaNixConfig.AdapterTransform.Offset.Y;
             float xScale = (float)daltaNixConfig.AdapterTransform.Scale.X;
@@ -207,7 +207,7 @@ namespace DaltaNix
             // scanner is re-initialised only after a successful set.
             float angle = (float)Helpers.HelperMethods.DegreesToRadians(daltaNixConfig.AdapterTransform.Rotation);
             rc = scanPack.SetAdapter2D(xOffset, yOffset, xScale, yScale, angle);
-            if (rc != 0)
+            if (rc != ScanPackHelper.SPK_RC.OK)
             {
                 LogMsg(scanPack.ScanPackFailedMessage(rc), ThreeDScanning.EventsMsgType.Error);
             }

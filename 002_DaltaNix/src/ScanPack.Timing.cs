@@ -111,7 +111,7 @@ namespace DaltaNix
         /// </summary>
         void BroadcastRobotStartEndTimes(DaltaNix.Shapes.WeldShapesBase shape, ScanPackHelper.SPK_RC rc)
         {
-            OnTimeLineShapeUpdateEvent(this, new DaltaNix.Helpers.TimeLineShapeUpdateEventArgs(shape, rc != 0));
+            OnTimeLineShapeUpdateEvent(this, new DaltaNix.Helpers.TimeLineShapeUpdateEventArgs(shape, rc != ScanPackHelper.SPK_RC.OK));
         }
 
         void GetRobotStartEndTimes(ref double startTime, ref double endTime)
@@ -140,7 +140,7 @@ namespace DaltaNix
 
             rc = (ScanPackHelper.SPK_RC)ScanPackHelper.ScanPackLib.spk_get_sync_domain_names(ref sdns, max_num_names, ref num_names);
 
-            if (rc == 0)
+            if (rc == ScanPackHelper.SPK_RC.OK)
             {
                 for (int i = 0; i < num_names; ++i)
                 {
@@ -192,7 +192,7 @@ namespace DaltaNix
         bool ProcessWeldingPoints(DaltaNix.Helpers.WeldingData weldingData, WeldShapesBase shape)
         {
             bool retVal = true;
-            ScanPackHelper.SPK_RC rc = 0;
+            ScanPackHelper.SPK_RC rc = ScanPackHelper.SPK_RC.OK;
             // Only the start point of each segment is used. Every segment becomes one weld point.
             Point_3d_type[] weldPoints = new Point_3d_type[weldingData.WeldingLineSegments.Count()];
 
@@ -340,7 +340,7 @@ namespace DaltaNix
 
             rc = SetPointsPulseShaping(weldingData, usePulseShaping);
 
-            if (rc != 0)
+            if (rc != ScanPackHelper.SPK_RC.OK)
             {
                 shape.Failed = true;
                 Logger.TraceError(this, "ExecuteWeld", Logger.EventID.ActionFailed, "SetPointsPulseShaping Failed, " + ScanPackFailedMessage(rc));
@@ -362,7 +362,7 @@ namespace DaltaNix
                 UpdateRobotStartEndTimes(shape, rc);
             }
 
-            if (rc != 0 && retVal)
+            if (rc != ScanPackHelper.SPK_RC.OK && retVal)
             {
                 // Mark the welding task failed and log the error
                 shape.Failed = true;
@@ -378,7 +378,7 @@ namespace DaltaNix
         bool ProcessMarkingPoints(DaltaNix.Helpers.WeldingData weldingData, WeldShapesBase shape)
         {
             bool retVal = true;
-            ScanPackHelper.SPK_RC rc = 0;
+            ScanPackHelper.SPK_RC rc = ScanPackHelper.SPK_RC.OK;
             Point_3d_type[] markPoints = new Point_3d_type[weldingData.WeldingLineSegments.Count()];
 
             for (int i = 0; i < weldingData.WeldingLineSegments.Count(); i++)
@@ -418,7 +418,7 @@ namespace DaltaNix
                 UpdateRobotStartEndTimes(shape, rc);
             }
 
-            if (rc != 0)
+            if (rc != ScanPackHelper.SPK_RC.OK)
             {
                 // Mark the welding task failed and log the error
                 shape.Failed = true;
@@ -434,7 +434,7 @@ namespace DaltaNix
         bool ProcessCleaningPoints(DaltaNix.Helpers.WeldingData weldingData, WeldShapesBase shape)
         {
             bool retVal = true;
-            ScanPackHelper.SPK_RC rc = 0;
+            ScanPackHelper.SPK_RC rc = ScanPackHelper.SPK_RC.OK;
             Point_3d_type[] cleanPoints = new Point_3d_type[weldingData.WeldingLineSegments.Count()];
 
             for (int i = 0; i < weldingData.WeldingLineSegments.Count(); i++)
@@ -472,7 +472,7 @@ namespace DaltaNix
                 UpdateRobotStartEndTimes(shape, rc);
             }
 
-            if (rc != 0)
+            if (rc != ScanPackHelper.SPK_RC.OK)
             {
                 // Mark the welding task failed and log the error
                 shape.Failed = true;
@@ -487,7 +487,7 @@ namespace DaltaNix
         bool ProcessWeldingVectors(DaltaNix.Helpers.WeldingData weldingData, DaltaNix.Shapes.WeldShapesBase shape)
         {
             bool retVal = true;
-            SPK_RC rc = 0;
+            SPK_RC rc = SPK_RC.OK;
 
             // Loop through each segments and log the vectors
             int iVector = 0;
@@ -557,7 +557,7 @@ namespace DaltaNix
                     // FinishVectors and the end-time update.
                     rc = SetWobbleModulation(weldingData, weldingData.Vectors.Wobble.WobbleModulationOn);
 
-                    if (rc != 0)
+                    if (rc != ScanPackHelper.SPK_RC.OK)
                     {
                         shape.Failed = true;
 
@@ -589,7 +589,7 @@ namespace DaltaNix
 
                 rc = SetVectorsPulseShaping(weldingData, usePulseShaping);
 
-                if (rc != 0)
+                if (rc != ScanPackHelper.SPK_RC.OK)
                 {
                     shape.Failed = true;
                     Logger.TraceError(this, "ExecuteWeld", Logger.EventID.ActionFailed, "SetVectorsPulseShaping Failed, " + ScanPackFailedMessage(rc));
@@ -599,7 +599,7 @@ namespace DaltaNix
 
                 rc = OutputVectors(new LineSegment[] { segment }.ToArray(), shape);
 
-                if (rc != 0)
+                if (rc != ScanPackHelper.SPK_RC.OK)
                 {
                     shape.Failed = true;
 
@@ -649,7 +649,7 @@ namespace DaltaNix
         bool ProcessMarkingVectors(DaltaNix.Helpers.WeldingData weldingData, WeldShapesBase shape)
         {
             bool retVal = true;
-            SPK_RC rc = 0;
+            SPK_RC rc = SPK_RC.OK;
             List<LineSegment> markSegments = new List<LineSegment>();
 
             weldingData.WeldingLineSegments.ForEach(ls => markSegments.Add(ls));
@@ -686,7 +686,7 @@ namespace DaltaNix
                 UpdateRobotStartEndTimes(shape, rc);
             }
 
-            if (rc != 0)
+            if (rc != ScanPackHelper.SPK_RC.OK)
             {
                 // Mark the welding task failed and log the error
                 shape.Failed = true;
@@ -703,7 +703,7 @@ namespace DaltaNix
         bool ProcessCleaningVectors(DaltaNix.Helpers.WeldingData weldingData, WeldShapesBase shape)
         {
             bool retVal = true;
-            ScanPackHelper.SPK_RC rc = 0;
+            ScanPackHelper.SPK_RC rc = ScanPackHelper.SPK_RC.OK;
 
             bool isTextShape = false;
 
@@ -746,7 +746,7 @@ namespace DaltaNix
                         // as many as both lengths allow.
                         rc = (ScanPackHelper.SPK_RC)ScanPackHelper.ScanPackLib.ConfigVectorsScan(this.Sdh, ref vecConfig, lte, lte.GetLength(0), ref lteb, 8, ref numlines);
 
-                        if (rc == 0)
+                        if (rc == ScanPackHelper.SPK_RC.OK)
                         {
                             for (int p = 0; p < numlines && p < weldingData.VectorsCleaning.VectorsCleaning.LaserTable.Count; ++p)
                             {
@@ -759,7 +759,7 @@ namespace DaltaNix
 
                         rc = OutputVectors(cleanSegments.ToArray(), shape);
 
-                        if (rc != 0)
+                        if (rc != ScanPackHelper.SPK_RC.OK)
                         {
                             // Mark the welding task failed and log the error
                             shape.Failed = true;
@@ -816,7 +816,7 @@ namespace DaltaNix
                     rc = (ScanPackHelper.SPK_RC)ScanPackHelper.ScanPackLib.ConfigVectorsScan(this.Sdh, ref vecConfig, lte, lte.GetLength(0), ref lteb, 8, ref numlines);
                 }
 
-                if (rc == 0)
+                if (rc == ScanPackHelper.SPK_RC.OK)
                 {
                     for (int p = 0; p < numlines && p < weldingData.VectorsCleaning.VectorsCleaning.LaserTable.Count; ++p)
                     {
@@ -829,7 +829,7 @@ namespace DaltaNix
 
                 rc = OutputVectors(cleanSegments.ToArray(), shape);
 
-                if (rc != 0)
+                if (rc != ScanPackHelper.SPK_RC.OK)
                 {
                     // Mark the welding task failed and log the error
                     shape.Failed = true;

@@ -131,7 +131,7 @@ namespace DaltaNix.ExternalControl
             // The flag follows the numeric value of rc on every call. A successful open clears an
             // error left by an earlier failed open, and not-found or job-in-progress raise it as
             // well.
-            FieldbusStatusController.Instance.SetStatusState(FieldbusStatusCodes.ErrorOpeningJob, (uint)rc != 0);
+            FieldbusStatusController.Instance.SetStatusState(FieldbusStatusCodes.ErrorOpeningJob, rc != ECD_RC.Pass);
             return rc;
         }
 
@@ -169,7 +169,7 @@ namespace DaltaNix.ExternalControl
             {
                 rc = ECD_RC.JobInProgress;
             }
-            FieldbusStatusController.Instance.SetStatusState(FieldbusStatusCodes.ErrorClosingJob, (uint)rc != 0);
+            FieldbusStatusController.Instance.SetStatusState(FieldbusStatusCodes.ErrorClosingJob, rc != ECD_RC.Pass);
             return rc;
         }
 
