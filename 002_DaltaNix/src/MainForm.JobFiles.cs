@@ -932,7 +932,7 @@ namespace DaltaNix
 
                 if (bLog)
                 {
-                    if ((int)status != 0)
+                    if (status != SPK_RC.OK)
                     {
                         this.LogMsg(string.Format(Resources.PropertyValueNotValid, weldingData.WeldName, Enum.GetName(typeof(SPK_RC), status)), ThreeDScanning.EventsMsgType.Warning);
                     }

@@ -823,7 +823,7 @@ namespace DaltaNix
 
                         // Status is published only when the sync domain and the S, H and B port
                         // reads all succeed; the result of the port C read is not checked.
-                        if (result1 == 0 && existsSP == 0 && existsHP == 0 && existsBP == 0)
+                        if (result1 == 0 && existsSP == SPK_RC.OK && existsHP == SPK_RC.OK && existsBP == SPK_RC.OK)
                         {
                             OnBridgeStatusMonitorEvent(this, new BridgeStatusMonitorEventArgs(bridgeStatus, Spval, Hpval, pval, Cpval), hookMonitor);
                         }

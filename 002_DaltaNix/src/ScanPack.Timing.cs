@@ -240,7 +240,7 @@ namespace DaltaNix
                 {
                     // Alignment mode skips the laser configuration but still outputs the points
                     // below.
-                    rc = 0;
+                    rc = ScanPackHelper.SPK_RC.OK;
                 }
                 else
                 {
@@ -396,7 +396,7 @@ namespace DaltaNix
 
             if (AlignmentMode == true)
             {
-                rc = 0;
+                rc = ScanPackHelper.SPK_RC.OK;
             }
             else
             {
@@ -450,7 +450,7 @@ namespace DaltaNix
 
             if (AlignmentMode == true)
             {
-                rc = 0;
+                rc = ScanPackHelper.SPK_RC.OK;
             }
             else
             {
@@ -545,11 +545,11 @@ namespace DaltaNix
                 {
                     // Not an error
                     // No wobble has been configured
-                    rc = 0;
+                    rc = ScanPackHelper.SPK_RC.OK;
                 }
                 else if (AlignmentMode == true)
                 {
-                    rc = 0;
+                    rc = ScanPackHelper.SPK_RC.OK;
                 }
                 else
                 {
@@ -662,7 +662,7 @@ namespace DaltaNix
 
             if (AlignmentMode == true)
             {
-                rc = 0;
+                rc = ScanPackHelper.SPK_RC.OK;
             }
             else
             {
@@ -805,11 +805,11 @@ namespace DaltaNix
                 {
                     // Not an error
                     // No wobble has been configured
-                    rc = 0;
+                    rc = ScanPackHelper.SPK_RC.OK;
                 }
                 else if (AlignmentMode == true)
                 {
-                    rc = 0;
+                    rc = ScanPackHelper.SPK_RC.OK;
                 }
                 else
                 {

@@ -165,7 +165,7 @@ namespace DaltaNix
         {
             try
             {
-                SPK_RC returnCode = 0;
+                SPK_RC returnCode = SPK_RC.OK;
 
 
                 if (shape is Shapes.AlignmentObjectShape)

@@ -932,7 +932,7 @@ namespace ThreeDScanning
         /// </summary>
         private bool InitLaserLIB()
         {
-            SPK_RC rc = 0;
+            SPK_RC rc = SPK_RC.OK;
             try
             {
                 // The library is initialized once per control. Later calls return true without

@@ -826,7 +826,7 @@ namespace DaltaNix.StoredJobs
 
         private static AvailableDiskSpaceInternalProcessReturnEnum BuildListOfReplacedControllerFiles(List<JobToSend> filesToSend, out List<string> filesBeingReplaced, out SPK_RC spkRc)
         {
-            spkRc = 0;
+            spkRc = SPK_RC.OK;
 
             filesBeingReplaced = new List<string>();
 

@@ -363,7 +363,7 @@ namespace DaltaNix.Welding
             // rc starts at 0; the check after the switch compares it with SPK_RC_OK, so a command
             // that never assigns it passes as long as SPK_RC_OK is 0.
             uint registerID;
-            SPK_RC rc = 0;
+            SPK_RC rc = SPK_RC.OK;
 
             switch (FunctionCall)
             {
