@@ -144,6 +144,9 @@ namespace DaltaNix.Tests
                         // An error output left on port F by an earlier run is cleared first.
                         mainForm.scanPack.ClearPortF((uint)PortFSignals.Error);
                         ScanPackLib.InputEventStatus = 1u << 3;
+                        // The station initializes on the enable's rising edge and turns its feedback off; a cell controller starts a job once it is ready.
+                        for (int i = 0; i < 100 && !(InitializationControl.Instance.IsReady && (RemoteControlTests.Port('F') & (uint)PortFSignals.Error) == 0); i++)
+                            Thread.Sleep(100);
                         Assert.Equal("'remotejob' is starting now...", client.Ask("JobStart remotejob -savefile"));
                         for (int i = 0; i < 50 && client.Ask("JobGetStatus") != "Idle"; i++)
                             Thread.Sleep(200);
