@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using DaltaNix.Helpers.Log;
@@ -12,7 +13,6 @@ namespace DaltaNix.Helpers.UIControls
         private FlowLayoutPanel flowLayoutPanel;
         private List<BindableTransform> transforms;
         private Dictionary<BindableTransform, ExpandablePanel> transformPanels;
-        private readonly List<Action> transformHandlerRemovers = new List<Action>();
 
         public TransformListControl()
         {
@@ -39,9 +39,12 @@ namespace DaltaNix.Helpers.UIControls
         /// </summary>
         internal void SetTransforms(List<BindableTransform> transformList)
         {
-            foreach (var removeHandlers in transformHandlerRemovers)
-                removeHandlers();
-            transformHandlerRemovers.Clear();
+            // The handlers added below are removed from the transforms shown so far.
+            foreach (var transform in transforms)
+            {
+                transform.NameChanged -= Transform_Changed;
+                transform.PropertyChanged -= Transform_Changed;
+            }
             transforms.Clear();
             transformPanels.Clear();
             // Clearing removes the old panels from the layout but does not dispose them.
@@ -55,12 +58,15 @@ namespace DaltaNix.Helpers.UIControls
                 transformPanels.Add(transform, panel);
                 flowLayoutPanel.Controls.Add(panel);
 
-                // The handlers added here are removed again at the start of the next call.
-                void OnTransformChanged(object s, EventArgs e) { UpdateTransformPanel(transform); }
-                transform.NameChanged += OnTransformChanged;
-                transform.PropertyChanged += OnTransformChanged;
-                transformHandlerRemovers.Add(() => { transform.NameChanged -= OnTransformChanged; transform.PropertyChanged -= OnTransformChanged; });
+                transform.NameChanged += Transform_Changed;
+                transform.PropertyChanged += Transform_Changed;
             }
+        }
+
+        /// <summary>A transform raises both events with itself as the sender.</summary>
+        private void Transform_Changed(object sender, PropertyChangedEventArgs e)
+        {
+            UpdateTransformPanel((BindableTransform)sender);
         }
 
         private ExpandablePanel CreateTransformPanel(BindableTransform transform)
