@@ -592,25 +592,7 @@ namespace DaltaNix
                 else
                 {
                     JobTreeView.Nodes[0].Nodes.Insert(iInsertTreeIndex, oNewNode);
-
-                    // Database reordering happens after database addition, so correct it if necessary
-                    Guid guidNewNodeGroup = Guid.Parse(oNewNode.Name);
-                    TreeNode prevNode = JobTreeView.Nodes[0].Nodes[iInsertTreeIndex].PrevNode;
-                    if (prevNode != null)
-                    {
-                        Guid guidPreviousGroup = Guid.Parse(prevNode.Name);
-                        jobStore.InsertGroupBelow(guidNewNodeGroup, guidPreviousGroup);
-                    }
-                    else // Can assume it's the first node than because iInsertTreeIndex is only (0..count] and not (0..count)
-                    {
-                        TreeNode nextNode = JobTreeView.Nodes[0].Nodes[iInsertTreeIndex].NextNode;
-                        if (nextNode != null)
-                        {
-                            var guidNextGroup = Guid.Parse(nextNode.Name);
-                            jobStore.InsertGroupAbove(guidNewNodeGroup, guidNextGroup);
-                        }
-                        // otherwise this node is the only one at index zero and does not need to be moved
-                    }
+                    MoveGroupInStoreToTreePosition(oNewNode);
                 }
 
                 JobTreeView.Nodes[0].Expand();
@@ -646,6 +628,20 @@ namespace DaltaNix
             {
                 LogEvent(Properties.Resources.ErrorCreatingGroup, EventsMsgType.Fatal);
             }
+        }
+
+        /// <summary>
+        /// Database reordering happens after database addition, so the group of a node inserted into
+        /// the tree is moved below its previous node, or above its next one when it is first; the
+        /// only node needs no move.
+        /// </summary>
+        private void MoveGroupInStoreToTreePosition(TreeNode groupNode)
+        {
+            Guid guidNewNodeGroup = Guid.Parse(groupNode.Name);
+            if (groupNode.PrevNode != null)
+                jobStore.InsertGroupBelow(guidNewNodeGroup, Guid.Parse(groupNode.PrevNode.Name));
+            else if (groupNode.NextNode != null)
+                jobStore.InsertGroupAbove(guidNewNodeGroup, Guid.Parse(groupNode.NextNode.Name));
         }
 
         private void CreateNewGroup(string groupName, int groupId, int treeLocation, bool selectNewGroup)
@@ -695,12 +691,7 @@ namespace DaltaNix
                 else
                 {
                     JobTreeView.Nodes[0].Nodes.Insert(treeLocation, oNewNode);
-                    // Database reordering happens after database addition, so correct it if necessary
-                    Guid guidNewNodeGroup = Guid.Parse(oNewNode.Name);
-                    if (oNewNode.PrevNode != null)
-                        jobStore.InsertGroupBelow(guidNewNodeGroup, Guid.Parse(oNewNode.PrevNode.Name));
-                    else if (oNewNode.NextNode != null)
-                        jobStore.InsertGroupAbove(guidNewNodeGroup, Guid.Parse(oNewNode.NextNode.Name));
+                    MoveGroupInStoreToTreePosition(oNewNode);
                     newPoint = Srtm.PointInsert(treeLocation, result, groupName);
                 }
 
