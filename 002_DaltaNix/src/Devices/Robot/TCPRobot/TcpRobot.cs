@@ -279,10 +279,7 @@ namespace DaltaNix.Devices.Robot.TCPRobot
             {
                 if (this.server != null)
                 {
-                    this.keepReading = false;
-                    this.readFromServer?.Join();
-                    this.processRawData?.Join();
-                    this.server.Close();
+                    this.StopReadingAndClose();
                 }
                 this.server = new TcpClient();
                 this.server.Connect(IPAddress.Parse(DaltaNixConfig.RobotSettings.IPAddress), DaltaNixConfig.RobotSettings.Port);
@@ -310,6 +307,18 @@ namespace DaltaNix.Devices.Robot.TCPRobot
         }
 
         /// <summary>
+        /// Clearing keepReading ends both reader loops. Both threads are waited for, and then the
+        /// socket is closed.
+        /// </summary>
+        private void StopReadingAndClose()
+        {
+            this.keepReading = false;
+            this.readFromServer?.Join();
+            this.processRawData?.Join();
+            this.server.Close();
+        }
+
+        /// <summary>
         /// Disconnects from the TCP robot.
         /// </summary>
         /// <returns>True for success, false for failure.</returns>
@@ -331,15 +340,7 @@ namespace DaltaNix.Devices.Robot.TCPRobot
             }
             if (this.server != null)
             {
-                // Clearing keepReading ends both reader loops. The wait below continues while
-                // either thread is still alive, polling every 100 ms, and then the socket is
-                // closed.
-                this.keepReading = false;
-                while ((this.readFromServer != null && this.readFromServer.IsAlive) || (this.processRawData != null && this.processRawData.IsAlive))
-                {
-                    Thread.Sleep(100);
-                }
-                this.server.Close();
+                this.StopReadingAndClose();
 
                 this.OnDisconnected();
                 this.OnDataStopped();
