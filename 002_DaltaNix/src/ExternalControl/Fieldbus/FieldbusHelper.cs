@@ -48,7 +48,7 @@ namespace DaltaNix.ExternalControl.Fieldbus
         /// <summary>Takes the bits of the range out of value, e.g. range 16-24 of 0x00A50000 gives 0xA5.</summary>
         public static uint ShiftAndMaskRight(uint value, RangeInclusive range)
         {
-            return (value >> (int)range.Start) & (range.Length >= 32 ? uint.MaxValue : (1u << (int)range.Length) - 1);
+            return (value >> (int)range.Start) & LowBitsMask((uint)range.Length);
         }
 
         /// <summary>Puts value into the bits of the range, e.g. 3 into range 4-7 gives 0x30.</summary>
@@ -59,8 +59,13 @@ namespace DaltaNix.ExternalControl.Fieldbus
 
         public static uint ShiftAndMaskLeft(uint value, uint offset, uint count)
         {
-            uint mask = count >= 32 ? uint.MaxValue : (1u << (int)count) - 1;
-            return (value & mask) << (int)offset;
+            return (value & LowBitsMask(count)) << (int)offset;
+        }
+
+        /// <summary>The lowest count bits set; 32 or more sets all bits (a shift by 32 would give 0).</summary>
+        private static uint LowBitsMask(uint count)
+        {
+            return count >= 32 ? uint.MaxValue : (1u << (int)count) - 1;
         }
 
         /// <summary>
