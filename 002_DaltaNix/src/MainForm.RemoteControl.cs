@@ -55,6 +55,8 @@ namespace DaltaNix
         {
             bool cmdPortInUse = false;
             bool actPortInUse = false;
+            // Whether something still listens on the port at the configured address once a server is closed.
+            bool IsListening(int port) => IPGlobalProperties.GetIPGlobalProperties().GetActiveTcpListeners().Any(l => l.Address.ToString() == daltaNixConfig.Settings.IPAddress && l.Port == port);
             // Listeners are checked before any server is recreated, so a port already held on the
             // configured address is reported instead of failing on bind. The loop stops early once
             // every requested port has been found.
@@ -109,7 +111,7 @@ namespace DaltaNix
                     tcpServer.TcpServerDataReceivedEvent -= TcpServer_DataReceivedEvent;
                     tcpServer.ClientConnectedEvent -= TcpServer_ClientConnectedEvent;
                     tcpServer.ClientDisconnectedEvent -= TcpServer_ClientDisconnectedEvent;
-                    cmdPortInUse = IPGlobalProperties.GetIPGlobalProperties().GetActiveTcpListeners().Any(l => l.Address.ToString() == daltaNixConfig.Settings.IPAddress && l.Port == daltaNixConfig.Settings.Port);
+                    cmdPortInUse = IsListening(daltaNixConfig.Settings.Port);
                 }
                 // When the command port is already in use, the old server has already been closed
                 // above. No command server is left running in that case.
@@ -153,7 +155,7 @@ namespace DaltaNix
                     tcpServerActions.ClientConnectedEvent -= TcpServerActions_ClientConnectedEvent;
                     tcpServerActions.ClientDisconnectedEvent -= TcpServerActions_ClientDisconnectedEvent;
                     tcpServerActions.TcpServerDataReceivedEvent -= TcpServer_DataReceivedEvent;
-                    actPortInUse = IPGlobalProperties.GetIPGlobalProperties().GetActiveTcpListeners().Any(l => l.Address.ToString() == daltaNixConfig.Settings.IPAddress && l.Port == daltaNixConfig.Settings.ActionsPort);
+                    actPortInUse = IsListening(daltaNixConfig.Settings.ActionsPort);
                 }
                 // An actions port of -1 disables the actions server. The old instance is still
                 // closed above.
