@@ -423,28 +423,29 @@ namespace DaltaNix
         }
 
         /// <summary>
-        /// Zooming the detailed timeline copies its time range to the acceleration chart, so both
-        /// share the same time range.
+        /// Zooming or scrolling one chart copies its time range to the other (the detailed timeline
+        /// and the acceleration chart), so both share the same time range.
         /// </summary>
+        private static void CopyTimeRange(ZedGraphControl from, ZedGraphControl to)
+        {
+            to.GraphPane.XAxis.Scale.Min = from.GraphPane.XAxis.Scale.Min;
+            to.GraphPane.XAxis.Scale.Max = from.GraphPane.XAxis.Scale.Max;
+            to.Refresh();
+        }
+
         private void zgDetailedTimeLine_ZoomEvent(ZedGraphControl sender, ZoomState oldState, ZoomState newState)
         {
-            zgAnalyzeTrajectory.GraphPane.XAxis.Scale.Min = zgDetailedTimeLine.GraphPane.XAxis.Scale.Min;
-            zgAnalyzeTrajectory.GraphPane.XAxis.Scale.Max = zgDetailedTimeLine.GraphPane.XAxis.Scale.Max;
-            zgAnalyzeTrajectory.Refresh();
+            CopyTimeRange(zgDetailedTimeLine, zgAnalyzeTrajectory);
         }
 
         private void zgAnalyzeTrajectory_ZoomEvent(ZedGraphControl sender, ZoomState oldState, ZoomState newState)
         {
-            zgDetailedTimeLine.GraphPane.XAxis.Scale.Min = zgAnalyzeTrajectory.GraphPane.XAxis.Scale.Min;
-            zgDetailedTimeLine.GraphPane.XAxis.Scale.Max = zgAnalyzeTrajectory.GraphPane.XAxis.Scale.Max;
-            zgDetailedTimeLine.Refresh();
+            CopyTimeRange(zgAnalyzeTrajectory, zgDetailedTimeLine);
         }
 
         private void zgDetailedTimeLine_ScrollDoneEvent(ZedGraphControl sender, ScrollBar scrollBar, ZoomState oldState, ZoomState newState)
         {
-            zgAnalyzeTrajectory.GraphPane.XAxis.Scale.Min = zgDetailedTimeLine.GraphPane.XAxis.Scale.Min;
-            zgAnalyzeTrajectory.GraphPane.XAxis.Scale.Max = zgDetailedTimeLine.GraphPane.XAxis.Scale.Max;
-            zgAnalyzeTrajectory.Refresh();
+            CopyTimeRange(zgDetailedTimeLine, zgAnalyzeTrajectory);
         }
 
         private void zgAnalyzeTrajectory_ScrollDoneEvent(ZedGraphControl sender, ScrollBar scrollBar, ZoomState oldState, ZoomState newState)
