@@ -259,11 +259,7 @@ namespace DaltaNix.LDD
                 }
             }
             }
-            catch (System.IO.IOException)
-            {
-                stopThread = true;
-            }
-            catch (ObjectDisposedException)
+            catch (Exception e) when (e is System.IO.IOException || e is ObjectDisposedException)
             {
                 stopThread = true;
             }

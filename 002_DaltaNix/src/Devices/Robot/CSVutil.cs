@@ -242,12 +242,7 @@ namespace DaltaNix.Devices.Robot
                         System.IO.File.WriteAllText(err_str, csv.ToString());
                         retry = false;
                     }
-                    catch (IOException e)
-                    {
-                        ProblemReporter.ReportException(e, false);
-                        retry = true;
-                    }
-                    catch (UnauthorizedAccessException e)
+                    catch (Exception e) when (e is IOException || e is UnauthorizedAccessException)
                     {
                         ProblemReporter.ReportException(e, false);
                         retry = true;

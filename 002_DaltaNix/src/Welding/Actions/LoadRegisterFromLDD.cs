@@ -421,11 +421,7 @@ namespace DaltaNix.Welding.Actions
                 }
             }
             }
-            catch (ObjectDisposedException)
-            {
-                //The Stream Was Closed While the Listener Was Using It
-            }
-            catch (IOException)
+            catch (Exception e) when (e is ObjectDisposedException || e is IOException)
             {
                 //The Stream Was Closed While the Listener Was Using It
             }

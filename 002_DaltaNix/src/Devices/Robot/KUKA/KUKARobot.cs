@@ -713,11 +713,7 @@ namespace DaltaNix.Devices.Robot.KUKA
                         {
                             parsed = ByteArrayToCsvReadData(tempDataUnformatted, out csvFormattedData);
                         }
-                        catch (FormatException)
-                        {
-                            parsed = false;
-                        }
-                        catch (OverflowException)
+                        catch (Exception e) when (e is FormatException || e is OverflowException)
                         {
                             parsed = false;
                         }
