@@ -111,7 +111,10 @@ namespace DaltaNix.Tests
         });
 
         /// <summary>Sends one command line and reads the answer lines up to the first that starts with lastLine.</summary>
-        private static List<string> Ask(string command, string lastLine)
+        private static List<string> Ask(string command, string lastLine) => AskInPackets(lastLine, command + "\r\n");
+
+        /// <summary>Sends the packets a moment apart and reads the answer lines up to the first that starts with lastLine.</summary>
+        private static List<string> AskInPackets(string lastLine, params string[] packets)
         {
             ExternalControlDriver.Instance.Init(Server.Value.Station);
             // The server is shared with the main windows of other tests; its interpreter listens only meanwhile.
@@ -124,8 +127,13 @@ namespace DaltaNix.Tests
                 Thread.Sleep(300);
                 NetworkStream stream = client.GetStream();
                 stream.ReadTimeout = 15000;
-                byte[] bytes = Encoding.UTF8.GetBytes(command + "\r\n");
-                stream.Write(bytes, 0, bytes.Length);
+                for (int i = 0; i < packets.Length; i++)
+                {
+                    if (i > 0)
+                        Thread.Sleep(300);
+                    byte[] bytes = Encoding.UTF8.GetBytes(packets[i]);
+                    stream.Write(bytes, 0, bytes.Length);
+                }
                 var reader = new StreamReader(stream, Encoding.UTF8);
                 var lines = new List<string>();
                 string line;
@@ -160,37 +168,9 @@ namespace DaltaNix.Tests
         [Fact]
         public void CommandSplitAcrossTwoPacketsIsAnsweredWhole()
         {
-            ExternalControlDriver.Instance.Init(Server.Value.Station);
-            TcpServer.GetInstance().TcpServerDataReceivedEvent += Server.Value.Handler;
-            using (var client = new TcpClient())
-            try
-            {
-                client.Connect(IPAddress.Loopback, Server.Value.Port);
-                Thread.Sleep(300);
-                NetworkStream stream = client.GetStream();
-                stream.ReadTimeout = 15000;
-                foreach (string part in new[] { "SystemGetVersion\r\nJobLi", "st\r\n" })
-                {
-                    byte[] bytes = Encoding.UTF8.GetBytes(part);
-                    stream.Write(bytes, 0, bytes.Length);
-                    Thread.Sleep(300);
-                }
-                var reader = new StreamReader(stream, Encoding.UTF8);
-                var lines = new List<string>();
-                string line;
-                do
-                {
-                    line = reader.ReadLine();
-                    lines.Add(line);
-                }
-                while (line != null && !line.StartsWith("End Of Job List"));
-                Assert.Contains("Housing", lines);
-                Assert.DoesNotContain("Error: Command not found.", lines);
-            }
-            finally
-            {
-                TcpServer.GetInstance().TcpServerDataReceivedEvent -= Server.Value.Handler;
-            }
+            List<string> lines = AskInPackets("End Of Job List", "SystemGetVersion\r\nJobLi", "st\r\n");
+            Assert.Contains("Housing", lines);
+            Assert.DoesNotContain("Error: Command not found.", lines);
         }
 
         [Fact]
