@@ -162,6 +162,38 @@ namespace DaltaNix.Tests
             Assert.False(robot.IsConnected);
         }
 
+        /// <summary>The KAREL trajectory panel: after Abort, Prepare (and so Start) waits until the aborted run's worker has ended.</summary>
+        [Fact]
+        public void KarelTrajectoryPanel_AfterAbort_OffersPrepareOnlyOnceTheRunHasEnded()
+        {
+            var requests = new List<string>();
+            var robot = KarelRobotWithPeer(r => r == "9" ? "7" : r == "5" ? null : "10", requests, out TcpListener listener);
+            robot.ScanPack = new ScanPack();
+            Assert.True(robot.Connect());
+            using (var form = new Form())
+            {
+                var panel = new FanucKarelGetTrajectoryControl(robot, Path.GetTempPath(), robot.DaltaNixConfig);
+                form.Controls.Add(panel);
+                form.Show();
+                Button Find(string name) => (Button)panel.Controls.Find(name, true).Single();
+                Find("buttonPrepare").PerformClick();
+                Find("buttonStart").PerformClick();
+                Assert.True(SpinWait.SpinUntil(() => { lock (requests) return requests.Contains("5"); }, 10000));
+                Find("buttonAbort").PerformClick();
+                bool prepareWhileRunning = Find("buttonPrepare").Enabled;
+                for (int i = 0; i < 2000 && !Find("buttonPrepare").Enabled; i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(10);
+                }
+
+                Assert.False(prepareWhileRunning);
+                Assert.True(Find("buttonPrepare").Enabled);
+            }
+            robot.Disconnect();
+            listener.Stop();
+        }
+
         /// <summary>Robot > Get Trajectory and Load Trajectory from the main window started as Program.Main starts it.</summary>
         [Fact]
         public void GetTrajectory_FromTheMainWindow_WritesTheStreamedRowsAndLoadsThemIntoTheJob()

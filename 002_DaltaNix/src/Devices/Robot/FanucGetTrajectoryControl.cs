@@ -379,7 +379,8 @@ namespace DaltaNix.Devices.Robot
             // recorded.
             getTrajectoryAborted = true;
             buttonAbort.Visible = false;
-            buttonPrepare.Enabled = true;
+            // Prepare comes back when the worker has finished (see RunWorkerCompleted).
+            buttonPrepare.Enabled = !backgroundWorkerGetTrajectory.IsBusy;
             ((OperatorInputDialog)ParentForm).UpdateAllButtons(false);
         }
     }

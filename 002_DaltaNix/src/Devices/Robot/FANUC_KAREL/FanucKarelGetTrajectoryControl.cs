@@ -63,14 +63,16 @@ namespace DaltaNix.Devices.Robot.FANUC_KAREL
 
         /// <summary>
         /// Abort ends the recording itself and sets the flag, so the completion handler skips
-        /// ending it again and writes no file.
+        /// ending it again and writes no file. Prepare stays disabled until the worker has
+        /// finished, so a new run cannot clear the flag or start the busy worker.
         /// </summary>
         private void buttonAbort_Click(object sender, EventArgs e)
         {
             aborted = true;
             robot.EndRecordTrajectory();
             buttonAbort.Visible = buttonAbort.Enabled = buttonStart.Enabled = buttonStart.Visible = false;
-            buttonPrepare.Enabled = buttonPrepare.Visible = true;
+            buttonPrepare.Visible = true;
+            buttonPrepare.Enabled = !backgroundWorkerGetTrajectory.IsBusy;
             blurringLabelStatus.Text = Resources.Idle;
         }
 
@@ -92,7 +94,8 @@ namespace DaltaNix.Devices.Robot.FANUC_KAREL
 
         /// <summary>
         /// Runs on the UI thread once DoWork returns. Only a run that was not aborted is ended,
-        /// read back and passed to post-processing for the file path given to the constructor.
+        /// read back and passed to post-processing for the file path given to the constructor;
+        /// after an abort, Prepare is enabled again.
         /// </summary>
         private void backgroundWorkerGetTrajectory_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
@@ -111,6 +114,10 @@ namespace DaltaNix.Devices.Robot.FANUC_KAREL
                 buttonAbort.Visible = buttonAbort.Enabled = buttonStart.Enabled = buttonStart.Visible = false;
                 buttonPrepare.Enabled = buttonPrepare.Visible = true;
                 blurringLabelStatus.Text = Resources.Idle;
+            }
+            else
+            {
+                buttonPrepare.Enabled = true;
             }
         }
 
