@@ -120,6 +120,7 @@ namespace DaltaNix.Devices.Robot
         private void GetSysVar()
         {
             int j = 0;
+            sysvars = robot.frcRobot.SysVariables;
 
             foreach (dynamic var in sysvars)
             {
@@ -185,6 +186,7 @@ namespace DaltaNix.Devices.Robot
             List<FRRobot.FRCDigitalIOSignal> signalList = new List<FRRobot.FRCDigitalIOSignal>();
 
             // DO
+            ioTypes = robot.frcRobot.IOTypes;
             ioType = ioTypes[FRRobot.FREIOTypeConstants.frDOutType];
             digitalIOtype = (FRRobot.FRCDigitalIOType)ioTypes[FRRobot.FREIOTypeConstants.frDOutType];
 

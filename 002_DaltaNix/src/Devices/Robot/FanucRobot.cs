@@ -17,7 +17,7 @@ namespace DaltaNix.Devices.Robot
         private Thread doRecordTrajectoryThread;
         private List<csvReadData> trajectoryData;
 
-        private FRCRobot frcRobot;
+        internal FRCRobot frcRobot;
 
         private FRCScatteredAccess scatteredAccess;
         private FRCVar robPoseEnable;
