@@ -93,6 +93,7 @@ namespace DaltaNix.Devices.Robot
                 {
                     list[i + 8] = flagSignalObjects[i];
                 }
+                scattered = ((FRRobot.IRobot2)robot.frcRobot).CreateScatteredAccess(ref list);
 
                 for (int i = 0; i < list.Length; i++)
                 {
