@@ -91,14 +91,15 @@ namespace DaltaNix
 
                     var segments = new List<LineSegment>();
 
-                    // One new segment is produced for each original segment, so the segment count
-                    // is preserved.
+                    // One new segment is produced for each original segment, moved by the shape
+                    // point, so the segment count is preserved.
                     fd.WeldingData.WeldingLineSegments.ForEach(ls =>
                     {
-                        var adjustedEntity = new devDept.Eyeshot.Entities.Point(pt + new Point3D(p.X, p.Y, p.Z));
+                        var adjustedEntity = new devDept.Eyeshot.Entities.Point(pt + new Point3D(ls.Start.X, ls.Start.Y, ls.Start.Z));
+                        var adjustedEnd = new devDept.Eyeshot.Entities.Point(pt + new Point3D(ls.End.X, ls.End.Y, ls.End.Z));
                         segments.Add(new LineSegment(
                             new Point_3D((float)adjustedEntity.Position.X, (float)adjustedEntity.Position.Y, (float)adjustedEntity.Position.Z),
-                            new Point_3D((float)adjustedEntity.Position.X, (float)adjustedEntity.Position.Y, (float)adjustedEntity.Position.Z)
+                            new Point_3D((float)adjustedEnd.Position.X, (float)adjustedEnd.Position.Y, (float)adjustedEnd.Position.Z)
                         ));
                     });
 

@@ -1,10 +1,14 @@
+using System.Collections.Generic;
+using System.IO;
 using DaltaNix.Helpers;
+using DaltaNix.Shapes;
+using devDept.Geometry;
 using ScanPackHelper;
 using Xunit;
 
 namespace DaltaNix.Tests
 {
-    /// <summary>The transform math the program's kinematics rest on.</summary>
+    /// <summary>The transform math the program's kinematics rest on, and what a shape sends to the controller.</summary>
     public class ScannerTests
     {
         [Fact]
@@ -32,5 +36,31 @@ namespace DaltaNix.Tests
             for (int i = 0; i < got.Length; i++)
                 Assert.Equal(want[i], got[i], 4);
         }
-    }
+    
+        [Fact]
+        public void FillPointsAreTheFillSegmentsMovedToEachShapePoint()
+        {
+            uint sdh = 0;
+            ScanPackLib.spk_get_sync_domain(ScanPackLib.ControllerName, ref sdh);
+            var scanPack = new ScanPack { Sdh = sdh };
+            var shape = new LineShape { Points = new List<Point3D> { new Point3D(10, 20, 0) } };
+            var fill = new FillData { OperatingMode = OperatingMode.PointsMark };
+            fill.WeldingData.WeldingLineSegments = new List<LineSegment> { new LineSegment(1, 2, 0, 1, 2, 0) };
+            shape.FillData = new List<FillData> { fill };
+            var weldingData = new WeldingData { OperatingMode = OperatingMode.VectorsMark, WeldingLineSegments = new List<LineSegment>() };
+            string dump = Path.Combine(Path.GetTempPath(), "fillpoints");
+            try
+            {
+                scanPack.OpenVectorDumpFile(dump, false);
+                scanPack.ExecuteWeldObject(weldingData, shape);
+                scanPack.CloseVectorDumpFile();
+                Assert.Contains("point 11 22 0", File.ReadAllLines(dump + ".vdf"));
+            }
+            finally
+            {
+                ScanPackLib.spk_close_sync_domain(sdh);
+                File.Delete(dump + ".vdf");
+            }
+        }
+}
 }
