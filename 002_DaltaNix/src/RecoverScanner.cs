@@ -223,6 +223,10 @@ namespace DaltaNix
             }
 
             rc = (SPK_RC)ScanPackLib.spk_copy_file(_scannerHandle, scannerFileName, scannerDataDir, scannerFilePathConfigurationPath, CopyDirection.PUT);
+            // The scanner is released whether or not the copy succeeded, while the adapter still
+            // matches its network.
+            ScanPackLib.spk_unlock_sync_domain(_scannerHandle);
+            ScanPackLib.spk_close_sync_domain(_scannerHandle);
             if (rc == SPK_RC.OK)
             {
                 // The local file is deleted only after a successful copy. If the copy fails, the
