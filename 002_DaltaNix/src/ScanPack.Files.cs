@@ -953,6 +953,7 @@ namespace DaltaNix
             if (rc != SPK_RC.OK)
             {
                 Logger.TraceError(this, nameof(ClearVectorDumpFilesExcept), Logger.EventID.ActionFailed, "ClearVectorDumpFilesExcept Failed, " + ScanPackFailedMessage(rc));
+                success = false;
             }
             else
             {
@@ -972,6 +973,7 @@ namespace DaltaNix
                             if (rc != SPK_RC.OK)
                             {
                                 Logger.TraceError(this, nameof(ClearVectorDumpFilesExcept), Logger.EventID.ActionFailed, "ClearVectorDumpFilesExcept Failed, " + ScanPackFailedMessage(rc));
+                                success = false;
                             }
                         }
                     }

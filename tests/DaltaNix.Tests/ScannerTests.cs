@@ -62,5 +62,12 @@ namespace DaltaNix.Tests
                 File.Delete(dump + ".vdf");
             }
         }
+
+        [Fact]
+        public void ClearingVectorDumpFilesFailsWhenTheControllerCannotListThem()
+        {
+            // No controller connected: the file listing returns an error code.
+            Assert.False(new ScanPack().ClearVectorDumpFilesExcept(new List<string> { "keep.vdf" }));
+        }
 }
 }
