@@ -803,8 +803,7 @@ namespace DaltaNix
 
             if (hookMonitorHandle != null)
             {
-                // The stop flag is cleared in finally after every pass, so a stop request set
-                // while a pass is running is overwritten and the loop keeps going.
+                // The loop runs until the window sets the stop flag; the flags are reset once it ends.
                 while (!hookMonitor.stopBridgeStatusMonitorThread)
                 {
                     try
@@ -830,11 +829,6 @@ namespace DaltaNix
                     }
                     catch
                     {
-                    }
-                    finally
-                    {
-                        hookMonitor.stopBridgeStatusMonitorThread = false;
-                        hookMonitor.bridgeStatusMonitorRunning = false;
                     }
                     Thread.Sleep(50);
                 }
