@@ -646,7 +646,10 @@ namespace DaltaNix
                     }
                 }
             }
-            catch { }
+            catch (Exception exc)
+            {
+                OnLogEvent(this, new LogEventArgs(exc.Message, EventsMsgType.Error));
+            }
         }
 
 

@@ -69,5 +69,30 @@ namespace DaltaNix.Tests
             // No controller connected: the file listing returns an error code.
             Assert.False(new ScanPack().ClearVectorDumpFilesExcept(new List<string> { "keep.vdf" }));
         }
+
+        [Fact]
+        public void OptionsFileThatCannotBeWrittenIsReportedAsAnError()
+        {
+            uint sdh = 0;
+            ScanPackLib.spk_get_sync_domain(ScanPackLib.ControllerName, ref sdh);
+            var scanPack = new ScanPack { Sdh = sdh };
+            var errors = new List<string>();
+            scanPack.LogEvent += (s, e) => { if (e.GetMessageType() == ThreeDScanning.EventsMsgType.Error) errors.Add(e.GetLogText()); };
+            scanPack.InitializeScanPack(ScanPackLib.ControllerName);
+            // A folder stands where the options file is written.
+            string file = Path.Combine(scanPack.GetScannerDataFolder(), "AppOptions.xml");
+            Directory.CreateDirectory(file);
+            try
+            {
+                scanPack.SaveAppOptionsToFile(new AppOptions());
+                Assert.Single(errors);
+            }
+            finally
+            {
+                Directory.Delete(file);
+                scanPack.Sdh = 0;
+                ScanPackLib.spk_close_sync_domain(sdh);
+            }
+        }
 }
 }
