@@ -646,7 +646,10 @@ namespace DaltaNix
                     }
                 }
             }
-            catch { }
+            catch (Exception exc)
+            {
+                OnLogEvent(this, new LogEventArgs(exc.Message, EventsMsgType.Error));
+            }
         }
 
 
@@ -953,6 +956,7 @@ namespace DaltaNix
             if (rc != SPK_RC.OK)
             {
                 Logger.TraceError(this, nameof(ClearVectorDumpFilesExcept), Logger.EventID.ActionFailed, "ClearVectorDumpFilesExcept Failed, " + ScanPackFailedMessage(rc));
+                success = false;
             }
             else
             {
@@ -972,6 +976,7 @@ namespace DaltaNix
                             if (rc != SPK_RC.OK)
                             {
                                 Logger.TraceError(this, nameof(ClearVectorDumpFilesExcept), Logger.EventID.ActionFailed, "ClearVectorDumpFilesExcept Failed, " + ScanPackFailedMessage(rc));
+                                success = false;
                             }
                         }
                     }
