@@ -197,6 +197,30 @@ namespace DaltaNix.Tests
             Assert.Equal("before", MainForm.Variables[0].Value);
         }
 
+        [Fact]
+        public void FindFocusStepStoresAFocusFoundWhileItIsAsked()
+        {
+            var action = new LoadRegisterAction { LoadRegisterUsingType = LoadRegisterFromTypes.FindFocus };
+            // The search reports back before the request returns, as the main window's completion may.
+            var completed = typeof(MainForm).GetField("findFocusCompletedEvent", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            GenericDelegate<devDept.Geometry.Point2D> search = p => ((GenericDelegate<bool, double>)completed.GetValue(null))(true, 2);
+            LoadRegisterFromFindFocus.FindFocusEvent += search;
+            try
+            {
+                Registers("old");
+                var run = System.Threading.Tasks.Task.Run(() => action.Execute());
+                bool ended = run.Wait(5000);
+                if (!ended)
+                    action.LoadRegisterMethod.AbortOperation();
+                Assert.True(ended && run.Result);
+                Assert.Equal("2", MainForm.Variables[0].Value);
+            }
+            finally
+            {
+                LoadRegisterFromFindFocus.FindFocusEvent -= search;
+            }
+        }
+
         private static string RunOnScanner(WeldAction action)
         {
             uint sdh = 0;

@@ -49,13 +49,15 @@ namespace DaltaNix.Welding.Actions
         public override bool Execute()
         {
             base.Execute();
+            // The event is created before the request is fired, so a completion raised before the
+            // fire returns sets this run's event.
+            waitCompleteEvent = new AutoResetEvent(false);
+            waitCompleteEvent.Reset();
             // Subscribes before firing, so a completion raised during the synchronous fire still
             // reaches this instance.
             MainForm.FindFocusCompletedEvent += MainForm_FindFocusCompletedEvent;
             EventHelper.SyncFire(findFocusEvent, AtPoint);
 
-            waitCompleteEvent = new AutoResetEvent(false);
-            waitCompleteEvent.Reset();
             // Blocks the job thread until the completion handler or AbortOperation sets the event.
             waitCompleteEvent.WaitOne();
             MainForm.FindFocusCompletedEvent -= MainForm_FindFocusCompletedEvent;
