@@ -242,6 +242,20 @@ namespace DaltaNix.Tests
         }
 
         [Fact]
+        public void ParkStepDoesNotParkInADryRun()
+        {
+            Globals.SequenceData.LDDRecordingDryRunEnabled = true;
+            try
+            {
+                Assert.DoesNotContain("park", RunOnScanner(new ParkAtAction { ParkAt = new devDept.Geometry.Point3D(1, 2, 3) }));
+            }
+            finally
+            {
+                Globals.SequenceData.LDDRecordingDryRunEnabled = false;
+            }
+        }
+
+        [Fact]
         public void WaitForDoneWaitsForTheScanner()
         {
             Assert.Contains("wait 0", RunOnScanner(new WaitAction()));

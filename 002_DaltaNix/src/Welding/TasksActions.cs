@@ -366,6 +366,11 @@ namespace DaltaNix.Welding
 
             Helpers.Globals.SequenceData.WeldIndeterminateStartTime = true;
 
+            if (Helpers.Globals.SequenceData.LDDRecordingDryRunEnabled)
+            {
+                return true;
+            }
+
             // ParkAt returns a bool, so false is mapped to SPK_RC_GENERAL_ERROR to share the error
             // message path below.
             ScanPackHelper.SPK_RC resultCode = ScanPackHelper.SPK_RC.OK;
