@@ -124,6 +124,17 @@ namespace DaltaNix.Tests
         }
 
         [Fact]
+        public void GoToGroupAtJumpsByTheRegisterAndFailsOnText()
+        {
+            var action = new GoToGroupAtAction { GoTo = RegisterVariables.Variable_1 };
+            Registers("6");
+            Assert.True(action.Execute());
+            Assert.Equal(6, action.NextGroupId);
+            Registers("six");
+            Assert.False(action.Execute());
+        }
+
+        [Fact]
         public void MathRegisterStepMultipliesTwoRegisters()
         {
             var action = new LoadRegisterAction { LoadRegisterUsingType = LoadRegisterFromTypes.Math };

@@ -20,10 +20,16 @@ namespace DaltaNix.Welding.Actions
 			// Base runs first, then NextGroupId is overwritten here.
 			base.Execute();
 
-			// The register's stored text must parse as an integer, or int.Parse throws; the enum
-			// value of GoTo serves directly as the index into MainForm.Variables.
-			NextGroupId = int.Parse(MainForm.Variables[(int)GoTo].Value);
-			return true;
+			// The register's stored text must parse as an integer, or the invalid register value is
+			// flagged and logged and the step fails; the enum value of GoTo serves directly as the
+			// index into MainForm.Variables.
+			bool validValue = int.TryParse(MainForm.Variables[(int)GoTo].Value, out NextGroupId);
+			ExternalControl.Fieldbus.FieldbusStatus.FieldbusStatusController.Instance.SetStatusState(ExternalControl.Fieldbus.FieldbusStatus.FieldbusStatusCodes.InvalidDataInDaltaNixRegister, !validValue);
+			if (!validValue)
+			{
+				LoadRegisterAction.OnLogEvent(null, new ThreeDScanning.LogEventArgs(String.Format(Resources.InvalidRegisterValue, (int)GoTo), ThreeDScanning.EventsMsgType.Error));
+			}
+			return validValue;
 		}
 		public override void AbortOperation()
 		{
