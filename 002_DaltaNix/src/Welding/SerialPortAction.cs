@@ -62,6 +62,9 @@ namespace DaltaNix.Welding
             serialPort.DiscardInBuffer();
             // Stale data in both buffers is discarded before the handler is attached, so only
             // replies to this Command are collected.
+            // The buffer is cleared before Command is sent, so a reply that arrives at once is
+            // kept for the check.
+            buffer = "";
             serialPort.DataReceived += SerialPort_DataReceived;
 
             if (!string.IsNullOrEmpty(Command))
@@ -71,9 +74,6 @@ namespace DaltaNix.Welding
 
             if (!string.IsNullOrEmpty(ReceiveString))
             {
-                // The buffer is cleared here again, after Command was sent, so bytes that arrive
-                // in between may be dropped before the check.
-                buffer = "";
                 // Polls every 100 ms with no timeout; only a match or an abort ends the loop. When
                 // ReceiveString is empty, the step does not wait at all.
                 do

@@ -443,7 +443,9 @@ namespace DaltaNix.Welding.Actions
             serialPort.DiscardOutBuffer();
             serialPort.DiscardInBuffer();
             // Received text is gathered on the serial port's event thread and read here by
-            // polling.
+            // polling. The buffer is cleared before the command is sent, so a reply that arrives
+            // at once is kept.
+            buffer = "";
             serialPort.DataReceived += SerialPort_DataReceived;
 
             if (!string.IsNullOrEmpty(CommandPublic))
@@ -452,8 +454,6 @@ namespace DaltaNix.Welding.Actions
                 if (serialPortDataSentEvent != null)
                     EventHelper.SyncFire(serialPortDataSentEvent, CommandPublic);
             }
-
-            buffer = "";
 
             // Polls every 100 ms with no timeout. The loop ends only when the delimiter arrives or
             // the step is aborted.
