@@ -161,6 +161,24 @@ namespace DaltaNix.Tests
         }
 
         [Fact]
+        public void EthernetStep_RepliesAgainOnTheRunAfterAnAbort()
+        {
+            WithPeer(peer =>
+            {
+                var step = new EthernetAction { ReceiveString = "PART OK", ReturnCommand = "THANKS" };
+                Task<bool> run = Task.Run(() => step.Execute());
+                Assert.False(run.Wait(300));
+                step.AbortOperation();
+                Assert.True(run.Wait(10000));
+                run = Task.Run(() => step.Execute());
+                Thread.Sleep(300);
+                WriteTo(peer, "PART OK");
+                Assert.True(run.Wait(10000));
+                Assert.Contains("THANKS", ReadUntil(peer, "THANKS"));
+            });
+        }
+
+        [Fact]
         public void EthernetStep_WithNoReceiveStringEndsOnAnyMessage()
         {
             WithPeer(peer =>
