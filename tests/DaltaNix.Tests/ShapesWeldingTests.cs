@@ -124,6 +124,17 @@ namespace DaltaNix.Tests
         }
 
         [Fact]
+        public void GoToGroupAtJumpsByTheRegisterAndFailsOnText()
+        {
+            var action = new GoToGroupAtAction { GoTo = RegisterVariables.Variable_1 };
+            Registers("6");
+            Assert.True(action.Execute());
+            Assert.Equal(6, action.NextGroupId);
+            Registers("six");
+            Assert.False(action.Execute());
+        }
+
+        [Fact]
         public void MathRegisterStepMultipliesTwoRegisters()
         {
             var action = new LoadRegisterAction { LoadRegisterUsingType = LoadRegisterFromTypes.Math };
@@ -197,6 +208,30 @@ namespace DaltaNix.Tests
             Assert.Equal("before", MainForm.Variables[0].Value);
         }
 
+        [Fact]
+        public void FindFocusStepStoresAFocusFoundWhileItIsAsked()
+        {
+            var action = new LoadRegisterAction { LoadRegisterUsingType = LoadRegisterFromTypes.FindFocus };
+            // The search reports back before the request returns, as the main window's completion may.
+            var completed = typeof(MainForm).GetField("findFocusCompletedEvent", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            GenericDelegate<devDept.Geometry.Point2D> search = p => ((GenericDelegate<bool, double>)completed.GetValue(null))(true, 2);
+            LoadRegisterFromFindFocus.FindFocusEvent += search;
+            try
+            {
+                Registers("old");
+                var run = System.Threading.Tasks.Task.Run(() => action.Execute());
+                bool ended = run.Wait(5000);
+                if (!ended)
+                    action.LoadRegisterMethod.AbortOperation();
+                Assert.True(ended && run.Result);
+                Assert.Equal("2", MainForm.Variables[0].Value);
+            }
+            finally
+            {
+                LoadRegisterFromFindFocus.FindFocusEvent -= search;
+            }
+        }
+
         private static string RunOnScanner(WeldAction action)
         {
             uint sdh = 0;
@@ -215,6 +250,20 @@ namespace DaltaNix.Tests
             var previous = new LineShape { ScanPackEndTime = 3.25 };
             var delay = new DelayAction { Delay = 5, Absoulute = true, PrevShape = previous };
             Assert.Contains("wait 1.75", RunOnScanner(delay));
+        }
+
+        [Fact]
+        public void ParkStepDoesNotParkInADryRun()
+        {
+            Globals.SequenceData.LDDRecordingDryRunEnabled = true;
+            try
+            {
+                Assert.DoesNotContain("park", RunOnScanner(new ParkAtAction { ParkAt = new devDept.Geometry.Point3D(1, 2, 3) }));
+            }
+            finally
+            {
+                Globals.SequenceData.LDDRecordingDryRunEnabled = false;
+            }
         }
 
         [Fact]

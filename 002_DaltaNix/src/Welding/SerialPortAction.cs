@@ -50,6 +50,9 @@ namespace DaltaNix.Welding
 
         public override bool Execute()
         {
+            // Clears an abort left over from a previous run, so that run's abort does not end
+            // this one's wait at once or hold back its reply.
+            abortFlag = false;
             base.Execute();
             serialPort = new SerialPort(ComPortSettings.PortName.ToString(), (int)ComPortSettings.BaudRate,
                 ComPortSettings.Parity, (int)ComPortSettings.DataBits, (StopBits)ComPortSettings.StopBits);
@@ -62,6 +65,9 @@ namespace DaltaNix.Welding
             serialPort.DiscardInBuffer();
             // Stale data in both buffers is discarded before the handler is attached, so only
             // replies to this Command are collected.
+            // The buffer is cleared before Command is sent, so a reply that arrives at once is
+            // kept for the check.
+            buffer = "";
             serialPort.DataReceived += SerialPort_DataReceived;
 
             if (!string.IsNullOrEmpty(Command))
@@ -71,9 +77,6 @@ namespace DaltaNix.Welding
 
             if (!string.IsNullOrEmpty(ReceiveString))
             {
-                // The buffer is cleared here again, after Command was sent, so bytes that arrive
-                // in between may be dropped before the check.
-                buffer = "";
                 // Polls every 100 ms with no timeout; only a match or an abort ends the loop. When
                 // ReceiveString is empty, the step does not wait at all.
                 do
