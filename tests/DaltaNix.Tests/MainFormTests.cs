@@ -672,6 +672,36 @@ namespace DaltaNix.Tests
         }
 
         [Fact]
+        public void MonitorScannerWithoutLock_ShowsTheControllersSoftwareStatusBits()
+        {
+            MainForm mainForm = Start();
+            uint sdh = 0;
+            try
+            {
+                Assert.Equal(SPK_RC.OK, (SPK_RC)ScanPackLib.spk_get_sync_domain(ScanPackLib.ControllerName, ref sdh));
+                ScanPackLib.spk_set_port_s_msg(sdh, 0x10000);
+                ToolStripMenuItem monitor = Menu(mainForm, "monitorScannerWoLockToolStripMenuItem");
+                for (int i = 0; i < 50 && monitor.DropDownItems.Count == 0; i++)
+                {
+                    Menu(mainForm, "toolsToolStripMenuItem").ShowDropDown();
+                    Menu(mainForm, "toolsToolStripMenuItem").HideDropDown();
+                    Pump(200);
+                }
+                monitor.DropDownItems[0].PerformClick();
+                Pump(1500);
+                var window = Application.OpenForms.OfType<DaltaNix.SystemStatus.MonitorScannerWithoutLock>().Single();
+                Assert.True(Controls(window).OfType<DaltaNix.Helpers.UIControls.LEDBulb>().First(l => l.Name == "softwareStatusLed0").On);
+                window.Close();
+            }
+            finally
+            {
+                ScanPackLib.spk_clear_port_s_msg(sdh, 0x10000);
+                mainForm.Close();
+                Pump();
+            }
+        }
+
+        [Fact]
         public void RemoteStart_GivesTheSignalMonitorToTheNamedJobNotTheSelectedOne()
         {
             string file = Path.Combine(Path.GetTempPath(), "MainFormTests_" + Guid.NewGuid().ToString("N") + ".wjb");

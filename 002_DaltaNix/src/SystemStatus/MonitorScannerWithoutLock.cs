@@ -35,7 +35,7 @@ namespace DaltaNix.SystemStatus
             if ((SPK_RC)ScanPackLib.spk_get_sync_domain(scannerName, ref SdhMonitor) == SPK_RC.OK)
             {
                 hookMonitor = new EventWaitHandle(false, EventResetMode.ManualReset);
-                bridgeStatusMonitorRunning = true;
+                mainForm.scanPack.BridgeStatusMonitorEvent += ScanPack_BridgeStatusMonitorEvent;
                 mainForm.scanPack.StartBridgeStatusMonitor(this);
             }
         }
@@ -48,8 +48,15 @@ namespace DaltaNix.SystemStatus
             BeginInvoke((MethodInvoker)(() => statusBitsWindow.Update(portSValue, portBValue, portCValue)));
         }
 
+        private void ScanPack_BridgeStatusMonitorEvent(BridgeStatusMonitorEventArgs e, MonitorScannerWithoutLock monitor)
+        {
+            if (monitor == this)
+                UpdateStatus(e.PortS, e.PortB, e.PortC);
+        }
+
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
+            mainForm.scanPack.BridgeStatusMonitorEvent -= ScanPack_BridgeStatusMonitorEvent;
             stopBridgeStatusMonitorThread = true;
             (hookMonitor as EventWaitHandle)?.Set();
             if (SdhMonitor != 0)
