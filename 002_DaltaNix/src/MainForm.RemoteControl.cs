@@ -580,7 +580,16 @@ namespace DaltaNix
 
             try
             {
-                // Static and singleton events are unsubscribed first so they do not keep calling
+                // The open jobs are closed first: one that refuses (for example Cancel on its save
+                // question) cancels closing before any handler, device or server below is stopped.
+                foreach (JobWindow job in OpenJobs.ToList())
+                {
+                    job.Close();
+                    if (job.Created) { e.Cancel = true; return; }
+                    job.Dispose();
+                }
+
+                // Static and singleton events are unsubscribed next so they do not keep calling
                 // into a closing form.
                 LogEventMessageHandler  -= MainForm_LogEventMessageHandler;
                 WeldShapesBase.WeldShapeMessage -= WeldShapesBase_WeldShapeMessage;
@@ -669,8 +678,8 @@ namespace DaltaNix
                     tcpServerActions.ClientDisconnectedEvent -= TcpServerActions_ClientDisconnectedEvent;
                     tcpServerActions.Close();
                 }
-                // Layout and configuration are saved before jobs are closed, so they are kept even
-                // if a job cancels the close.
+                // Layout and configuration are saved before the jobs below are closed, so they are
+                // kept even if a job opened since the first loop cancels the close.
                 SaveDockPanelLayout();
                 SaveConfiguration();
 

@@ -357,6 +357,31 @@ namespace DaltaNix.Tests
             }
         }
 
+        [Fact]
+        public void CancelOnTheSaveQuestionWhenTheMainWindowCloses_KeepsTheStationServing()
+        {
+            int port = RemoteControlTests.FreePort();
+            MainForm mainForm = Start(port);
+            JobWindow job = null;
+            try
+            {
+                Menu(mainForm, "newToolStripMenuItem").PerformClick();
+                Menu(mainForm, "Circle").PerformClick();
+                job = mainForm.SelectedJob;
+                WhenShown<OperatorInputDialog>(dialog => Controls(dialog).OfType<Button>().Single(b => b.Text == "Cancel").PerformClick());
+                mainForm.Close();
+                Pump();
+                Assert.False(mainForm.IsDisposed);
+                new System.Net.Sockets.TcpClient("127.0.0.1", port).Close();
+            }
+            finally
+            {
+                if (job != null) job.JobIsDirty = false;
+                mainForm.Close();
+                Pump();
+            }
+        }
+
         // A modal dialog runs its own message loop; this timer hands the dialog to the action once it shows.
         private static void WhenShown<T>(Action<T> action) where T : Form
         {
