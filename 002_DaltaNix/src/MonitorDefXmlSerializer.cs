@@ -24,9 +24,9 @@ namespace DaltaNix
                 var doc1 = new XmlDocument();
                 doc1.Load(localXmlPath);
                 var jobs1 = doc1.GetElementsByTagName("Job");
+                monitorDefNew.MonitorDefJobs = new Dictionary<String, MonitorDef.MonitorDefJob>();
                 if (jobs1.Count > 0)
                 {
-                    monitorDefNew.MonitorDefJobs = new Dictionary<String, MonitorDef.MonitorDefJob>();
                     foreach (XmlElement job in jobs1)
                     {
                         var jobName = job.GetElementsByTagName("JobName")[0].InnerText;

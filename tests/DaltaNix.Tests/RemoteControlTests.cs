@@ -262,6 +262,29 @@ namespace DaltaNix.Tests
             }
         }
 
+        [Fact]
+        public void MonitorDefinitionWithNoJobsOnTheController_GetsTheSentJob()
+        {
+            string controllerFolder = ScanPackLib.ControllerFolder;
+            ScanPackLib.ControllerFolder = TempFolder();
+            ScanPack scanPack = LockedScanner();
+            try
+            {
+                string home = Path.Combine(ScanPackLib.ControllerFolder, "home");
+                Directory.CreateDirectory(home);
+                File.WriteAllText(Path.Combine(home, "MonitorDef.xml"), "<Jobs />");
+
+                scanPack.UpdateJobMonitorDefFileOnController(new MonitorDef.MonitorDefJob { JobName = "Housing", MonitorDefJobDataEntry = new Dictionary<uint, MonitorDef.MonitorDefDataEntry>() });
+
+                Assert.Contains("<JobName>Housing</JobName>", File.ReadAllText(Path.Combine(home, "MonitorDef.xml")));
+            }
+            finally
+            {
+                ScanPackLib.spk_close();
+                ScanPackLib.ControllerFolder = controllerFolder;
+            }
+        }
+
         #region LDD
 
         /// <summary>
