@@ -103,9 +103,6 @@ namespace DaltaNix.Shapes
                 newLine.Rotate(Utility.DegToRad(Line.LineProperties.Angle), Vector3D.AxisZ, Line.Point);
 
                 result.Add(newLine);
-                // The line is disposed right after it is added, and the list still holds that same
-                // object.
-                newLine.Dispose();
             }
             // ToList returns a new list of the same lines.
             return result.ToList<Line>();
