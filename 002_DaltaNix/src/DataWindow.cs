@@ -252,6 +252,11 @@ namespace DaltaNix
       {
         job.UpdateWeldShapes(PropertyGridData.SelectedObjects.Cast<WeldShapesBase>().ToList(), bUpdateBlockReference: true);
       }
+      else if (PropertyGridData.SelectedObjects != null && PropertyGridData.SelectedObjects.Length > 0 && PropertyGridData.SelectedObjects.All(o => o is WeldingData))
+      {
+        // Processing-only view: the grid holds the shapes' own welding data, so the shapes behind it are stored.
+        job.UpdateWeldShapes(entityList.Values.Select(en => (WeldShapesBase)en.EntityData).Where(w => !(w is ActionControl)).ToList(), bUpdateBlockReference: true);
+      }
       PropertyGridData.Refresh();
     }
 
@@ -404,7 +409,7 @@ namespace DaltaNix
             }
           });
           CustomPropertyGrid propertyGridData2 = PropertyGridData;
-          object[] selectedObjects2 = weldObjects.SetReadOnlyAttributeForList(objectTypeDescriptorMap, flag, flag2).ToArray();
+          object[] selectedObjects2 = weldingDataList.SetReadOnlyAttributeForList(objectTypeDescriptorMap, flag, flag2).ToArray();
           propertyGridData2.SelectedObjects = selectedObjects2;
         }
       }

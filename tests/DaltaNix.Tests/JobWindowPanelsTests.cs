@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using DaltaNix.Helpers;
 using DaltaNix.Helpers.DataClasses;
 using DaltaNix.Helpers.UIControls;
+using DaltaNix.Security;
 using DaltaNix.Shapes;
 using DaltaNix.Welding;
 using devDept.Geometry;
@@ -238,6 +239,33 @@ namespace DaltaNix.Tests
             groupData.GroupId = job.GetGroupData(job.JobTreeView.Nodes[0].Nodes[0].Name).GroupId;
             job.UpdateSelectedGroupData(groupData, 50, GridItem("GroupId"));
             Assert.Equal(50, groupData.GroupId);
+        }
+
+        [Fact]
+        public void DataWindow_ProcessingOnlyShowsTheWeldingDataToAUserWithoutTrajectoryRights_AndStoresItsEdit()
+        {
+            JobWindow job = JobWithWelds(1);
+            TreeNode weld = Welds(job)[0];
+            Dictionary<Function, UserRole> rights = DaltaNixSecurity.Configuration;
+            UserRole trajectoryRight = rights[Function.Simulated_Robot_Trajectory_Modify];
+            var processingOnly = Field<ToolStripButton>(mainForm.dataWindow, "buttonProcessingOnly");
+            rights.Remove(Function.Simulated_Robot_Trajectory_Modify);
+            try
+            {
+                processingOnly.PerformClick();
+                job.JobTreeView.SelectedNode = weld;
+                Assert.Same(Shape(job, weld).WeldingData, mainForm.dataWindow.PropertyGridData.SelectedObject);
+
+                job.JobIsDirty = false;
+                Assert.True(EditInDataWindow("WeldVelocity", 55f));
+                Assert.Equal(55, Shape(job, weld).WeldingData.Vectors.Vectors.WeldVelocity);
+                Assert.True(job.JobIsDirty);
+            }
+            finally
+            {
+                rights[Function.Simulated_Robot_Trajectory_Modify] = trajectoryRight;
+                processingOnly.Checked = false;
+            }
         }
 
         private GridItem GridItem(string property)
