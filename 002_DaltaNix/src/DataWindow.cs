@@ -835,10 +835,10 @@ namespace DaltaNix
                 o.WorldViewPose.Rotation.Y += nudge;
                 break;
               case TimerAction.RotateZPlus:
-                o.WorldViewPose.Rotation.Z -= nudge;
+                o.WorldViewPose.Rotation.Z += nudge;
                 break;
               case TimerAction.RotateZMinus:
-                o.WorldViewPose.Rotation.Z += nudge;
+                o.WorldViewPose.Rotation.Z -= nudge;
                 break;
               case TimerAction.TranslateYPlus:
                 o.WorldViewPose.Center.Y += nudge;

@@ -268,6 +268,32 @@ namespace DaltaNix.Tests
             }
         }
 
+        [Fact]
+        public void DataWindow_GroupRotateZPlusInWorldViewTurnsTheGroupPlus()
+        {
+            JobWindow job = NewJobWithGroup();
+            TreeNode group = job.JobTreeView.Nodes[0].Nodes[0];
+            var worldView = Field<ToolStripButton>(mainForm, "toolStripButtonWorldView");
+            worldView.PerformClick();
+            try
+            {
+                job.JobTreeView.SelectedNode = group;
+                DataWindow data = mainForm.dataWindow;
+                Field<TextBox>(data, "textBoxVariableNudge").Text = "5";
+                Button button = Field<Button>(data, "buttonRotateZPlus");
+                var press = new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0);
+                Call(data, "buttonRotateZPlus_MouseDown", button, press);
+                Call(data, "timerNudge_Tick", button, EventArgs.Empty);
+                Call(data, "buttonRotateZPlus_MouseUp", button, press);
+
+                Assert.Equal(5, job.GetGroupData(group.Name).WorldViewPose.Rotation.Z, 6);
+            }
+            finally
+            {
+                worldView.PerformClick();
+            }
+        }
+
         private GridItem GridItem(string property)
         {
             GridItem root = mainForm.dataWindow.PropertyGridData.SelectedGridItem;
