@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using DaltaNix.Security;
 using System;
+using System.Globalization;
 using System.Text;
 using devDept.Eyeshot.Entities;
 using devDept.Geometry;
@@ -29,8 +30,8 @@ namespace DaltaNix
     {
         /// <summary>
         /// Writes one CSV row per trajectory entry: the nine rotation terms row by row, then the
-        /// three translation terms. The numbers use the current culture, so a comma decimal
-        /// separator would split values across columns.
+        /// three translation terms. The numbers use the invariant culture, so a comma decimal
+        /// separator cannot split values across columns.
         /// </summary>
         public void CheckSPInputs(List<Factories.RobotTrajectoryEntry> rte)
         {
@@ -38,29 +39,29 @@ namespace DaltaNix
             string newLine = string.Empty;
             foreach (var r in rte)
             {
-                newLine += r.Transform.Xx.ToString();
+                newLine += r.Transform.Xx.ToString(CultureInfo.InvariantCulture);
                 newLine += ",";
-                newLine += r.Transform.Xy.ToString();
+                newLine += r.Transform.Xy.ToString(CultureInfo.InvariantCulture);
                 newLine += ",";
-                newLine += r.Transform.Xz.ToString();
+                newLine += r.Transform.Xz.ToString(CultureInfo.InvariantCulture);
                 newLine += ",";
-                newLine += r.Transform.Yx.ToString();
+                newLine += r.Transform.Yx.ToString(CultureInfo.InvariantCulture);
                 newLine += ",";
-                newLine += r.Transform.Yy.ToString();
+                newLine += r.Transform.Yy.ToString(CultureInfo.InvariantCulture);
                 newLine += ",";
-                newLine += r.Transform.Yz.ToString();
+                newLine += r.Transform.Yz.ToString(CultureInfo.InvariantCulture);
                 newLine += ",";
-                newLine += r.Transform.Zx.ToString();
+                newLine += r.Transform.Zx.ToString(CultureInfo.InvariantCulture);
                 newLine += ",";
-                newLine += r.Transform.Zy.ToString();
+                newLine += r.Transform.Zy.ToString(CultureInfo.InvariantCulture);
                 newLine += ",";
-                newLine += r.Transform.Zz.ToString();
+                newLine += r.Transform.Zz.ToString(CultureInfo.InvariantCulture);
                 newLine += ",";
-                newLine += r.Transform.Dx.ToString();
+                newLine += r.Transform.Dx.ToString(CultureInfo.InvariantCulture);
                 newLine += ",";
-                newLine += r.Transform.Dy.ToString();
+                newLine += r.Transform.Dy.ToString(CultureInfo.InvariantCulture);
                 newLine += ",";
-                newLine += r.Transform.Dz.ToString();
+                newLine += r.Transform.Dz.ToString(CultureInfo.InvariantCulture);
                 newLine += "\n";
             }
             sb.Append(newLine);
