@@ -29,6 +29,7 @@ namespace DaltaNix.Helpers
         private string ringSortColumn;
         private bool coreSortAscending = true;
         private bool ringSortAscending = true;
+        private object valueBeforeEdit;
 
         private IContainer components;
         private Panel panel1;
@@ -263,6 +264,8 @@ namespace DaltaNix.Helpers
             grid.CurrentCellDirtyStateChanged += MappingGrid_CurrentCellDirtyStateChanged;
             grid.CellValidating += MappingGrid_CellValidating;
             grid.CellEndEdit += MappingGrid_CellEndEdit;
+            // Each keystroke is committed to the point, so a rejected entry is put back to this value.
+            grid.CellBeginEdit += (sender, e) => valueBeforeEdit = grid[e.ColumnIndex, e.RowIndex].Value;
         }
 
         private void MappingGrid_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
@@ -315,6 +318,7 @@ namespace DaltaNix.Helpers
             {
                 OperatorInputDialog.ShowOperatorInputDialog(MessageBoxButtons.OK, MessageBoxIcon.Asterisk,
                     string.Format(Properties.Resources.InvalidDesiredPower, minLimit));
+                ((CalibrationPoint)targetGrid.Rows[e.RowIndex].DataBoundItem).DesiredPower = valueBeforeEdit as float?;
                 e.Cancel = true;
             }
 
@@ -323,6 +327,7 @@ namespace DaltaNix.Helpers
             {
                 OperatorInputDialog.ShowOperatorInputDialog(MessageBoxButtons.OK, MessageBoxIcon.Asterisk,
                     string.Format(Properties.Resources.InvalidAdjustedPower, parsedValue));
+                ((CalibrationPoint)targetGrid.Rows[e.RowIndex].DataBoundItem).AdjustedPower = valueBeforeEdit as float?;
                 e.Cancel = true;
             }
         }
