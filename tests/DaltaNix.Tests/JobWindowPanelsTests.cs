@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using DaltaNix.Helpers;
 using DaltaNix.Helpers.DataClasses;
 using DaltaNix.Helpers.UIControls;
+using DaltaNix.Security;
 using DaltaNix.Shapes;
 using DaltaNix.Welding;
 using devDept.Geometry;
@@ -238,6 +239,59 @@ namespace DaltaNix.Tests
             groupData.GroupId = job.GetGroupData(job.JobTreeView.Nodes[0].Nodes[0].Name).GroupId;
             job.UpdateSelectedGroupData(groupData, 50, GridItem("GroupId"));
             Assert.Equal(50, groupData.GroupId);
+        }
+
+        [Fact]
+        public void DataWindow_ProcessingOnlyShowsTheWeldingDataToAUserWithoutTrajectoryRights_AndStoresItsEdit()
+        {
+            JobWindow job = JobWithWelds(1);
+            TreeNode weld = Welds(job)[0];
+            Dictionary<Function, UserRole> rights = DaltaNixSecurity.Configuration;
+            UserRole trajectoryRight = rights[Function.Simulated_Robot_Trajectory_Modify];
+            var processingOnly = Field<ToolStripButton>(mainForm.dataWindow, "buttonProcessingOnly");
+            rights.Remove(Function.Simulated_Robot_Trajectory_Modify);
+            try
+            {
+                processingOnly.PerformClick();
+                job.JobTreeView.SelectedNode = weld;
+                Assert.Same(Shape(job, weld).WeldingData, mainForm.dataWindow.PropertyGridData.SelectedObject);
+
+                job.JobIsDirty = false;
+                Assert.True(EditInDataWindow("WeldVelocity", 55f));
+                Assert.Equal(55, Shape(job, weld).WeldingData.Vectors.Vectors.WeldVelocity);
+                Assert.True(job.JobIsDirty);
+            }
+            finally
+            {
+                rights[Function.Simulated_Robot_Trajectory_Modify] = trajectoryRight;
+                processingOnly.Checked = false;
+            }
+        }
+
+        [Fact]
+        public void DataWindow_GroupRotateZPlusInWorldViewTurnsTheGroupPlus()
+        {
+            JobWindow job = NewJobWithGroup();
+            TreeNode group = job.JobTreeView.Nodes[0].Nodes[0];
+            var worldView = Field<ToolStripButton>(mainForm, "toolStripButtonWorldView");
+            worldView.PerformClick();
+            try
+            {
+                job.JobTreeView.SelectedNode = group;
+                DataWindow data = mainForm.dataWindow;
+                Field<TextBox>(data, "textBoxVariableNudge").Text = "5";
+                Button button = Field<Button>(data, "buttonRotateZPlus");
+                var press = new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0);
+                Call(data, "buttonRotateZPlus_MouseDown", button, press);
+                Call(data, "timerNudge_Tick", button, EventArgs.Empty);
+                Call(data, "buttonRotateZPlus_MouseUp", button, press);
+
+                Assert.Equal(5, job.GetGroupData(group.Name).WorldViewPose.Rotation.Z, 6);
+            }
+            finally
+            {
+                worldView.PerformClick();
+            }
         }
 
         private GridItem GridItem(string property)
