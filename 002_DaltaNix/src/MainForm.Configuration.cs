@@ -636,7 +636,7 @@ namespace DaltaNix
                 // The temporary blank job document gives the dock panel a document while security
                 // and login run; it is closed again before startup continues, and its close
                 // ignores function authorization so an unauthorized user cannot block it.
-                newJobWindow.FormClosing += NewJob_FormClosing;
+                newJobWindow.FormClosed += NewJob_FormClosed;
                 newJobWindow.Activated += NewJob_Activated;
                 newJobWindow.Show(dockPanel, DockState.Document);
                 newJobWindow.CreateNewFile(); // If user(operator) on login fails load on blank document

@@ -158,13 +158,10 @@ namespace DaltaNix
 
         public void CloseAll()
         {
-            int jobCount = this.OpenJobs.Count;
-            for (int jobIndex = 0; jobIndex < jobCount; jobIndex++)
+            // A copy is walked because NewJob_FormClosed removes each closed job from OpenJobs;
+            // a job that refuses to close stays open and in OpenJobs.
+            foreach (JobWindow job in this.OpenJobs.ToList())
             {
-                // Index 0 is taken every time because NewJob_FormClosing removes each closed job
-                // from OpenJobs. The count is captured first because the list shrinks during the
-                // loop.
-                JobWindow job = this.OpenJobs.ElementAt(0);
                 this.CacheStoredJobsConfiguration(job);
                 job.ClearUndoList();
                 job.Close();
@@ -228,7 +225,7 @@ namespace DaltaNix
         public void CreateNewFile()
         {
             JobWindow newJob = new JobWindow(this);
-            newJob.FormClosing += NewJob_FormClosing;
+            newJob.FormClosed += NewJob_FormClosed;
             newJob.Activated += NewJob_Activated;
             newJob.Show(dockPanel, DockState.Document);
             newJob.CreateNewFile();
@@ -247,12 +244,12 @@ namespace DaltaNix
             SelectedJob.UpdateHysteresis();
         }
 
-        private void NewJob_FormClosing(Object sender, FormClosingEventArgs e)
+        private void NewJob_FormClosed(Object sender, FormClosedEventArgs e)
         {
             JobWindow closingJob = ((JobWindow)sender);
             // The handlers are detached so the closed window is not kept alive and no events
             // arrive from it afterwards.
-            closingJob.FormClosing -= NewJob_FormClosing;
+            closingJob.FormClosed -= NewJob_FormClosed;
             closingJob.Activated -= NewJob_Activated;
             this.OpenJobs.Remove(closingJob);
             BroadcastOpenJobsChangedEvent();
@@ -298,7 +295,7 @@ namespace DaltaNix
             if (IsFileOpenedFullPath(fileName, ref jobAlreadyOpen) == false)
             {
                 JobWindow newJob = new JobWindow(this, autoStart);
-                newJob.FormClosing += NewJob_FormClosing;
+                newJob.FormClosed += NewJob_FormClosed;
                 newJob.Activated += NewJob_Activated;
                 newJob.Show(dockPanel, DockState.Document);
                 newJob.CreateNewFile();

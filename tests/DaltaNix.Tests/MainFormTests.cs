@@ -373,6 +373,7 @@ namespace DaltaNix.Tests
                 Pump();
                 Assert.False(mainForm.IsDisposed);
                 new System.Net.Sockets.TcpClient("127.0.0.1", port).Close();
+                Assert.Contains(job, mainForm.OpenJobs);
             }
             finally
             {
