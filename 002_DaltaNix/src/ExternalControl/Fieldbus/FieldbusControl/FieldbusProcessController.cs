@@ -323,7 +323,9 @@ namespace DaltaNix.ExternalControl.Fieldbus.FieldbusControl
 
 		private void Mainform_FormClosing(object sender, FormClosingEventArgs e)
 		{
-			Stop();
+			// A close that an open job cancelled leaves the fieldbus running.
+			if (!e.Cancel)
+				Stop();
 		}
 
 		/// <summary>

@@ -512,7 +512,9 @@ namespace DaltaNix.ExternalControl.Fieldbus.FieldbusStatus
 
       private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
       {
-         Stop();
+         // A close that an open job cancelled leaves the status codes served.
+         if (!e.Cancel)
+            Stop();
       }
    }
 }
