@@ -46,9 +46,6 @@ namespace DaltaNix.Welding
 
         public override bool Execute()
         {
-            // Clears an abort left over from a previous run, so that run's abort does not end
-            // this one's wait at once or hold back its reply.
-            abortFlag = false;
             base.Execute();
             Globals.SequenceData.WeldIndeterminateStartTime = true;
             // A new wait handle is created on every run so that a Set left over from an earlier

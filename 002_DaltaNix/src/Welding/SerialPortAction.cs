@@ -50,9 +50,6 @@ namespace DaltaNix.Welding
 
         public override bool Execute()
         {
-            // Clears an abort left over from a previous run, so that run's abort does not end
-            // this one's wait at once or hold back its reply.
-            abortFlag = false;
             base.Execute();
             serialPort = new SerialPort(ComPortSettings.PortName.ToString(), (int)ComPortSettings.BaudRate,
                 ComPortSettings.Parity, (int)ComPortSettings.DataBits, (StopBits)ComPortSettings.StopBits);

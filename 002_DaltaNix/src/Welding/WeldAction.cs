@@ -115,6 +115,9 @@ namespace DaltaNix.Welding
 
         public virtual bool Execute()
         {
+            // A step is run again on every run of its job, so an abort left over from an earlier
+            // run is cleared before this one starts.
+            abortFlag = false;
             // Only the exact value -1 skips the timer. Seconds become milliseconds, so 2.5 gives
             // an interval of 2500.
             if (ActionTimeOut != -1)
