@@ -141,7 +141,7 @@ namespace DaltaNix.Tests
         }
 
         [Fact]
-        public void EthernetStep_AbortEndsTheWaitWithoutTheReply()
+        public void EthernetStep_AbortEndsTheWaitWithoutTheReply_AndTheNextRunRepliesAgain()
         {
             WithPeer(peer =>
             {
@@ -157,19 +157,7 @@ namespace DaltaNix.Tests
                 while (peer.Available > 0)
                     received += Encoding.ASCII.GetString(buffer, 0, peer.GetStream().Read(buffer, 0, buffer.Length));
                 Assert.DoesNotContain("THANKS", received);
-            });
-        }
 
-        [Fact]
-        public void EthernetStep_RepliesAgainOnTheRunAfterAnAbort()
-        {
-            WithPeer(peer =>
-            {
-                var step = new EthernetAction { ReceiveString = "PART OK", ReturnCommand = "THANKS" };
-                Task<bool> run = Task.Run(() => step.Execute());
-                Assert.False(run.Wait(300));
-                step.AbortOperation();
-                Assert.True(run.Wait(10000));
                 run = Task.Run(() => step.Execute());
                 Thread.Sleep(300);
                 WriteTo(peer, "PART OK");
