@@ -1,7 +1,14 @@
+using System;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using DaltaNix.AlignmentObjects;
 using DaltaNix.Helpers;
+using DaltaNix.Shapes;
+using DaltaNix.Welding;
 using IpgMarkingGraphicsLibrary.AlignmentObjects;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.Components.Sensors;
 using IpgMarkingGraphicsLibrary.AlignmentObjects.DataInterface;
@@ -49,6 +56,66 @@ namespace DaltaNix.Tests
             var xf = new Xform_3d_type();
             Assert.False(transforms[1].TryWaitAndGetValue(ref xf, 1000));
             Assert.Equal(TransformStates.Nothing, transforms[1].State);
+        }
+
+        private static AlignmentWeldingObjectObsolete PointsAlignment(ScanPack scanPack, PointAlignmentObject point)
+        {
+            BindableTransform.Transforms = new[] { new BindableTransform { Index = 1, Name = "1" } };
+            var shape = new PointsAlignmentShape();
+            shape.Alignment.AlignmentPoints.Add(point);
+            return new AlignmentWeldingObjectObsolete(scanPack, shape, "PA", "Group", false) { WeldingData = new WeldingData() };
+        }
+
+        [Fact]
+        public void PointsAlignmentLddPoint_MovesItsTransformToTheMeasuredHeight()
+        {
+            var command = new TcpListener(IPAddress.Loopback, 0);
+            var data = new TcpListener(IPAddress.Loopback, 0);
+            command.Start();
+            data.Start();
+            uint sdh = 0;
+            ScanPackLib.spk_get_sync_domain(ScanPackLib.ControllerName, ref sdh);
+            var config = new DaltaNixConfig();
+            config.LDD.LDDIPAddress = "127.0.0.1";
+            config.LDD.LDDCommandPort = ((IPEndPoint)command.LocalEndpoint).Port;
+            config.LDD.Offset = 0;
+            MainForm.Variables = new[] { new BindableString { Index = 0, Name = "1" } };
+            var alignment = PointsAlignment(new ScanPack { Sdh = sdh, DaltaNixConfig = config }, new PointAlignmentObject { HardwareSensor = HardwareSensors.LDD });
+            alignment.IPAddress = "127.0.0.1";
+            alignment.Port = ((IPEndPoint)data.LocalEndpoint).Port.ToString();
+            // The sensor answers the start command, then streams one frame (a count of 1, the skipped block, a
+            // sample of 2500 µm, all big-endian) between START and END.
+            var frame = new byte[20];
+            frame[3] = 1;
+            BitConverter.GetBytes(2500.0).Reverse().ToArray().CopyTo(frame, 12);
+            string lines = string.Join("\r\n", Convert.ToBase64String(Encoding.ASCII.GetBytes("START")), Convert.ToBase64String(frame), Convert.ToBase64String(Encoding.ASCII.GetBytes("END")), "");
+            Task sensor = Task.Run(() =>
+            {
+                using (TcpClient stream = data.AcceptTcpClient())
+                using (TcpClient start = command.AcceptTcpClient())
+                {
+                    start.GetStream().Read(new byte[64], 0, 64);
+                    start.GetStream().Write(Encoding.ASCII.GetBytes("1\r\n"), 0, 3);
+                    stream.GetStream().Write(Encoding.ASCII.GetBytes(lines), 0, lines.Length);
+                    Thread.Sleep(1000);
+                }
+            });
+            try
+            {
+                Task<bool> run = Task.Run(() => alignment.Execute());
+                bool ended = run.Wait(10000);
+                if (!ended)
+                    alignment.AbortOperation();
+                Assert.True(ended && run.Result);
+                Assert.Equal(TransformStates.Valid, BindableTransform.Transforms[0].State);
+                Assert.Equal(2.5, BindableTransform.Transforms[0].Value.Dz, 3);
+            }
+            finally
+            {
+                command.Stop();
+                data.Stop();
+                ScanPackLib.spk_close_sync_domain(sdh);
+            }
         }
     }
 }

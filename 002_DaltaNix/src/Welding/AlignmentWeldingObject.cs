@@ -316,14 +316,14 @@ namespace DaltaNix.Welding
                     // ExecuteWeldObject returned true.
                     LatchSequence();
                     WaitLDDReady();
-                    // The LDD contributes only along Z, with weight 1.
-                    result.measPosData.z = 0.0f;
-                    result.measPosWeight.z = 1.0f;
                     //call execute
                     if (scanPack.ExecuteWeldObject(WeldingData, alignmentShape) && PerformLDDAlignment())
                     {
                         result.result = true;
                         result.lddHeight = lddHeight;
+                        // The LDD contributes only along Z: the measured height, with weight 1.
+                        result.measPosData.z = (float)lddHeight;
+                        result.measPosWeight.z = 1.0f;
                         result.rotationX = rotationX;
                         result.rotationY = rotationY;
                         ok = true;
@@ -680,7 +680,8 @@ namespace DaltaNix.Welding
                 Command = "start 1" + "\r\n",
                 Delimiter = "\r\n",
                 IPAddress = scanPack.DaltaNixConfig.LDD.LDDIPAddress,
-                Port = scanPack.DaltaNixConfig.LDD.LDDCommandPort.ToString()
+                Port = scanPack.DaltaNixConfig.LDD.LDDCommandPort.ToString(),
+                Encoding = scanPack.DaltaNixConfig.Settings.GetEncoding()
             }.Execute();
         }
 
@@ -691,6 +692,7 @@ namespace DaltaNix.Welding
         {
             ScanPackAction waitAction = new ScanPackAction() { FunctionCall = ScanPackActionMethods.SetWaitOnEvent };
             ((ScanPackAction.SetWaitOnEventParameter)waitAction.FunctionParameter).Event = WaitEvents.WaitForLDD;
+            waitAction.SetScanPack(scanPack);
             waitAction.Execute();
         }
     }

@@ -324,11 +324,6 @@ namespace DaltaNix.Welding
                     LatchSequence();
                     WaitLDDReady();
 
-                    // Only the Z axis is weighted here, with data 0. The measured height and
-                    // slopes are kept on the result but are not fed into the weighted transform.
-                    mr.measPosData.z = 0.0f;         // position data for z
-                    mr.measPosWeight.z = 1.0f;
-
                     if (scanPack.ExecuteWeldObject(WeldingData, alignmentShape) == false)
                     {
                         break;
@@ -341,6 +336,10 @@ namespace DaltaNix.Welding
 
                     mr.result = true;
                     mr.lddHeight = lddHeight;
+                    // Only the Z axis is weighted, with the measured height as its data. The slopes
+                    // are kept on the result but are not fed into the weighted transform.
+                    mr.measPosData.z = (float)lddHeight;         // position data for z
+                    mr.measPosWeight.z = 1.0f;
                     mr.rotationX = rotationX;
                     mr.rotationY = rotationY;
                     result = true;
@@ -663,6 +662,7 @@ namespace DaltaNix.Welding
             action.Delimiter = "\r\n";
             action.IPAddress = scanPack.DaltaNixConfig.LDD.LDDIPAddress;
             action.Port = scanPack.DaltaNixConfig.LDD.LDDCommandPort.ToString();
+            action.Encoding = scanPack.DaltaNixConfig.Settings.GetEncoding();
             action.Execute();
         }
 
@@ -671,6 +671,7 @@ namespace DaltaNix.Welding
             ScanPackAction SetEventAction = new ScanPackAction();
             // Makes ScanPack wait for the LDD event during the following weld move.
             SetEventAction.FunctionCall = ScanPackActionMethods.SetWaitOnEvent;
+            SetEventAction.SetScanPack(scanPack);
             ((ScanPackAction.SetWaitOnEventParameter)SetEventAction.FunctionParameter).Event = WaitEvents.WaitForLDD;
             SetEventAction.Execute();
         }
