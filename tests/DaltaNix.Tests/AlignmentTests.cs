@@ -84,7 +84,7 @@ namespace DaltaNix.Tests
             alignment.IPAddress = "127.0.0.1";
             alignment.Port = ((IPEndPoint)data.LocalEndpoint).Port.ToString();
             // The sensor answers the start command, then streams one frame (a count of 1, the skipped block, a
-            // sample of 2500 µm, all big-endian) between START and END.
+            // sample of 2500 µm, all big-endian) between START and END, the frame's line split across two bursts.
             var frame = new byte[20];
             frame[3] = 1;
             BitConverter.GetBytes(2500.0).Reverse().ToArray().CopyTo(frame, 12);
@@ -96,7 +96,9 @@ namespace DaltaNix.Tests
                 {
                     start.GetStream().Read(new byte[64], 0, 64);
                     start.GetStream().Write(Encoding.ASCII.GetBytes("1\r\n"), 0, 3);
-                    stream.GetStream().Write(Encoding.ASCII.GetBytes(lines), 0, lines.Length);
+                    stream.GetStream().Write(Encoding.ASCII.GetBytes(lines), 0, 23);
+                    Thread.Sleep(500);
+                    stream.GetStream().Write(Encoding.ASCII.GetBytes(lines), 23, lines.Length - 23);
                     Thread.Sleep(1000);
                 }
             });

@@ -528,6 +528,7 @@ namespace DaltaNix.Welding
         private void ListeningThread(object o)
         {
             List<double> dataPoints = new List<double>();
+            string pendingText = "";
             AlignmentWeldingObject param = (AlignmentWeldingObject)(o as object[])[0];
             while (!stopThread)
             {
@@ -558,11 +559,14 @@ namespace DaltaNix.Welding
                     byte[] bytes = new byte[totalBytesRead];
                     Array.Copy(buffers.ToArray(), 0, bytes, 0, totalBytesRead);
 
-                    var data = Encoding.ASCII.GetString(bytes, 0, totalBytesRead);
+                    // A last line that this batch leaves unfinished is kept for the next one.
+                    var data = pendingText + Encoding.ASCII.GetString(bytes, 0, totalBytesRead);
+                    int lineEnd = data.LastIndexOf('\n') + 1;
+                    pendingText = data.Substring(lineEnd);
 
                     //Process.. (May have been split into multiple instances headers or log data also possible
                     char[] delimiter = { '\r', '\n' };
-                    var splits = data.Split(delimiter);
+                    var splits = data.Substring(0, lineEnd).Split(delimiter);
                     for (int i = 0; i < splits.Length; ++i)
                     {
                         if (string.IsNullOrEmpty(splits[i]))

@@ -527,6 +527,7 @@ namespace DaltaNix.Welding
         private void ListeningThread(object o)
         {
             List<double> scanPoints = new List<double>();
+            string pendingText = "";
 
             while (!stopThread)
             {
@@ -548,7 +549,7 @@ namespace DaltaNix.Welding
                         packageBytes.AddRange(receivedBytes.Take(totalBytesRead));
                         bytesRead += totalBytesRead;
                         // Reading stops when the socket is momentarily empty. A line split across
-                        // two bursts is then decoded in two pieces.
+                        // two bursts is held back below and completed by the next read.
                         if (!tcpStream.DataAvailable || stopThread)
                             break;
                         totalBytesRead = tcpStream.Read(receivedBytes, 0, receivedBytes.Length);
@@ -557,8 +558,11 @@ namespace DaltaNix.Welding
                     Byte[] bytes = new Byte[bytesRead];
                     Array.Copy(packageBytes.ToArray(), 0, bytes, 0, bytesRead);
 
-                    //Split the received data into lines and decode each line from Base64
-                    string[] encodedBytesArray = Encoding.ASCII.GetString(bytes, 0, bytesRead).Split("\r\n".ToCharArray());
+                    //Split the received data into lines and decode each line from Base64; an unfinished last line waits for the next read
+                    string receivedText = pendingText + Encoding.ASCII.GetString(bytes, 0, bytesRead);
+                    int lineEnd = receivedText.LastIndexOf('\n') + 1;
+                    pendingText = receivedText.Substring(lineEnd);
+                    string[] encodedBytesArray = receivedText.Substring(0, lineEnd).Split("\r\n".ToCharArray());
                     foreach (string encodedBytes in encodedBytesArray)
                     {
                         // if not an empty message
