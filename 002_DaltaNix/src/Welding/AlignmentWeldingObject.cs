@@ -659,7 +659,8 @@ namespace DaltaNix.Welding
                             rotationX = measuredRotationX;
                             rotationY = measuredRotationY;
 
-                            actionResult = true;
+                            // A scan without samples has no height (it comes out NaN), so it counts as a failed point.
+                            actionResult = dataPoints.Count > 0;
                             waitCompleteEvent.Set();
                         }
                     }

@@ -640,7 +640,8 @@ namespace DaltaNix.Welding
                             // The ry output is stored in rotationX and the rx output in rotationY.
                             rotationX = ry;
                             rotationY = rx;
-                            actionResult = true;
+                            // A scan without samples has no height (it comes out NaN), so it counts as a failed point.
+                            actionResult = scanPoints.Count > 0;
                             waitCompleteEvent.Set();
 
 
