@@ -67,6 +67,13 @@ namespace DaltaNix.Tests
         }
 
         [Fact]
+        public void PointsAlignmentThatMeasuredNothing_LeavesItsTransformUnset()
+        {
+            Assert.True(PointsAlignment(new ScanPack(), new PointAlignmentObject { Execute = false }).Execute());
+            Assert.Equal(TransformStates.Nothing, BindableTransform.Transforms[0].State);
+        }
+
+        [Fact]
         public void PointsAlignmentLddPoint_MovesItsTransformToTheMeasuredHeight()
         {
             var command = new TcpListener(IPAddress.Loopback, 0);

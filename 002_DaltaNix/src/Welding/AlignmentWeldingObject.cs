@@ -251,8 +251,12 @@ namespace DaltaNix.Welding
                 ref meas_xform,
                 ref meas_error);
 
-            // Store in source table
-            BindableTransform.Transforms[AlignmentObject.XForm].Value = meas_xform;
+            // Store in source table. An error (nothing was measured) leaves the value as it was and
+            // marks it not valid, so no weld applies it.
+            if (error_status == 0)
+                BindableTransform.Transforms[AlignmentObject.XForm].SetValueAndState(meas_xform, TransformStates.Valid);
+            else
+                BindableTransform.Transforms[AlignmentObject.XForm].SetValueAndState(BindableTransform.Transforms[AlignmentObject.XForm].Value, TransformStates.Nothing);
             // Xform2EulerZYX writes radians. The log converts the X angle to degrees, e.g. 0.01745
             // rad * 180 / π ≈ 1.0°.
             var error_z = 0.0f;

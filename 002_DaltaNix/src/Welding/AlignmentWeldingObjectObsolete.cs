@@ -260,14 +260,18 @@ namespace DaltaNix.Welding
             ScanPackHelper.Xform_3d_type xf_weighted = new ScanPackHelper.Xform_3d_type();
             ScanPackHelper.Point_3d_type pos_weighted = new ScanPackHelper.Point_3d_type();
 
-            // err_code is passed in as 0 and its returned value is not checked.
+            // err_code is passed in as 0. An error (nothing was measured) leaves the transform's
+            // value as it was and marks it not valid, so no weld applies it.
             ScanPackLib.spk_meas_2_xform(
                 ref err_code, num_meas,
                  measOrientation.ToArray(), measPosWeight.ToArray(), measPosData.ToArray(), measRotWeight.ToArray(), measRotData.ToArray(),
                  ref xf_weighted, ref pos_weighted);
 
 
-            BindableTransform.Transforms[AlignmentObject.XForm].SetValueAndState(xf_weighted, TransformStates.Valid);
+            if (err_code == 0)
+                BindableTransform.Transforms[AlignmentObject.XForm].SetValueAndState(xf_weighted, TransformStates.Valid);
+            else
+                BindableTransform.Transforms[AlignmentObject.XForm].SetValueAndState(BindableTransform.Transforms[AlignmentObject.XForm].Value, TransformStates.Nothing);
 
             float rz = 0, ry = 0, rx = 0;
             scanPack.Xform2EulerZYX(ref rx, ref ry, ref rz, ref xf_weighted);
