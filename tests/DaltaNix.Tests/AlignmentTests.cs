@@ -5,6 +5,7 @@ using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
+using System.Windows.Forms;
 using DaltaNix.AlignmentObjects;
 using DaltaNix.Helpers;
 using DaltaNix.Shapes;
@@ -125,6 +126,33 @@ namespace DaltaNix.Tests
                 data.Stop();
                 ScanPackLib.spk_close_sync_domain(sdh);
             }
+        }
+
+        [Fact]
+        public void PointsAlignmentWindow_ClosedAfterAnLddSettingChange_ReportsTheEdit()
+        {
+            var alignment = new AlignmentObjectObsolete { JobName = "Job" };
+            alignment.AddPoint(new devDept.Geometry.Point3D(1, 2, 0));
+            alignment.AlignmentPoints[0].HardwareSensor = HardwareSensors.LDD;
+            string edited = null;
+            GenericDelegate<string> onEdited = job => edited = job;
+            WeldShapesBase.weldShapeAlignmentPointEdited += onEdited;
+            try
+            {
+                using (var window = new PointsAlignmentConfigurationWindow { AlignmentObject = alignment, AlignmentPoints = alignment.AlignmentPoints })
+                {
+                    window.Show();
+                    Application.DoEvents();
+                    var grid = (PropertyGrid)window.Controls.Find("PropertyGridPointProperties", true).Single();
+                    ((AlignmentUsingLDD)grid.SelectedObject).LDDDetectionType = LDDDetectionType.Edge;
+                    ((Button)window.Controls.Find("buttonClose", true).Single()).PerformClick();
+                }
+            }
+            finally
+            {
+                WeldShapesBase.weldShapeAlignmentPointEdited -= onEdited;
+            }
+            Assert.Equal("Job", edited);
         }
     }
 }

@@ -413,6 +413,7 @@ namespace DaltaNix.Helpers
             for (int i = 0; i < AlignmentPoints.Count; i++)
             {
                 if (AlignmentPoints[i].ActionOnFailure != oldAlignmentPoints[i].ActionOnFailure
+                    || AlignmentPoints[i].AlignUsingLDD.LDDDetectionType != oldAlignmentPoints[i].AlignUsingLDD.LDDDetectionType
                     || AlignmentPoints[i].AlignUsingVision.AOIHeight != oldAlignmentPoints[i].AlignUsingVision.AOIHeight
                     || AlignmentPoints[i].AlignUsingVision.AOIWidth != oldAlignmentPoints[i].AlignUsingVision.AOIWidth
                     || AlignmentPoints[i].AlignUsingVision.Brightness.DigitalGain != oldAlignmentPoints[i].AlignUsingVision.Brightness.DigitalGain
