@@ -171,6 +171,27 @@ namespace DaltaNix.Tests
         }
 
         [Fact]
+        public void TimeLinePanel_SelectingAGroupOfTheSimulatedTrajectory_RepaintsTheCursorAtItsTime()
+        {
+            JobWindow job = NewJobWithGroup();
+            job.JobType = JobType.OnTheFly;
+            job.CreateNewGroup();
+            job.Srtm.PointDirectEdit(1, new PoseObj { X = 500, Z = 100 });
+            job.DisplayTrajectory(false);
+            TimeLineStrip timeLine = Field<TimeLineStrip>(job, "timeLineStrip");
+            Application.DoEvents();
+            int paints = 0;
+            timeLine.Paint += (s, e) => paints++;
+
+            // The cursor rests at the trajectory's end; the first group starts it.
+            job.JobTreeView.SelectedNode = job.JobTreeView.Nodes[0].Nodes[0];
+            Application.DoEvents();
+
+            Assert.Equal(0, timeLine.Value);
+            Assert.NotEqual(0, paints);
+        }
+
+        [Fact]
         public void TimeLineTable_VelocityEditReachesTheWeld_TextIsRefused()
         {
             JobWindow job = JobWithWelds(1);
@@ -228,7 +249,7 @@ namespace DaltaNix.Tests
         {
             JobWindow job = NewJobWithGroup();
             job.CreateNewGroup();
-            job.JobTreeView.SelectedNode = job.JobTreeView.Nodes[0].Nodes[1];
+            job.JobTreeView.SelectedNode = job.JobTreeView.Nodes[0].Nodes[0];
             GroupData groupData = Assert.IsType<GroupData>(mainForm.dataWindow.PropertyGridData.SelectedObject);
 
             Assert.True(EditInDataWindow("GroupId", 50));

@@ -58,9 +58,10 @@ namespace DaltaNix.Helpers.UIControls
 
                 _value = value;
                 // Within range, SetValue returns at its own equality check because _value is
-                // already set. Repaint and tooltip therefore only follow a change that starts in
-                // SetValue, as mouse input does.
+                // already set, so the cursor is invalidated here; the tooltip only follows a
+                // change that starts in SetValue, as mouse input does.
                 SetValue(_value);
+                this.Invalidate();
 
                 Point3D currentPos = Point3D.Origin;
                 // Cursor position along a shape. For each shape whose actual start and end
