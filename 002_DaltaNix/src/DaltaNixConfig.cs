@@ -1841,11 +1841,11 @@ namespace DaltaNix
             [CategoryLocalized(typeof(Properties.Resources), nameof(Properties.Resources.ShapesEnabler))]
             public bool SpiralShape { get; set; }
 
-            [DisplayNameLocalized(typeof(Properties.Resources), nameof(Properties.Resources.ZigzagDisplayName), false)]
+            [DisplayNameLocalized(typeof(Properties.Resources), nameof(Properties.Resources.SineWaveDisplayName), false)]
             [CategoryLocalized(typeof(Properties.Resources), nameof(Properties.Resources.ShapesEnabler))]
             public bool SineWaveShape { get; set; }
 
-            [DisplayNameLocalized(typeof(Properties.Resources), nameof(Properties.Resources.SineWaveDisplayName), false)]
+            [DisplayNameLocalized(typeof(Properties.Resources), nameof(Properties.Resources.ZigzagDisplayName), false)]
             [CategoryLocalized(typeof(Properties.Resources), nameof(Properties.Resources.ShapesEnabler))]
             public bool ZigZagShape { get; set; }
 

@@ -18,6 +18,8 @@ namespace DaltaNix.Tests
                 typeof(Shapes.OFFSET_TO).GetField(nameof(Shapes.OFFSET_TO.Object_Pose_Center_X)), typeof(DescriptionAttribute));
             Assert.Equal(Properties.Resources.OFFSET_TO_Object_Pose_Center_X, attribute.Description);
             Assert.NotEqual("OFFSET_TO_Object_Pose_Center_X", attribute.Description);
+            Assert.Equal(new Shapes.ZigZagShape().DisplayName, TypeDescriptor.GetProperties(
+                new DaltaNixConfig.ShapesEnablerClass())[nameof(Shapes.ZigZagShape)].DisplayName);
 
             using (var image = Resources.StartWelding)
             {
