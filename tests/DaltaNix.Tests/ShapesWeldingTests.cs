@@ -84,13 +84,15 @@ namespace DaltaNix.Tests
         }
 
         [Fact]
-        public void ZigzagRaisesAnOddSegmentCountAndEndsLevelWithItsStart()
+        public void ZigzagRaisesAnOddOrZeroSegmentCountAndEndsLevelWithItsStart()
         {
             var zigzag = new ZigZagShape { Width = 8, Height = 2, Segment = 3 };
             var points = zigzag.Draw();
             Assert.Equal(4, zigzag.Segment);
             Assert.Equal(new[] { -4.0, -2, 0, 2, 4 }, points.Select(p => p.X));
             Assert.Equal(points.First().Y, points.Last().Y);
+            zigzag.Segment = 0;
+            Assert.Equal(3, zigzag.Draw().Count);
         }
 
         [Fact]

@@ -133,7 +133,7 @@ namespace DaltaNix.Shapes
         }
 
         /// <summary>
-        /// Forces Segment to an even, non-negative value of at most 10000, so the last point lies
+        /// Forces Segment to an even value from 2 to 10000, so the last point lies
         /// at the same height as the first. Negative values are made positive and truncated. Any
         /// value with a remainder by 2, odd or fractional, is raised by one. The message fires only
         /// when the value actually changed.
@@ -146,6 +146,9 @@ namespace DaltaNix.Shapes
 
             if (Segment % 2 != 0)
                 Segment++;
+
+            if (Segment == 0)
+                Segment = 2;
 
             if (Segment > 10000)
                 Segment = 10000;
