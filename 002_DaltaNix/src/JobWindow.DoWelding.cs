@@ -290,17 +290,17 @@ namespace DaltaNix
 							{
 								if (mainForm.DaltaNixConfig.CameraSettings.Camera == CameraType.None)
 								{
-									CleanUp();
-									Globals.WeldingInProgress = false;
+									bAOOk = false;
 									LogEvent(DaltaNix.Properties.Resources.CameraSetToNoneCantProcessAlignmentObject, ThreeDScanning.EventsMsgType.Error);
 									return;
 								}
 								// An obsolete alignment object needs a configured camera. Without
-								// one, cleanup runs and the rest of that object is skipped.
+								// one, the rest of that object is skipped and the run stops after
+								// the loops.
 								mainForm.ConstructForAlignmentObject(wo.WeldShape);
 								bAlignmentObjectPresent = true;
 							}
-							if (wo is AlignmentObjectWeldingObject alignmentObjectWeldingObject)
+							if (bAOOk && wo is AlignmentObjectWeldingObject alignmentObjectWeldingObject)
 							{
 								wo.WeldShape.ScanPackStartTime = -1.0;
 								wo.WeldShape.ScanPackEndTime = -1.0;
@@ -344,7 +344,8 @@ namespace DaltaNix
 					});
 				});
 				mainForm.scanPack.Wait(0f);
-				// bAOOk holds the result of the last alignment object that was checked.
+				// bAOOk is false once any alignment object has failed; the later ones are then
+				// not checked.
 				if (!bAOOk)
 				{
 					CleanUp();
