@@ -345,11 +345,11 @@ namespace DaltaNix.Welding
                 }
                 else
                 {
-                    // Only the first three reserved ids are exempt from the not-found report; a
-                    // group made up only of 98768 or 98769 objects is logged as not found and
-                    // marks the run as failed.
+                    // A group made up only of reserved-id objects is exempt from the not-found
+                    // report.
                     if (nextGroup.Count > 0 && nextGroup[0].GroupId != 98765
-                       && nextGroup[0].GroupId != 98766 && nextGroup[0].GroupId != 98767)
+                       && nextGroup[0].GroupId != 98766 && nextGroup[0].GroupId != 98767
+                       && nextGroup[0].GroupId != 98768 && nextGroup[0].GroupId != 98769)
                     {
                         EventHelper.AsyncFire<LogEventArgs>(logEvent, new LogEventArgs(DaltaNix.Properties.Resources.GroupNotFound, EventsMsgType.Detail));
                         bReturn = false;
