@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using DaltaNix.Helpers;
 using DaltaNix.Shapes;
 using DaltaNix.Welding;
+using DaltaNix.Welding.Actions;
 using Microsoft.Win32;
 using ScanPackHelper;
 using Xunit;
@@ -38,7 +39,7 @@ namespace DaltaNix.Tests
             bool bypassSetHere = !Utils.IsBypassedSecurity();
             if (bypassSetHere)
                 Registry.SetValue(BypassKey, "BypassSecurity", 1);
-            string status = null, dump = null;
+            string status = null, firstStatus = null, dump = null;
             var log = new System.Collections.Generic.List<string>();
             DaltaNix.Helpers.GenericDelegate<string, ThreeDScanning.EventsMsgType> logger = (m, t) => { lock (log) log.Add(t + ": " + m); };
             MainForm.LogEventMessage += logger;
@@ -93,8 +94,21 @@ namespace DaltaNix.Tests
                 // An error output left on port F by an earlier run is cleared.
                 mainForm.scanPack.ClearPortF((uint)PortFSignals.Error);
                 start.PerformClick();
-                timer.Stop();
                 dump = Directory.GetFiles(mainForm.VectorDumpFolder, mainForm.SelectedJob.JobName + "_*.vdf").OrderBy(File.GetLastWriteTime).LastOrDefault();
+                firstStatus = status;
+
+                // A jump to a group that is not in the job ends the next run as failed, instead of running its group again and again.
+                mainForm.SelectedJob.CreateShape(new ActionControl());
+                var jump = (ActionControl)mainForm.SelectedJob.GetEntityFromTreeNode(mainForm.SelectedJob.JobTreeView.SelectedNode.Name).EntityData;
+                jump.ActionType = WeldActionType.GoToGroupAction;
+                ((GoToGroupAction)jump.Action).GoToGroupMethodType = GoToGroupMethodTypes.Constant;
+                ((GoToGroupConstant)((GoToGroupAction)jump.Action).GoToGroupMethod).GoTo = 99;
+                mainForm.SelectedJob.UpdateWeldShapes(new System.Collections.Generic.List<WeldShapesBase> { jump });
+                mainForm.SelectedJob.SelectJobNode();
+                step = 0;
+                status = null;
+                start.PerformClick();
+                timer.Stop();
             }
             finally
             {
@@ -109,7 +123,8 @@ namespace DaltaNix.Tests
                         key?.DeleteValue("BypassSecurity", false);
             }
             MainForm.LogEventMessage -= logger;
-            Assert.True(status == DaltaNix.Properties.Resources.LastSequenceStatusOK, "Status " + status + "; log: " + string.Join(" | ", log));
+            Assert.True(firstStatus == DaltaNix.Properties.Resources.LastSequenceStatusOK, "Status " + firstStatus + "; log: " + string.Join(" | ", log));
+            Assert.Equal(DaltaNix.Properties.Resources.LastSequenceStatusFailed, status);
             Assert.NotNull(dump);
             // One vector for the line, fifty for the circle.
             Assert.Equal(51, File.ReadAllLines(dump).Count(l => l.StartsWith("vector ")));

@@ -838,7 +838,8 @@ namespace DaltaNix.Welding
                 }
                 else
                 {
-                    //iterate through groups until group ID is found
+                    //iterate through groups until group ID is found; a group ID that is not in the job ends the run as failed
+                    nextGroup = null;
                     tempWeldingList.ToList().ForEach(list =>
                     {
                         if (GroupList[list.Key].GroupId == NextGroupId)
@@ -847,7 +848,12 @@ namespace DaltaNix.Welding
                             PrevGroupId = tempWeldingList.Keys.ToList().IndexOf(list.Key) + 1;
                         }
                     });
-
+                    if (nextGroup == null)
+                    {
+                        EventHelper.AsyncFire<LogEventArgs>(logEvent, new LogEventArgs(DaltaNix.Properties.Resources.GroupNotFound, EventsMsgType.Error));
+                        LastRunSuccessful = false;
+                        bReturn = false;
+                    }
                 }
 
                 // turn off the laser during non-alignment object welding
