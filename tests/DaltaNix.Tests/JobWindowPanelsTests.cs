@@ -85,6 +85,17 @@ namespace DaltaNix.Tests
             return job;
         }
 
+        /// <summary>An on-the-fly job of two groups along a shown simulated robot trajectory.</summary>
+        private JobWindow JobWithSimulatedTrajectory()
+        {
+            JobWindow job = NewJobWithGroup();
+            job.JobType = JobType.OnTheFly;
+            job.CreateNewGroup();
+            job.Srtm.PointDirectEdit(1, new PoseObj { X = 500, Z = 100 });
+            job.DisplayTrajectory(false);
+            return job;
+        }
+
         [Fact]
         public void TimeLineButton_OpensTheTimeLineTableWithEachWeldAndItsDuration()
         {
@@ -147,11 +158,7 @@ namespace DaltaNix.Tests
         [Fact]
         public void TimeLineAnimation_StepsTheRobotTimeLineAndTheWindowFollows()
         {
-            JobWindow job = NewJobWithGroup();
-            job.JobType = JobType.OnTheFly;
-            job.CreateNewGroup();
-            job.Srtm.PointDirectEdit(1, new PoseObj { X = 500, Z = 100 });
-            job.DisplayTrajectory(false);
+            JobWindow job = JobWithSimulatedTrajectory();
             TimeLineStrip timeLine = Field<TimeLineStrip>(job, "timeLineStrip");
             Click(job, "toolStripButtonTimeLine");
             var window = Field<TimeLine3Window>(job, "detailedTimeLine3Window");
@@ -173,11 +180,7 @@ namespace DaltaNix.Tests
         [Fact]
         public void TimeLinePanel_SelectingAGroupOfTheSimulatedTrajectory_RepaintsTheCursorAtItsTime()
         {
-            JobWindow job = NewJobWithGroup();
-            job.JobType = JobType.OnTheFly;
-            job.CreateNewGroup();
-            job.Srtm.PointDirectEdit(1, new PoseObj { X = 500, Z = 100 });
-            job.DisplayTrajectory(false);
+            JobWindow job = JobWithSimulatedTrajectory();
             TimeLineStrip timeLine = Field<TimeLineStrip>(job, "timeLineStrip");
             Application.DoEvents();
             int paints = 0;
